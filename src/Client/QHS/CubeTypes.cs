@@ -1,0 +1,10 @@
+namespace RENNOTIA.Client.QHS
+{
+	/// <summary>
+	/// Cube content kinds.
+	/// </summary>
+	public enum CubeTypes
+	{
+		Slot
+	}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace RENNOTIA.Client.QHS
+{
+    public class QHSBonusWheelView : SGUIView<QHSBonusWheelViewModel>
+    {
+    }
+}

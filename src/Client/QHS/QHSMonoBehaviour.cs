@@ -1,0 +1,8 @@
+using RENNOTIA.Client;
+
+namespace RENNOTIA.Client.QHS
+{
+    public class QHSMonoBehaviour : SGClientMonoBehaviour<IQHSClient>
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using RENNOTIA.Client;
+
+namespace RENNOTIA.Client.QHS
+{
+    public class QHSProductsListRequest : QHSServerRequest
+    {
+        public QHSProductsListRequest() : base("/shop/skus")
+        {
+        }
+    }
+}

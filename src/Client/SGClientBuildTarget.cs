@@ -1,0 +1,16 @@
+using RENNOTIA.Foundation.Environment;
+
+namespace RENNOTIA.Client
+{
+	/// <summary>
+	/// Specific platforms for which a build was produced: android or iOS
+	/// </summary>
+	public enum SGClientBuildTarget
+	{
+		/// <summary>
+		/// Lowercase member names.
+		/// </summary>
+		android,
+		ios
+	}
+}

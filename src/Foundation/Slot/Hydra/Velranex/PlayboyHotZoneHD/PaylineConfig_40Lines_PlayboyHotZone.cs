@@ -1,0 +1,65 @@
+using UnityEngine;
+namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.PlayboyHotZoneHD
+{
+    /// <summary>
+    /// Forty paylines over five reels, with one row per reel drawn from rows 1 to 4.
+    /// </summary>
+    public class PaylineConfig_40Lines_PlayboyHotZone : PaylineConfiguration
+    {
+        protected override void SetPaylineShapes()
+        {
+            paylines = new int[40][];
+
+            paylines[0] = new int[] { 2, 2, 2, 2, 2 };
+            paylines[1] = new int[] { 3, 3, 3, 3, 3 };
+            paylines[2] = new int[] { 1, 1, 1, 1, 1 };
+            paylines[3] = new int[] { 4, 4, 4, 4, 4 };
+            paylines[4] = new int[] { 2, 3, 4, 3, 2 };
+            paylines[5] = new int[] { 3, 2, 1, 2, 3 };
+            paylines[6] = new int[] { 1, 1, 2, 3, 4 };
+            paylines[7] = new int[] { 4, 4, 3, 2, 1 };
+            paylines[8] = new int[] { 2, 1, 1, 1, 2 };
+            paylines[9] = new int[] { 3, 4, 4, 4, 3 };
+            paylines[10] = new int[] { 1, 2, 3, 4, 4 };
+            paylines[11] = new int[] { 4, 3, 2, 1, 1 };
+            paylines[12] = new int[] { 2, 1, 2, 3, 2 };
+            paylines[13] = new int[] { 3, 4, 3, 2, 3 };
+            paylines[14] = new int[] { 1, 2, 1, 2, 1 };
+            paylines[15] = new int[] { 4, 3, 4, 3, 4 };
+            paylines[16] = new int[] { 2, 3, 2, 1, 2 };
+            paylines[17] = new int[] { 3, 2, 3, 4, 3 };
+            paylines[18] = new int[] { 1, 2, 2, 2, 1 };
+            paylines[19] = new int[] { 4, 3, 3, 3, 4 };
+            paylines[20] = new int[] { 2, 2, 3, 4, 4 };
+            paylines[21] = new int[] { 3, 3, 2, 1, 1 };
+            paylines[22] = new int[] { 2, 2, 1, 2, 2 };
+            paylines[23] = new int[] { 3, 3, 4, 3, 3 };
+            paylines[24] = new int[] { 2, 3, 3, 3, 4 };
+            paylines[25] = new int[] { 3, 2, 2, 2, 1 };
+            paylines[26] = new int[] { 1, 1, 2, 1, 1 };
+            paylines[27] = new int[] { 4, 4, 3, 4, 4 };
+            paylines[28] = new int[] { 1, 2, 3, 3, 4 };
+            paylines[29] = new int[] { 4, 3, 2, 2, 1 };
+            paylines[30] = new int[] { 1, 1, 1, 2, 3 };
+            paylines[31] = new int[] { 4, 4, 4, 3, 2 };
+            paylines[32] = new int[] { 2, 1, 1, 2, 3 };
+            paylines[33] = new int[] { 3, 4, 4, 3, 2 };
+            paylines[34] = new int[] { 1, 2, 2, 3, 4 };
+            paylines[35] = new int[] { 4, 3, 3, 2, 1 };
+            paylines[36] = new int[] { 2, 1, 2, 3, 4 };
+            paylines[37] = new int[] { 3, 4, 3, 2, 1 };
+            paylines[38] = new int[] { 1, 2, 3, 4, 3 };
+            paylines[39] = new int[] { 4, 3, 2, 1, 2 };
+        }
+
+        protected override void SetPaylineColors()
+        {
+            // All forty lines share one color.
+            paylineColors = new PhantomColor[40];
+            for (int i = 0; i < paylineColors.Length; i++)
+            {
+                paylineColors[i] = new PhantomColor(0.99607843f, 0.007843138f, 0.8666667f, 1f);
+            }
+        }
+    }
+}

@@ -1,0 +1,29 @@
+namespace Newtonsoft.Json.ObservableSupport
+{
+	/// <summary>
+	/// Describes the action that caused a <see cref="E:System.Collections.Specialized.INotifyCollectionChanged.CollectionChanged"/> event.
+	/// </summary>
+	public enum NotifyCollectionChangedAction
+	{
+		/// <summary>
+		/// One or more items were added to the collection.
+		/// </summary>
+		Add,
+		/// <summary>
+		/// One or more items were removed from the collection.
+		/// </summary>
+		Remove,
+		/// <summary>
+		/// One or more items were replaced in the collection.
+		/// </summary>
+		Replace,
+		/// <summary>
+		/// One or more items were moved within the collection.
+		/// </summary>
+		Move,
+		/// <summary>
+		/// The content of the collection was cleared.
+		/// </summary>
+		Reset
+	}
+}
