@@ -5,7 +5,6 @@ using RENNOTIA.Client.QHS.Services;
 using UnityEngine;
 using System.Collections;
 using Facebook;
-using RENNOTIA.Client.QHS.Analytics;
 using UnityEngine.UI;
 using UnityEngine.Events;
 

@@ -3,7 +3,6 @@ using RENNOTIA.Client.QHS;
 using Facebook;
 using System;
 using RENNOTIA.Client.QHS.Services;
-using RENNOTIA.Client.QHS.Analytics;
 using UnityEngine.UI;
 using UnityEngine.Events;
 

@@ -3,7 +3,6 @@ using System;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
-using RENNOTIA.Client.QHS.Views;
 
 public class QHSTimer : QHSViewController {
 

@@ -2,7 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 using RENNOTIA.Client;
 using RENNOTIA.Client.QHS.Services;
-using AOT;
 
 /// <summary>
 /// Snapshot of the player's account, spending, settings, tournament and promo state, taken once at

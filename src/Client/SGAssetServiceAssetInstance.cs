@@ -1,6 +1,5 @@
 using UnityEngine;
 using Facebook;
-using SimpleJSON;
 
 namespace RENNOTIA.Client {
   /// <summary>

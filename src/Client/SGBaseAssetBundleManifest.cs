@@ -3,7 +3,6 @@ using System.IO;
 using UnityEngine;
 using UnityEngine.Events;
 #if UNITY_EDITOR
-using UnityEditor;
 #endif
 
 namespace RENNOTIA.Client

@@ -5,7 +5,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
 using System.Linq;
-using UnityEngine.SocialPlatforms;
 using Newtonsoft.Json;
 using Object = UnityEngine.Object;
 using Regex = System.Text.RegularExpressions.Regex;

@@ -1,4 +1,3 @@
-using RENNOTIA.Foundation.Environment;
 
 namespace RENNOTIA.Client
 {

@@ -3,7 +3,6 @@ using UnityEngine;
 using UnityEngine.Events;
 
 using RENNOTIA.Client;
-using RENNOTIA.Client.Device;
 
 namespace RENNOTIA.Client
 {

@@ -5,7 +5,6 @@ using UnityEngine;
 using UnityEngine.Events;
 
 using RENNOTIA.Client;
-using RENNOTIA.Client.Device;
 
 namespace RENNOTIA.Client
 {

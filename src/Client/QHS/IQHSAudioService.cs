@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using RENNOTIA.Client.QHS.Audio;
 using UnityEngine;
 
 namespace RENNOTIA.Client.QHS

@@ -2,7 +2,6 @@ using RENNOTIA.Client;
 using UnityEngine;
 using Facebook;
 using IFacebook;
-using Assets.Sources.SG.Client.QHS.Services.Server.Response.DataObject.QHSFacebookData;
 using Newtonsoft.Json;
 
 using analytics = RENNOTIA.Client.QHS.Analytics;

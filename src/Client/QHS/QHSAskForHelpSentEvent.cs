@@ -1,4 +1,3 @@
-using RENNOTIA.Client.QHS.Analytics;
 using System.Collections.Generic;
 
 namespace RENNOTIA.Client.QHS

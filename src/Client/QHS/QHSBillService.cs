@@ -1,6 +1,5 @@
 using Facebook;
 using Newtonsoft.Json;
-using RENNOTIA.Client.QHS.IO;
 using System;
 using System.Collections.Generic;
 using System.Text;

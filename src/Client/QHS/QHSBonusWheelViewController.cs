@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 using UnityEngine.UI;
 using UnityEngine.Events;
-using Analytics;
+using static RENNOTIA.Client.QHS.Analytics;
 using System;
 
 namespace RENNOTIA.Client.QHS

@@ -1,11 +1,8 @@
 using Newtonsoft.Json;
-using RENNOTIA.Foundation.Services;
 using RENNOTIA.Client;
-using RENNOTIA.Client.Services;
 using System;
 using System.Collections.Generic;
 using System.Collections;
-using Assets.Sources.SG.Client.QHS.Services.Server.Response.DataObject.QHSFacebookData;
 using UnityEngine;
 
 

@@ -7,7 +7,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.Events;
 
-using Analytics;
+using static RENNOTIA.Client.QHS.Analytics;
 
 using Assets.Sources.SG.Client.QHS.Services.Server.Response;
 

@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Analytics;
+using static RENNOTIA.Client.QHS.Analytics;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;

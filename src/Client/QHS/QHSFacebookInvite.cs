@@ -4,7 +4,7 @@ using System;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
 using Assets.Sources.SG.Client.QHS.Services.Events;
-using Analytics;
+using static RENNOTIA.Client.QHS.Analytics;
 
 namespace RENNOTIA.Client.QHS
 {

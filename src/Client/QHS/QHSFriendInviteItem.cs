@@ -4,7 +4,6 @@ using UnityEngine;
 using RENNOTIA.Client.QHS;
 using System;
 using UnityEngine.UI;
-using UnityEngine.Networking;
 
 namespace RENNOTIA.Client.QHS
 {

@@ -1,4 +1,3 @@
-using RENNOTIA.QHS.Game;
 using System;
 using System.Collections;
 using System.Collections.Generic;

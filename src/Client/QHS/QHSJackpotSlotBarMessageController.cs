@@ -1,4 +1,3 @@
-using RENNOTIA.QHS.Game;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.Events;

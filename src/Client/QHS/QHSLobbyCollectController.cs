@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Timers;
 using RENNOTIA.Client.QHS;
-using RENNOTIA.Client.QHS.Models;
 using RENNOTIA.Client.QHS.Services;
 using UnityEngine;
 using UnityEngine.Events;

@@ -1,14 +1,10 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using RENNOTIA.Client.Services;
 using RENNOTIA.Client.QHS.Services;
 using UnityEngine;
 using UnityEngine.UI;
 using System.Linq;
-using RENNOTIA.Client.QHS.Services.ServerRequest;
-using RENNOTIA.Client.QHS.Services.ServerResponse;
-using RENNOTIA.Client.QHS.Models;
 using RENNOTIA.Client.QHS.Events;
 
 namespace RENNOTIA.Client.QHS

@@ -2,9 +2,7 @@ using System.Collections.Generic;
 using RENNOTIA.Client.QHS.Services;
 using UnityEngine;
 using UnityEngine.Events;
-using RENNOTIA.Client.QHS.Analytics;
 using System;
-using RENNOTIA.Client.QHS.Services.ServerResponse;
 
 namespace RENNOTIA.Client.QHS
 {

@@ -1,6 +1,5 @@
 using RENNOTIA;
 using RENNOTIA.Client.QHS;
-using RENNOTIA.Client.QHS.Analytics;
 using UnityEngine;
 
 namespace RENNOTIA.Client.QHS

@@ -4,10 +4,8 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using RENNOTIA.Client.QHS.Services;
-using RENNOTIA.Client.QHS.Services.Response;
 using Facebook;
 using RENNOTIA.Client.QHS;
-using RENNOTIA.Client.QHS.Analytics;
 
 namespace RENNOTIA.Client.QHS
 {

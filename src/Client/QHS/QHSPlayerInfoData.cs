@@ -1,7 +1,6 @@
 using Newtonsoft.Json;
 
 using UnityEngine;
-using RENNOTIA.Client.Analytics;
 
 namespace RENNOTIA.Client.QHS
 {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using RENNOTIA.Unity;
 
 namespace RENNOTIA.Client.QHS
 {

@@ -1,4 +1,3 @@
-using Aquarium.Utils;
 using System.Collections.Generic;
 
 namespace RENNOTIA.Client.QHS

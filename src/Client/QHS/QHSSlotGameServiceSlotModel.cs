@@ -2,12 +2,7 @@ using Newtonsoft.Json;
 
 using System;
 using UnityEngine;
-using RENNOTIA.Foundation.Scene;
-using RENNOTIA.Client.QHS.Game;
-using RENNOTIA.Foundation.Form;
-using RENNOTIA.Foundation.Account;
 using RENNOTIA.Foundation.Slot;
-using RENNOTIA.Foundation.Tournament;
 
 namespace RENNOTIA.Client.QHS
 {

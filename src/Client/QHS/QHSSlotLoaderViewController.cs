@@ -1,8 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using SG.QuickHit.Common.Services;
-using utils;
 
 namespace RENNOTIA.Client.QHS
 {

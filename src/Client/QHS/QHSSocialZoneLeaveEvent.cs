@@ -1,4 +1,3 @@
-using Aquarium.Utils;
 using System;
 using System.Collections.Generic;
 

@@ -1,4 +1,3 @@
-using Aquarium.Utils;
 
 namespace RENNOTIA.Client.QHS
 {

@@ -1,6 +1,5 @@
 using Assets.Sources.SG.Client.QHS.Services;
 using System.Collections.Generic;
-using Aquarium.Utils;
 
 namespace RENNOTIA.Client.QHS
 {

@@ -4,7 +4,6 @@ using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
 using RENNOTIA;
-using SGLibrary;
 using Uniject;
 using System;
 using SGBilling;

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Aquarium.Utils;
 
 namespace RENNOTIA.Client.QHS
 {

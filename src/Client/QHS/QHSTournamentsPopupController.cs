@@ -2,9 +2,7 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using RENNOTIA.Common.Platform;
 
-using RENNOTIA.Common.Platform.Facebook;
 using Facebook;
 
 namespace RENNOTIA.Client.QHS {

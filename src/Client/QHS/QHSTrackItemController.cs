@@ -2,8 +2,6 @@ using RENNOTIA.Client.QHS.Services;
 using UnityEngine;
 using UnityEngine.UI;
 using RENNOTIA.Client.QHS.Events;
-using RENNOTIA.Client.QHS.Services.ServerResponse;
-using RENNOTIA.Client.QHS.Models;
 
 namespace RENNOTIA.Client.QHS
 {

@@ -4,8 +4,6 @@ using System.Collections.Generic;
 
 using Newtonsoft.Json;
 
-using SGS;
-using SGS.Payment;
 
 #endregion
 

@@ -7,7 +7,6 @@ using UnityEngine.Events;
 using UnityEngine.UI;
 using RENNOTIA.Client;
 
-using RENNOTIA.Common.Platform;
 
 /// <summary>
 /// Welcome popup that waits for the new player to pick Facebook or guest login.

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Newtonsoft.Json;
-using RENNOTIA.Unity;
 
 namespace RENNOTIA.Client.QHS.Services
 {

@@ -1,7 +1,5 @@
 using RENNOTIA.Client.QHS;
-using RENNOTIA.Client.QHS.DataObjects;
 using RENNOTIA.Client.QHS.Events;
-using RENNOTIA.Client.QHS.Views;
 using Newtonsoft.Json;
 using System;
 using System.Collections;

@@ -5,7 +5,6 @@ using UnityEngine;
 using UnityEngine.Events;
 using Newtonsoft.Json;
 using RENNOTIA.Client.QHS;
-using RENNOTIA.Client.QHS.Promos;
 
 namespace RENNOTIA.Client.QHS.Services
 {

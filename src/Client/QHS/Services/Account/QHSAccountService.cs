@@ -1,12 +1,9 @@
-using Assets.Sources.SG.Client.QHS.Services.Server.Response.DataObject.QHSFacebookData;
 using System;
 using System.Collections.Generic;
 using UnityEngine.Events;
 using RENNOTIA;
 using Newtonsoft.Json;
 using UnityEngine;
-using RENNOTIA.Client.QHS.Analytics;
-using RENNOTIA.Client.QHS.Services.Server.Response.DataObject;
 
 namespace RENNOTIA.Client.QHS.Services.Account
 {

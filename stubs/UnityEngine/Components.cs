@@ -1,0 +1,131 @@
+// Stand-in for the Unity engine's rendering, sound and animation components: they keep what is set; nothing is drawn or played, and animations report no transition.
+using System.Collections.Generic;
+using System.Linq;
+
+namespace UnityEngine
+{
+	public sealed class Camera : Behaviour
+	{
+		public static Camera main
+		{
+			get { return Object.FindObjectsOfType<Camera>().FirstOrDefault(c => c.CompareTag("MainCamera")); }
+		}
+
+		public static Camera[] allCameras
+		{
+			get { return Object.FindObjectsOfType<Camera>(); }
+		}
+
+		public float orthographicSize { get; set; }
+		public float aspect { get { return (float)Screen.width / Screen.height; } }
+		public int cullingMask { get; set; }
+		public float depth { get; set; }
+	}
+
+	public enum RenderMode
+	{
+		ScreenSpaceOverlay,
+		ScreenSpaceCamera,
+		WorldSpace
+	}
+
+	public sealed class Canvas : Behaviour
+	{
+		public RenderMode renderMode { get; set; }
+		public Camera worldCamera { get; set; }
+		public int sortingOrder { get; set; }
+		public bool overrideSorting { get; set; }
+		public float planeDistance { get; set; }
+		public float scaleFactor { get; set; }
+	}
+
+	public sealed class CanvasGroup : Behaviour
+	{
+		public float alpha { get; set; }
+		public bool interactable { get; set; }
+		public bool blocksRaycasts { get; set; }
+
+		public CanvasGroup ()
+		{
+			alpha = 1f;
+			interactable = true;
+			blocksRaycasts = true;
+		}
+	}
+
+	public sealed class AudioSource : Behaviour
+	{
+		public AudioClip clip { get; set; }
+		public float volume { get; set; }
+		public bool mute { get; set; }
+		public bool loop { get; set; }
+		public bool isPlaying { get { return false; } }
+		public void Play () { }
+		public void Stop () { }
+		public void PlayOneShot (AudioClip clip) { }
+	}
+
+	public sealed class AudioListener : Behaviour
+	{
+		public static float volume { get; set; }
+		public static bool pause { get; set; }
+	}
+
+	public struct AnimatorStateInfo
+	{
+		public float normalizedTime { get { return 1f; } }
+		public float length { get { return 0f; } }
+		public bool IsName (string name) { return false; }
+	}
+
+	public sealed class Animator : Behaviour
+	{
+		Dictionary<string, object> m_parameters = new Dictionary<string, object>();
+
+		public float speed { get; set; }
+
+		public static int StringToHash (string name)
+		{
+			return name.GetHashCode();
+		}
+
+		public void SetBool (string name, bool value) { m_parameters[name] = value; }
+		public void SetBool (int id, bool value) { m_parameters[id.ToString()] = value; }
+		public bool GetBool (string name) { object v; return m_parameters.TryGetValue(name, out v) && (bool)v; }
+		public bool GetBool (int id) { return GetBool(id.ToString()); }
+		public void SetInteger (string name, int value) { m_parameters[name] = value; }
+		public void SetInteger (int id, int value) { m_parameters[id.ToString()] = value; }
+		public int GetInteger (string name) { object v; return m_parameters.TryGetValue(name, out v) ? (int)v : 0; }
+		public void SetFloat (string name, float value) { m_parameters[name] = value; }
+		public void SetTrigger (string name) { m_parameters[name] = true; }
+		public void SetTrigger (int id) { m_parameters[id.ToString()] = true; }
+		public void ResetTrigger (string name) { m_parameters.Remove(name); }
+		public void Play (string stateName) { }
+		public void Play (string stateName, int layer, float normalizedTime) { }
+		public bool IsInTransition (int layer) { return false; }
+		public AnimatorStateInfo GetCurrentAnimatorStateInfo (int layer) { return new AnimatorStateInfo(); }
+	}
+
+	public sealed class Animation : Behaviour
+	{
+		public bool isPlaying { get { return false; } }
+		public bool Play () { return true; }
+		public bool Play (string animation) { return true; }
+		public void Stop () { }
+	}
+
+	public sealed class AnimationCurve
+	{
+		float m_start, m_end, m_startValue, m_endValue;
+
+		public static AnimationCurve Linear (float timeStart, float valueStart, float timeEnd, float valueEnd)
+		{
+			return new AnimationCurve { m_start = timeStart, m_end = timeEnd, m_startValue = valueStart, m_endValue = valueEnd };
+		}
+
+		public float Evaluate (float time)
+		{
+			return m_end == m_start ? m_endValue : Mathf.Lerp(m_startValue, m_endValue, (time - m_start) / (m_end - m_start));
+		}
+	}
+}

@@ -1,0 +1,64 @@
+// Stand-in for the Unity engine's immediate-mode GUI used by the debug windows: nothing is drawn and no button is pressed.
+namespace UnityEngine
+{
+	public class GUIStyle
+	{
+		public GUIStyle () { }
+		public GUIStyle (GUIStyle other) { }
+		public int fontSize { get; set; }
+		public bool wordWrap { get; set; }
+		public FontStyle fontStyle { get; set; }
+		public TextAnchor alignment { get; set; }
+	}
+
+	public sealed class GUILayoutOption
+	{
+	}
+
+	public static class GUI
+	{
+		public static bool enabled { get; set; }
+		public static Color color { get; set; }
+	}
+
+	public static class GUILayout
+	{
+		public static void BeginHorizontal (params GUILayoutOption[] options) { }
+		public static void EndHorizontal () { }
+		public static void BeginVertical (params GUILayoutOption[] options) { }
+		public static void EndVertical () { }
+		public static Vector2 BeginScrollView (Vector2 scrollPosition, params GUILayoutOption[] options) { return scrollPosition; }
+		public static void EndScrollView () { }
+		public static void FlexibleSpace () { }
+		public static void Label (string text, params GUILayoutOption[] options) { }
+		public static bool Button (string text, params GUILayoutOption[] options) { return false; }
+		public static string TextField (string text, params GUILayoutOption[] options) { return text; }
+		public static bool Toggle (bool value, string text, params GUILayoutOption[] options) { return value; }
+		public static int SelectionGrid (int selected, string[] texts, int xCount, params GUILayoutOption[] options) { return selected; }
+		public static GUILayoutOption ExpandWidth (bool expand) { return new GUILayoutOption(); }
+		public static GUILayoutOption MinHeight (float minHeight) { return new GUILayoutOption(); }
+		public static GUILayoutOption Width (float width) { return new GUILayoutOption(); }
+		public static GUILayoutOption Height (float height) { return new GUILayoutOption(); }
+	}
+
+	public enum FontStyle
+	{
+		Normal,
+		Bold,
+		Italic,
+		BoldAndItalic
+	}
+
+	public enum TextAnchor
+	{
+		UpperLeft,
+		UpperCenter,
+		UpperRight,
+		MiddleLeft,
+		MiddleCenter,
+		MiddleRight,
+		LowerLeft,
+		LowerCenter,
+		LowerRight
+	}
+}
