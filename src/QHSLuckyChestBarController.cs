@@ -1,3 +1,4 @@
+using static RENNOTIA.Client.QHS.Analytics;
 using System;
 using System.Xml.Serialization;
 using RENNOTIA.Client.QHS;

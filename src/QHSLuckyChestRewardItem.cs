@@ -1,3 +1,4 @@
+using static RENNOTIA.Client.QHS.Analytics;
 using UnityEngine;
 using RENNOTIA.Client.QHS;
 using Facebook;

@@ -3,11 +3,12 @@ using System;
 
 namespace UnityEngine
 {
-	[AttributeUsage(AttributeTargets.Field)] public sealed class SerializeField : Attribute { }
+	public abstract class PropertyAttribute : Attribute { public int order { get; set; } }
+	[AttributeUsage(AttributeTargets.Field, AllowMultiple = true)] public sealed class SerializeField : Attribute { }
 	[AttributeUsage(AttributeTargets.Field | AttributeTargets.Property)] public sealed class HideInInspector : Attribute { }
-	public sealed class HeaderAttribute : Attribute { public HeaderAttribute (string header) { } }
-	public sealed class TooltipAttribute : Attribute { public TooltipAttribute (string tooltip) { } }
-	public sealed class SpaceAttribute : Attribute { public SpaceAttribute () { } public SpaceAttribute (float height) { } }
+	[AttributeUsage(AttributeTargets.Field, AllowMultiple = true)] public sealed class HeaderAttribute : PropertyAttribute { public HeaderAttribute (string header) { } }
+	public sealed class TooltipAttribute : PropertyAttribute { public TooltipAttribute (string tooltip) { } }
+	[AttributeUsage(AttributeTargets.Field, AllowMultiple = true)] public sealed class SpaceAttribute : PropertyAttribute { public SpaceAttribute () { } public SpaceAttribute (float height) { } }
 	public sealed class RangeAttribute : Attribute { public RangeAttribute (float min, float max) { } }
 	public sealed class TextAreaAttribute : Attribute { public TextAreaAttribute () { } public TextAreaAttribute (int minLines, int maxLines) { } }
 	public sealed class MultilineAttribute : Attribute { public MultilineAttribute () { } }

@@ -85,6 +85,7 @@ namespace UnityEngine
 				foreach (GameObject go in s_roots.Where(r => !r.m_dontDestroyOnLoad).ToArray()) DestroyNow(go);
 				Application.loadedLevelName = level;
 				if (SceneBuilder != null) SceneBuilder();
+				foreach (Component c in LiveComponents().ToArray()) Call(c, "OnLevelWasLoaded", 0);
 			}
 		}
 

@@ -1,3 +1,4 @@
+using static Assets.Sources.SG.Client.QHS.Services.Server.Response.DataObject.QHSFacebookData;
 using RENNOTIA.Client;
 using UnityEngine;
 using Facebook;

@@ -1,3 +1,4 @@
+using static RENNOTIA.Client.QHS.Analytics;
 using System.Collections.Generic;
 
 namespace RENNOTIA.Client.QHS

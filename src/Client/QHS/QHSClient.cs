@@ -1,3 +1,4 @@
+using static Assets.Sources.SG.Client.QHS.Services.Server.Response.DataObject.QHSFacebookData;
 using Newtonsoft.Json;
 using RENNOTIA.Client;
 using System;
@@ -246,6 +247,7 @@ namespace RENNOTIA.Client.QHS
 
             GameObject go = new GameObject("AppDataController");
             AppData = go.AddComponent<QHSAppDataController>();
+            StartCoroutine(DoLoad());
 		}
 
         public virtual IEnumerator DoLoad(bool overrideFirstMVCAsset = false, bool signout = false)
@@ -265,6 +267,11 @@ namespace RENNOTIA.Client.QHS
         }
 
         bool doingReset = false;
+
+        void OnLevelWasLoaded(int level)
+        {
+            StartCoroutine(DoLoad());
+        }
 
         protected override void Awake()
         {

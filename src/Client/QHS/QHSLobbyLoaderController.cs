@@ -1,3 +1,4 @@
+using static RENNOTIA.Client.QHS.Analytics;
 using System.Collections.Generic;
 using RENNOTIA.Client.QHS.Services;
 using UnityEngine;

@@ -1,3 +1,4 @@
+using static RENNOTIA.Client.QHS.Analytics;
 using RENNOTIA;
 using RENNOTIA.Client.QHS;
 using UnityEngine;

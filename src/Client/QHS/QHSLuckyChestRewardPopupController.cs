@@ -1,3 +1,4 @@
+using static RENNOTIA.Client.QHS.Analytics;
 using System;
 using System.Collections;
 using System.Collections.Generic;

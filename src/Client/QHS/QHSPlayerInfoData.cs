@@ -1,3 +1,4 @@
+using static RENNOTIA.Client.QHS.Analytics;
 using Newtonsoft.Json;
 
 using UnityEngine;

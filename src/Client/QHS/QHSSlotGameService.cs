@@ -662,7 +662,7 @@ namespace RENNOTIA.Client.QHS
 
 		protected virtual void OnBonusGameEnded(ISGSlotGameInterface slotInterface)
 		{
-			if (slotInterface.SpinState != SlotSpinStates.Submit)
+			if (slotInterface.SpinState != ISGSlotGameInterfaceSpinState.Submitting)
 			{
 				Client.SlotsService.Interface.Enabled = false;
 			}

@@ -3,7 +3,7 @@ namespace RENNOTIA.Client.QHS
     using System;
     using System.Collections;
     using System.Collections.Generic;
-    using Analytics;
+    using static RENNOTIA.Client.QHS.Analytics;
     using Assets.Sources.SG.Client.QHS.Services.Server.Response.DataObject.Features;
     using Facebook;
     using UnityEngine.Events;

@@ -477,7 +477,7 @@ namespace RENNOTIA.Client.QHS {
 			// the panel is active and tournaments are enabled.
 			if (gameObject.activeInHierarchy && Client.AppData.ConfigData.Tournament.enabled)
 			{
-				if(newState == RENNOTIA.Foundation.Slot.ISGSlotGameInterfaceState.Lobby || 
+				if(newState == RENNOTIA.Foundation.Slot.ISGSlotGameInterfaceState.Hidden || 
 					newState == RENNOTIA.Foundation.Slot.ISGSlotGameInterfaceState.Paychart)
 				{
 					StartCoroutine(UpdateTournamentPanel(States.CloseTournament.ToString()));

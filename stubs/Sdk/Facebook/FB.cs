@@ -27,10 +27,7 @@ public static class FB
 	public static void Init(InitDelegate onInitComplete)
 	{
 		IsInitialized = true;
-		if (onInitComplete != null)
-		{
-			onInitComplete();
-		}
+		if (onInitComplete != null) onInitComplete();
 	}
 
 	public static void Login(string scope, FacebookDelegate callback)
@@ -88,10 +85,7 @@ public static class FB
 
 	static void Answer(FacebookDelegate callback)
 	{
-		if (callback != null)
-		{
-			callback(new FBResult("", Unavailable));
-		}
+		if (callback != null) callback(new FBResult("", Unavailable));
 	}
 }
 

@@ -1,3 +1,5 @@
+using static RENNOTIA.Client.QHS.Analytics;
+using static Assets.Sources.SG.Client.QHS.Services.Server.Response.DataObject.QHSFacebookData;
 using System;
 using System.Collections.Generic;
 using UnityEngine.Events;

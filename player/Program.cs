@@ -1,0 +1,56 @@
+// The host example's command line: typed commands from standard input (or a file) drive the device.
+using System;
+using System.Collections.Concurrent;
+using System.IO;
+using System.Threading;
+
+namespace RENNOTIA.Player
+{
+	public static class Program
+	{
+		const string Usage = "commands: click <path> | type <path> <text> | back | wait <seconds> | screen | quit";
+
+		public static int Main (string[] args)
+		{
+			string root = AppContext.BaseDirectory;
+			while (root != null && !Directory.Exists(Path.Combine(root, "assets"))) root = Path.GetDirectoryName(root);
+			string assets = args.Length > 0 ? args[0] : Path.Combine(root ?? ".", "assets");
+			string data = args.Length > 1 ? args[1] : Path.Combine(Path.GetTempPath(), "rennotia-player");
+			TextReader input = args.Length > 2 ? new StreamReader(args[2]) : Console.In;
+			BlockingCollection<string> commands = new BlockingCollection<string>();
+			new Thread(() => { string line; while ((line = input.ReadLine()) != null) commands.Add(line); commands.CompleteAdding(); }) { IsBackground = true }.Start();
+			Host host = new Host(assets, data);
+			Console.WriteLine(Usage);
+			while (!host.Quit)
+			{
+				string command;
+				if (!commands.TryTake(out command))
+				{
+					if (commands.IsCompleted) break;
+					host.Frame();
+					continue;
+				}
+				string[] words = command.Trim().Split(new[] { ' ' }, 3);
+				try
+				{
+					switch (words[0])
+					{
+						case "click": host.Click(words[1]); break;
+						case "type": host.Type(words[1], words.Length > 2 ? words[2] : ""); break;
+						case "back": host.Back(); break;
+						case "wait": host.Wait(float.Parse(words[1])); break;
+						case "screen": Console.Write(host.Screen()); break;
+						case "quit": return 0;
+						case "": break;
+						default: Console.WriteLine(Usage); break;
+					}
+				}
+				catch (Exception e)
+				{
+					Console.WriteLine("error: " + e.Message);
+				}
+			}
+			return 0;
+		}
+	}
+}

@@ -1,0 +1,43 @@
+namespace RENNOTIA.Foundation.Slot
+{
+	/// <summary>
+	/// The dashboard values of the game, sent every frame.
+	/// </summary>
+	public class SlotEventDashInfo : SlotEvent
+	{
+		public int    paylinesBet;
+		public long   betPerLine;
+		public long   totalBet;
+		public long   credits;
+		public long   winAmount;
+		public int    freeSpins;
+		public bool   dashboardEnabled;
+		public bool   showingReels;
+		public bool   useBonusDashboard;
+		public string message;
+		public bool   spinEnabled;
+		public bool   cashOutEnabled;
+		public bool   spinningReels;
+		public int    numberOfPaylines;
+
+		public SlotEventDashInfo(int linesBet, long lineBet, long bet, long playerCredits, long win, int freeSpinsLeft,
+			bool enabled, bool reelsShown, bool bonusDashboard, string text, bool canSpin, bool canCashOut, bool spinning, int paylines)
+			: base(SlotEventTypes.DASH_INFO)
+		{
+			paylinesBet       = linesBet;
+			betPerLine        = lineBet;
+			totalBet          = bet;
+			credits           = playerCredits;
+			winAmount         = win;
+			freeSpins         = freeSpinsLeft;
+			dashboardEnabled  = enabled;
+			showingReels      = reelsShown;
+			useBonusDashboard = bonusDashboard;
+			message           = text;
+			spinEnabled       = canSpin;
+			cashOutEnabled    = canCashOut;
+			spinningReels     = spinning;
+			numberOfPaylines  = paylines;
+		}
+	}
+}

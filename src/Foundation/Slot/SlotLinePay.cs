@@ -1,0 +1,9 @@
+namespace RENNOTIA.Foundation.Slot
+{
+	/// <summary>
+	/// A winning line shown during a spin.
+	/// </summary>
+	public class SlotLinePay
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace RENNOTIA
+{
+	public class SGBoolPropertyChangedEvent : SGPropertyChangedEvent<bool>
+	{
+	}
+}

@@ -1,0 +1,6 @@
+namespace RENNOTIA
+{
+	public class SGIntPropertyChangedEvent : SGPropertyChangedEvent<int>
+	{
+	}
+}

@@ -1,0 +1,1259 @@
+// Stand-in for the game server and download server: answers the client's game-server requests over HTTP from in-memory players.
+using System;
+using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Security.Cryptography;
+using System.Text;
+using System.Threading;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+
+namespace RENNOTIA.Server
+{
+	/// <summary>
+	/// Every answer is {"status":"ok","player":{...},"features":{...}} plus the keys of the response class,
+	/// or {"status":"error","reason":int}. Requests are handled one at a time under one lock.
+	/// </summary>
+	public class GameServer : IDisposable
+	{
+		public const int ErrorUnknownPath = 1;
+		public const int ErrorUnknownPlayer = 2;
+		public const int ErrorBadKey = 3;
+		public const int ErrorNotEnoughCredits = 4;
+		public const int ErrorNotYet = 5;
+		public const int ErrorBadRequest = 6;
+		public const int ErrorGameLocked = 7;
+		public const int ErrorLoginRefused = 8;
+		public const int ErrorUnknownItem = 9;
+		public const int ErrorNothingToCollect = 10;
+		public const int ErrorInternal = 99;
+
+		// The salt strings exactly as the client code holds them.
+		private const string ServerKeySalt = "SERVER_KEY_SALT_PLACEHOLDER";
+		private const string RedeemHashSalt = "<REDEEM_HASH_SALT>";
+
+		private class ServerException : Exception
+		{
+			public ServerException(int reason) { Reason = reason; }
+			public int Reason { get; private set; }
+		}
+
+		private readonly object m_lock = new object();
+		private readonly Random m_random = new Random();
+		private readonly JObject m_catalogue;
+		private readonly Dictionary<int, Player> m_players = new Dictionary<int, Player>();
+		private readonly Dictionary<string, string> m_fallbacks = new Dictionary<string, string>();
+		private readonly Dictionary<int, JObject> m_jackpots = new Dictionary<int, JObject>();
+		private readonly Dictionary<int, long> m_scores = new Dictionary<int, long>();
+		private readonly Dictionary<int, long> m_contributions = new Dictionary<int, long>();
+		private HttpListener m_listener;
+		private Thread m_thread;
+		private int m_nextPlayerId = 1001;
+		private int m_nextTicketId = 1;
+		private int m_tournamentId;
+		private DateTime m_tournamentEnd;
+		private string m_lastReferrer;
+
+		public GameServer()
+		{
+			using (Stream stream = typeof(GameServer).Assembly.GetManifestResourceStream("RENNOTIA.Server.catalogue.json"))
+			using (StreamReader reader = new StreamReader(stream))
+			{
+				m_catalogue = JObject.Parse(reader.ReadToEnd());
+			}
+		}
+
+		public int Port { get; private set; }
+		public string BaseAddress { get { return "http://127.0.0.1:" + Port + "/"; } }
+
+		/// <summary>
+		/// A client whose version is below this gets the must_update feature; 0 turns the check off.
+		/// </summary>
+		public int MinimumVersion { get; set; }
+
+		/// <summary>
+		/// Where each request is logged; null logs nothing.
+		/// </summary>
+		public TextWriter Log { get; set; }
+
+		/// <summary>
+		/// Starts listening on 127.0.0.1; port 0 picks a free port (read it back from Port).
+		/// </summary>
+		public void Start(int port)
+		{
+			if (port == 0)
+			{
+				TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+				probe.Start();
+				port = ((IPEndPoint)probe.LocalEndpoint).Port;
+				probe.Stop();
+			}
+			Port = port;
+			m_listener = new HttpListener();
+			m_listener.Prefixes.Add(BaseAddress);
+			m_listener.Prefixes.Add("http://localhost:" + port + "/");
+			m_listener.Start();
+			m_thread = new Thread(Listen) { IsBackground = true, Name = "GameServer" };
+			m_thread.Start(m_listener);
+		}
+
+		public void Stop()
+		{
+			if (m_listener == null)
+			{
+				return;
+			}
+			m_listener.Stop();
+			m_listener.Close();
+			m_thread.Join();
+			m_listener = null;
+		}
+
+		public void Dispose()
+		{
+			Stop();
+		}
+
+		/// <summary>
+		/// The player with this id, or null.
+		/// </summary>
+		public Player GetPlayer(int id)
+		{
+			lock (m_lock)
+			{
+				Player player;
+				return m_players.TryGetValue(id, out player) ? player : null;
+			}
+		}
+
+		/// <summary>
+		/// The download server (CDN) part goes here: the bundle files under AssetBundles2/Client/ and
+		/// AssetBundles2/Slots/ of this server's address, and the manifest (the settings answer and
+		/// /assets/versions answer none yet). Returns true when it answered the request itself.
+		/// </summary>
+		protected virtual bool ServeDownload(HttpListenerContext context, string[] path)
+		{
+			return false;
+		}
+
+		private void Listen(object listener)
+		{
+			while (true)
+			{
+				HttpListenerContext context;
+				try
+				{
+					context = ((HttpListener)listener).GetContext();
+				}
+				catch (Exception)
+				{
+					return;
+				}
+				ThreadPool.QueueUserWorkItem(Handle, context);
+			}
+		}
+
+		private void Handle(object state)
+		{
+			HttpListenerContext context = (HttpListenerContext)state;
+			int code = 200;
+			JObject answer;
+			try
+			{
+				string[] path = context.Request.Url.AbsolutePath.Split('/').Skip(1).Select(Uri.UnescapeDataString).ToArray();
+				if (ServeDownload(context, path))
+				{
+					return;
+				}
+				string body = null;
+				if (context.Request.HasEntityBody)
+				{
+					using (StreamReader reader = new StreamReader(context.Request.InputStream, Encoding.UTF8))
+					{
+						body = reader.ReadToEnd();
+					}
+				}
+				lock (m_lock)
+				{
+					answer = Route(path, context.Request.QueryString, body);
+				}
+				if (answer == null)
+				{
+					code = 404;
+					answer = Error(ErrorUnknownPath);
+				}
+			}
+			catch (ServerException e)
+			{
+				answer = Error(e.Reason);
+			}
+			catch (Exception e)
+			{
+				code = 500;
+				answer = Error(ErrorInternal);
+				if (Log != null)
+				{
+					Log.WriteLine(e);
+				}
+			}
+			if (Log != null)
+			{
+				Log.WriteLine(context.Request.HttpMethod + " " + context.Request.Url.PathAndQuery + " -> " + answer["status"] + (answer["reason"] != null ? " " + answer["reason"] : ""));
+			}
+			try
+			{
+				byte[] bytes = Encoding.UTF8.GetBytes(answer.ToString(Formatting.None));
+				context.Response.StatusCode = code;
+				context.Response.ContentType = "application/json; charset=utf-8";
+				context.Response.ContentLength64 = bytes.Length;
+				context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+				context.Response.Close();
+			}
+			catch (Exception)
+			{
+				// The client went away.
+			}
+		}
+
+		private JObject Route(string[] s, NameValueCollection q, string body)
+		{
+			DateTime now = DateTime.UtcNow;
+			string action = s.Length > 1 ? s[1] : string.Empty;
+			switch (s[0])
+			{
+				case "game":
+					if (action == "settings") return Settings(s.Length > 2 ? s[2] : null, q);
+					if (action == "status") return new JObject { { "status", "ok" }, { "players", m_players.Count } };
+					if (action == "load") return LoadGame(PlayerAt(s, 2), s);
+					break;
+				case "player":
+					if (action == "login") return Login(s, q, now);
+					if (action == "info") return Answer(PlayerAt(s, 2));
+					if (action == "adjust") return Adjust(PlayerAt(s, 2), s);
+					if (action == "set_fallback")
+					{
+						m_fallbacks[At(s, 2)] = At(s, 3);
+						return new JObject { { "status", "ok" } };
+					}
+					if (action == "get_fallback")
+					{
+						string guest;
+						if (!m_fallbacks.TryGetValue(At(s, 2), out guest)) throw Fail(ErrorUnknownItem);
+						return new JObject { { "status", "ok" }, { "guest_id", guest } };
+					}
+					break;
+				case "lobby":
+					if (action == "get") return LobbyGet(PlayerAt(s, 2), q);
+					if (action == "social_zone") return Social(Answer(PlayerAt(s, 2)), PlayerAt(s, 2), now);
+					break;
+				case "spin":
+					return Spin(PlayerAt(s, 1), s, q, now);
+				case "poll":
+					return Poll(Answer(PlayerAt(s, 1)), PlayerAt(s, 1), now, 0, null);
+				case "shop":
+					if (action == "skus") return new JObject { { "status", "ok" }, { "skus", new JArray(m_catalogue["stores"].SelectMany(x => x["items"]).Select(x => (string)x["product_id"]).Distinct()) } };
+					if (action == "items") return ShopItems(PlayerAt(s, 2), now);
+					if (action == "verify" && At(s, 2) == "mobile") return Verify(PlayerAt(s, 3), q, now);
+					break;
+				case "daily_bonus":
+					if (action == "claim") return ClaimDailyBonus(PlayerAt(s, 2), now);
+					break;
+				case "bonus_wheel":
+					if (action == "collect") return CollectWheel(PlayerAt(s, 2), now);
+					break;
+				case "message":
+					if (action == "dismiss") return Dismiss(PlayerAt(s, 2), s);
+					break;
+				case "tournament":
+					if (action == "collect") return CollectTournament(PlayerAt(s, 2), now);
+					break;
+				case "referrer":
+					if (action == "set") return SetReferrer(PlayerAt(s, 2), q);
+					if (action == "extract")
+					{
+						if (m_lastReferrer == null) throw Fail(ErrorUnknownItem);
+						return new JObject { { "status", "ok" }, { "incentive_link", m_lastReferrer } };
+					}
+					break;
+				case "local_notifications":
+					if (action == "get_local_notifications") return Feature(Answer(PlayerAt(s, 2)), "local_notifications", Notifications(PlayerAt(s, 2), now));
+					break;
+				case "zendesk":
+					if (action == "add_ticket") return AddTicket(PlayerAt(s, 2), body);
+					break;
+				case "gifts":
+					if (action == "accept_all" || action == "accept") return AcceptGifts(PlayerAt(s, 2), s, now);
+					break;
+				case "friend":
+					return Friend(PlayerAt(s, 2), action, q, now);
+				case "facebook_post":
+					if (action == "info") return SharePost(PlayerAt(s, 2), s.Length > 3 ? s[3] : null);
+					break;
+				case "rewards_manager":
+					if (action == "claim") return ClaimRewards(PlayerAt(s, 3), At(s, 2), now);
+					break;
+				case "missions_manager":
+					if (action == "new_lucky_chest_mission") return NewMission(PlayerAt(s, 2), now);
+					break;
+				case "progressive_rewards":
+					if (action == "get_current_rewards") return Feature(Answer(PlayerAt(s, 2)), "progressive_rewards", Boosts(PlayerAt(s, 2), now));
+					break;
+				case "special_offer":
+					if (action == "get") return SpecialOffer(PlayerAt(s, 2), now);
+					break;
+				case "promotion_cube":
+					if (action == "get") return new JObject { { "status", "ok" }, { "promotion_cube", PromotionCube(PlayerAt(s, 2)) } };
+					break;
+				case "assets":
+					// The download part will list the slot bundles of this version here.
+					if (action == "versions") return new JObject { { "status", "ok" }, { "version", At(s, 2) }, { "asset_bundles", new JArray() } };
+					break;
+			}
+			return null;
+		}
+
+		#region Answers
+
+		private JObject Settings(string uuid, NameValueCollection q)
+		{
+			JObject settings = (JObject)m_catalogue["settings"].DeepClone();
+			foreach (JProperty property in settings.Properties().Where(x => x.Name.EndsWith("_url")))
+			{
+				property.Value = BaseAddress + (string)property.Value;
+			}
+			settings["cdn_server"] = BaseAddress;
+			JObject answer = new JObject { { "status", "ok" }, { "settings", settings }, { "uuid", string.IsNullOrEmpty(uuid) ? Guid.NewGuid().ToString() : uuid }, { "manifest", null } };
+			return MustUpdate(answer, q);
+		}
+
+		private JObject Login(string[] s, NameValueCollection q, DateTime now)
+		{
+			Player p;
+			bool isNew = false;
+			string method = null;
+			switch (At(s, 2))
+			{
+				case "guest":
+					string uuid = At(s, 3);
+					p = m_players.Values.FirstOrDefault(x => x.GuestUuid == uuid);
+					if (p == null)
+					{
+						p = NewPlayer(now);
+						p.GuestUuid = uuid;
+						isNew = true;
+					}
+					p.Uuid = uuid;
+					break;
+				case "facebook":
+					// The request does not carry the Facebook user id; it is taken as "id" when
+					// present, else as the access token.
+					string facebookId = q["id"] ?? q["access_token"];
+					if (string.IsNullOrEmpty(facebookId)) throw Fail(ErrorBadRequest);
+					CheckKey(q["key"], facebookId + (q["playing_friends"] ?? "0"));
+					p = m_players.Values.FirstOrDefault(x => x.FacebookId == facebookId);
+					if (p == null)
+					{
+						p = NewPlayer(now);
+						p.FacebookId = facebookId;
+						isNew = true;
+						method = "Facebook";
+					}
+					p.Uuid = At(s, 3);
+					break;
+				case "jaldalin":
+					string email = At(s, 3);
+					string password = At(s, 4);
+					p = m_players.Values.FirstOrDefault(x => x.Email == email);
+					if (p == null)
+					{
+						p = NewPlayer(now);
+						p.Email = email;
+						p.Password = password;
+						isNew = true;
+						method = "Email";
+					}
+					else if (p.Password != password)
+					{
+						throw Fail(ErrorLoginRefused);
+					}
+					p.Uuid = q["uuid"];
+					break;
+				case "jaldalinguest":
+					string external = q["external_id"];
+					if (string.IsNullOrEmpty(external)) throw Fail(ErrorBadRequest);
+					p = m_players.Values.FirstOrDefault(x => x.ExternalId == external);
+					if (p == null)
+					{
+						p = NewPlayer(now);
+						p.ExternalId = external;
+						isNew = true;
+					}
+					break;
+				default:
+					return null;
+			}
+			JToken bonus = method != null ? m_catalogue["registration_incentive"][method] : null;
+			if (bonus != null && !p.Claimed.ContainsKey(method))
+			{
+				p.Credits += (long)bonus;
+				p.Claimed[method] = (long)bonus;
+			}
+			p.Platform = q["platform"];
+
+			JObject answer = Lobby(p);
+			answer["uuid"] = p.Uuid;
+			answer["is_new_player"] = isNew;
+			answer["cdn_server"] = BaseAddress;
+			answer["config"] = m_catalogue["config"].DeepClone();
+			Feature(answer, "bonus_wheel", Wheel(p, now));
+			Feature(answer, "registration_incentive", new JObject { { "bonuses", m_catalogue["registration_incentive"].DeepClone() }, { "already_claimed_bonuses", JObject.FromObject(p.Claimed) } });
+			Feature(answer, "featured_slots", new JObject { { "slots", new JArray(Slots.Where(x => (bool?)x["featured"] == true).Select(x => new JObject { { "game_id", x["id"] } })) } });
+			JObject promo = PromoSlot(p);
+			if (promo != null)
+			{
+				Feature(answer, "promo_slot", PromoFeature(p, promo));
+			}
+			JObject daily = DailyBonus(p, now);
+			if (daily != null)
+			{
+				Feature(answer, "daily_bonus", daily);
+			}
+			if (p.Messages.Count > 0)
+			{
+				Feature(answer, "messages", new JObject { { "lobby", new JArray(p.Messages.Select(x => x.DeepClone())) } });
+			}
+			Social(answer, p, now);
+			Poll(answer, p, now, 0, null);
+			LuckyChest(answer, p, now);
+			return MustUpdate(answer, q);
+		}
+
+		private JObject LobbyGet(Player p, NameValueCollection q)
+		{
+			if (!string.IsNullOrEmpty(q["key"]))
+			{
+				if (p.FacebookId == null) throw Fail(ErrorBadKey);
+				CheckKey(q["key"], p.FacebookId + (q["playing_friends"] ?? "0"));
+			}
+			return Lobby(p);
+		}
+
+		private JObject LoadGame(Player p, string[] s)
+		{
+			JObject slot = PlayableSlot(p, s, 3);
+			long[] bets = Bets(p.Level);
+			p.LastGame = (int)slot["id"];
+			return new JObject { { "status", "ok" }, { "player", PlayerJson(p) }, { "game", new JObject { { "default_bet", bets[0] }, { "bet_amounts", JArray.FromObject(bets) }, { "lines", slot["lines"] } } } };
+		}
+
+		private JObject Spin(Player p, string[] s, NameValueCollection q, DateTime now)
+		{
+			JObject slot = PlayableSlot(p, s, 2);
+			long bet = Number(q, "creditsBet");
+			long won = Number(q, "creditsWon");
+			long lineBet = Number(q, "lineBet");
+			CheckKey(q["key"], ServerKeySalt + p.Id + bet + won + p.Spins);
+			if (bet < 0 || won < 0) throw Fail(ErrorBadRequest);
+			if (bet > p.Credits) throw Fail(ErrorNotEnoughCredits);
+
+			p.Credits += won - bet;
+			p.Spins++;
+			p.LastGame = (int)slot["id"];
+			JObject levelUp = AddExperience(p, bet, now);
+			JObject jackpot = PlayJackpot(p, slot, bet);
+			RollTournament(now);
+			long score;
+			m_scores.TryGetValue(p.Id, out score);
+			m_scores[p.Id] = score + won;
+			m_contributions[p.Id] = (m_contributions.ContainsKey(p.Id) ? m_contributions[p.Id] : 0) + bet;
+			if (p.MissionStatus == "in_progress" && now < p.MissionEnd && lineBet >= Bets(p.Level)[0] && ++p.MissionProgress >= p.MissionTarget)
+			{
+				p.MissionStatus = "completed";
+				JObject chest = (JObject)m_catalogue["lucky_chest"];
+				bool coins = p.MissionLevel % 2 == 1;
+				p.Rewards.Add(new Player.Reward
+				{
+					Kind = "lucky_chest",
+					Type = coins ? "coins" : "xp_multiplier",
+					Level = p.MissionLevel,
+					Value = coins ? (long)chest["coins"] * p.MissionLevel : 2,
+					Duration = coins ? 0 : (long)chest["boost_minutes"] * 60
+				});
+			}
+
+			JObject answer = Answer(p);
+			answer["bad_spin"] = false;
+			if (levelUp != null)
+			{
+				answer["level_up"] = new JObject { { "credits", levelUp["credits"] }, { "level", levelUp["level"] }, { "unlocked_slots", levelUp["unlocked_slots"] } };
+				Feature(answer, "level_up", levelUp);
+			}
+			Poll(answer, p, now, (int)slot["id"], jackpot);
+			return LuckyChest(answer, p, now);
+		}
+
+		private JObject Adjust(Player p, string[] s)
+		{
+			string amount = At(s, 3);
+			CheckKey(At(s, 4), RedeemHashSalt + p.Id + amount + p.Spins);
+			int value;
+			if (!int.TryParse(amount, out value) || value <= 0) throw Fail(ErrorBadRequest);
+			p.Credits += value;
+			return Answer(p);
+		}
+
+		private JObject ShopItems(Player p, DateTime now)
+		{
+			JObject answer = Answer(p);
+			JObject shops = Shops(p, now);
+			answer["shops"] = shops;
+			if (shops["special_offer"] != null)
+			{
+				answer["special_offer"] = shops["special_offer"].DeepClone();
+			}
+			return answer;
+		}
+
+		private JObject SpecialOffer(Player p, DateTime now)
+		{
+			JObject answer = Answer(p);
+			JToken offer = Shops(p, now)["special_offer"];
+			if (offer != null)
+			{
+				answer["shops"] = new JObject { { "special_offer", offer } };
+				answer["special_offer"] = offer.DeepClone();
+			}
+			return answer;
+		}
+
+		private JObject Verify(Player p, NameValueCollection q, DateTime now)
+		{
+			string token = q["token"];
+			if (string.IsNullOrEmpty(token)) throw Fail(ErrorBadRequest);
+			CheckKey(q["key"], ServerKeySalt + p.Id + token);
+			JObject store = AvailableStores(p, now).FirstOrDefault(x => x["items"].Any(i => (string)i["token"] == token));
+			if (store == null) throw Fail(ErrorUnknownItem);
+			JToken item = store["items"].First(i => (string)i["token"] == token);
+			p.Credits += (long)item["credits"];
+			p.Purchases++;
+			if ((bool?)store["limit_one"] == true)
+			{
+				p.BoughtStores.Add((int)store["id"]);
+			}
+			JObject answer = Answer(p);
+			answer["product_id"] = item["product_id"];
+			answer["shops"] = Shops(p, now);
+			return answer;
+		}
+
+		/// <summary>
+		/// The client adds amount_claimed to its own credits, so this answer carries no player.
+		/// </summary>
+		private JObject ClaimDailyBonus(Player p, DateTime now)
+		{
+			if (DailyBonus(p, now) == null) throw Fail(ErrorNotYet);
+			long total = (long)p.DailyPending["total_win"];
+			long seconds = (long)m_catalogue["daily_bonus"]["seconds"];
+			p.Credits += total;
+			p.DailyStreak = (int)p.DailyPending["return_bonus"]["consecutive_days"];
+			p.DailyLast = now;
+			p.DailyNext = now.AddSeconds(seconds);
+			p.DailyPending = null;
+			return new JObject { { "status", "ok" }, { "amount_claimed", total }, { "next_claim_time", seconds } };
+		}
+
+		private JObject CollectWheel(Player p, DateTime now)
+		{
+			if (now < p.WheelNext) throw Fail(ErrorNotYet);
+			JArray stops = (JArray)m_catalogue["bonus_wheel"]["stop_points"];
+			p.Credits += (long)stops[p.WheelStop];
+			p.WheelLast = now;
+			p.WheelNext = now.AddSeconds((long)m_catalogue["bonus_wheel"]["seconds"]);
+			p.WheelStop = m_random.Next(stops.Count);
+			return Feature(Answer(p), "bonus_wheel", Wheel(p, now));
+		}
+
+		private JObject Dismiss(Player p, string[] s)
+		{
+			string id = At(s, 3);
+			string type = At(s, 4);
+			CheckKey(At(s, 5), id + type);
+			JObject message = p.Messages.FirstOrDefault(x => (string)x["id"] == id && (string)x["type_id"] == type);
+			if (message == null) throw Fail(ErrorUnknownItem);
+			p.Messages.Remove(message);
+			return Answer(p);
+		}
+
+		private JObject CollectTournament(Player p, DateTime now)
+		{
+			RollTournament(now);
+			if (p.TournamentResult == null) throw Fail(ErrorNothingToCollect);
+			p.Credits += p.TournamentPrize;
+			p.TournamentPrize = 0;
+			p.TournamentResult = null;
+			return Feature(Answer(p), "tournament", Tournament(p, now));
+		}
+
+		private JObject SetReferrer(Player p, NameValueCollection q)
+		{
+			string referrer = q["referrer"];
+			if (string.IsNullOrEmpty(referrer)) throw Fail(ErrorBadRequest);
+			bool first = p.Referrer == null;
+			p.Referrer = referrer;
+			m_lastReferrer = referrer;
+			if (!first)
+			{
+				return Answer(p);
+			}
+			long reward = (long)m_catalogue["referrer_reward"];
+			p.Credits += reward;
+			return Feature(Answer(p), "incentivized_links", new JObject
+			{
+				{ "status", "ok" }, { "reward_type", "coins" }, { "reward_value", reward.ToString() },
+				{ "title", "Bonus link" }, { "message", "You collected " + reward / 100 + " coins!" },
+				{ "referrer", new JObject { { "incentive_link", referrer } } }
+			});
+		}
+
+		private JObject AddTicket(Player p, string body)
+		{
+			JObject data;
+			try
+			{
+				data = JObject.Parse(body ?? string.Empty);
+			}
+			catch (JsonException)
+			{
+				throw Fail(ErrorBadRequest);
+			}
+			string subject = (string)data["subject"];
+			string email = (string)data["email"];
+			if (string.IsNullOrWhiteSpace(subject) || string.IsNullOrWhiteSpace((string)data["body"]) || string.IsNullOrWhiteSpace(email) || !email.Contains("@")) throw Fail(ErrorBadRequest);
+			int id = m_nextTicketId++;
+			JObject ticket = new JObject { { "id", id }, { "url", BaseAddress + "tickets/" + id + "?player=" + p.Id }, { "subject", subject } };
+			return new JObject { { "status", "ok" }, { "returnHttpCode", 201 }, { "ticketId", id }, { "zendesk_response", new JObject { { "ticket", ticket } } } };
+		}
+
+		private JObject AcceptGifts(Player p, string[] s, DateTime now)
+		{
+			List<JObject> taken = s[1] == "accept_all" ? p.Gifts.ToList() : p.Gifts.Where(x => (string)x["gift_index"] == At(s, 3)).ToList();
+			if (taken.Count == 0) throw Fail(ErrorNothingToCollect);
+			foreach (JObject gift in taken)
+			{
+				p.Credits += (long)gift["amount"];
+				p.Gifts.Remove(gift);
+			}
+			JObject answer = Social(Answer(p), p, now);
+			answer["gifts"] = answer["features"]["gifts"].DeepClone();
+			return answer;
+		}
+
+		private JObject Friend(Player p, string request, NameValueCollection q, DateTime now)
+		{
+			string[] ids = (q["ids"] ?? string.Empty).Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+			if (ids.Length == 0) throw Fail(ErrorBadRequest);
+			p.RollSocialDay(now);
+			switch (request.ToLowerInvariant())
+			{
+				case "0":
+				case "gift":
+					foreach (string id in ids.Where(x => !p.Gifted.Contains(x)))
+					{
+						if (p.Gifted.Count >= (int)m_catalogue["gifts_per_day"]) break;
+						p.Gifted.Add(id);
+						Player friend = m_players.Values.FirstOrDefault(x => x.FacebookId == id);
+						if (friend != null)
+						{
+							AddGift(friend, p.FirstName, p.FacebookId ?? string.Empty, (long)m_catalogue["gift_amount"]);
+						}
+					}
+					break;
+				case "1":
+				case "invite":
+					p.Invited.AddRange(ids.Where(x => !p.Invited.Contains(x)));
+					break;
+				case "2":
+				case "askforhelp":
+				case "ask_for_help":
+					p.Asked.AddRange(ids.Where(x => !p.Asked.Contains(x)));
+					break;
+				default:
+					throw Fail(ErrorBadRequest);
+			}
+			return Social(Answer(p), p, now);
+		}
+
+		private JObject SharePost(Player p, string type)
+		{
+			type = string.IsNullOrEmpty(type) ? "general" : type;
+			JObject post = new JObject
+			{
+				{ "type", type }, { "link", BaseAddress + "share/" + p.Id + "/" + type }, { "link_name", p.FirstName + " plays slots" },
+				{ "link_caption", "Level " + p.Level }, { "link_description", p.FirstName + " has " + p.Credits / 100 + " coins after " + p.Spins + " spins." },
+				{ "picture", BaseAddress + "share/" + type + ".png" }
+			};
+			return new JObject { { "status", "ok" }, { "facebook_post", post } };
+		}
+
+		private JObject ClaimRewards(Player p, string type, DateTime now)
+		{
+			List<Player.Reward> claimed = p.Rewards.Where(x => x.Kind == type).ToList();
+			if (claimed.Count == 0) throw Fail(ErrorNothingToCollect);
+			foreach (Player.Reward reward in claimed)
+			{
+				p.Rewards.Remove(reward);
+				if (reward.Type == "coins")
+				{
+					p.Credits += (long)reward.Value;
+				}
+				else
+				{
+					reward.Until = now.AddSeconds(reward.Duration);
+					p.Boosts.Add(reward);
+				}
+			}
+			if (type == "lucky_chest" && p.MissionStatus == "completed")
+			{
+				p.MissionStatus = "claimed";
+			}
+			JObject answer = Answer(p);
+			answer["claimed_rewards"] = new JObject { { "rewards", new JArray(claimed.Select(x => RewardJson(x, false, now))) }, { "feature_name", type } };
+			return LuckyChest(answer, p, now);
+		}
+
+		private JObject NewMission(Player p, DateTime now)
+		{
+			if (p.MissionStatus == "completed" || (p.MissionStatus == "in_progress" && now < p.MissionEnd)) throw Fail(ErrorNotYet);
+			StartMission(p, p.MissionStatus == "claimed" ? p.MissionLevel + 1 : Math.Max(1, p.MissionLevel), now);
+			return LuckyChest(Answer(p), p, now);
+		}
+
+		#endregion
+
+		#region Features
+
+		private JObject Wheel(Player p, DateTime now)
+		{
+			JArray stops = (JArray)m_catalogue["bonus_wheel"]["stop_points"];
+			return new JObject
+			{
+				{ "stop_position", p.WheelStop }, { "seconds_remaining", SecondsUntil(p.WheelNext, now) }, { "stop_points", stops.DeepClone() },
+				{ "bonus_credits", stops[p.WheelStop] }, { "last_collect_time", p.WheelLast.HasValue ? p.WheelLast.Value.ToString("o") : string.Empty }
+			};
+		}
+
+		/// <summary>
+		/// The day's bonus once it is due, drawn once and kept until claimed; null before then.
+		/// </summary>
+		private JObject DailyBonus(Player p, DateTime now)
+		{
+			if (now < p.DailyNext)
+			{
+				return null;
+			}
+			JObject c = (JObject)m_catalogue["daily_bonus"];
+			if (p.DailyPending == null)
+			{
+				JArray ranges = (JArray)c["ranges"];
+				int number = m_random.Next(1, (int)ranges.Last["end_range"] + 1);
+				JToken range = ranges.First(x => number >= (int)x["start_range"] && number <= (int)x["end_range"]);
+				int multiplier = 1 + p.Level / 10;
+				int maxDays = (int)c["max_days"];
+				int days = p.DailyLast.HasValue && (now - p.DailyLast.Value).TotalSeconds < 2 * (long)c["seconds"] ? Math.Min(p.DailyStreak + 1, maxDays) : 1;
+				int friends = p.FacebookId == null ? 0 : Math.Min(m_players.Values.Count(x => x != p && x.FacebookId != null), (int)c["max_friends"]);
+				int lottery = (int)range["jackpot"];
+				int comeback = (int)c["return_per_day"] * days;
+				int friendBonus = friends * (int)c["per_friend"];
+				p.DailyShown = false;
+				p.DailyPending = new JObject
+				{
+					{ "total_win", (long)lottery * multiplier + comeback + friendBonus },
+					{ "lottery", new JObject { { "ranges", ranges.DeepClone() }, { "winning_ball", new JObject { { "number", number }, { "amount", lottery }, { "multiplier", multiplier } } } } },
+					{ "return_bonus", new JObject { { "consecutive_days", days }, { "max_consecutive_days", maxDays }, { "amount", comeback }, { "max_amount", (int)c["return_per_day"] * maxDays } } },
+					{ "friends_bonus", new JObject { { "max_friends", c["max_friends"] }, { "num_friends", friends }, { "win_amount", friendBonus } } }
+				};
+			}
+			JObject bonus = (JObject)p.DailyPending.DeepClone();
+			bonus["first_run"] = !p.DailyShown;
+			p.DailyShown = true;
+			return bonus;
+		}
+
+		private JObject Social(JObject answer, Player p, DateTime now)
+		{
+			p.RollSocialDay(now);
+			Feature(answer, "gifts", new JObject
+			{
+				{ "gifts_available_today", Math.Max(0, (int)m_catalogue["gifts_per_day"] - p.Gifted.Count) },
+				{ "gifts_credits_to_collect", p.Gifts.Sum(x => (long)x["amount"]) },
+				{ "already_gifted_ids", JArray.FromObject(p.Gifted) }, { "already_asked_for_help_ids", JArray.FromObject(p.Asked) },
+				{ "pending", new JArray(p.Gifts.Select(x => x.DeepClone())) }, { "pending_asked_for_help", new JArray() }
+			});
+			return Feature(answer, "invite", new JObject { { "invite_reward", m_catalogue["invite_reward"] }, { "already_invited_ids", JArray.FromObject(p.Invited) } });
+		}
+
+		/// <summary>
+		/// Jackpots and the tournament, as the poll answer and the spin answer carry them.
+		/// </summary>
+		private JObject Poll(JObject answer, Player p, DateTime now, int game, JObject spinResult)
+		{
+			long[] bets = Bets(p.Level);
+			JArray instances = new JArray();
+			foreach (JObject slot in Slots.Where(x => SlotStatus(x, p) != 3))
+			{
+				int id = (int)slot["id"];
+				long lines = (long)slot["lines"];
+				long minimum = JackpotMinimum(slot);
+				JObject jackpot = Jackpot(id);
+				JArray indices = new JArray();
+				for (int i = 0; i < bets.Length && indices.Count < 3; i++)
+				{
+					if (bets[i] * lines >= minimum) indices.Add(i);
+				}
+				if (indices.Count == 0) indices.Add(bets.Length - 1);
+				JObject instance = new JObject
+				{
+					{ "game_id", id }, { "id", id }, { "name", slot["name"] + " Jackpot" }, { "minimum_bet", minimum },
+					{ "last_winner_name", jackpot["last_winner_name"] }, { "last_winner_payout", jackpot["last_winner_payout"] },
+					{ "current_payout", jackpot["current_payout"] }, { "rollup", 0 }, { "dialog_denomination_indices", indices }, { "expire", false }
+				};
+				if (id == game && spinResult != null)
+				{
+					instance["spin_result"] = spinResult;
+				}
+				instances.Add(instance);
+			}
+			Feature(answer, "jackpots", new JObject { { "instances", instances } });
+			RollTournament(now);
+			return Feature(answer, "tournament", Tournament(p, now));
+		}
+
+		private JObject Tournament(Player p, DateTime now)
+		{
+			if (p.TournamentResult != null)
+			{
+				return (JObject)p.TournamentResult.DeepClone();
+			}
+			JObject c = (JObject)m_catalogue["tournament"];
+			long contribution;
+			m_contributions.TryGetValue(p.Id, out contribution);
+			return new JObject
+			{
+				{ "id", m_tournamentId }, { "completed", false }, { "players", Ranking(10) }, { "leaders", Ranking(((JArray)c["payout_table"]).Count) },
+				{ "seconds_remaining", SecondsUntil(m_tournamentEnd, now) }, { "prize_credits", TournamentPool() }, { "contribution", contribution },
+				{ "player_count", m_scores.Count }, { "payout_table", c["payout_table"].DeepClone() }, { "total_time", c["seconds"] }, { "type", 0 }
+			};
+		}
+
+		/// <summary>
+		/// Ends the running tournament once its time is up: each player in it gets a completed
+		/// result (a prize for the leaders) to collect, and the next one starts.
+		/// </summary>
+		private void RollTournament(DateTime now)
+		{
+			JObject c = (JObject)m_catalogue["tournament"];
+			if (now < m_tournamentEnd)
+			{
+				return;
+			}
+			JArray table = (JArray)c["payout_table"];
+			long pool = TournamentPool();
+			JArray leaders = Ranking(table.Count);
+			JArray players = Ranking(10);
+			int position = 0;
+			foreach (KeyValuePair<int, long> entry in m_scores.OrderByDescending(x => x.Value).ToList())
+			{
+				Player p = m_players[entry.Key];
+				p.TournamentPrize = position < table.Count ? (long)(pool * (double)table[position]) : 0;
+				p.TournamentResult = new JObject
+				{
+					{ "id", m_tournamentId }, { "completed", true }, { "players", players.DeepClone() }, { "leaders", leaders.DeepClone() },
+					{ "seconds_remaining", 0 }, { "prize_credits", pool }, { "payout", p.TournamentPrize }, { "contribution", m_contributions[entry.Key] },
+					{ "player_count", m_scores.Count }, { "payout_table", table.DeepClone() }, { "total_time", c["seconds"] }, { "type", 0 }
+				};
+				position++;
+			}
+			m_scores.Clear();
+			m_contributions.Clear();
+			m_tournamentId++;
+			m_tournamentEnd = now.AddSeconds((long)c["seconds"]);
+		}
+
+		private JArray Ranking(int count)
+		{
+			JArray ranking = new JArray();
+			foreach (KeyValuePair<int, long> entry in m_scores.OrderByDescending(x => x.Value).Take(count))
+			{
+				Player p = m_players[entry.Key];
+				ranking.Add(new JObject
+				{
+					{ "player_id", p.Id }, { "user_id", p.FacebookId ?? string.Empty }, { "first_name", p.FirstName }, { "level", p.Level },
+					{ "platform", p.Platform }, { "score", entry.Value }, { "contribution", m_contributions[entry.Key] }, { "position", ranking.Count + 1 }
+				});
+			}
+			return ranking;
+		}
+
+		private long TournamentPool()
+		{
+			JObject c = (JObject)m_catalogue["tournament"];
+			return (long)c["base_prize"] + m_contributions.Values.Sum() * (long)c["pool_percent"] / 100;
+		}
+
+		private JObject Jackpot(int game)
+		{
+			JObject jackpot;
+			if (!m_jackpots.TryGetValue(game, out jackpot))
+			{
+				jackpot = new JObject { { "current_payout", m_catalogue["jackpot"]["seed"] }, { "last_winner_name", string.Empty }, { "last_winner_payout", 0 } };
+				m_jackpots.Add(game, jackpot);
+			}
+			return jackpot;
+		}
+
+		private long JackpotMinimum(JObject slot)
+		{
+			return (long)slot["lines"] * (long)m_catalogue["bet_amounts"][(int)m_catalogue["jackpot"]["min_bet_index"]];
+		}
+
+		/// <summary>
+		/// Every bet feeds the slot's jackpot; a bet of at least its minimum may win it.
+		/// </summary>
+		private JObject PlayJackpot(Player p, JObject slot, long bet)
+		{
+			JObject c = (JObject)m_catalogue["jackpot"];
+			JObject jackpot = Jackpot((int)slot["id"]);
+			jackpot["current_payout"] = (long)jackpot["current_payout"] + bet * (long)c["contribution_percent"] / 100;
+			bool eligible = bet >= JackpotMinimum(slot);
+			long gained = 0;
+			if (eligible && m_random.Next((int)c["odds"]) == 0)
+			{
+				gained = (long)jackpot["current_payout"];
+				p.Credits += gained;
+				jackpot["last_winner_name"] = p.FirstName;
+				jackpot["last_winner_payout"] = gained;
+				jackpot["current_payout"] = c["seed"];
+			}
+			return new JObject { { "won", gained > 0 }, { "eligible", eligible }, { "credits_gained", gained } };
+		}
+
+		private JObject LuckyChest(JObject answer, Player p, DateTime now)
+		{
+			if (p.MissionStatus == "in_progress" && now >= p.MissionEnd)
+			{
+				p.MissionStatus = "expired";
+			}
+			long seconds = (long)m_catalogue["lucky_chest"]["seconds"];
+			JObject mission = new JObject
+			{
+				{ "title", "Lucky Chest" }, { "message", "Spin " + p.MissionTarget + " times to open the chest." }, { "mission_type", "lucky_chest" },
+				{ "mission_status", p.MissionStatus }, { "reward_level", p.MissionLevel }, { "target_value", p.MissionTarget },
+				{ "current_value", p.MissionProgress }, { "duration", seconds }, { "qualifying_line_bet", Bets(p.Level)[0] },
+				{ "seconds_left", SecondsUntil(p.MissionEnd, now) }, { "end_date", p.MissionEnd.ToString("o") }
+			};
+			Feature(answer, "missions", new JObject { { "lucky_chest", new JObject { { "current_mission", mission }, { "first_mission_ever", p.MissionLevel == 1 } } } });
+			Feature(answer, "rewards", new JObject
+			{
+				{ "lucky_chest", new JArray(p.Rewards.Where(x => x.Kind == "lucky_chest").Select(x => RewardJson(x, true, now))) },
+				{ "message_of_the_day", new JArray(p.Rewards.Where(x => x.Kind == "message_of_the_day").Select(x => RewardJson(x, true, now))) }
+			});
+			return Feature(answer, "progressive_rewards", Boosts(p, now));
+		}
+
+		private JObject Boosts(Player p, DateTime now)
+		{
+			p.Boosts.RemoveAll(x => x.Until <= now);
+			return new JObject { { "boosts", new JArray(p.Boosts.Select(x => RewardJson(x, false, now))) } };
+		}
+
+		private static JObject RewardJson(Player.Reward reward, bool pending, DateTime now)
+		{
+			string title = reward.Type == "coins" ? (long)reward.Value / 100 + " coins" : "XP x" + reward.Value;
+			return new JObject
+			{
+				{ "title", title }, { "message", "Lucky chest level " + reward.Level }, { "reward_type", reward.Type }, { "reward_level", reward.Level },
+				{ "win_value", reward.Value }, { "duration", reward.Duration }, { "seconds_left", pending ? 0 : SecondsUntil(reward.Until, now) },
+				{ "span_value", 0 }, { "pending", pending }
+			};
+		}
+
+		private JObject Notifications(Player p, DateTime now)
+		{
+			Func<string, string, string, long, JArray> one = (id, title, text, timer) => new JArray(new JObject { { "id", id }, { "title", title }, { "text", text }, { "timer", timer } });
+			return new JObject
+			{
+				{ "mapping", new JObject
+					{
+						{ "daily_bonus", one("11", "Daily bonus", "Your daily bonus is ready, " + p.FirstName + "!", SecondsUntil(p.DailyNext, now)) },
+						{ "hourly_bonus", one("21", "Bonus wheel", "The bonus wheel is ready to spin.", SecondsUntil(p.WheelNext, now)) },
+						{ "re_engagement_notification", one("31", "We miss you", "Come back for your free coins.", 2 * (long)m_catalogue["daily_bonus"]["seconds"]) }
+					}
+				}
+			};
+		}
+
+		private JObject PromoFeature(Player p, JObject promo)
+		{
+			long needed = -p.Xp;
+			long target = 0;
+			for (int level = 1; level < (int)promo["min_rank"]; level++)
+			{
+				target += ExperienceFor(level);
+				if (level >= p.Level) needed += ExperienceFor(level);
+			}
+			return new JObject { { "unlock_xp", needed }, { "unlock_xp_target", target }, { "unlock_game_id", promo["id"] }, { "seconds_remaining", 0 }, { "TimeTillUnlock", 0 }, { "extra_data", new JObject { { "minutes", 0 } } } };
+		}
+
+		private JObject PromotionCube(Player p)
+		{
+			JObject slot = PromoSlot(p) ?? Slots.Last();
+			return new JObject { { "verison", 1 }, { "id", slot["id"] }, { "asset_name", "PromotionCube_" + slot["name"] }, { "action", 0 } };
+		}
+
+		private JObject MustUpdate(JObject answer, NameValueCollection q)
+		{
+			int version;
+			if (MinimumVersion > 0 && (!int.TryParse(q["version"], out version) || version < MinimumVersion))
+			{
+				Feature(answer, "must_update", new JObject { { "min_version", MinimumVersion }, { "download_url", BaseAddress + "download" }, { "message", "A new version is out. Please update." } });
+			}
+			return answer;
+		}
+
+		#endregion
+
+		#region Players and catalogue
+
+		private Player NewPlayer(DateTime now)
+		{
+			Player p = new Player(m_nextPlayerId++, now);
+			p.Credits = (long)m_catalogue["starting_credits"];
+			p.WheelStop = m_random.Next(((JArray)m_catalogue["bonus_wheel"]["stop_points"]).Count);
+			p.Messages.AddRange(m_catalogue["messages"].Select(x => (JObject)x.DeepClone()));
+			JToken gift = m_catalogue["welcome_gift"];
+			AddGift(p, (string)gift["giver_first_name"], (string)gift["giver_facebook_id"], (long)gift["amount"]);
+			StartMission(p, 1, now);
+			m_players.Add(p.Id, p);
+			return p;
+		}
+
+		private static void AddGift(Player p, string name, string facebookId, long amount)
+		{
+			p.Gifts.Add(new JObject { { "giver_first_name", name }, { "giver_facebook_id", facebookId }, { "amount", amount }, { "gift_index", p.NextGiftIndex++ }, { "gifted_back", false } });
+		}
+
+		private void StartMission(Player p, int level, DateTime now)
+		{
+			p.MissionLevel = level;
+			p.MissionTarget = (int)m_catalogue["lucky_chest"]["spins"] * Math.Min(level, 4);
+			p.MissionProgress = 0;
+			p.MissionEnd = now.AddSeconds((long)m_catalogue["lucky_chest"]["seconds"]);
+			p.MissionStatus = "in_progress";
+		}
+
+		/// <summary>
+		/// Experience is counted within the level; a level up pays credits and may unlock slots and bets.
+		/// </summary>
+		private JObject AddExperience(Player p, long bet, DateTime now)
+		{
+			double gained = Math.Max(1, bet / (long)m_catalogue["credits_per_xp"]);
+			foreach (Player.Reward boost in p.Boosts.Where(x => x.Type == "xp_multiplier" && x.Until > now))
+			{
+				gained *= boost.Value;
+			}
+			p.Xp += (long)gained;
+			int from = p.Level;
+			long credits = 0;
+			while (p.Level < (int)m_catalogue["max_level"] && p.Xp >= ExperienceFor(p.Level))
+			{
+				p.Xp -= ExperienceFor(p.Level);
+				p.Level++;
+				credits += (long)m_catalogue["level_up_credits"] * p.Level;
+			}
+			if (p.Level == from)
+			{
+				return null;
+			}
+			p.Credits += credits;
+			JArray unlocked = new JArray(Slots.Where(x => (int)x["min_rank"] > from && (int)x["min_rank"] <= p.Level && SlotStatus(x, p) == 1).Select(x => x["id"]));
+			return new JObject { { "credits", credits }, { "level", p.Level }, { "unlocked_slots", unlocked }, { "bet_amounts", JArray.FromObject(Bets(p.Level)) } };
+		}
+
+		private long ExperienceFor(int level)
+		{
+			return (long)m_catalogue["xp_per_level"] * level;
+		}
+
+		/// <summary>
+		/// Bets per line; each level adds the next amount of the catalogue's list.
+		/// </summary>
+		private long[] Bets(int level)
+		{
+			JArray all = (JArray)m_catalogue["bet_amounts"];
+			return all.Take(Math.Min(all.Count, (int)m_catalogue["bets_at_level_1"] + level - 1)).Select(x => (long)x).ToArray();
+		}
+
+		private JObject PlayerJson(Player p)
+		{
+			long[] bets = Bets(p.Level);
+			return new JObject
+			{
+				{ "id", p.Id }, { "uuid", p.Uuid }, { "first_name", p.FirstName }, { "credits", p.Credits }, { "credits_with_bonus", p.Credits },
+				{ "level", p.Level }, { "max_level", m_catalogue["max_level"] }, { "experience", p.Xp }, { "next_level_xp", ExperienceFor(p.Level) },
+				{ "total_lifetime_spins", p.Spins }, { "last_game_id", p.LastGame }, { "total_purchase_count", p.Purchases },
+				{ "default_bet", bets[0] }, { "bet_amounts", JArray.FromObject(bets) }
+			};
+		}
+
+		private JObject Answer(Player p)
+		{
+			return new JObject { { "status", "ok" }, { "player", PlayerJson(p) }, { "features", new JObject() } };
+		}
+
+		private JObject Lobby(Player p)
+		{
+			JObject answer = Answer(p);
+			answer["games"] = new JArray(Slots.Select(x => new JObject
+			{
+				{ "id", x["id"] }, { "name", x["name"] },
+				{ "track_asset", x["track_asset"] ?? "Track_" + x["name"] },
+				{ "loader_asset", x["loader_asset"] ?? "SlotLoader_" + x["id"] },
+				{ "slot_bar_asset", x["slot_bar_asset"] ?? m_catalogue["slot_bar_asset"] },
+				{ "slot_asset", x["slot_asset"] ?? x["name"] },
+				{ "unlock_slot_asset", x["unlock_slot_asset"] ?? "UnlockSlot_" + x["name"] },
+				{ "status", SlotStatus(x, p) }, { "min_rank", x["min_rank"] }, { "seconds_left", 0 }
+			}));
+			answer["promotion_cube"] = PromotionCube(p);
+			return answer;
+		}
+
+		private IEnumerable<JObject> Slots
+		{
+			get { return ((JArray)m_catalogue["slots"]).Cast<JObject>(); }
+		}
+
+		/// <summary>
+		/// SlotStatus of the client: 1 open, 2 locked, 3 coming soon.
+		/// </summary>
+		private static int SlotStatus(JObject slot, Player p)
+		{
+			if ((bool?)slot["coming_soon"] == true)
+			{
+				return 3;
+			}
+			return p.Level >= (int)slot["min_rank"] ? 1 : 2;
+		}
+
+		/// <summary>
+		/// The next slot the player's level will unlock, shown as the preview slot.
+		/// </summary>
+		private JObject PromoSlot(Player p)
+		{
+			return Slots.Where(x => SlotStatus(x, p) == 2).OrderBy(x => (int)x["min_rank"]).FirstOrDefault();
+		}
+
+		/// <summary>
+		/// An open slot, or the preview slot.
+		/// </summary>
+		private JObject PlayableSlot(Player p, string[] s, int index)
+		{
+			int id;
+			JObject slot = int.TryParse(At(s, index), out id) ? Slots.FirstOrDefault(x => (int)x["id"] == id) : null;
+			if (slot == null) throw Fail(ErrorUnknownItem);
+			if (SlotStatus(slot, p) != 1 && slot != PromoSlot(p)) throw Fail(ErrorGameLocked);
+			return slot;
+		}
+
+		private IEnumerable<JObject> AvailableStores(Player p, DateTime now)
+		{
+			return m_catalogue["stores"].Cast<JObject>().Where(x => (x["hours"] == null || p.Created.AddHours((double)x["hours"]) > now) && !p.BoughtStores.Contains((int)x["id"]));
+		}
+
+		private JObject Shops(Player p, DateTime now)
+		{
+			JObject shops = new JObject();
+			foreach (JObject store in AvailableStores(p, now))
+			{
+				JObject shop = (JObject)store.DeepClone();
+				shop.Remove("key");
+				shop.Remove("hours");
+				shop.Remove("limit_one");
+				if (store["hours"] != null)
+				{
+					shop["time_left"] = SecondsUntil(p.Created.AddHours((double)store["hours"]), now);
+				}
+				shops[(string)store["key"]] = shop;
+			}
+			return shops;
+		}
+
+		#endregion
+
+		#region Helpers
+
+		private static JObject Feature(JObject answer, string name, JToken value)
+		{
+			if (answer["features"] == null)
+			{
+				answer["features"] = new JObject();
+			}
+			answer["features"][name] = value;
+			return answer;
+		}
+
+		private static JObject Error(int reason)
+		{
+			return new JObject { { "status", "error" }, { "reason", reason } };
+		}
+
+		private static Exception Fail(int reason)
+		{
+			return new ServerException(reason);
+		}
+
+		private static string At(string[] s, int index)
+		{
+			if (index >= s.Length || s[index].Length == 0) throw Fail(ErrorBadRequest);
+			return s[index];
+		}
+
+		private Player PlayerAt(string[] s, int index)
+		{
+			int id;
+			Player p;
+			if (!int.TryParse(At(s, index), out id) || !m_players.TryGetValue(id, out p)) throw Fail(ErrorUnknownPlayer);
+			return p;
+		}
+
+		private static long Number(NameValueCollection q, string name)
+		{
+			long value;
+			if (!long.TryParse(q[name], out value)) throw Fail(ErrorBadRequest);
+			return value;
+		}
+
+		private static void CheckKey(string key, string plain)
+		{
+			if (key == null || !string.Equals(key, Md5(plain), StringComparison.OrdinalIgnoreCase)) throw Fail(ErrorBadKey);
+		}
+
+		public static string Md5(string text)
+		{
+			using (MD5 md5 = MD5.Create())
+			{
+				return string.Concat(md5.ComputeHash(Encoding.UTF8.GetBytes(text)).Select(x => x.ToString("x2")));
+			}
+		}
+
+		private static long SecondsUntil(DateTime time, DateTime now)
+		{
+			return Math.Max(0, (long)Math.Ceiling((time - now).TotalSeconds));
+		}
+
+		#endregion
+	}
+}
