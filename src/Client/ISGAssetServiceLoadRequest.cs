@@ -5,19 +5,6 @@ using System.Collections;
 using System.Collections.Generic;
 
 namespace RENNOTIA.Client {
-  /// <summary>
-  /// A queued load request whose items name assets to load, instantiate and optionally release
-  /// afterwards.
-  /// </summary>
-  public interface ISGAssetServiceLoadRequest : ISGAsyncRequest {
-    bool Asyncronous { get; }
-    IEnumerable<ISGAssetServiceLoadRequestItem> Items { get; }
-
-
-    void Add(ISGAssetServiceLoadRequestItem item);
-    void AddRange(ISGAssetServiceLoadRequestItem[] item);
-  }
-
   public class SGAssetServiceLoadRequest : SGAsyncRequest, ISGAssetServiceLoadRequest {
     [Serializable]
     public class Item : ISGAssetServiceLoadRequestItem {

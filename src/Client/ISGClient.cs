@@ -8,7 +8,7 @@ namespace RENNOTIA.Client
 	/// </summary>
 	public interface ISGClient : ISGServiceProvider, ISGBroadcaster, ISGMonoBehaviour
 	{
-		RENNOTIA.ISGPlayer Player { get; set; }
+		RENNOTIA.Client.ISGPlayer Player { get; set; }
 
 		string ProductName { get; }
 		string BundleIdentifier { get; }

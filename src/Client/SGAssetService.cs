@@ -371,7 +371,7 @@ namespace RENNOTIA.Client {
 
         Manifest.Setup();
 
-        var serialized = this.Client.Serializer.Serialize<SGAssetServiceManifest>(Manifest);
+        var serialized = this.Client.Serializer.Serialize(Manifest);
         File.WriteAllText(CachedManifestPath, serialized);
       } else {
         Broadcast(Manifest);

@@ -173,7 +173,7 @@ namespace RENNOTIA.Client
 		public SGClientPlatform AssetPlatform
 		{
 			// BuildTarget is fixed to android, so this currently always yields Android.
-			get{ return BuildTarget == SGClientBuildTarget.ios?SGClientPlatform.iOS:SGClientPlatform.Android ; }
+			get{ return BuildTarget == SGClientBuildTarget.ios?SGClientPlatform.iOS:SGClientPlatform.android ; }
 		}
 		
 		public string Repository

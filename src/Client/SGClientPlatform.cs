@@ -11,6 +11,7 @@ namespace RENNOTIA.Client
 		/// </summary>
 		android, 
 		iOS,
-		kindle
+		kindle,
+		tvos
 	}
 }

@@ -40,7 +40,7 @@ namespace RENNOTIA.Client
 		}
 		
 		[JsonIgnore]
-		public RENNOTIA.Client.SGKeyObjects Feature {
+		public RENNOTIA.SGKeyObjects Feature {
 			get {
 				return null;
 			}
@@ -69,7 +69,7 @@ namespace RENNOTIA.Client
 		}
 		
 		[JsonProperty("features")]
-		public RENNOTIA.Client.SGKeyObjects Feature {
+		public RENNOTIA.SGKeyObjects Feature {
 			get; set;
 		}
 		

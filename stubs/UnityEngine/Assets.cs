@@ -33,7 +33,10 @@ namespace UnityEngine
 	{
 		public static ScriptableObject CreateInstance (System.Type type)
 		{
-			return (ScriptableObject)System.Activator.CreateInstance(type, true);
+			ScriptableObject instance = (ScriptableObject)System.Activator.CreateInstance(type, true);
+			Engine.CallOn(instance, "Awake");
+			Engine.CallOn(instance, "OnEnable");
+			return instance;
 		}
 
 		public static T CreateInstance<T> () where T : ScriptableObject

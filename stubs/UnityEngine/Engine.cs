@@ -213,8 +213,13 @@ namespace UnityEngine
 			return method;
 		}
 
+		internal static object CallOn (Object o, string name)
+		{
+			return Call(o, name, null);
+		}
+
 		/// <summary>Calls a magic method by name, as the engine does; an exception is logged and the frame goes on.</summary>
-		internal static object Call (Component c, string name, object arg)
+		internal static object Call (Object c, string name, object arg)
 		{
 			MethodInfo method = FindMethod(c.GetType(), name);
 			if (method == null) return null;

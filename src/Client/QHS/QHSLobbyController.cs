@@ -277,7 +277,7 @@ namespace RENNOTIA.Client.QHS
             {
                 if (Client.AppData.ConfigData.Invite.isNative)
                 {
-                    Client.SocialService.InviteFriends(RENNOTIA.Client.QHS.Analytics.SocialSource.InviteButton);
+                    Client.SocialService.InviteFriends(RENNOTIA.Client.QHS.Analytics.SocialSource.InviteButton, false);
                 }
                 else
                 {

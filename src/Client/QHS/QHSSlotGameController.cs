@@ -1,8 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using SimpleDebugMenu;
-using GameSparks.Core;
-using PMSG.Client.WM;
 
 namespace RENNOTIA.Client.QHS
 {

@@ -6,7 +6,7 @@ using RENNOTIA.Foundation.Slot;
 using UnityEngine;
 using UnityEngine.Events;
 using Random = UnityEngine.Random;
-using QHSJackpotFeatureData = RENNOTIA.Client.QHS.Services.QHSJackpotFeatureData;
+using QHSJackpotFeatureData = RENNOTIA.Client.QHS.QHSJackpotFeatureData;
 
 namespace RENNOTIA.Client.QHS
 {

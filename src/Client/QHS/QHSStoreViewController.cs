@@ -4,9 +4,7 @@ using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
 using RENNOTIA;
-using Uniject;
 using System;
-using SGBilling;
 
 namespace RENNOTIA.Client.QHS
 {

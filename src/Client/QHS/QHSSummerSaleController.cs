@@ -1,6 +1,5 @@
 using UnityEngine;
 using RENNOTIA;
-using SGBilling;
 using RENNOTIA.Client.QHS;
 namespace RENNOTIA.Client.QHS
 {

@@ -15,13 +15,13 @@ namespace RENNOTIA.Foundation.Slot
 		public bool   showingReels;
 		public bool   useBonusDashboard;
 		public string message;
-		public bool   spinEnabled;
+		public bool   notDoingSkillStop;
 		public bool   cashOutEnabled;
 		public bool   spinningReels;
 		public int    numberOfPaylines;
 
 		public SlotEventDashInfo(int linesBet, long lineBet, long bet, long playerCredits, long win, int freeSpinsLeft,
-			bool enabled, bool reelsShown, bool bonusDashboard, string text, bool canSpin, bool canCashOut, bool spinning, int paylines)
+			bool enabled, bool reelsShown, bool bonusDashboard, string text, bool skillStopOff, bool canCashOut, bool spinning, int paylines)
 			: base(SlotEventTypes.DASH_INFO)
 		{
 			paylinesBet       = linesBet;
@@ -34,7 +34,7 @@ namespace RENNOTIA.Foundation.Slot
 			showingReels      = reelsShown;
 			useBonusDashboard = bonusDashboard;
 			message           = text;
-			spinEnabled       = canSpin;
+			notDoingSkillStop       = skillStopOff;
 			cashOutEnabled    = canCashOut;
 			spinningReels     = spinning;
 			numberOfPaylines  = paylines;

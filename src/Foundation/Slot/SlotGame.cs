@@ -9,7 +9,7 @@ namespace RENNOTIA.Foundation.Slot
 	/// </summary>
 	public abstract class SlotGame : MonoBehaviour, ISGSlotGameController
 	{
-		public static bool CONFIG_AntiCheatEnabled = true;
+		public static bool CONFIG_AntiCheatEnabled;
 
 		public ISGSlotGameControllerInterface SlotInterface { get; set; }
 
@@ -31,7 +31,5 @@ namespace RENNOTIA.Foundation.Slot
 		public abstract void SetCredits(long credits);
 
 		public abstract void SetBetPerLine(long betPerLine);
-
-		public abstract void FireAction(SlotActions action);
 	}
 }

@@ -1,0 +1,6 @@
+/// <summary>
+/// A cell of a grid.
+/// </summary>
+public class Cell
+{
+}

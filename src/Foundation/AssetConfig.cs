@@ -1,0 +1,9 @@
+namespace RENNOTIA.Foundation
+{
+	/// <summary>
+	/// One bundle of assets that a loadable loads.
+	/// </summary>
+	public class AssetConfig
+	{
+	}
+}

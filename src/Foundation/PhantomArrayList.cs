@@ -1,0 +1,11 @@
+namespace RENNOTIA.Foundation
+{
+	using System.Collections.Generic;
+
+	/// <summary>
+	/// The list collection of the slot framework.
+	/// </summary>
+	public class PhantomArrayList<T> : List<T>
+	{
+	}
+}

@@ -1,0 +1,7 @@
+// Stand-in for the renderer: the four vertices of a drawn quad.
+namespace RENNOTIA.Foundation
+{
+	public class Quad
+	{
+	}
+}
