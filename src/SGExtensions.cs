@@ -70,6 +70,22 @@ namespace RENNOTIA
 		}
 
 		/// <summary>
+		/// Reads a colour written as hexadecimal "RRGGBBAA".
+		/// </summary>
+		public static Color32 ToColor(this string hex)
+		{
+			return new Color32(Convert.ToByte(hex.Substring(0, 2), 16), Convert.ToByte(hex.Substring(2, 2), 16), Convert.ToByte(hex.Substring(4, 2), 16), Convert.ToByte(hex.Substring(6, 2), 16));
+		}
+
+		/// <summary>
+		/// Writes the colour as hexadecimal "RRGGBBAA".
+		/// </summary>
+		public static string ToHex(this Color32 color)
+		{
+			return color.r.ToString("X2") + color.g.ToString("X2") + color.b.ToString("X2") + color.a.ToString("X2");
+		}
+
+		/// <summary>
 		/// Turns a path written with '/' into one with the system's directory separator.
 		/// </summary>
 		public static string ToSystemPath(this string path)

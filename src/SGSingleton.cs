@@ -62,7 +62,6 @@ namespace RENNOTIA
         }
 
         /// <summary>Singletone instance getter.</summary>
-        [Newtonsoft.Json.JsonConstructor]
         public static T Instance
         {
             get

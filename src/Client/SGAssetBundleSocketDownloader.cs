@@ -37,7 +37,7 @@ namespace RENNOTIA.Client {
     public IEnumerator Download() {
       // With Retries at zero no attempt is made and OnComplete still fires with the stream.
       for(int attempt = 0; attempt < Retries && !mComplete && !mBundle.IsDone && !mBundle.HasBeenCancelled && mBundle.Exception == null; ++attempt) {
-        mBundle.OnDownloadStarted();
+        mBundle.OnDownloadStarted.Invoke();
 
         mTimeRemaining = Timeout;
         WWW.SendSocket(mStream, mURL, null, null, HandleDownloadComplete, HandleDownloadProgress, HandleDownloadException);
@@ -72,18 +72,18 @@ namespace RENNOTIA.Client {
 
     private void HandleDownloadComplete(Stream stream) {
 		mComplete = true;
-		mBundle.OnDownloadComplete();
+		mBundle.OnDownloadComplete.Invoke();
     }
 
     private bool HandleDownloadProgress(float progress) {
 		mTimeRemaining = Timeout;
-		mBundle.OnDownloadProgress(progress);
+		mBundle.OnDownloadProgress.Invoke(progress);
 		// Returning false asks the socket service to stop once the bundle is cancelled.
 		return !mBundle.HasBeenCancelled;
     }
 
     private void HandleDownloadException(Exception ex) {
-		mBundle.OnException(ex);
+		mBundle.OnException.Invoke(ex);
     }
   }
 }

@@ -59,7 +59,7 @@ namespace RENNOTIA.Client {
       long totalWeight = CalculateTotalItemWeight(bundleDownloads, bundleLoads, assetLoad);
       long currentWeight = 0;
 
-		  request.OnStarted();
+		  request.OnStarted.Invoke();
 
       // Push the number of times that bundle is in use to ensure memory is properly disposed of
       foreach(var load in bundleLoads) load.PushLoadReferenceCount();
@@ -88,7 +88,7 @@ namespace RENNOTIA.Client {
 
           // Exits without popping the references pushed above.
           if(download.Exception != null) {
-            request.OnException(download.Exception);
+            request.OnException.Invoke(download.Exception);
             yield break;
           }
 
@@ -106,7 +106,7 @@ namespace RENNOTIA.Client {
           }
         }
 
-        request.OnProgress((float)currentProgress / (float)totalWeight);
+        request.OnProgress.Invoke((float)currentProgress / (float)totalWeight);
 
         yield return null;
       }
@@ -119,7 +119,7 @@ namespace RENNOTIA.Client {
         } catch(Exception e) {
           // A bundle that fails to load is deleted so it will be downloaded again next time.
           this.Client.AssetBundles.Delete(load);
-          request.OnException(e);
+          request.OnException.Invoke(e);
           yield break;
         }
 
@@ -130,7 +130,7 @@ namespace RENNOTIA.Client {
         // Unload is passed as the release callback the module uses when the asset's count drops.
         StartCoroutine(Module.Load(load, Unload, request.Asyncronous));
         while(load.LoadProgress < 1) {
-          request.OnProgress((currentWeight + load.LoadProgress * load.Size) / totalWeight);
+          request.OnProgress.Invoke((currentWeight + load.LoadProgress * load.Size) / totalWeight);
           yield return null;
         }
 		
@@ -141,13 +141,13 @@ namespace RENNOTIA.Client {
 			    string bundle = load.Bundle == null ? "null" : load.Bundle.Name;
           load.LoadProgress = 0;
 			    var ex = new SGAssetException(load.Name, "Failed to load asset \""+load.Name+"\" from bundle \""+bundle+"\"!");
-          request.OnException(ex);
+          request.OnException.Invoke(ex);
           LogException(ex);
 	      }
 	  
         currentWeight += load.Size;
 
-        request.OnProgress((float)currentWeight / (float)totalWeight);
+        request.OnProgress.Invoke((float)currentWeight / (float)totalWeight);
       }
 
       // Only loaded assets are instantiated; the callback receives each instance with its
@@ -162,7 +162,7 @@ namespace RENNOTIA.Client {
         }
       }
 	  
-      request.OnProgress((float)currentWeight / (float)totalWeight);
+      request.OnProgress.Invoke((float)currentWeight / (float)totalWeight);
 
       // Only items with Unload set are popped, so items without it keep their reference after the
       // request.
@@ -175,7 +175,7 @@ namespace RENNOTIA.Client {
 
       foreach(var load in bundleLoads) load.PopLoadReferenceCount();
 
-		  request.OnComplete();
+		  request.OnComplete.Invoke();
 		
 		Resources.UnloadUnusedAssets();
     }
@@ -201,7 +201,7 @@ namespace RENNOTIA.Client {
             if(manifest.Bundle != null) GatherAssetBundleNeedingDownload(bundles, manifest.Bundle);
           } else {
             var ex = new SGAssetManifestNotFoundException(item.AssetName);
-            request.OnException(ex);
+            request.OnException.Invoke(ex);
             LogException(LogLevel.Critical, ex);
 		      }
         }
@@ -238,7 +238,7 @@ namespace RENNOTIA.Client {
             if(manifest.Bundle != null) GatherAssetBundleNeedingLoad(bundles, manifest.Bundle);
           } else {
             var ex = new SGAssetManifestNotFoundException(item.AssetName);
-            request.OnException(ex);
+            request.OnException.Invoke(ex);
             LogException(LogLevel.Critical, ex);
           }
         }
@@ -268,7 +268,7 @@ namespace RENNOTIA.Client {
           }
         } else {
           var ex = new SGAssetManifestNotFoundException(item.AssetName);
-          request.OnException(ex);
+          request.OnException.Invoke(ex);
           LogException(ex);
         }
       }

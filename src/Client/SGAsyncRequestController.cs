@@ -200,7 +200,8 @@ namespace RENNOTIA.Client
                         currentRequest.OnComplete.AddListener(requestComplete);
 
                         //Wait for response.
-                        yield return StartCoroutine(currentRequest);
+                        Broadcast(currentRequest);
+                        while (!currentRequest.IsDone && !currentRequest.HasBeenCancelled) { yield return null; }
 
                         currentRequest.OnStarted.RemoveListener(requestStart);
                         currentRequest.OnProgress.RemoveListener(requestProgress);

@@ -548,9 +548,9 @@ namespace RENNOTIA.Client
 			{
 				if(service is ISGServiceDebugWindow)
 				{
-					ISGServiceDebugWindow tab = service as ISGServiceDebugWindow;
-					tabs.Add(tab);
-					tabNames.Add(tab.DebugWindowID);
+					ISGServiceDebugWindow window = service as ISGServiceDebugWindow;
+					tabs.Add(window);
+					tabNames.Add(window.DebugWindowID);
 				}
 			}
 			

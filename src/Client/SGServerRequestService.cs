@@ -191,7 +191,7 @@ namespace RENNOTIA.Client
 							lastResponseTime = Time.time;
 							progress = newProgress;
 							if(request.OnProgress != null) {
-								request.OnProgress(progress);
+								request.OnProgress.Invoke(progress);
 							}
 						}
 					},
@@ -232,9 +232,9 @@ namespace RENNOTIA.Client
 						}
 					}
 				}
-				request.OnComplete();
+				request.OnComplete.Invoke();
 			} else {
-				request.OnException(exception);
+				request.OnException.Invoke(exception);
 			}
 			HandleRequestComplete(request);
 		}

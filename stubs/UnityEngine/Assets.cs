@@ -68,9 +68,11 @@ namespace UnityEngine
 			this.height = height;
 		}
 
-		public Texture2D (int width, int height, TextureFormat format, bool mipmap) : this(width, height)
+		public Texture2D (int width, int height, TextureFormat format, bool mipmap, bool linear = false) : this(width, height)
 		{
 		}
+
+		public FilterMode filterMode { get; set; }
 
 		public bool LoadImage (byte[] data)
 		{
@@ -82,8 +84,16 @@ namespace UnityEngine
 		}
 	}
 
+	public enum FilterMode
+	{
+		Point,
+		Bilinear,
+		Trilinear
+	}
+
 	public enum TextureFormat
 	{
+		ARGB4444 = 2,
 		ARGB32 = 5,
 		RGBA32 = 4,
 		RGB24 = 3

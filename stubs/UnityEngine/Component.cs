@@ -88,6 +88,12 @@ namespace UnityEngine
 			return gameObject.GetComponentsInChildren<T>(includeInactive);
 		}
 
+		public void GetComponentsInChildren<T> (List<T> results)
+		{
+			results.Clear();
+			results.AddRange(GetComponentsInChildren<T>());
+		}
+
 		public Component GetComponentInParent (Type type)
 		{
 			return gameObject.GetComponentInParent(type);

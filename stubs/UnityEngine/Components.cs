@@ -129,3 +129,21 @@ namespace UnityEngine
 		}
 	}
 }
+
+namespace UnityEngine
+{
+	public struct Matrix4x4
+	{
+		public Vector3 scale;
+
+		public static Matrix4x4 Scale (Vector3 vector)
+		{
+			return new Matrix4x4 { scale = vector };
+		}
+	}
+
+	public class Collision2D
+	{
+		public GameObject gameObject { get; internal set; }
+	}
+}

@@ -3,12 +3,22 @@ namespace UnityEngine
 {
 	public class GUIStyle
 	{
-		public GUIStyle () { }
-		public GUIStyle (GUIStyle other) { }
+		public GUIStyle (GUIStyle other) : this() { }
 		public int fontSize { get; set; }
 		public bool wordWrap { get; set; }
 		public FontStyle fontStyle { get; set; }
 		public TextAnchor alignment { get; set; }
+		public GUIStyleState normal { get; set; }
+
+		public GUIStyle ()
+		{
+			normal = new GUIStyleState();
+		}
+	}
+
+	public class GUIStyleState
+	{
+		public Color textColor { get; set; }
 	}
 
 	public sealed class GUILayoutOption
@@ -19,6 +29,7 @@ namespace UnityEngine
 	{
 		public static bool enabled { get; set; }
 		public static Color color { get; set; }
+		public static Matrix4x4 matrix { get; set; }
 	}
 
 	public static class GUILayout

@@ -1,6 +1,14 @@
 // Stand-in for the Unity engine's RectTransform: layout values kept as set; nothing is laid out.
 namespace UnityEngine
 {
+	public static class RectTransformUtility
+	{
+		public static bool RectangleContainsScreenPoint (RectTransform rect, Vector2 screenPoint, Camera cam)
+		{
+			return false;
+		}
+	}
+
 	public sealed class RectTransform : Transform
 	{
 		public Vector2 anchoredPosition { get; set; }

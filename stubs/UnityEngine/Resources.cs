@@ -36,6 +36,11 @@ namespace UnityEngine
 			return Object.FindObjectsOfType(type);
 		}
 
+		public static T[] FindObjectsOfTypeAll<T> () where T : Object
+		{
+			return Object.FindObjectsOfType<T>();
+		}
+
 		public static void UnloadAsset (Object asset)
 		{
 		}

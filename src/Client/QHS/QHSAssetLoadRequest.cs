@@ -109,6 +109,8 @@ namespace RENNOTIA.Client.QHS
 			private set;
 		}
 
+		bool ISGAsyncRequest.IsDone { get { return Complete; } }
+
 
 
 		public ISGAssetServiceLoadRequestItem AddItem(string asset, bool load = true, bool autorelease = true, int instantiateCount = 0)

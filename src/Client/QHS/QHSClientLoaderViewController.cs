@@ -227,7 +227,7 @@ namespace RENNOTIA.Client.QHS
 
             // ignoreCount and OnInstantiated make LobbyCreated run when the lobby prefab is built;
             // PostLoginDownload waits for the lobbyLoaded flag it sets.
-            loadRequest.AddItem(LobbyAssetName, searchInBundles: true, cacheNetworkBundle: true, ignoreCount: 1).OnInstantiated.AddListener(LobbyCreated);
+            loadRequest.AddItem(LobbyAssetName, true, true, 1).OnInstantiated.AddListener(LobbyCreated);
             foreach(var slot in Client.SlotsService.Slots)
             {
                 // Slot track items are named "TrackItem_" plus the slot id, so slot 7 loads

@@ -220,7 +220,7 @@ namespace RENNOTIA.Client.QHS
 			double startValue,
 			double offset,
 			double delta,
-			double time)
+			double time = 1)
 		{
 			workMode = Mode.MODE_INC_PER_TIME;
 			DeltaIncrease = delta;

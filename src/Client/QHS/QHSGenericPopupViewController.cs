@@ -56,7 +56,7 @@ namespace RENNOTIA.Client.QHS
 				if (tx.MainButtonData.OnAction != null) {
 					// Each button runs its own action, if any, before closing as not canceled.
 					MainButton.onClick.AddListener (() => {
-						tx.MainButtonData.OnAction(tx);
+						tx.MainButtonData.OnAction.Invoke(tx);
 						ClosePopup (false);
 					});
 				} else {
@@ -74,7 +74,7 @@ namespace RENNOTIA.Client.QHS
 				OptionalButton.enabled = true;
 				if (tx.OptionalButtonData.OnAction != null) {
 					OptionalButton.onClick.AddListener (() => {
-						tx.OptionalButtonData.OnAction(tx);
+						tx.OptionalButtonData.OnAction.Invoke(tx);
 						ClosePopup (false);
 					});
 				} else {
@@ -97,7 +97,7 @@ namespace RENNOTIA.Client.QHS
 			tx.IsDismissed = true;
 			if (tx.OnCloseAction != null)
 			{
-				tx.OnCloseAction(tx, isCanceled);
+				tx.OnCloseAction.Invoke(tx, isCanceled);
 			}
 
 			SystemPopupAnimator.SetBool("Exit", true);

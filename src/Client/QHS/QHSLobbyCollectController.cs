@@ -230,7 +230,7 @@ namespace RENNOTIA.Client.QHS
 
         private void OnStartMultiWheelReward(QHSRewardData data)
         {
-            multiWheelTimer.SetTime(data.SecondsLeft, () =>
+            multiWheelTimer.SetTime((long)data.SecondsLeft, () =>
             {
                 OnStoptMultiWheelReward();
             });
@@ -247,7 +247,7 @@ namespace RENNOTIA.Client.QHS
 
         private void OnStartTimBoostWheelReward(QHSRewardData data)
         {
-            timeBoostTimer.SetTime(data.SecondsLeft, () =>
+            timeBoostTimer.SetTime((long)data.SecondsLeft, () =>
             {
                 OnStopTimBoostWheelReward();
             });

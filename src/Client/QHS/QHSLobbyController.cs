@@ -149,7 +149,7 @@ namespace RENNOTIA.Client.QHS
                     Client.ServerService.Send(
                         new QHSLobbyRequest(Client.Account.PlayerInfo.ID, Client.SocialService.AmountOfAppFriends, Client.Account.PlayerInfo.FacebookId),
                             onSuccess: (QHSLobbyResponse response) => success = response,
-                            onException: (System.Exception e) => exception = e
+                            onError: (System.Exception e) => exception = e
                     );
                 }
                 else
@@ -157,7 +157,7 @@ namespace RENNOTIA.Client.QHS
                     Client.ServerService.Send(
                         new QHSLobbyRequest(Client.Account.PlayerInfo.ID),
                             onSuccess: (QHSLobbyResponse response) => success = response,
-                            onException: (System.Exception e) => exception = e
+                            onError: (System.Exception e) => exception = e
                     );
                 }
 

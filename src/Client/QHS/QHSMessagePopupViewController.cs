@@ -104,7 +104,7 @@ namespace RENNOTIA.Client.QHS {
                     //setup button click on action (if exist)
                     if (tx.MainButtonData.OnAction != null) {
                         MainButton.onClick.AddListener(() => {
-                            tx.MainButtonData.OnAction(tx);
+                            tx.MainButtonData.OnAction.Invoke(tx);
                             OnMainButtonClicked();
                         });
                     } else {  //or add custom main button click handler
@@ -172,7 +172,7 @@ namespace RENNOTIA.Client.QHS {
             tx.IsDismissed = true;
 
             if (tx.OnCloseAction != null) {
-                tx.OnCloseAction(tx, isCanceled);
+                tx.OnCloseAction.Invoke(tx, isCanceled);
             }
 
             // The screen is only closed once the exit animation reports back through

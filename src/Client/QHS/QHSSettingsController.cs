@@ -113,7 +113,7 @@ namespace RENNOTIA.Client.QHS
 				soundToggleButton.image.enabled = !soundOn;
 				Client.Settings.Sound.Value = soundOn;
 
-				Client.Analytics.ReportEvent(new QHSSettingClickedItemUpSightEvent(Analytics.SettingOrigin.Setting, (soundOn ? Analytics.SettingItem.SoundOn : Analytics.SettingItem.SoundOff)));
+				Client.Analytics.ReportEvent(new QHSSettingClickedItemUpSightEvent(Analytics.SettingOrigin.Setting, (soundOn ? Analytics.SettingItem.SoundsOn : Analytics.SettingItem.SoundsOff)));
 			}
 		}
 
@@ -135,7 +135,7 @@ namespace RENNOTIA.Client.QHS
 		{
 			if (Client != null && Client.Settings.Notifications.Value != notificationOn) 
 			{
-				Client.Analytics.ReportEvent(new QHSSettingClickedItemUpSightEvent(Analytics.SettingOrigin.Setting, (notificationOn ? Analytics.SettingItem.NotificationOn : Analytics.SettingItem.NotificationOff)));
+				Client.Analytics.ReportEvent(new QHSSettingClickedItemUpSightEvent(Analytics.SettingOrigin.Setting, (notificationOn ? Analytics.SettingItem.NotificationsOn : Analytics.SettingItem.NotificationsOff)));
 
 				if (notificationOn) {
 					ToggleNotification (notificationOn);
@@ -164,7 +164,7 @@ namespace RENNOTIA.Client.QHS
 			{
 				winJackpotToggleButton.image.enabled = !jackpotWinOn;
 
-				Client.Analytics.ReportEvent(new QHSSettingClickedItemUpSightEvent(Analytics.SettingOrigin.Setting, (jackpotWinOn ? Analytics.SettingItem.BigWinOn : Analytics.SettingItem.BigWinOff)));
+				Client.Analytics.ReportEvent(new QHSSettingClickedItemUpSightEvent(Analytics.SettingOrigin.Setting, (jackpotWinOn ? Analytics.SettingItem.JackpotWinOn : Analytics.SettingItem.JackpotWinOff)));
 
 				Client.Settings.JackpotWin.Value = jackpotWinOn;
 			}

@@ -357,7 +357,7 @@ namespace RENNOTIA.Client.QHS
     
     	public virtual void OnSoundToggled(bool soundOn)
     	{
-			Client.Analytics.ReportEvent(new QHSSettingClickedItemUpSightEvent(Analytics.SettingOrigin.InGame, soundOn ? Analytics.SettingItem.TurnOnSound : Analytics.SettingItem.TurnOffSound,Client.SlotsService.CurrentPlayingSlotModel.Name));
+			Client.Analytics.ReportEvent(new QHSSettingClickedItemUpSightEvent(Analytics.SettingOrigin.InGame, soundOn ? Analytics.SettingItem.SoundsOn : Analytics.SettingItem.SoundsOff,Client.SlotsService.CurrentPlayingSlotModel.Name));
     		Client.Settings.Sound.Value = soundOn;
     	}
        	
@@ -401,7 +401,7 @@ namespace RENNOTIA.Client.QHS
     		if(isBackEnabled && Client.SlotsService.IsPlayingSlot)
     		{
 				// The lobby loader closes this screen itself through CloseScreen.
-				StartCoroutine(Client.Screens.StartScreen<QHSLobbyLoaderController>(new StartScreenParams(StringConst.SCREEN_LOBBY_LOADER, false, false, false) { CloseScreen = this } ));
+				StartCoroutine(Client.Screens.StartScreen<QHSLobbyLoaderController>(new StartScreenParams(QHSLobbyLoaderController.AssetName, false, false, false) { CloseScreen = this } ));
     		}
     	}// ReturnToLobby    
     

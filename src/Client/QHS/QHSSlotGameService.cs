@@ -190,8 +190,8 @@ namespace RENNOTIA.Client.QHS
 				evt.AddListener(() => { popupClosed = true; });
 
 				Client.Popups.AddPopup(QHSPopupService.PopupPriority.Error, popup,
-					onActivated: null, onDeactivated: evt,
-					replaceSamePriority: false, injectAtPriority: false);
+					null, evt,
+					false, false);
 				while(!popupClosed) { yield return null; }
 			}
 
@@ -466,8 +466,8 @@ namespace RENNOTIA.Client.QHS
 			
 			var data = QHSPopupService.Templates.GenerateExceptionPopup(exception);
 			Client.Popups.AddPopup(QHSPopupService.PopupPriority.Error, data,
-				onActivated: null, onDeactivated: evt,
-				replaceSamePriority: false, injectAtPriority: false);
+				null, evt,
+				false, false);
 			while(!done) { yield return null; }
 
 			LoadingSlotCanceled(slotId, exception);
@@ -802,7 +802,7 @@ namespace RENNOTIA.Client.QHS
 				if (slotData.Status == SlotStatus.Open) {
 					request.AddItem("SlotLoader_" + supportedSlot.Id);
 					CurrentAmountOfOpenSlots++;
-				} else if (slotData.Status == SlotStatus.Unavailable && previousSlotStatus == SlotStatus.Open) {
+				} else if (slotData.Status == SlotStatus.Locked && previousSlotStatus == SlotStatus.Open) {
 					request.AddItem("SlotLoader_" + supportedSlot.Id);
 				}
 				previousSlotStatus = slotData.Status;

@@ -73,7 +73,7 @@ namespace RENNOTIA.Client.QHS
                     {
                         // The action runs before ClosePopup, so it happens before OnCloseAction is
                         // called with isCanceled false.
-                        tx.MainButtonData.OnAction(null);
+                        tx.MainButtonData.OnAction.Invoke(null);
 
                             ClosePopup(false);
                     });
@@ -105,7 +105,7 @@ namespace RENNOTIA.Client.QHS
                 {
                     OptionalButton.onClick.AddListener(() =>
                     {
-                        tx.OptionalButtonData.OnAction(null);
+                        tx.OptionalButtonData.OnAction.Invoke(null);
 
                             ClosePopup(false);
                     });
@@ -135,7 +135,7 @@ namespace RENNOTIA.Client.QHS
 
             if (tx.OnCloseAction!=null)
             {
-            tx.OnCloseAction(tx, isCanceled);
+            tx.OnCloseAction.Invoke(tx, isCanceled);
             }
 
             SystemPopupAnimator.SetBool("Exit", true);

@@ -315,7 +315,7 @@ namespace RENNOTIA.Client.QHS {
 			{
 				// IndexOf with a predicate returns -1 when the local player is not in the list. In
 				// that case the state change and the analytics event are skipped.
-				int index = TournamentData.Players.IndexOf(delegate(QHSTournamentPlayerData data) {
+				int index = Array.FindIndex(TournamentData.Players, delegate(QHSTournamentPlayerData data) {
 					return data.PlayerId == Client.Account.PlayerInfo.ID;
 				});
 				if(index >=0)

@@ -48,7 +48,7 @@ namespace RENNOTIA.Client.QHS
                 CurrentState = TournmamentStatus.Win;
                 CheckIsWinner();
 
-                var index = CollectionUtils.IndexOf(TournamentInfoFeatureData.Leaders, (QHSTournamentPlayerData playerData) => playerData.PlayerId == Client.Account.PlayerInfo.ID);
+                var index = Array.FindIndex(TournamentInfoFeatureData.Leaders, (QHSTournamentPlayerData playerData) => playerData.PlayerId == Client.Account.PlayerInfo.ID);
                 if (index < 0)
                 {
                     ClaimTournamentBonus();

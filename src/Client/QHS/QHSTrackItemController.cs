@@ -136,7 +136,7 @@ namespace RENNOTIA.Client.QHS
         public void HandleOnClickSlot()
         {
             Client.Analytics.ReportEvent(new QHSSlotIconSelectedUpSightEvent(Client.SlotsService.Slots[slotID].SlotData.SlotAsset));
-            Client.SlotsService.StartCoroutine(Client.SlotsService.StartSlot(slotID,asPlayGuest:false));
+            Client.SlotsService.StartCoroutine(Client.SlotsService.StartSlot(slotID,false));
         }
         
 

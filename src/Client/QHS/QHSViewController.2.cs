@@ -124,7 +124,7 @@ namespace RENNOTIA.Client.QHS
         /// <summary>
         /// Communicator functions.
         /// </summary>
-        public void Add<T>(UnityAction<T> receiver, uint priority)
+        public void Add<T>(UnityAction<T> receiver, uint priority = uint.MaxValue)
         {
             Client.Add<T>(receiver, priority);
         }

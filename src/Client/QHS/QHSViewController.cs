@@ -127,7 +127,7 @@ namespace RENNOTIA.Client.QHS
         }
 
         /// SGLogging function end
-        public void Add<T>(UnityAction<T> receiver, uint priority)
+        public void Add<T>(UnityAction<T> receiver, uint priority = uint.MaxValue)
         {
             Client.Add<T>(receiver, priority);
         }

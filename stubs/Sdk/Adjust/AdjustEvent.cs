@@ -9,5 +9,13 @@ namespace com.adjust.sdk
 		}
 
 		public string EventToken { get; private set; }
+		public double Revenue { get; private set; }
+		public string Currency { get; private set; }
+
+		public void setRevenue(double amount, string currency)
+		{
+			Revenue = amount;
+			Currency = currency;
+		}
 	}
 }

@@ -1,4 +1,5 @@
 // Stand-in for the Facebook SDK's FB: it initialises, nobody is logged in, and every login, graph and dialog call answers with an error.
+using System;
 using System.Collections.Generic;
 using Facebook;
 using IFacebook;
@@ -24,7 +25,25 @@ public static class FB
 		get { return ""; }
 	}
 
-	public static void Init(InitDelegate onInitComplete)
+	public static string AppId
+	{
+		get { return ""; }
+	}
+
+	public static DateTime AccessTokenExpiresAt
+	{
+		get { return DateTime.MinValue; }
+	}
+
+	public static class Android
+	{
+		public static string KeyHash
+		{
+			get { return ""; }
+		}
+	}
+
+	public static void Init(InitDelegate onInitComplete, HideUnityDelegate onHideUnity = null)
 	{
 		IsInitialized = true;
 		if (onInitComplete != null) onInitComplete();
@@ -37,6 +56,11 @@ public static class FB
 
 	public static void Logout()
 	{
+	}
+
+	public static void API(string query, HttpMethod method, FacebookDelegate callback, UnityEngine.WWWForm formData)
+	{
+		Answer(callback);
 	}
 
 	public static void API(string query, HttpMethod method, FacebookDelegate callback = null, Dictionary<string, string> formData = null)
@@ -92,6 +116,8 @@ public static class FB
 namespace Facebook
 {
 	public delegate void InitDelegate();
+
+	public delegate void HideUnityDelegate(bool isUnityShown);
 
 	public delegate void FacebookDelegate(FBResult result);
 

@@ -49,10 +49,20 @@ namespace UnityEngine.UI
 		public bool resizeTextForBestFit { get; set; }
 		public float lineSpacing { get; set; }
 
+		public TextGenerator cachedTextGenerator
+		{
+			get { return new TextGenerator { fontSizeUsedForBestFit = fontSize }; }
+		}
+
 		public float preferredWidth
 		{
 			get { return m_Text.Length * fontSize / 2f; }
 		}
+	}
+
+	public class TextGenerator
+	{
+		public int fontSizeUsedForBestFit { get; internal set; }
 	}
 
 	public class Image : MaskableGraphic

@@ -1,0 +1,53 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Newtonsoft.Json;
+using RENNOTIA.Client;
+using RENNOTIA.Client.QHS;
+using Xunit;
+
+namespace RENNOTIA.Tests
+{
+	public class SdkTests
+	{
+		static byte[] RoundTrip (ISGCompressionService service, byte[] data)
+		{
+			MemoryStream packed = new MemoryStream();
+			bool done = false;
+			service.Compress(new MemoryStream(data), packed, onComplete: (s, d, size) => done = true, onError: (s, d, e) => { throw e; });
+			Assert.True(TestClient.WaitFor(() => done));
+			MemoryStream unpacked = new MemoryStream();
+			done = false;
+			service.Decompress(new MemoryStream(packed.ToArray()), unpacked, onComplete: (s, d, size) => done = true, onError: (s, d, e) => { throw e; });
+			Assert.True(TestClient.WaitFor(() => done));
+			return unpacked.ToArray();
+		}
+
+		[Fact]
+		public void TheConfiguredCompressionServicesGiveBackWhatTheyPacked ()
+		{
+			byte[] data = Enumerable.Range(0, 100000).Select(i => (byte)(i % 251 ^ i / 1000)).ToArray();
+			var services = TestClient.Client.Services.OfType<ISGCompressionService>().ToList();
+
+			Assert.Contains(services, s => s is SGLZ4CompressionService);
+			Assert.Contains(services, s => s is SG7zipCompressionService);
+			foreach (var service in services) Assert.Equal(data, RoundTrip(service, data));
+		}
+
+		[Fact]
+		public void APurchaseThroughTheBillServiceEndsUnpaid ()
+		{
+			var biller = TestClient.Client.Biller;
+			bool ready = false, cancelled = false, paid = false;
+			biller.Initialise(new List<string> { "coins_1" }, () => ready = true);
+			Assert.True(TestClient.WaitFor(() => ready));
+			var item = JsonConvert.DeserializeObject<QHSStoreItemData>("{\"product_id\":\"coins_1\",\"token\":\"t\",\"credits\":100}");
+
+			biller.Purchase<QHSVerifyPurchaseResponse>(new QHSVerifyPurchaseRequest(item, 1, true), r => paid = true, e => cancelled = true, r => cancelled = true);
+
+			Assert.True(TestClient.WaitFor(() => cancelled || paid, 2f));
+			Assert.False(paid);
+		}
+	}
+}

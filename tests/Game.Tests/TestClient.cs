@@ -1,0 +1,72 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using RENNOTIA.Client.QHS;
+using RENNOTIA.Player;
+using RENNOTIA.Server;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace RENNOTIA.Tests
+{
+	/// <summary>
+	/// One client for the test run, started by the host example from the shipped configuration,
+	/// its server pointed at the server stand-in started in-process on a free port.
+	/// </summary>
+	public static class TestClient
+	{
+		static Host s_host;
+		static GameServer s_server;
+		public static readonly List<string> Log = new List<string>();
+
+		public static GameServer Server
+		{
+			get { Start(); return s_server; }
+		}
+
+		public static Host Host
+		{
+			get { Start(); return s_host; }
+		}
+
+		public static QHSClient Client
+		{
+			get { Start(); return QHSClient.Instance; }
+		}
+
+		static void Start ()
+		{
+			if (s_host != null) return;
+			string root = AppContext.BaseDirectory;
+			while (!Directory.Exists(Path.Combine(root, "assets"))) root = Path.GetDirectoryName(root);
+			s_server = new GameServer();
+			s_server.Log = null;
+			s_server.Start(0);
+			string assets = Path.Combine(Path.GetTempPath(), "rennotia-tests-" + Guid.NewGuid().ToString("N"));
+			foreach (string file in Directory.GetFiles(Path.Combine(root, "assets"), "*", SearchOption.AllDirectories))
+			{
+				string target = assets + file.Substring(Path.Combine(root, "assets").Length);
+				Directory.CreateDirectory(Path.GetDirectoryName(target));
+				File.Copy(file, target);
+			}
+			string configuration = Path.Combine(assets, "Configuration.json");
+			File.WriteAllText(configuration, File.ReadAllText(configuration).Replace("127.0.0.1:8090", "127.0.0.1:" + s_server.Port));
+			UnityEngine.Debug.Output = line => { lock (Log) Log.Add(line); };
+			s_host = new Host(assets, Path.Combine(assets, "data"));
+			s_host.WaitFor(() => QHSClient.Instance != null && Logged("Client loader"), 20f);
+		}
+
+		public static bool Logged (string text)
+		{
+			lock (Log) return Log.Exists(line => line.Contains(text));
+		}
+
+		/// <summary>Runs the frames until the condition holds or the time is up.</summary>
+		public static bool WaitFor (Func<bool> condition, float seconds = 20f)
+		{
+			return Host.WaitFor(condition, seconds);
+		}
+	}
+}
