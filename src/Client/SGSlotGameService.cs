@@ -14,6 +14,15 @@ namespace RENNOTIA.Client
 
 		public ISGSlotGameInterface Interface { get; protected set; }
 
+		/// <summary>
+		/// The interface outlives every slot: the client adds its listeners once, before a game is loaded.
+		/// </summary>
+		protected override void Awake()
+		{
+			base.Awake();
+			Interface = gameObject.AddComponent<SGSlotGameController<SlotGame>>();
+		}
+
 		public string SlotAssetVersion
 		{
 			get { return m_slotAssetVersion; }

@@ -92,6 +92,18 @@ namespace UnityEngine
 			}
 		}
 
+		/// <summary>As the engine's serializer does, a serialized list, array, event or serializable class is never null.</summary>
+		internal static void FillSerialized (object target)
+		{
+			foreach (FieldInfo f in SerializedFields(target.GetType()))
+			{
+				Type t = f.FieldType;
+				if (f.GetValue(target) != null || t == typeof(string) || t.IsValueType || typeof(Object).IsAssignableFrom(t) || t.IsAbstract) continue;
+				if (t.IsArray) f.SetValue(target, Array.CreateInstance(t.GetElementType(), 0));
+				else if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>) || typeof(UnityEventBase).IsAssignableFrom(t) || t.IsSerializable) f.SetValue(target, Activator.CreateInstance(t, true));
+			}
+		}
+
 		static void CopyFields (object from, object to, Dictionary<object, object> map)
 		{
 			foreach (FieldInfo f in SerializedFields(from.GetType()))
@@ -101,6 +113,7 @@ namespace UnityEngine
 			}
 			if (from is Object) ((Object)to).name = ((Object)from).name;
 			if (from is Behaviour) ((Behaviour)to).enabled = ((Behaviour)from).enabled;
+			if (from is Component) FillSerialized(to);
 		}
 
 		static object CopyValue (object value, Dictionary<object, object> map)

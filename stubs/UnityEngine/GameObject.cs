@@ -82,6 +82,7 @@ namespace UnityEngine
 				return rt;
 			}
 			Component c = (Component)Activator.CreateInstance(type, true);
+			Cloner.FillSerialized(c);
 			Attach(c);
 			Engine.Refresh(this);
 			return c;

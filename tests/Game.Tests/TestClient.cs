@@ -33,7 +33,7 @@ namespace RENNOTIA.Tests
 
 		public static QHSClient Client
 		{
-			get { Start(); return QHSClient.Instance; }
+			get { Start(); return (QHSClient)RENNOTIA.SGSingleton<RENNOTIA.Client.SGGlobals>.Instance.Client; }
 		}
 
 		static void Start ()
@@ -55,7 +55,7 @@ namespace RENNOTIA.Tests
 			File.WriteAllText(configuration, File.ReadAllText(configuration).Replace("127.0.0.1:8090", "127.0.0.1:" + s_server.Port));
 			UnityEngine.Debug.Output = line => { lock (Log) Log.Add(line); };
 			s_host = new Host(assets, Path.Combine(assets, "data"));
-			s_host.WaitFor(() => QHSClient.Instance != null && Logged("Client loader"), 20f);
+			s_host.WaitFor(() => Logged("Client loader"), 20f);
 		}
 
 		public static bool Logged (string text)
