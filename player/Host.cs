@@ -6,6 +6,7 @@ using System.Linq;
 using System.Reflection;
 using System.Text;
 using System.Threading;
+using Newtonsoft.Json.Linq;
 using RENNOTIA.Client;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -21,6 +22,7 @@ namespace RENNOTIA.Player
 		{
 			m_assets = assets;
 			Engine.SceneBuilder = BuildStartScene;
+			Install(assets, data);
 			Engine.Start(data, assets);
 		}
 
@@ -29,16 +31,34 @@ namespace RENNOTIA.Player
 			get { return Engine.QuitRequested; }
 		}
 
-		/// <summary>The start scene: one object holding the start controller with the configuration from assets/, as the scene file holds it.</summary>
+		/// <summary>The start scene from assets/Scene.json, a list of view documents (the scene's root objects); the start controller gets the configuration from assets/, as the scene file holds it.</summary>
 		void BuildStartScene ()
 		{
-			Engine.BuildingAsset = true;
-			GameObject scene = new GameObject("StartClient");
-			SGStartClientController start = scene.AddComponent<SGStartClientController>();
-			typeof(SGStartClientController).GetField("Configuration", BindingFlags.Instance | BindingFlags.NonPublic)
-				.SetValue(start, new TextAsset("Configuration", File.ReadAllBytes(Path.Combine(m_assets, "Configuration.json"))));
-			Engine.BuildingAsset = false;
-			UnityEngine.Object.Instantiate(scene).name = scene.name;
+			foreach (JObject root in JArray.Parse(File.ReadAllText(Path.Combine(m_assets, "Scene.json"))))
+			{
+				GameObject scene = ViewDocument.Load("Scene", Encoding.UTF8.GetBytes(root.ToString()));
+				SGStartClientController start = scene.GetComponent<SGStartClientController>();
+				if (start != null)
+				{
+					typeof(SGStartClientController).GetField("Configuration", BindingFlags.Instance | BindingFlags.NonPublic)
+						.SetValue(start, new TextAsset("Configuration", File.ReadAllBytes(Path.Combine(m_assets, "Configuration.json"))));
+				}
+				UnityEngine.Object.Instantiate(scene).name = scene.name;
+			}
+		}
+
+		/// <summary>The files an installed app finds in its data folder at its first start: those under assets/Install, each copied when missing.</summary>
+		static void Install (string assets, string data)
+		{
+			string install = Path.Combine(assets, "Install");
+			if (!Directory.Exists(install)) return;
+			foreach (string file in Directory.GetFiles(install, "*", SearchOption.AllDirectories))
+			{
+				string target = Path.Combine(data, Path.GetRelativePath(install, file));
+				if (File.Exists(target)) continue;
+				Directory.CreateDirectory(Path.GetDirectoryName(target));
+				File.Copy(file, target);
+			}
 		}
 
 		public void Frame ()
@@ -58,6 +78,12 @@ namespace RENNOTIA.Player
 			float until = Time.realtimeSinceStartup + seconds;
 			while (!condition() && Time.realtimeSinceStartup < until && !Quit) Frame();
 			return condition();
+		}
+
+		/// <summary>Runs the frames until an active object is at that path or the time is up.</summary>
+		public bool WaitFor (string path, float seconds)
+		{
+			return WaitFor(() => GameObject.Find(path) != null, seconds);
 		}
 
 		static GameObject Find (string path)
@@ -82,7 +108,7 @@ namespace RENNOTIA.Player
 			Input.Press(KeyCode.Escape);
 		}
 
-		/// <summary>The active objects with their texts, buttons, toggles and input fields, one a line, indented by depth.</summary>
+		/// <summary>The active objects with their texts, buttons, toggles, input fields and animator states, one a line, indented by depth.</summary>
 		public string Screen ()
 		{
 			StringBuilder screen = new StringBuilder();
@@ -90,18 +116,27 @@ namespace RENNOTIA.Player
 			return screen.ToString();
 		}
 
+		/// <summary>The bool parameters set on an animator (an animated popup shows "Enter" or "Open" while it is up), as the screen shows its state.</summary>
+		static IEnumerable<string> AnimatorParameters (Animator animator)
+		{
+			var parameters = (Dictionary<string, object>)typeof(Animator).GetField("m_parameters", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(animator);
+			return parameters.Where(p => p.Value is bool && (bool)p.Value).Select(p => p.Key);
+		}
+
 		static void Print (Transform t, int depth, StringBuilder screen)
 		{
 			if (!t.gameObject.activeInHierarchy) return;
 			List<string> parts = new List<string>();
 			Text text = t.GetComponent<Text>();
-			if (text != null && !string.IsNullOrEmpty(text.text)) parts.Add("\"" + text.text + "\"");
+			if (text != null && text.enabled && !string.IsNullOrEmpty(text.text)) parts.Add("\"" + text.text + "\"");
 			Button button = t.GetComponent<Button>();
 			if (button != null) parts.Add(button.interactable ? "[button]" : "[button, off]");
 			Toggle toggle = t.GetComponent<Toggle>();
 			if (toggle != null) parts.Add(toggle.isOn ? "[x]" : "[ ]");
 			InputField input = t.GetComponent<InputField>();
 			if (input != null) parts.Add("[input: " + input.text + "]");
+			Animator animator = t.GetComponent<Animator>();
+			if (animator != null && AnimatorParameters(animator).Any()) parts.Add("{" + string.Join(" ", AnimatorParameters(animator)) + "}");
 			screen.Append(new string(' ', depth * 2)).Append(t.name).Append(parts.Count > 0 ? " " + string.Join(" ", parts) : "").Append('\n');
 			foreach (Transform child in t) Print(child, depth + 1, screen);
 		}

@@ -86,11 +86,12 @@ namespace RENNOTIA
 		}
 
 		/// <summary>
-		/// Turns a path written with '/' into one with the system's directory separator.
+		/// Turns a path written with '/' into one with the system's directory separator; null stays
+		/// null (a bundle with no cache path is not cached).
 		/// </summary>
 		public static string ToSystemPath(this string path)
 		{
-			return path.Replace('/', Path.DirectorySeparatorChar);
+			return path == null ? null : path.Replace('/', Path.DirectorySeparatorChar);
 		}
 
 		public static T GetFirstCustomAttribute<T>(this MemberInfo member, bool inherit) where T : Attribute

@@ -76,9 +76,29 @@ namespace RENNOTIA.Server
 		public int MinimumVersion { get; set; }
 
 		/// <summary>
+		/// The game settings /game/settings hands out (auto_login, use_socket_download, ...), to be
+		/// changed before the client asks.
+		/// </summary>
+		public JObject GameSettings
+		{
+			get { return (JObject)m_catalogue["settings"]; }
+		}
+
+		/// <summary>
 		/// Where each request is logged; null logs nothing.
 		/// </summary>
 		public TextWriter Log { get; set; }
+
+		/// <summary>
+		/// The assets folder the bundles are built from; when null, the first "assets" folder found
+		/// upwards from the program's folder.
+		/// </summary>
+		public string AssetsPath { get; set; }
+
+		/// <summary>
+		/// The download server part, built from AssetsPath at Start.
+		/// </summary>
+		public Downloads Downloads { get; private set; }
 
 		/// <summary>
 		/// Starts listening on 127.0.0.1; port 0 picks a free port (read it back from Port).
@@ -93,6 +113,12 @@ namespace RENNOTIA.Server
 				probe.Stop();
 			}
 			Port = port;
+			string assets = AssetsPath;
+			for (string dir = AppContext.BaseDirectory; assets == null && dir != null; dir = Path.GetDirectoryName(dir))
+			{
+				assets = Directory.Exists(Path.Combine(dir, "assets")) ? Path.Combine(dir, "assets") : null;
+			}
+			Downloads = new Downloads(assets);
 			m_listener = new HttpListener();
 			m_listener.Prefixes.Add(BaseAddress);
 			m_listener.Prefixes.Add("http://localhost:" + port + "/");
@@ -131,13 +157,13 @@ namespace RENNOTIA.Server
 		}
 
 		/// <summary>
-		/// The download server (CDN) part goes here: the bundle files under AssetBundles2/Client/ and
-		/// AssetBundles2/Slots/ of this server's address, and the manifest (the settings answer and
-		/// /assets/versions answer none yet). Returns true when it answered the request itself.
+		/// The download server (CDN) part: the bundle files under AssetBundles2/Client/ and
+		/// AssetBundles2/Slots/ of this server's address (the settings answer hands their manifest).
+		/// Returns true when it answered the request itself.
 		/// </summary>
 		protected virtual bool ServeDownload(HttpListenerContext context, string[] path)
 		{
-			return false;
+			return Downloads.Serve(context, path);
 		}
 
 		private void Listen(object listener)
@@ -167,6 +193,10 @@ namespace RENNOTIA.Server
 				string[] path = context.Request.Url.AbsolutePath.Split('/').Skip(1).Select(Uri.UnescapeDataString).ToArray();
 				if (ServeDownload(context, path))
 				{
+					if (Log != null)
+					{
+						Log.WriteLine(context.Request.HttpMethod + " " + context.Request.Url.PathAndQuery + " -> " + context.Response.StatusCode);
+					}
 					return;
 				}
 				string body = null;
@@ -326,7 +356,7 @@ namespace RENNOTIA.Server
 				property.Value = BaseAddress + (string)property.Value;
 			}
 			settings["cdn_server"] = BaseAddress;
-			JObject answer = new JObject { { "status", "ok" }, { "settings", settings }, { "uuid", string.IsNullOrEmpty(uuid) ? Guid.NewGuid().ToString() : uuid }, { "manifest", null } };
+			JObject answer = new JObject { { "status", "ok" }, { "settings", settings }, { "uuid", string.IsNullOrEmpty(uuid) ? Guid.NewGuid().ToString() : uuid }, { "manifest", Downloads.Manifest.DeepClone() } };
 			return MustUpdate(answer, q);
 		}
 
@@ -1105,7 +1135,8 @@ namespace RENNOTIA.Server
 				{ "id", p.Id }, { "uuid", p.Uuid }, { "first_name", p.FirstName }, { "credits", p.Credits }, { "credits_with_bonus", p.Credits },
 				{ "level", p.Level }, { "max_level", m_catalogue["max_level"] }, { "experience", p.Xp }, { "next_level_xp", ExperienceFor(p.Level) },
 				{ "total_lifetime_spins", p.Spins }, { "last_game_id", p.LastGame }, { "total_purchase_count", p.Purchases },
-				{ "default_bet", bets[0] }, { "bet_amounts", JArray.FromObject(bets) }
+				{ "default_bet", bets[0] }, { "bet_amounts", JArray.FromObject(bets) },
+				{ "event_data", new JObject { { "id", p.Id }, { "credits", p.Credits }, { "level", p.Level }, { "total_lifetime_spins", p.Spins }, { "total_purchase_count", p.Purchases } } }
 			};
 		}
 

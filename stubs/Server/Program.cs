@@ -8,26 +8,44 @@ namespace RENNOTIA.Server
 	public static class Program
 	{
 		/// <summary>
-		/// Arguments: [port] [--min-version N]; the port is 8090 when absent.
+		/// Arguments: [port] [--min-version N] [--assets folder] [--no-auto-login] [--socket-download];
+		/// the port is 8090 when absent, the assets folder the first "assets" found upwards from the program.
 		/// </summary>
 		public static int Main(string[] args)
 		{
 			int port = 8090;
 			int minimumVersion = 0;
+			string assets = null;
+			bool autoLogin = true;
+			bool socketDownload = false;
 			for (int i = 0; i < args.Length; i++)
 			{
 				if (args[i] == "--min-version" && i + 1 < args.Length)
 				{
 					minimumVersion = int.Parse(args[++i]);
 				}
+				else if (args[i] == "--assets" && i + 1 < args.Length)
+				{
+					assets = args[++i];
+				}
+				else if (args[i] == "--no-auto-login")
+				{
+					autoLogin = false;
+				}
+				else if (args[i] == "--socket-download")
+				{
+					socketDownload = true;
+				}
 				else if (!int.TryParse(args[i], out port))
 				{
-					Console.Error.WriteLine("usage: Server [port] [--min-version N]");
+					Console.Error.WriteLine("usage: Server [port] [--min-version N] [--assets folder] [--no-auto-login] [--socket-download]");
 					return 2;
 				}
 			}
 
-			GameServer server = new GameServer { MinimumVersion = minimumVersion, Log = Console.Out };
+			GameServer server = new GameServer { MinimumVersion = minimumVersion, Log = Console.Out, AssetsPath = assets };
+			server.GameSettings["auto_login"] = autoLogin;
+			server.GameSettings["use_socket_download"] = socketDownload;
 			server.Start(port);
 			Console.WriteLine("Game server listening on " + server.BaseAddress);
 

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's rendering, sound and animation components: they keep what is set; nothing is drawn or played, and animations report no transition.
+// Stand-in for the Unity engine's rendering, sound and animation components: they keep what is set; nothing is drawn or played, animations report no transition, and an animator's clip events (listed by its view document) fire the frame after their parameter is set.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -80,16 +80,34 @@ namespace UnityEngine
 
 	public sealed class Animator : Behaviour
 	{
+		/// <summary>An animation event of the controller's clips, as a view document lists it: setting the parameter true plays a clip that ends by calling the method on the animator's object.</summary>
+		[System.Serializable]
+		public class ClipEvent
+		{
+			public string parameter;
+			public string method;
+		}
+
 		Dictionary<string, object> m_parameters = new Dictionary<string, object>();
+		[SerializeField] List<ClipEvent> m_events = new List<ClipEvent>();
+
+		void PlayClips (string parameter)
+		{
+			foreach (ClipEvent e in m_events.Where(e => e.parameter == parameter))
+			{
+				string method = e.method;
+				Engine.Later(0f, () => { if (this != null && gameObject.activeInHierarchy) gameObject.SendMessage(method, null, SendMessageOptions.DontRequireReceiver); });
+			}
+		}
 
 		public float speed { get; set; }
 
 		public static int StringToHash (string name)
 		{
-			return name.GetHashCode();
+			return name == null ? 0 : name.GetHashCode();
 		}
 
-		public void SetBool (string name, bool value) { m_parameters[name] = value; }
+		public void SetBool (string name, bool value) { m_parameters[name] = value; if (value) PlayClips(name); }
 		public void SetBool (int id, bool value) { m_parameters[id.ToString()] = value; }
 		public bool GetBool (string name) { object v; return m_parameters.TryGetValue(name, out v) && (bool)v; }
 		public bool GetBool (int id) { return GetBool(id.ToString()); }
@@ -97,7 +115,7 @@ namespace UnityEngine
 		public void SetInteger (int id, int value) { m_parameters[id.ToString()] = value; }
 		public int GetInteger (string name) { object v; return m_parameters.TryGetValue(name, out v) ? (int)v : 0; }
 		public void SetFloat (string name, float value) { m_parameters[name] = value; }
-		public void SetTrigger (string name) { m_parameters[name] = true; }
+		public void SetTrigger (string name) { m_parameters[name] = true; PlayClips(name); }
 		public void SetTrigger (int id) { m_parameters[id.ToString()] = true; }
 		public void ResetTrigger (string name) { m_parameters.Remove(name); }
 		public void Play (string stateName) { }

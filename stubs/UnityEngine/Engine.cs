@@ -36,6 +36,7 @@ namespace UnityEngine
 		{
 			Application.persistentDataPath = persistentDataPath;
 			Application.dataPath = dataPath;
+			Application.loadedLevelName = "Start";
 			QuitRequested = false;
 			PlayerPrefs.Load();
 			Time.Reset();

@@ -53,7 +53,7 @@ namespace RENNOTIA.Client.QHS
 		public IEnumerator CreateLoadScreen()
 		{
 			Log ("QHSScreensService CreateLoadScreen");
-			QHSAssetLoadRequest loadRequest = new QHSAssetLoadRequest (loadinScreenAssetName);
+			QHSAssetLoadRequest loadRequest = new QHSAssetLoadRequest (loadinScreenAssetName, true, false);
 			while (!loadRequest.Complete) 
 			{
 				yield return null;
@@ -142,7 +142,7 @@ namespace RENNOTIA.Client.QHS
                 if (loadRequest == null)
                 {
                     loadRequest = new QHSAssetLoadRequest(false);
-                    loadRequest.AddItem(screenParams.AssetName, true, true).OnInstantiated.AddListener((GameObject ItemGO, int num) =>
+                    loadRequest.AddItem(screenParams.AssetName, true, true, 1).OnInstantiated.AddListener((GameObject ItemGO, int num) =>
                     {
                         IScreen newScreen = ItemGO.GetIComponent<IScreen>();
                         if (newScreen != null)

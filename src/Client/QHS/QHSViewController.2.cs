@@ -15,13 +15,26 @@ namespace RENNOTIA.Client.QHS
         where TModel : SGUIViewModel<TModel>, new()
         where TView : SGUIView<TModel>
     {
+        private IQHSClient m_Client;
+
         /// <summary>
-        /// Hides the base Client with the QHS-specific client interface.
+        /// Hides the base Client with the QHS-specific client interface. Fetched lazily, as in
+        /// QHSViewController, so a screen created before its Awake (the loader) still gets it.
         /// </summary>
         protected new IQHSClient Client
         {
-            get;
-            private set;
+            get
+            {
+                if (m_Client == null)
+                {
+                    m_Client = SGSingleton<SGGlobals>.Instance.GetClient<IQHSClient>();
+                }
+                return m_Client;
+            }
+            private set
+            {
+                m_Client = value;
+            }
         }
 
         private ISGLogging Logger

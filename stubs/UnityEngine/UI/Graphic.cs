@@ -85,10 +85,17 @@ namespace UnityEngine.UI
 		}
 
 		[SerializeField] float m_FillAmount = 1f;
+		[SerializeField] Type m_Type;
 
 		public Sprite sprite { get; set; }
 		public Sprite overrideSprite { get; set; }
-		public Type type { get; set; }
+
+		public Type type
+		{
+			get { return m_Type; }
+			set { m_Type = value; }
+		}
+
 		public FillMethod fillMethod { get; set; }
 		public bool preserveAspect { get; set; }
 

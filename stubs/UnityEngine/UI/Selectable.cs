@@ -17,7 +17,13 @@ namespace UnityEngine.UI
 			set { m_Interactable = value; }
 		}
 
-		public Graphic targetGraphic { get; set; }
+		[SerializeField] Graphic m_TargetGraphic;
+
+		public Graphic targetGraphic
+		{
+			get { return m_TargetGraphic; }
+			set { m_TargetGraphic = value; }
+		}
 
 		public Image image
 		{

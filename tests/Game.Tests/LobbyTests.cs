@@ -1,0 +1,100 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+namespace RENNOTIA.Tests
+{
+	/// <summary>
+	/// The way from the loader to the lobby: the test client's own start, and two more starts of the
+	/// host example as a program, on the test client's data folder or a fresh one.
+	/// </summary>
+	public class LobbyTests
+	{
+		static string TextAt (string path)
+		{
+			GameObject go = GameObject.Find(path);
+			return go == null ? null : go.GetComponent<Text>().text;
+		}
+
+		/// <summary>The test client in its lobby.</summary>
+		static void InLobby ()
+		{
+			Assert.True(TestClient.WaitFor(() => GameObject.Find("TrackItem_1") != null && !string.IsNullOrEmpty(TextAt("Lobby/TopBar/Credits")), 30f));
+		}
+
+		/// <summary>Runs the host example beside the test client, on the test client's assets, with these commands; gives back what it printed.</summary>
+		static string Player (string data, string commands)
+		{
+			ProcessStartInfo start = new ProcessStartInfo("dotnet", "\"" + Path.Combine(AppContext.BaseDirectory, "Player.dll") + "\" \"" + Application.dataPath + "\" \"" + data + "\"")
+			{
+				RedirectStandardInput = true,
+				RedirectStandardOutput = true,
+				RedirectStandardError = true,
+				UseShellExecute = false
+			};
+			using (Process player = Process.Start(start))
+			{
+				player.ErrorDataReceived += (s, e) => { };
+				player.BeginErrorReadLine();
+				player.StandardInput.Write(commands + "quit\n");
+				player.StandardInput.Flush();
+				string output = player.StandardOutput.ReadToEnd();
+				Assert.True(player.WaitForExit(60000));
+				return output;
+			}
+		}
+
+		[Fact]
+		public void TheStartLogsInAsAGuestDownloadsTheBundlesAndShowsTheLobby ()
+		{
+			InLobby();
+			var player = TestClient.Server.GetPlayer(TestClient.Client.Account.PlayerInfo.ID);
+
+			Assert.Equal((player.Credits / 100).ToString("#,##0"), TextAt("Lobby/TopBar/Credits"));
+			Assert.True(TestClient.WaitFor(() => TextAt("Lobby/TopBar/Level/Rank") == "Level " + player.Level, 5f));
+			Assert.Equal("RebelWild", TextAt("TrackItem_1/Title"));
+			Assert.True(GameObject.Find("TrackItem_1").GetComponent<Button>().interactable);
+			Assert.Equal(1, TestClient.Server.Downloads.Served("lobby"));
+			Assert.Equal(0, TestClient.Server.Downloads.Served("loader"));
+			Assert.Null(GameObject.Find("Canvas/StartClientLoader"));
+		}
+
+		[Fact]
+		public void ASecondStartLoadsTheCachedBundlesWithoutDownloadingThem ()
+		{
+			InLobby();
+			int served = TestClient.Server.Downloads.Served("lobby");
+
+			string screen = Player(Application.persistentDataPath, "waitfor TrackItem_1\nwait 1\nscreen\n");
+
+			Assert.Contains("Title \"RebelWild\"", screen);
+			Assert.Contains("Credits \"", screen);
+			Assert.Equal(served, TestClient.Server.Downloads.Served("lobby"));
+		}
+
+		[Fact]
+		public void AMustUpdateFeatureWithAHigherMinimumVersionStopsAtTheMustUpdatePopup ()
+		{
+			InLobby();
+			string data = Path.Combine(Path.GetTempPath(), "rennotia-tests-" + Guid.NewGuid().ToString("N"));
+			TestClient.Server.MinimumVersion = TestClient.Client.VersionCode + 1;
+			try
+			{
+				string screen = Player(data, "waitfor Canvas/StartClientLoader/MustUpdate\nwait 1\nscreen\n");
+
+				Assert.Contains("MustUpdate", screen);
+				Assert.Contains("Update [button]", screen);
+				Assert.DoesNotContain("Lobby", screen);
+			}
+			finally
+			{
+				TestClient.Server.MinimumVersion = 0;
+				Directory.Delete(data, true);
+			}
+		}
+	}
+}
