@@ -1,0 +1,54 @@
+using System;
+using RENNOTIA.Client;
+using RENNOTIA.Client.QHS;
+using Xunit;
+
+namespace RENNOTIA.Tests
+{
+	public class ServerTests
+	{
+		static T Send<T> (ISGServerRequest request, out Exception error) where T : class, ISGServerResponse
+		{
+			T answer = null;
+			Exception failure = null;
+			TestClient.Client.ServerService.Send<T>(request, null, r => answer = r, null, e => failure = e);
+			Assert.True(TestClient.WaitFor(() => answer != null || failure != null), string.Join("\n", TestClient.Log.GetRange(Math.Max(0, TestClient.Log.Count - 12), Math.Min(12, TestClient.Log.Count))));
+			error = failure;
+			return answer;
+		}
+
+		[Fact]
+		public void GameSettingsComeFromTheServer ()
+		{
+			Exception error;
+			var response = Send<QHSGameSettingsResponse>(new QHSGameSettingsRequest(TestClient.Client.Device.UUID), out error);
+
+			Assert.Null(error);
+			Assert.True(response.IsOk);
+			Assert.Equal(TestClient.Server.BaseAddress, response.GameSettingsData.CDNServer);
+		}
+
+		[Fact]
+		public void AGuestLogsInAndTheSameDeviceGetsTheSamePlayer ()
+		{
+			Exception error;
+			string uuid = Guid.NewGuid().ToString();
+			var first = Send<QHSLoginResponse>(new QHSGuestLoginRequest(uuid), out error);
+			var again = Send<QHSLoginResponse>(new QHSGuestLoginRequest(uuid), out error);
+
+			Assert.Null(error);
+			Assert.True(first.Player.ID > 0);
+			Assert.Equal(first.Player.ID, again.Player.ID);
+		}
+
+		[Fact]
+		public void AnErrorAnswerReachesTheClientsErrorPath ()
+		{
+			Exception error;
+			var response = Send<QHSPlayerInfoResponse>(new QHSPlayerInfoRequest(987654321), out error);
+
+			Assert.Null(response);
+			Assert.Equal(2, Assert.IsType<SGServerErrorException>(error).Error.Error);
+		}
+	}
+}
