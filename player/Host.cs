@@ -8,6 +8,7 @@ using System.Text;
 using System.Threading;
 using Newtonsoft.Json.Linq;
 using RENNOTIA.Client;
+using RENNOTIA.Client.QHS;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
@@ -106,6 +107,12 @@ namespace RENNOTIA.Player
 		public void Back ()
 		{
 			Input.Press(KeyCode.Escape);
+		}
+
+		/// <summary>The device's install-referrer receiver hands the referrer to the client.</summary>
+		public void Referrer (string referrer)
+		{
+			SGSingleton<SGGlobals>.Instance.Client.Broadcast(new QHSReferrerReceivedEvent(referrer));
 		}
 
 		/// <summary>The active objects with their texts, buttons, toggles, input fields and animator states, one a line, indented by depth.</summary>

@@ -8,7 +8,7 @@ namespace RENNOTIA.Player
 {
 	public static class Program
 	{
-		const string Usage = "commands: click <path> | type <path> <text> | back | wait <seconds> | waitfor <path> [<seconds>] | screen | quit";
+		const string Usage = "commands: click <path> | type <path> <text> | back | referrer <text> | wait <seconds> | waitfor <path> [<seconds>] | screen | quit";
 
 		public static int Main (string[] args)
 		{
@@ -38,6 +38,7 @@ namespace RENNOTIA.Player
 						case "click": host.Click(words[1]); break;
 						case "type": host.Type(words[1], words.Length > 2 ? words[2] : ""); break;
 						case "back": host.Back(); break;
+						case "referrer": host.Referrer(words.Length > 1 ? command.Trim().Substring(9) : ""); break;
 						case "wait": host.Wait(float.Parse(words[1])); break;
 						case "waitfor": if (!host.WaitFor(words[1], words.Length > 2 ? float.Parse(words[2]) : 30f)) Console.WriteLine("error: nothing at " + words[1]); break;
 						case "screen": Console.Write(host.Screen()); break;

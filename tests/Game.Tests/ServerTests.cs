@@ -7,11 +7,11 @@ namespace RENNOTIA.Tests
 {
 	public class ServerTests
 	{
-		static T Send<T> (ISGServerRequest request, out Exception error) where T : class, ISGServerResponse
+		static T Send<T> (Func<ISGServerRequest> request, out Exception error) where T : class, ISGServerResponse
 		{
 			T answer = null;
 			Exception failure = null;
-			TestClient.Client.ServerService.Send<T>(request, null, r => answer = r, null, e => failure = e);
+			TestClient.Client.ServerService.Send<T>(request(), null, r => answer = r, null, e => failure = e);
 			Assert.True(TestClient.WaitFor(() => answer != null || failure != null), string.Join("\n", TestClient.Log.GetRange(Math.Max(0, TestClient.Log.Count - 12), Math.Min(12, TestClient.Log.Count))));
 			error = failure;
 			return answer;
@@ -21,7 +21,7 @@ namespace RENNOTIA.Tests
 		public void GameSettingsComeFromTheServer ()
 		{
 			Exception error;
-			var response = Send<QHSGameSettingsResponse>(new QHSGameSettingsRequest(TestClient.Client.Device.UUID), out error);
+			var response = Send<QHSGameSettingsResponse>(() => new QHSGameSettingsRequest(TestClient.Client.Device.UUID), out error);
 
 			Assert.Null(error);
 			Assert.True(response.IsOk);
@@ -33,8 +33,8 @@ namespace RENNOTIA.Tests
 		{
 			Exception error;
 			string uuid = Guid.NewGuid().ToString();
-			var first = Send<QHSLoginResponse>(new QHSGuestLoginRequest(uuid), out error);
-			var again = Send<QHSLoginResponse>(new QHSGuestLoginRequest(uuid), out error);
+			var first = Send<QHSLoginResponse>(() => new QHSGuestLoginRequest(uuid), out error);
+			var again = Send<QHSLoginResponse>(() => new QHSGuestLoginRequest(uuid), out error);
 
 			Assert.Null(error);
 			Assert.True(first.Player.ID > 0);
@@ -45,7 +45,7 @@ namespace RENNOTIA.Tests
 		public void AnErrorAnswerReachesTheClientsErrorPath ()
 		{
 			Exception error;
-			var response = Send<QHSPlayerInfoResponse>(new QHSPlayerInfoRequest(987654321), out error);
+			var response = Send<QHSPlayerInfoResponse>(() => new QHSPlayerInfoRequest(987654321), out error);
 
 			Assert.Null(response);
 			Assert.Equal(2, Assert.IsType<SGServerErrorException>(error).Error.Error);
