@@ -7,5 +7,14 @@ namespace RENNOTIA.Foundation
 	/// </summary>
 	public class PhantomArrayList<T> : List<T>
 	{
+		public T At(int index)
+		{
+			return this[index];
+		}
+
+		public int Size()
+		{
+			return Count;
+		}
 	}
 }

@@ -1,7 +1,15 @@
-// Stand-in for the renderer: a point of the screen layout.
+// Stand-in for the renderer: a point of the screen layout (a placeholder; nothing is drawn).
 namespace RENNOTIA.Foundation
 {
-	public class PhantomPoint
+	public struct PhantomPoint
 	{
+		public float x;
+		public float y;
+
+		public PhantomPoint(float xIn, float yIn)
+		{
+			x = xIn;
+			y = yIn;
+		}
 	}
 }

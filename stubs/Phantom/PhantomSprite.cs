@@ -1,21 +1,230 @@
-// Stand-in for the renderer: a sprite; it keeps its position and draws nothing.
+// Stand-in for the renderer: a sprite; it keeps its position, fade, text and animation state, runs its queued actions when their time comes, and draws nothing.
 namespace RENNOTIA.Foundation
 {
+	using System;
+	using System.Collections.Generic;
+
 	public class PhantomSprite
 	{
+		class QueuedAction
+		{
+			public float  fStart;
+			public float  fEnd;
+			public Action action;
+		}
+
+		List<QueuedAction> m_actions = new List<QueuedAction>();
 		PhantomPoint m_midPosition;
+		float  m_fadeLevel = 1f;
+		bool   m_animating;
+		bool   m_flipped;
+		string m_text = "";
+		float  m_drawWithinWidth;
+		AnimatingTileMap         m_animation;
+		NewPhantomParticleSystem m_particles;
+		PhantomTexture           m_texture;
+		PhantomFont              m_font;
+
+		public PhantomSprite()
+		{
+		}
+
+		public PhantomSprite(AnimatingTileMap animation, NewPhantomParticleSystem particles, PhantomTexture texture, PhantomFont font, PhantomPoint midPosition, float fadeLevel)
+		{
+			m_animation   = animation;
+			m_particles   = particles;
+			m_texture     = texture;
+			m_font        = font;
+			m_midPosition = midPosition;
+			m_fadeLevel   = fadeLevel;
+		}
+
+		public void CreateFromAnimatingTileMap(AnimatingTileMap animation)
+		{
+			m_animation = animation;
+		}
 
 		public void SetMidPosition(PhantomPoint midPosition)
 		{
 			m_midPosition = midPosition;
 		}
 
+		public void SetMidPosition(float x, float y)
+		{
+			m_midPosition = new PhantomPoint(x, y);
+		}
+
+		public PhantomPoint GetMidPosition()
+		{
+			return m_midPosition;
+		}
+
+		public void SetFadeLevel(float fadeLevel)
+		{
+			m_fadeLevel = fadeLevel;
+		}
+
+		public float GetFadeLevel()
+		{
+			return m_fadeLevel;
+		}
+
+		public void SetText(string text)
+		{
+			m_text = text;
+		}
+
+		public string GetText()
+		{
+			return m_text;
+		}
+
+		public void SetDrawWithinWidth(float width)
+		{
+			m_drawWithinWidth = width;
+		}
+
+		public AnimatingAEComposition GetAEComp()
+		{
+			return m_animation as AnimatingAEComposition;
+		}
+
+		public NewPhantomParticleSystem GetNewPhantomParticleSystem()
+		{
+			return m_particles ?? (m_particles = new NewPhantomParticleSystem(""));
+		}
+
+		public void StartAnimation()
+		{
+			m_animating = true;
+		}
+
+		public void StopAnimation()
+		{
+			m_animating = false;
+		}
+
+		public bool IsAnimating()
+		{
+			return m_animating;
+		}
+
+		public bool IsAnimationPlaybackFlipped()
+		{
+			return m_flipped;
+		}
+
+		public void FlipAnimationPlayback()
+		{
+			m_flipped = !m_flipped;
+		}
+
+		public void QueueStartAnimation(float fTime)
+		{
+			Queue(fTime, 0f, StartAnimation);
+		}
+
+		public void QueueStopAnimation(float fTime)
+		{
+			Queue(fTime, 0f, StopAnimation);
+		}
+
+		/// <summary>
+		/// Fades to the target over the duration, starting at the given time.
+		/// </summary>
+		public void QueueFade(float fTime, float fTarget, float fDuration)
+		{
+			Queue(fTime, fDuration, () => m_fadeLevel = fTarget);
+		}
+
+		public void QueueFade(float fTime, float fFrom, float fTo, float fDuration)
+		{
+			Queue(fTime, fDuration, () => m_fadeLevel = fTo);
+		}
+
+		public void QueueFadeFromCurrent(float fTime, float fTarget, float fDuration)
+		{
+			QueueFade(fTime, fTarget, fDuration);
+		}
+
+		public void QueuePlaySound(float fTime, PhantomSample pSample)
+		{
+			QueuePlaySound(fTime, pSample, false);
+		}
+
+		public void QueuePlaySound(float fTime, PhantomSample pSample, bool bLoop)
+		{
+			Queue(fTime, 0f, () => { if (pSample != null) { pSample.Play(); } });
+		}
+
+		public void QueueStopSound(float fTime, PhantomSample pSample)
+		{
+			Queue(fTime, 0f, () => { if (pSample != null) { pSample.Stop(); } });
+		}
+
+		public void QueueFadeOutSound(float fTime, float fDuration, PhantomSample pSample)
+		{
+			QueueFadeOutSound(fTime, fDuration, pSample, true);
+		}
+
+		public void QueueFadeOutSound(float fTime, float fDuration, PhantomSample pSample, bool bStop)
+		{
+			Queue(fTime, fDuration, () => { if (pSample != null && bStop) { pSample.Stop(); } });
+		}
+
+		public void QueueKillParticles(float fTime)
+		{
+			Queue(fTime, 0f, () => GetNewPhantomParticleSystem().KillAll());
+		}
+
+		/// <summary>
+		/// An action that does nothing but keeps the queue busy until its time is over.
+		/// </summary>
+		public void QueueDummyAction(float fTime, float fDuration)
+		{
+			Queue(fTime, fDuration, null);
+		}
+
+		public void ClearActionsQueue()
+		{
+			m_actions.Clear();
+		}
+
+		public bool ActionsComplete()
+		{
+			return m_actions.Count == 0;
+		}
+
+		/// <summary>
+		/// Runs each queued action whose time has come, and drops it once its duration is over.
+		/// </summary>
 		public void Update()
 		{
+			float now = PhantomUtil.PhantomGetTimeMS();
+			for (int i = 0; i < m_actions.Count; i++)
+			{
+				QueuedAction queued = m_actions[i];
+				if (queued.fStart > now) { continue; }
+				if (queued.action != null)
+				{
+					queued.action();
+					queued.action = null;
+				}
+				if (queued.fEnd <= now)
+				{
+					m_actions.RemoveAt(i);
+					i--;
+				}
+			}
 		}
 
 		public void Draw()
 		{
+		}
+
+		void Queue(float fTime, float fDuration, Action action)
+		{
+			m_actions.Add(new QueuedAction { fStart = fTime, fEnd = fTime + fDuration, action = action });
 		}
 	}
 }

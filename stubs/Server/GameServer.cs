@@ -31,6 +31,8 @@ namespace RENNOTIA.Server
 		public const int ErrorUnknownItem = 9;
 		public const int ErrorNothingToCollect = 10;
 		public const int ErrorInternal = 99;
+		public const int ErrorReceiptConsumed = 10000001;
+		public const int ErrorReceiptRefused = 10000002;
 
 		// The salt strings exactly as the client code holds them.
 		private const string ServerKeySalt = "SERVER_KEY_SALT_PLACEHOLDER";
@@ -50,6 +52,7 @@ namespace RENNOTIA.Server
 		private readonly Dictionary<int, JObject> m_jackpots = new Dictionary<int, JObject>();
 		private readonly Dictionary<int, long> m_scores = new Dictionary<int, long>();
 		private readonly Dictionary<int, long> m_contributions = new Dictionary<int, long>();
+		private readonly HashSet<string> m_orders = new HashSet<string>();
 		private HttpListener m_listener;
 		private Thread m_thread;
 		private int m_nextPlayerId = 1001;
@@ -74,6 +77,11 @@ namespace RENNOTIA.Server
 		/// A client whose version is below this gets the must_update feature; 0 turns the check off.
 		/// </summary>
 		public int MinimumVersion { get; set; }
+
+		/// <summary>
+		/// The purchases a new player starts with (a paying player gets the contact-us form).
+		/// </summary>
+		public int NewPlayerPurchases { get; set; }
 
 		/// <summary>
 		/// The game settings /game/settings hands out (auto_login, use_socket_download, ...), to be
@@ -500,10 +508,17 @@ namespace RENNOTIA.Server
 			m_scores.TryGetValue(p.Id, out score);
 			m_scores[p.Id] = score + won;
 			m_contributions[p.Id] = (m_contributions.ContainsKey(p.Id) ? m_contributions[p.Id] : 0) + bet;
-			if (p.MissionStatus == "in_progress" && now < p.MissionEnd && lineBet >= Bets(p.Level)[0] && ++p.MissionProgress >= p.MissionTarget)
+			ExpireMission(p, now);
+			if ((p.MissionStatus == "new_mission" || p.MissionStatus == "in_progress") && now >= p.MissionStart && lineBet >= Bets(p.Level)[0])
+			{
+				p.MissionStatus = "in_progress";
+				p.MissionProgress++;
+			}
+			if (p.MissionStatus == "in_progress" && p.MissionProgress >= p.MissionTarget)
 			{
 				p.MissionStatus = "completed";
 				JObject chest = (JObject)m_catalogue["lucky_chest"];
+				p.ClaimEnd = now.AddSeconds((long)chest["claim_seconds"]);
 				bool coins = p.MissionLevel % 2 == 1;
 				p.Rewards.Add(new Player.Reward
 				{
@@ -560,14 +575,31 @@ namespace RENNOTIA.Server
 			return answer;
 		}
 
+		/// <summary>
+		/// Credits a store receipt (data: the store's receipt JSON in base64) once per order: the item
+		/// by its token, checked with the key, when the client sends one, else by the receipt's product.
+		/// </summary>
 		private JObject Verify(Player p, NameValueCollection q, DateTime now)
 		{
 			string token = q["token"];
-			if (string.IsNullOrEmpty(token)) throw Fail(ErrorBadRequest);
-			CheckKey(q["key"], ServerKeySalt + p.Id + token);
-			JObject store = AvailableStores(p, now).FirstOrDefault(x => x["items"].Any(i => (string)i["token"] == token));
+			if (!string.IsNullOrEmpty(token)) CheckKey(q["key"], ServerKeySalt + p.Id + token);
+			JObject receipt;
+			try
+			{
+				receipt = JObject.Parse(Encoding.UTF8.GetString(Convert.FromBase64String((q["data"] ?? "").Replace(' ', '+'))));
+			}
+			catch (Exception)
+			{
+				throw Fail(ErrorReceiptRefused);
+			}
+			string product = (string)receipt["productId"];
+			string order = (string)receipt["orderId"];
+			if (product == null || order == null || product != q["productID"]) throw Fail(ErrorReceiptRefused);
+			Func<JToken, bool> bought = i => (string)i["product_id"] == product && (string.IsNullOrEmpty(token) || (string)i["token"] == token);
+			JObject store = AvailableStores(p, now).FirstOrDefault(x => x["items"].Any(bought));
 			if (store == null) throw Fail(ErrorUnknownItem);
-			JToken item = store["items"].First(i => (string)i["token"] == token);
+			if (!m_orders.Add(order)) throw Fail(ErrorReceiptConsumed);
+			JToken item = store["items"].First(bought);
 			p.Credits += (long)item["credits"];
 			p.Purchases++;
 			if ((bool?)store["limit_one"] == true)
@@ -731,6 +763,7 @@ namespace RENNOTIA.Server
 
 		private JObject ClaimRewards(Player p, string type, DateTime now)
 		{
+			ExpireMission(p, now);
 			List<Player.Reward> claimed = p.Rewards.Where(x => x.Kind == type).ToList();
 			if (claimed.Count == 0) throw Fail(ErrorNothingToCollect);
 			foreach (Player.Reward reward in claimed)
@@ -748,7 +781,8 @@ namespace RENNOTIA.Server
 			}
 			if (type == "lucky_chest" && p.MissionStatus == "completed")
 			{
-				p.MissionStatus = "claimed";
+				// The next chest waits out its cooldown.
+				StartMission(p, p.MissionLevel + 1, now, (long)m_catalogue["lucky_chest"]["cool_down_seconds"]);
 			}
 			JObject answer = Answer(p);
 			answer["claimed_rewards"] = new JObject { { "rewards", new JArray(claimed.Select(x => RewardJson(x, false, now))) }, { "feature_name", type } };
@@ -757,8 +791,9 @@ namespace RENNOTIA.Server
 
 		private JObject NewMission(Player p, DateTime now)
 		{
-			if (p.MissionStatus == "completed" || (p.MissionStatus == "in_progress" && now < p.MissionEnd)) throw Fail(ErrorNotYet);
-			StartMission(p, p.MissionStatus == "claimed" ? p.MissionLevel + 1 : Math.Max(1, p.MissionLevel), now);
+			ExpireMission(p, now);
+			if (p.MissionStatus != "expired") throw Fail(ErrorNotYet);
+			StartMission(p, Math.Max(1, p.MissionLevel), now, 0);
 			return LuckyChest(Answer(p), p, now);
 		}
 
@@ -973,17 +1008,15 @@ namespace RENNOTIA.Server
 
 		private JObject LuckyChest(JObject answer, Player p, DateTime now)
 		{
-			if (p.MissionStatus == "in_progress" && now >= p.MissionEnd)
-			{
-				p.MissionStatus = "expired";
-			}
+			ExpireMission(p, now);
 			long seconds = (long)m_catalogue["lucky_chest"]["seconds"];
 			JObject mission = new JObject
 			{
 				{ "title", "Lucky Chest" }, { "message", "Spin " + p.MissionTarget + " times to open the chest." }, { "mission_type", "lucky_chest" },
 				{ "mission_status", p.MissionStatus }, { "reward_level", p.MissionLevel }, { "target_value", p.MissionTarget },
 				{ "current_value", p.MissionProgress }, { "duration", seconds }, { "qualifying_line_bet", Bets(p.Level)[0] },
-				{ "seconds_left", SecondsUntil(p.MissionEnd, now) }, { "end_date", p.MissionEnd.ToString("o") }
+				{ "seconds_left", SecondsUntil(p.MissionEnd, now) }, { "end_date", p.MissionEnd.ToString("o") }, { "cool_down", SecondsUntil(p.MissionStart, now) },
+				{ "claim_seconds_left", p.MissionStatus == "completed" ? SecondsUntil(p.ClaimEnd, now) : 0 }
 			};
 			Feature(answer, "missions", new JObject { { "lucky_chest", new JObject { { "current_mission", mission }, { "first_mission_ever", p.MissionLevel == 1 } } } });
 			Feature(answer, "rewards", new JObject
@@ -992,6 +1025,22 @@ namespace RENNOTIA.Server
 				{ "message_of_the_day", new JArray(p.Rewards.Where(x => x.Kind == "message_of_the_day").Select(x => RewardJson(x, true, now))) }
 			});
 			return Feature(answer, "progressive_rewards", Boosts(p, now));
+		}
+
+		/// <summary>
+		/// A mission runs out at its end; a completed chest not collected in time is lost.
+		/// </summary>
+		private static void ExpireMission(Player p, DateTime now)
+		{
+			if ((p.MissionStatus == "new_mission" || p.MissionStatus == "in_progress") && now >= p.MissionEnd)
+			{
+				p.MissionStatus = "expired";
+			}
+			else if (p.MissionStatus == "completed" && now >= p.ClaimEnd)
+			{
+				p.MissionStatus = "expired";
+				p.Rewards.RemoveAll(x => x.Kind == "lucky_chest");
+			}
 		}
 
 		private JObject Boosts(Player p, DateTime now)
@@ -1062,11 +1111,12 @@ namespace RENNOTIA.Server
 		{
 			Player p = new Player(m_nextPlayerId++, now);
 			p.Credits = (long)m_catalogue["starting_credits"];
+			p.Purchases = NewPlayerPurchases;
 			p.WheelStop = m_random.Next(((JArray)m_catalogue["bonus_wheel"]["stop_points"]).Count);
 			p.Messages.AddRange(m_catalogue["messages"].Select(x => (JObject)x.DeepClone()));
 			JToken gift = m_catalogue["welcome_gift"];
 			AddGift(p, (string)gift["giver_first_name"], (string)gift["giver_facebook_id"], (long)gift["amount"]);
-			StartMission(p, 1, now);
+			StartMission(p, 1, now, 0);
 			m_players.Add(p.Id, p);
 			return p;
 		}
@@ -1076,13 +1126,17 @@ namespace RENNOTIA.Server
 			p.Gifts.Add(new JObject { { "giver_first_name", name }, { "giver_facebook_id", facebookId }, { "amount", amount }, { "gift_index", p.NextGiftIndex++ }, { "gifted_back", false } });
 		}
 
-		private void StartMission(Player p, int level, DateTime now)
+		/// <summary>
+		/// A new mission counts spins once its cooldown is over.
+		/// </summary>
+		private void StartMission(Player p, int level, DateTime now, long coolDown)
 		{
 			p.MissionLevel = level;
 			p.MissionTarget = (int)m_catalogue["lucky_chest"]["spins"] * Math.Min(level, 4);
 			p.MissionProgress = 0;
-			p.MissionEnd = now.AddSeconds((long)m_catalogue["lucky_chest"]["seconds"]);
-			p.MissionStatus = "in_progress";
+			p.MissionStart = now.AddSeconds(coolDown);
+			p.MissionEnd = p.MissionStart.AddSeconds((long)m_catalogue["lucky_chest"]["seconds"]);
+			p.MissionStatus = "new_mission";
 		}
 
 		/// <summary>

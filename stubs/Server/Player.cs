@@ -84,7 +84,9 @@ namespace RENNOTIA.Server
 		public long TournamentPrize { get; set; }
 
 		public int MissionLevel { get; set; }
+		public DateTime MissionStart { get; set; }
 		public DateTime MissionEnd { get; set; }
+		public DateTime ClaimEnd { get; set; }
 		public int MissionTarget { get; set; }
 		public int MissionProgress { get; set; }
 		public string MissionStatus { get; set; }

@@ -12,7 +12,7 @@ namespace RENNOTIA.Tests
 			var client = TestClient.Client;
 			var services = client.Services.ToList();
 
-			Assert.Equal(26, services.Count);
+			Assert.Equal(27, services.Count);
 			Assert.All(services, s => Assert.Same(client, ((ISGProvidableService)s).Provider));
 			Assert.Same(client, SGSingleton<SGGlobals>.Instance.Client);
 			Assert.True(TestClient.Logged("Client loader"));

@@ -1,0 +1,23 @@
+namespace RENNOTIA.Foundation
+{
+	/// <summary>
+	/// One file of an asset config: the key the game asks it by, its name in the bundle and its type.
+	/// </summary>
+	public class AssetData
+	{
+		public string    key;
+		public string    name;
+		public AssetType type;
+
+		public AssetData(string keyIn, AssetType typeIn) : this(keyIn, keyIn, typeIn)
+		{
+		}
+
+		public AssetData(string keyIn, string nameIn, AssetType typeIn)
+		{
+			key  = keyIn;
+			name = nameIn;
+			type = typeIn;
+		}
+	}
+}

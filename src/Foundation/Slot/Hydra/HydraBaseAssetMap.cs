@@ -1,0 +1,30 @@
+namespace RENNOTIA.Foundation.Slot.Hydra
+{
+	/// <summary>
+	/// The assets every Hydra game shares: the payline art and the button sounds.
+	/// </summary>
+	public class HydraBaseAssetMap : AssetMap
+	{
+		public PhantomTexture paylineDrawable;
+		public PhantomSample  pSample_ButtonClick;
+
+		public HydraBaseAssetMap(Atlas atlas) : base(atlas)
+		{
+		}
+
+		protected override void InitAssetConfigs()
+		{
+			base.InitAssetConfigs();
+			AssetConfig assetConfig = new AssetConfig("HydraBase.unity3d");
+			assetConfig.AddFileToLoad(new AssetData("SND_ButtonClick", "ButtonClick", AssetType.Audio));
+			assetConfigs.Add(assetConfig);
+		}
+
+		protected override void InitializeAssets()
+		{
+			base.InitializeAssets();
+			paylineDrawable     = GetPhantomTextureFromJSON("Payline");
+			pSample_ButtonClick = GetPhantomSample("SND_ButtonClick");
+		}
+	}
+}

@@ -1,0 +1,60 @@
+namespace RENNOTIA.Foundation.Slot.Hydra
+{
+	/// <summary>
+	/// The game's cheat menu (when cheating is enabled): a button per custom cheat, and the free-spin
+	/// cheat that lands the trigger with the stops given per reel set ([set][reel][0]).
+	/// </summary>
+	public class HydraCheatWindow
+	{
+		public const string FREE_SPINS_CHEAT = "Free Spins";
+
+		protected HydraReelSlotGame pGame;
+		protected PhantomArrayList<HydraPhantomButton> pListButtons = new PhantomArrayList<HydraPhantomButton>();
+		protected PhantomArrayList<bool> pListButtonInFreeSpins = new PhantomArrayList<bool>();
+		protected int[][][] iFreeSpinCheatStops;
+
+		public HydraCheatWindow(HydraReelSlotGame game)
+		{
+			pGame = game;
+		}
+
+		public void ActivateFreeSpinCheat(int[][][] stops)
+		{
+			iFreeSpinCheatStops = stops;
+			AddCustomCheat(FREE_SPINS_CHEAT, CheatFreeSpins, false);
+		}
+
+		/// <summary>
+		/// bInFreeSpins: the cheat is offered during free spins rather than in the base game.
+		/// </summary>
+		public void AddCustomCheat(string label, HydraPhantomButton.HandleButtonEvent handler, bool bInFreeSpins)
+		{
+			pListButtons.Add(new HydraPhantomButton(label, handler));
+			pListButtonInFreeSpins.Add(bInFreeSpins);
+		}
+
+		/// <summary>
+		/// Presses the cheat's button (when cheating is enabled); false if there is no such cheat.
+		/// </summary>
+		public bool PressCheat(string label)
+		{
+			if (!PhantomGame.CONFIG_IsCheatingEnabled) { return false; }
+			foreach (HydraPhantomButton button in pListButtons)
+			{
+				if (button.GetLabel() != label) { continue; }
+				button.Press();
+				return true;
+			}
+			return false;
+		}
+
+		void CheatFreeSpins(ButtonEvent e)
+		{
+			int set = pGame.IsDoingFreeSpins() ? 1 : 0;
+			if (iFreeSpinCheatStops == null || iFreeSpinCheatStops[set] == null) { return; }
+			HydraReelSet reelSet = pGame.GetReelSet(set);
+			reelSet.CheatAllReels(iFreeSpinCheatStops[set]);
+			reelSet.SetReelsToCheat();
+		}
+	}
+}

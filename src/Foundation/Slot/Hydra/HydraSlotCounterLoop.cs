@@ -1,0 +1,28 @@
+namespace RENNOTIA.Foundation.Slot.Hydra
+{
+	/// <summary>
+	/// A counter sound looped on a beat while credits count up, ended by a stinger.
+	/// </summary>
+	public class HydraSlotCounterLoop
+	{
+		protected PhantomSample pSample_Loop;
+		protected PhantomSample pSample_Stinger;
+		protected float fBeatTime;
+
+		public void Start(PhantomSample loop, PhantomSample stinger, float beatTime)
+		{
+			pSample_Loop    = loop;
+			pSample_Stinger = stinger;
+			fBeatTime       = beatTime;
+			pSample_Loop.Play();
+		}
+
+		public void Stop()
+		{
+			if (pSample_Loop == null) { return; }
+			pSample_Loop.Stop();
+			if (pSample_Stinger != null) { pSample_Stinger.Play(); }
+			pSample_Loop = null;
+		}
+	}
+}

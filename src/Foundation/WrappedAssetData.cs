@@ -1,0 +1,26 @@
+namespace RENNOTIA.Foundation
+{
+	using System;
+
+	/// <summary>
+	/// A file that the renderer wraps into an object of the given type (a composition, a particle
+	/// system), drawn at the given view size.
+	/// </summary>
+	public class WrappedAssetData : AssetData
+	{
+		public Type  wrappedType;
+		public float viewWidth;
+		public float viewHeight;
+
+		public WrappedAssetData(string keyIn, Type typeIn) : this(keyIn, typeIn, 0f, 0f)
+		{
+		}
+
+		public WrappedAssetData(string keyIn, Type typeIn, float width, float height) : base(keyIn, AssetType.Wrapped)
+		{
+			wrappedType = typeIn;
+			viewWidth   = width;
+			viewHeight  = height;
+		}
+	}
+}

@@ -1,0 +1,23 @@
+// Stand-in for the renderer: the screen coordinates of a game; every rect is a blank placeholder.
+namespace RENNOTIA.Foundation
+{
+	public class CoordLoader
+	{
+		string m_name;
+
+		public CoordLoader(string name)
+		{
+			m_name = name;
+		}
+
+		public PhantomRect GetRect(int index)
+		{
+			return new PhantomRect();
+		}
+
+		public PhantomPoint GetMidPoint(int index)
+		{
+			return GetRect(index).Center();
+		}
+	}
+}

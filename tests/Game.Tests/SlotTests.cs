@@ -1,0 +1,227 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using RENNOTIA.Foundation;
+using RENNOTIA.Foundation.Slot;
+using RENNOTIA.Foundation.Slot.Hydra;
+using RENNOTIA.Foundation.Slot.Hydra.Velranex.RebelWild;
+using UnityEngine;
+using Xunit;
+
+namespace RENNOTIA.Tests
+{
+	/// <summary>
+	/// RebelWild through its game controller (the slot interface), on the shipped math and payline
+	/// documents, with bet per line 1 (total bet 50: 40 lines and a feature bet of 10).
+	/// </summary>
+	public class SlotTests
+	{
+		const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+		const long Bankroll = 1000000;
+
+		static string Document (string name)
+		{
+			string root = AppContext.BaseDirectory;
+			while (!Directory.Exists(Path.Combine(root, "assets"))) root = Path.GetDirectoryName(root);
+			return File.ReadAllText(Path.Combine(root, "assets", "Resources", "Slots", "RebelWild", name + ".json"));
+		}
+
+		class Slot : IDisposable
+		{
+			public GameObject Object;
+			public RebelWildSlotGame Game;
+			public HDSlotRebelWildGameController Interface;
+			public readonly List<long> Payouts = new List<long>();
+			public int Submits;
+			public int BonusesStarted;
+			public int BonusesEnded;
+			public int FreeSpinsPlayed;
+			public int MostFreeSpinsLeft;
+			public bool FreeSpinsEnded;
+
+			/// <summary>The listeners the client keeps on the slot event bus, set aside while the test's game runs alone on it.</summary>
+			readonly Dictionary<SlotEventTypes, SlotEventDispatcher.EventHandler> m_clientListeners;
+
+			static Dictionary<SlotEventTypes, SlotEventDispatcher.EventHandler> Listeners
+			{
+				get { return (Dictionary<SlotEventTypes, SlotEventDispatcher.EventHandler>)typeof(SlotEventDispatcher).GetField("m_listeners", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null); }
+			}
+
+			public Slot (bool instaSpins)
+			{
+				TestClient.WaitFor(() => GameObject.Find("TrackItem_1") != null, 30f);
+				m_clientListeners = new Dictionary<SlotEventTypes, SlotEventDispatcher.EventHandler>(Listeners);
+				Listeners.Clear();
+				Object = new GameObject("RebelWildTest");
+				Game = Object.AddComponent<RebelWildSlotGame>();
+				typeof(HydraReelSlotGame).GetField("bInstaSpinsEnabled", Any).SetValue(Game, instaSpins);
+				Interface = Object.AddComponent<HDSlotRebelWildGameController>();
+				Interface.CheatsEnabled = true;
+				Exception error = null;
+				Interface.OnLoadException.AddListener((i, e) => error = e);
+				Interface.StartCoroutine(Interface.DoLoad(SGSlotGameDefinitions.Instance[1], Bankroll, 1, new long[] { 1, 2, 5 }));
+				Assert.True(TestClient.WaitFor(() => Interface.IsLoaded || error != null, 20f), "RebelWild loads");
+				Assert.Null(error);
+				Assert.True(TestClient.WaitFor(() => Interface.TotalBet == 50, 5f));
+				Interface.OnDoSubmitSpin.AddListener((i, done) => { Submits++; done(true); });
+				Interface.OnPayout.AddListener((i, p) => Payouts.Add(p.Amount));
+				Interface.OnBonusStarted.AddListener(i => BonusesStarted++);
+				Interface.OnBonusEnded.AddListener(i => BonusesEnded++);
+				Interface.OnSpinStarted.AddListener(i => { if (Interface.IsDoingFreeSpins) FreeSpinsPlayed++; });
+				Interface.OnFreeSpinsRemainingUpdated.AddListener(n => MostFreeSpinsLeft = Math.Max(MostFreeSpinsLeft, n));
+				Interface.OnIsDoingFreeSpinsUpdated.AddListener(doing => { if (!doing) FreeSpinsEnded = true; });
+			}
+
+			public void Cheat (string name)
+			{
+				var window = (HydraCheatWindow)typeof(HydraReelSlotGame).GetField("pCheatWindow", Any).GetValue(Game);
+				Assert.True(window.PressCheat(name));
+			}
+
+			/// <summary>Spins from the dashboard and runs the frames until the spin is submitted and over.</summary>
+			public void Spin (float seconds)
+			{
+				int submits = Submits;
+				Interface.Spin();
+				Assert.True(TestClient.WaitFor(() => Submits > submits && Interface.SpinState == ISGSlotGameInterfaceSpinState.Idle, seconds), "the spin ends");
+			}
+
+			public void Dispose ()
+			{
+				Interface.Unload();
+				UnityEngine.Object.Destroy(Object);
+				TestClient.Host.Frame();
+				foreach (var pair in m_clientListeners)
+				{
+					SlotEventDispatcher.EventHandler current;
+					Listeners.TryGetValue(pair.Key, out current);
+					Listeners[pair.Key] = pair.Value + current;
+				}
+			}
+		}
+
+		[Fact]
+		public void ASpinThroughTheInterfaceDrawsStopsFromTheStripsPaysItsLinesAndMovesTheCreditsByWonMinusBet ()
+		{
+			using (var slot = new Slot(true))
+			{
+				slot.Spin(60f);
+
+				Assert.Equal(1, slot.Submits);
+				Assert.Equal(slot.Payouts.Sum(), slot.Interface.AccumulatedPayout);
+				Assert.Equal(Bankroll - 50 + slot.Interface.AccumulatedPayout, slot.Interface.Bankroll);
+				if (slot.FreeSpinsPlayed == 0 && slot.BonusesStarted == 0)
+				{
+					HydraReelSet set = slot.Game.GetReelSet(0);
+					int[][] strips = new MathLoader(Document("RebelWild96")).GetReelProbs("Main");
+					for (int reel = 0; reel < 5; reel++)
+					{
+						int stop = set.GetReel(reel).GetReelStop();
+						for (int row = 1; row <= 4; row++)
+						{
+							int expected = strips[reel][(stop + row - 1) % strips[reel].Length];
+							Assert.True(expected < 0 || expected == set.GetHydraSymbolImage(reel, row).GetIndex());
+						}
+					}
+					Assert.Equal(set.GetDummyPaylines(50, 1, false).Sum(l => l.creditsWon), slot.Interface.AccumulatedPayout);
+				}
+			}
+		}
+
+		[Fact]
+		public void FixedStopsFullOfTheTopSymbolPayEveryLineAndRunThePrePayModifier ()
+		{
+			using (var slot = new Slot(true))
+			{
+				slot.Cheat("Big/Huge Wins");
+				slot.Spin(30f);
+
+				Assert.Equal(40 * 100, slot.Interface.AccumulatedPayout);
+				Assert.Equal(Bankroll - 50 + 4000, slot.Interface.Bankroll);
+				Assert.Equal(40, slot.Game.GetReelSet(0).GetCurrentWinningLines().Count(l => l.winningSymbolCount == 5));
+				Assert.Equal(1, slot.BonusesStarted);
+				Assert.Equal(1, slot.BonusesEnded);
+			}
+		}
+
+		[Fact]
+		public void AWildOnTheMiddleReelRunsTheReplicatingWildsBonusToItsEnd ()
+		{
+			using (var slot = new Slot(true))
+			{
+				slot.Cheat("Stacked Wilds");
+				slot.Spin(40f);
+
+				Assert.True(slot.BonusesStarted >= 1);
+				Assert.Equal(slot.BonusesStarted, slot.BonusesEnded);
+				HydraReelSet set = slot.Game.GetReelSet(0);
+				for (int row = 1; row <= 4; row++) Assert.True(set.GetHydraSymbolImage(2, row).SymbolIsWild());
+				Assert.Equal(Bankroll - 50 + slot.Interface.AccumulatedPayout, slot.Interface.Bankroll);
+			}
+		}
+
+		[Fact]
+		public void ThreeScattersTriggerEightFreeSpinsThatPlayWithoutABet ()
+		{
+			using (var slot = new Slot(true))
+			{
+				slot.Cheat("Free Spins");
+				slot.Spin(120f);
+
+				Assert.True(slot.FreeSpinsEnded);
+				Assert.True(slot.MostFreeSpinsLeft >= 7, "free spins left: " + slot.MostFreeSpinsLeft);
+				Assert.True(slot.FreeSpinsPlayed >= 8 && slot.FreeSpinsPlayed % 8 == 0, "free spins played: " + slot.FreeSpinsPlayed);
+				Assert.Equal(1, slot.Submits);
+				Assert.Equal(Bankroll - 50 + slot.Interface.AccumulatedPayout, slot.Interface.Bankroll);
+			}
+		}
+
+		[Fact]
+		public void ALineAndTheScattersAreEvaluatedOnFixedStopsAndAWildStandsInOnTheLine ()
+		{
+			var math = new RebelWildMathModel();
+			math.SetMathLoader(new MathLoader(Document("RebelWild96")));
+			math.InitMathVars();
+			var symbols = new HydraSymbol[11];
+			for (int i = 0; i < symbols.Length; i++)
+			{
+				symbols[i] = new HydraSymbol(i, null, 0f, 0f);
+				symbols[i].SetSymbolPay(math.GetHydraSymbolPays(i));
+			}
+			symbols[0].SetWildBehavior(true, false);
+			symbols[10].SetIsScatterSymbol(true);
+			symbols[10].SetIsBonusSymbol(true);
+			var set = new HydraReelSet();
+			set.AttachPaylineShapes(new PaylineConfigData(Document("RebelWildPaylineData")).GetPaylineShapes());
+			set.SetBetPerLine(2);
+			set.SetPaylinesBetCount(40);
+			for (int reel = 0; reel < 5; reel++) set.Add(new HydraSlotReel(reel, symbols, math.GetReelProbsForSet(0)[reel], 4, new PhantomRect()));
+			set.Init();
+			// No line pays: every reel shows one royal of its own in rows 2 to 4.
+			int[] filler = { 5, 6, 7, 8, 9 };
+			for (int reel = 0; reel < 5; reel++) for (int row = 1; row <= 4; row++) set.SetSymbolType(reel, row, filler[reel]);
+			// The top line: A, wild, A, A, then a royal; three scatters lower down.
+			int[] top = { 1, 0, 1, 1, 9 };
+			for (int reel = 0; reel < 5; reel++) set.SetSymbolType(reel, 1, top[reel]);
+			set.SetSymbolType(1, 3, 10);
+			set.SetSymbolType(2, 4, 10);
+			set.SetSymbolType(3, 4, 10);
+
+			var lines = set.GetDummyPaylines(100, 2, false);
+
+			Assert.Equal(2, lines.Count);
+			WinningLineInfo line = lines.Single(l => l.winningLineType == WinningLineTypes.NORMAL_PAYLINE);
+			Assert.Equal(0, line.paylineIndex);
+			Assert.Equal(4, line.winningSymbolCount);
+			Assert.Equal(20 * 2, line.creditsWon);
+			WinningLineInfo scatter = lines.Single(l => l.winningLineType == WinningLineTypes.SCATTER);
+			Assert.Equal(3, scatter.winningSymbolCount);
+			Assert.Equal(2 * 100, scatter.creditsWon);
+
+			set.SetSymbolType(1, 1, 6);
+			Assert.DoesNotContain(set.GetDummyPaylines(100, 2, false), l => l.winningLineType == WinningLineTypes.NORMAL_PAYLINE);
+		}
+	}
+}
