@@ -47,7 +47,7 @@ namespace UnityEngine
 		public static bool multiTouchEnabled { get; set; }
 		public static int touchCount { get { return 0; } }
 
-		/// <summary>The host presses a key (the device's back button is Escape): it is down during the next frame.</summary>
+		/// <summary>The host presses a key (the device's back button is Escape; a tap on the screen is Mouse0): it is down during the next frame.</summary>
 		public static void Press (KeyCode key)
 		{
 			s_pressed.Add(key);
@@ -62,9 +62,9 @@ namespace UnityEngine
 		public static bool GetKeyDown (KeyCode key) { return s_down.Contains(key); }
 		public static bool GetKeyUp (KeyCode key) { return false; }
 		public static bool GetKey (KeyCode key) { return s_down.Contains(key); }
-		public static bool GetMouseButtonDown (int button) { return false; }
+		public static bool GetMouseButtonDown (int button) { return s_down.Contains(KeyCode.Mouse0 + button); }
 		public static bool GetMouseButtonUp (int button) { return false; }
-		public static bool GetMouseButton (int button) { return false; }
+		public static bool GetMouseButton (int button) { return s_down.Contains(KeyCode.Mouse0 + button); }
 	}
 
 	public enum KeyCode
@@ -72,6 +72,7 @@ namespace UnityEngine
 		None = 0,
 		Escape = 27,
 		Space = 32,
+		Mouse0 = 323,
 		Menu = 319
 	}
 

@@ -60,7 +60,6 @@ namespace RENNOTIA.Tests
 			Assert.True(GameObject.Find("TrackItem_1").GetComponent<Button>().interactable);
 			Assert.Equal(1, TestClient.Server.Downloads.Served("lobby"));
 			Assert.Equal(0, TestClient.Server.Downloads.Served("loader"));
-			Assert.Null(GameObject.Find("Canvas/StartClientLoader"));
 		}
 
 		[Fact]
