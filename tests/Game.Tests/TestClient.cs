@@ -13,7 +13,7 @@ namespace RENNOTIA.Tests
 {
 	/// <summary>
 	/// One client for the test run, started by the host example from the shipped configuration,
-	/// its server pointed at the server stand-in started in-process on a free port.
+	/// its server pointed at the server stand-in started in-process on a free port, once it shows the lobby.
 	/// </summary>
 	public static class TestClient
 	{
@@ -55,7 +55,7 @@ namespace RENNOTIA.Tests
 			File.WriteAllText(configuration, File.ReadAllText(configuration).Replace("127.0.0.1:8090", "127.0.0.1:" + s_server.Port));
 			UnityEngine.Debug.Output = line => { lock (Log) Log.Add(line); };
 			s_host = new Host(assets, Path.Combine(assets, "data"));
-			s_host.WaitFor(() => Logged("Client loader"), 20f);
+			s_host.WaitFor(() => GameObject.Find("Lobby/TopBar/Credits") != null, 60f);
 		}
 
 		public static bool Logged (string text)
