@@ -250,7 +250,7 @@ namespace RENNOTIA.Client {
     /// Dependencies are gathered after their dependant, so the list is not in load order.
     /// </summary>
     private void GatherAssetBundleNeedingLoad(List<SGAssetBundleManifest> bundles, SGAssetBundleManifest bundle) {
-      if(!bundle.IsLoaded && !bundles.Contains(bundle)) bundles.Add(bundle);
+      if(!bundles.Contains(bundle)) bundles.Add(bundle);
       foreach(var dependancy in bundle.Dependancies) {
         GatherAssetBundleNeedingLoad(bundles, dependancy);
       }

@@ -676,7 +676,7 @@ namespace RENNOTIA.Server
 			return Feature(Answer(p), "incentivized_links", new JObject
 			{
 				{ "status", "ok" }, { "reward_type", "coins" }, { "reward_value", reward.ToString() },
-				{ "title", "Bonus link" }, { "message", "You collected " + reward / 100 + " coins!" },
+				{ "title", "Bonus link" }, { "message", "You collected <reward> coins!" },
 				{ "referrer", new JObject { { "incentive_link", referrer } } }
 			});
 		}
