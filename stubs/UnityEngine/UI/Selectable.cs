@@ -140,8 +140,21 @@ namespace UnityEngine.UI
 		[SerializeField] SubmitEvent m_OnEndEdit = new SubmitEvent();
 		[SerializeField] OnChangeEvent m_OnValueChange = new OnChangeEvent();
 
-		public Text textComponent { get; set; }
-		public Graphic placeholder { get; set; }
+		[SerializeField] Text m_TextComponent;
+		[SerializeField] Graphic m_Placeholder;
+
+		public Text textComponent
+		{
+			get { return m_TextComponent; }
+			set { m_TextComponent = value; }
+		}
+
+		public Graphic placeholder
+		{
+			get { return m_Placeholder; }
+			set { m_Placeholder = value; }
+		}
+
 		public int characterLimit { get; set; }
 		public ContentType contentType { get; set; }
 		public bool isFocused { get { return false; } }
