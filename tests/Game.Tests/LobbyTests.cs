@@ -54,7 +54,7 @@ namespace RENNOTIA.Tests
 			InLobby();
 			var player = TestClient.Server.GetPlayer(TestClient.Client.Account.PlayerInfo.ID);
 
-			Assert.Equal((player.Credits / 100).ToString("#,##0"), TextAt("Lobby/TopBar/Credits"));
+			Assert.True(TestClient.WaitFor(() => TextAt("Lobby/TopBar/Credits") == (player.Credits / 100).ToString("#,##0"), 5f));
 			Assert.True(TestClient.WaitFor(() => TextAt("Lobby/TopBar/Level/Rank") == "Level " + player.Level, 5f));
 			Assert.Equal("RebelWild", TextAt("TrackItem_1/Title"));
 			Assert.True(GameObject.Find("TrackItem_1").GetComponent<Button>().interactable);
