@@ -18,10 +18,12 @@ namespace RENNOTIA.Player
 	public class Host
 	{
 		string m_assets;
+		string m_scene;
 
-		public Host (string assets, string data)
+		public Host (string assets, string data, string scene = "Scene.json")
 		{
 			m_assets = assets;
+			m_scene = scene;
 			Engine.SceneBuilder = BuildStartScene;
 			Install(assets, data);
 			Engine.Start(data, assets);
@@ -32,10 +34,10 @@ namespace RENNOTIA.Player
 			get { return Engine.QuitRequested; }
 		}
 
-		/// <summary>The start scene from assets/Scene.json, a list of view documents (the scene's root objects); the start controller gets the configuration from assets/, as the scene file holds it.</summary>
+		/// <summary>The start scene from assets/Scene.json (or another scene file there), a list of view documents (the scene's root objects); the start controller gets the configuration from assets/, as the scene file holds it.</summary>
 		void BuildStartScene ()
 		{
-			foreach (JObject root in JArray.Parse(File.ReadAllText(Path.Combine(m_assets, "Scene.json"))))
+			foreach (JObject root in JArray.Parse(File.ReadAllText(Path.Combine(m_assets, m_scene))))
 			{
 				GameObject scene = ViewDocument.Load("Scene", Encoding.UTF8.GetBytes(root.ToString()));
 				SGStartClientController start = scene.GetComponent<SGStartClientController>();
@@ -43,6 +45,14 @@ namespace RENNOTIA.Player
 				{
 					typeof(SGStartClientController).GetField("Configuration", BindingFlags.Instance | BindingFlags.NonPublic)
 						.SetValue(start, new TextAsset("Configuration", File.ReadAllBytes(Path.Combine(m_assets, "Configuration.json"))));
+				}
+				// The developer scenes' components (the request board, the slot proxy) take it in their own fields.
+				foreach (Component component in scene.GetComponents<Component>())
+				{
+					foreach (FieldInfo field in component.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Where(f => f.FieldType == typeof(TextAsset) && f.GetValue(component) == null))
+					{
+						field.SetValue(component, new TextAsset("Configuration", File.ReadAllBytes(Path.Combine(m_assets, "Configuration.json"))));
+					}
 				}
 				UnityEngine.Object.Instantiate(scene).name = scene.name;
 			}
@@ -109,10 +119,28 @@ namespace RENNOTIA.Player
 			Input.Press(KeyCode.Escape);
 		}
 
+		public void Tap ()
+		{
+			Input.Press(KeyCode.Mouse0);
+		}
+
 		/// <summary>The device's install-referrer receiver hands the referrer to the client.</summary>
 		public void Referrer (string referrer)
 		{
 			SGSingleton<SGGlobals>.Instance.Client.Broadcast(new QHSReferrerReceivedEvent(referrer));
+		}
+
+		/// <summary>The device reports that the player opened the app from the local notification with that id.</summary>
+		public void Notification (int id)
+		{
+			UTNotifications.Manager.Instance.Click(id);
+		}
+
+		/// <summary>Presses the debug GUI's button with that label (an OnGUI window's GUILayout.Button) in the next frame.</summary>
+		public void Gui (string label)
+		{
+			GUILayout.Pressed = label;
+			Frame();
 		}
 
 		/// <summary>The active objects with their texts, buttons, toggles, input fields and animator states, one a line, indented by depth.</summary>

@@ -28,6 +28,10 @@ namespace RENNOTIA.Foundation
 			atlas = atlasIn;
 		}
 
+		public AssetMap(ILoader loader) : this(loader as Atlas)
+		{
+		}
+
 		public LoadingState loadingState { get { return m_loadingState; } }
 		public Action doneLoadingAssetMapCallBack { get; set; }
 		public ResourceHolder resourceHolder { get { return m_resourceHolder; } }
@@ -84,9 +88,19 @@ namespace RENNOTIA.Foundation
 			return Resources.Load<TextAsset>("Slots/" + Path.GetFileNameWithoutExtension(bundleName) + "/" + name);
 		}
 
+		public TextAsset GetTextAsset(string key)
+		{
+			return new TextAsset(key, System.Text.Encoding.UTF8.GetBytes(GetTextAssetData(key)));
+		}
+
 		public MathLoader GetMathLoader(string key, bool bEncrypted, bool bCompressed)
 		{
 			return new MathLoader(GetTextAssetData(key));
+		}
+
+		public MathLoader GetMathLoader(string key)
+		{
+			return GetMathLoader(key, false, false);
 		}
 
 		public CoordLoader GetCoordLoader(string key)
@@ -109,7 +123,7 @@ namespace RENNOTIA.Foundation
 			return new PhantomFont(sheet, prefix);
 		}
 
-		public PhantomSample GetPhantomSample(string key)
+		public virtual PhantomSample GetPhantomSample(string key)
 		{
 			return new PhantomSample(key);
 		}

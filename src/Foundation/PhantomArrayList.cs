@@ -12,9 +12,24 @@ namespace RENNOTIA.Foundation
 			return this[index];
 		}
 
+		public void PushBack(T item)
+		{
+			Add(item);
+		}
+
 		public int Size()
 		{
 			return Count;
+		}
+
+		public T Last()
+		{
+			return this[Count - 1];
+		}
+
+		public void ReplaceAt(int index, T item)
+		{
+			this[index] = item;
 		}
 	}
 }

@@ -16,6 +16,14 @@ namespace RENNOTIA.Foundation
 		{
 		}
 
+		/// <summary>
+		/// A file read under another key (several keys may wrap the same file).
+		/// </summary>
+		public WrappedAssetData(string keyIn, string nameIn, Type typeIn) : base(keyIn, nameIn, AssetType.Wrapped)
+		{
+			wrappedType = typeIn;
+		}
+
 		public WrappedAssetData(string keyIn, Type typeIn, float width, float height) : base(keyIn, AssetType.Wrapped)
 		{
 			wrappedType = typeIn;

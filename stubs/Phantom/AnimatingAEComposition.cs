@@ -6,7 +6,12 @@ namespace RENNOTIA.Foundation
 	public class AnimatingAEComposition : AnimatingTileMap
 	{
 		Dictionary<int, PhantomSprite> m_layerSprites = new Dictionary<int, PhantomSprite>();
+		Dictionary<int, AECompLayer> m_layers = new Dictionary<int, AECompLayer>();
 		string m_name;
+
+		public AnimatingAEComposition()
+		{
+		}
 
 		public AnimatingAEComposition(string name)
 		{
@@ -17,12 +22,33 @@ namespace RENNOTIA.Foundation
 		{
 			var clone = (AnimatingAEComposition)MemberwiseClone();
 			clone.m_layerSprites = new Dictionary<int, PhantomSprite>(m_layerSprites);
+			clone.m_layers = new Dictionary<int, AECompLayer>();
 			return clone;
+		}
+
+		public void CreateRelativeClipRect(PhantomRect clipRect)
+		{
 		}
 
 		public void ReplaceLayerWithPhantomSprite(int iLayer, PhantomSprite pSprite)
 		{
 			m_layerSprites[iLayer] = pSprite;
+		}
+
+		public AECompLayer GetLayer(int iLayer)
+		{
+			AECompLayer layer;
+			if (!m_layers.TryGetValue(iLayer, out layer)) { m_layers[iLayer] = layer = new AECompLayer(); }
+			return layer;
+		}
+
+		public void SetLayerDisabled(int iLayer, bool disabled)
+		{
+			GetLayer(iLayer).SetDisabled(disabled);
+		}
+
+		public void SetAttachedLayersToAnimateSimultaneously(bool simultaneous)
+		{
 		}
 	}
 }

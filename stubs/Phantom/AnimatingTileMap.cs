@@ -10,9 +10,18 @@ namespace RENNOTIA.Foundation
 		{
 		}
 
-		public AnimatingTileMap(PhantomTileMap tileMap, int[] frames, int firstFrame, int lastFrame, int startFrame, float fps)
+		public AnimatingTileMap(PhantomTileMap tileMap, PhantomTileMap flippedTileMap, int firstFrame, int lastFrame, int startFrame, float fps)
 		{
 			pTileMap = tileMap;
+		}
+
+		public AnimatingTileMap(PhantomTileMap tileMap, int firstFrame, int lastFrame, float fps)
+		{
+			pTileMap = tileMap;
+		}
+
+		public void StartAnimating()
+		{
 		}
 
 		public virtual AnimatingTileMap Clone()
@@ -23,6 +32,41 @@ namespace RENNOTIA.Foundation
 		public virtual float GetAnimationDuration()
 		{
 			return 0f;
+		}
+
+		public int GetEndFrame()
+		{
+			return 0;
+		}
+
+		public float GetFrameRate()
+		{
+			return 16f;
+		}
+
+		/// <summary>
+		/// Plays the frames from first to last at the rate, looping (back to the loop frame) if asked.
+		/// </summary>
+		public void SetPlaybackInfo(int firstFrame, int lastFrame, float fps, bool loops, int delay, int startFrame, int loopFrame)
+		{
+			bLoops = loops;
+		}
+
+		public void SetPlaybackInfo(int firstFrame, int lastFrame, float fps, bool loops, int delay, int startFrame)
+		{
+			bLoops = loops;
+		}
+
+		public int GetCurrentFrame()
+		{
+			return 0;
+		}
+
+		/// <summary>
+		/// Plays the frames backward.
+		/// </summary>
+		public void FlipPlayback()
+		{
 		}
 	}
 }

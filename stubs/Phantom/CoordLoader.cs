@@ -19,5 +19,15 @@ namespace RENNOTIA.Foundation
 		{
 			return GetRect(index).Center();
 		}
+
+		public PhantomPoint GetNewMidPoint(int index)
+		{
+			return GetMidPoint(index);
+		}
+
+		public PhantomRect GetNewRect(int index)
+		{
+			return GetRect(index);
+		}
 	}
 }

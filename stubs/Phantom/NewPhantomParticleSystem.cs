@@ -1,10 +1,14 @@
 // Stand-in for the renderer: a particle system; it emits nothing.
 namespace RENNOTIA.Foundation
 {
-	public class NewPhantomParticleSystem
+	public class NewPhantomParticleSystem : ParticleSystem
 	{
 		string m_name;
 		bool m_loops;
+
+		public NewPhantomParticleSystem()
+		{
+		}
 
 		public NewPhantomParticleSystem(string name)
 		{
@@ -21,7 +25,31 @@ namespace RENNOTIA.Foundation
 			m_loops = loops;
 		}
 
+		public void Start()
+		{
+		}
+
+		/// <summary>
+		/// How long the particles play (the stand-in's last no time).
+		/// </summary>
+		public float GetEstimatedDuration()
+		{
+			return 0f;
+		}
+
 		public void KillAll()
+		{
+		}
+
+		public void RotateRectAroundPoint(PhantomRect rect, float fDegrees, PhantomPoint center, PhantomPoint[] points)
+		{
+		}
+
+		public void ActivateFullOffset()
+		{
+		}
+
+		public void ActivateNewStyleClipping()
 		{
 		}
 	}

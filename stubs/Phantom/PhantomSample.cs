@@ -5,6 +5,8 @@ namespace RENNOTIA.Foundation
 	{
 		string m_name;
 		bool m_playing;
+		float m_volume = 100f;
+		public bool bUseNewSoundFunctionality;
 
 		public PhantomSample(string name)
 		{
@@ -26,14 +28,69 @@ namespace RENNOTIA.Foundation
 			return false;
 		}
 
+		public bool IsPlaying(int iChannel)
+		{
+			return false;
+		}
+
+		public void SetVolume(float fVolume)
+		{
+			m_volume = fVolume;
+		}
+
+		public float GetVolume()
+		{
+			return m_volume;
+		}
+
+		/// <summary>
+		/// The kind of sound (music or effect) the sample is mixed as.
+		/// </summary>
+		public void SetSampleType(int iType)
+		{
+		}
+
+		/// <summary>
+		/// Plays the sample over and over on the channel.
+		/// </summary>
+		public void Loop(int iChannel)
+		{
+			m_playing = true;
+		}
+
 		public float GetCurrentPosMS()
 		{
 			return 0f;
 		}
 
+		/// <summary>
+		/// Fades the sample out over the duration (ms), then stops it.
+		/// </summary>
+		public void SetFadeOut(float fDuration, int iEndVolume, int iChannel)
+		{
+			m_playing = false;
+		}
+
 		public float GetSampleLength()
 		{
 			return 0f;
+		}
+
+		public PhantomSample()
+		{
+		}
+
+		public void SetFadeOut(float fDuration)
+		{
+			m_playing = false;
+		}
+
+		/// <summary>
+		/// Plays the sample over and over.
+		/// </summary>
+		public void Loop()
+		{
+			m_playing = true;
 		}
 	}
 }

@@ -16,10 +16,12 @@ namespace RENNOTIA.Foundation
 		List<QueuedAction> m_actions = new List<QueuedAction>();
 		PhantomPoint m_midPosition;
 		float  m_fadeLevel = 1f;
+		bool   m_visible = true;
 		bool   m_animating;
 		bool   m_flipped;
 		string m_text = "";
 		float  m_drawWithinWidth;
+		float  m_rotation;
 		AnimatingTileMap         m_animation;
 		NewPhantomParticleSystem m_particles;
 		PhantomTexture           m_texture;
@@ -44,6 +46,103 @@ namespace RENNOTIA.Foundation
 			m_animation = animation;
 		}
 
+		public void CreateFromParticleSystem(NewPhantomParticleSystem particles)
+		{
+			m_particles = particles;
+		}
+
+		public void CreateFromParticleSystem(ParticleSystem particles)
+		{
+			m_particles = (NewPhantomParticleSystem)particles;
+		}
+
+		public void SetRotation(float fDegrees)
+		{
+			m_rotation = fDegrees;
+		}
+
+		public void CreateFromPhantomTexture(PhantomTexture texture)
+		{
+			m_texture = texture;
+		}
+
+		public void CreateFromText(string text, PhantomFont font)
+		{
+			m_text = text;
+			m_font = font;
+		}
+
+		/// <summary>
+		/// A movie clip: blank, like the rest of the art.
+		/// </summary>
+		public void CreateFromMovieClip(string fileName, int loops, float fps, int width, int height)
+		{
+		}
+
+		/// <summary>
+		/// Drops the sprite's art.
+		/// </summary>
+		public void nullPointers()
+		{
+			m_animation = null;
+			m_particles = null;
+			m_texture   = null;
+			m_font      = null;
+		}
+
+		public AnimatingTileMap GetAnimatingTileMap()
+		{
+			return m_animation;
+		}
+
+		public void SetCurrentTile(int iTile)
+		{
+		}
+
+		public void SetScale(float fScale)
+		{
+		}
+
+		public void SetColor(PhantomColor color)
+		{
+		}
+
+		public bool GetVisible()
+		{
+			return m_visible && m_fadeLevel > 0f;
+		}
+
+		public void SetVisible(bool visible)
+		{
+			m_visible = visible;
+		}
+
+		public void QueueVisible(float fTime, bool visible)
+		{
+			Queue(fTime, 0f, () => m_visible = visible);
+		}
+
+		public void SetPhantomTexture(PhantomTexture texture)
+		{
+			m_texture = texture;
+		}
+
+		/// <summary>
+		/// Moves from one point to the other over the duration, starting at the given time.
+		/// </summary>
+		public void QueueMove(float fTime, PhantomPoint from, PhantomPoint to, float fDuration)
+		{
+			Queue(fTime, fDuration, () => m_midPosition = to);
+		}
+
+		/// <summary>
+		/// Scales from one size to the other over the duration (the stand-in draws no size).
+		/// </summary>
+		public void QueueScale(float fTime, float fFrom, float fTo, float fDuration)
+		{
+			Queue(fTime, fDuration, null);
+		}
+
 		public void SetMidPosition(PhantomPoint midPosition)
 		{
 			m_midPosition = midPosition;
@@ -52,6 +151,10 @@ namespace RENNOTIA.Foundation
 		public void SetMidPosition(float x, float y)
 		{
 			m_midPosition = new PhantomPoint(x, y);
+		}
+
+		public void SetRenderTransform(RenderTransform transform)
+		{
 		}
 
 		public PhantomPoint GetMidPosition()
@@ -155,6 +258,11 @@ namespace RENNOTIA.Foundation
 		public void QueuePlaySound(float fTime, PhantomSample pSample, bool bLoop)
 		{
 			Queue(fTime, 0f, () => { if (pSample != null) { pSample.Play(); } });
+		}
+
+		public void QueueFadeInSound(float fTime, float fDuration, PhantomSample pSample, bool bLoop, int iVolume)
+		{
+			QueuePlaySound(fTime, pSample, bLoop);
 		}
 
 		public void QueueStopSound(float fTime, PhantomSample pSample)

@@ -8,6 +8,11 @@ namespace RENNOTIA.Foundation
 			return new PhantomSprite(pComp, null, null, null, midPosition, fFadeLevel);
 		}
 
+		public static PhantomSprite CreateParticleSprite(ParticleSystem pParticles, PhantomPoint midPosition, float fFadeLevel, bool bStartAnimating, bool bLoops)
+		{
+			return CreateParticleSprite((NewPhantomParticleSystem)pParticles, midPosition, fFadeLevel, bStartAnimating, bLoops);
+		}
+
 		public static PhantomSprite CreateParticleSprite(NewPhantomParticleSystem pParticles, PhantomPoint midPosition, float fFadeLevel, bool bStartAnimating, bool bLoops)
 		{
 			var sprite = new PhantomSprite(null, pParticles, null, null, midPosition, fFadeLevel);

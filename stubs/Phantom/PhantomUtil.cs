@@ -12,5 +12,28 @@ namespace RENNOTIA.Foundation
 		{
 			return UnityEngine.Input.GetMouseButtonDown(0);
 		}
+
+		public static bool IsMouseButtonUp()
+		{
+			return UnityEngine.Input.GetMouseButtonUp(0);
+		}
+
+		public static bool IsMouseButtonBeingHeld()
+		{
+			return UnityEngine.Input.GetMouseButton(0);
+		}
+
+		public static PhantomPoint GetCurrentMouseCoord()
+		{
+			return new PhantomPoint(UnityEngine.Input.mousePosition.x, UnityEngine.Input.mousePosition.y);
+		}
+
+		/// <summary>
+		/// The character code of the key released this frame, or 0 (the engine stand-in releases none).
+		/// </summary>
+		public static uint GetKeyReleased()
+		{
+			return 0u;
+		}
 	}
 }

@@ -8,7 +8,7 @@ namespace RENNOTIA.Server
 	public static class Program
 	{
 		/// <summary>
-		/// Arguments: [port] [--min-version N] [--assets folder] [--no-auto-login] [--socket-download];
+		/// Arguments: [port] [--min-version N] [--assets folder] [--no-auto-login] [--socket-download] [--purchases N];
 		/// the port is 8090 when absent, the assets folder the first "assets" found upwards from the program.
 		/// </summary>
 		public static int Main(string[] args)
@@ -18,6 +18,7 @@ namespace RENNOTIA.Server
 			string assets = null;
 			bool autoLogin = true;
 			bool socketDownload = false;
+			int purchases = 0;
 			for (int i = 0; i < args.Length; i++)
 			{
 				if (args[i] == "--min-version" && i + 1 < args.Length)
@@ -36,14 +37,18 @@ namespace RENNOTIA.Server
 				{
 					socketDownload = true;
 				}
+				else if (args[i] == "--purchases" && i + 1 < args.Length)
+				{
+					purchases = int.Parse(args[++i]);
+				}
 				else if (!int.TryParse(args[i], out port))
 				{
-					Console.Error.WriteLine("usage: Server [port] [--min-version N] [--assets folder] [--no-auto-login] [--socket-download]");
+					Console.Error.WriteLine("usage: Server [port] [--min-version N] [--assets folder] [--no-auto-login] [--socket-download] [--purchases N]");
 					return 2;
 				}
 			}
 
-			GameServer server = new GameServer { MinimumVersion = minimumVersion, Log = Console.Out, AssetsPath = assets };
+			GameServer server = new GameServer { MinimumVersion = minimumVersion, NewPlayerPurchases = purchases, Log = Console.Out, AssetsPath = assets };
 			server.GameSettings["auto_login"] = autoLogin;
 			server.GameSettings["use_socket_download"] = socketDownload;
 			server.Start(port);

@@ -73,9 +73,13 @@ namespace UnityEngine
 
 	public struct AnimatorStateInfo
 	{
+		string m_name;
+
+		internal AnimatorStateInfo (string name) { m_name = name; }
+
 		public float normalizedTime { get { return 1f; } }
 		public float length { get { return 0f; } }
-		public bool IsName (string name) { return false; }
+		public bool IsName (string name) { return m_name != null && m_name == name; }
 	}
 
 	public sealed class Animator : Behaviour
@@ -88,8 +92,11 @@ namespace UnityEngine
 			public string method;
 		}
 
+		static Dictionary<int, string> s_names = new Dictionary<int, string>();
 		Dictionary<string, object> m_parameters = new Dictionary<string, object>();
 		[SerializeField] List<ClipEvent> m_events = new List<ClipEvent>();
+		string m_state;
+		int m_stateFrame;
 
 		void PlayClips (string parameter)
 		{
@@ -104,13 +111,30 @@ namespace UnityEngine
 
 		public static int StringToHash (string name)
 		{
-			return name == null ? 0 : name.GetHashCode();
+			if (name == null) return 0;
+			s_names[name.GetHashCode()] = name;
+			return name.GetHashCode();
 		}
 
 		public void SetBool (string name, bool value) { m_parameters[name] = value; if (value) PlayClips(name); }
-		public void SetBool (int id, bool value) { m_parameters[id.ToString()] = value; }
+		/// <summary>A bool set by its hash (a view's state change) moves the animator into the state of that name; the transition lasts the frame it is set in.</summary>
+		public void SetBool (int id, bool value)
+		{
+			string name;
+			if (!s_names.TryGetValue(id, out name))
+			{
+				m_parameters[id.ToString()] = value;
+				return;
+			}
+			SetBool(name, value);
+			if (value)
+			{
+				m_state = name;
+				m_stateFrame = Time.frameCount;
+			}
+		}
 		public bool GetBool (string name) { object v; return m_parameters.TryGetValue(name, out v) && (bool)v; }
-		public bool GetBool (int id) { return GetBool(id.ToString()); }
+		public bool GetBool (int id) { string name; return s_names.TryGetValue(id, out name) ? GetBool(name) : GetBool(id.ToString()); }
 		public void SetInteger (string name, int value) { m_parameters[name] = value; }
 		public void SetInteger (int id, int value) { m_parameters[id.ToString()] = value; }
 		public int GetInteger (string name) { object v; return m_parameters.TryGetValue(name, out v) ? (int)v : 0; }
@@ -120,8 +144,8 @@ namespace UnityEngine
 		public void ResetTrigger (string name) { m_parameters.Remove(name); }
 		public void Play (string stateName) { }
 		public void Play (string stateName, int layer, float normalizedTime) { }
-		public bool IsInTransition (int layer) { return false; }
-		public AnimatorStateInfo GetCurrentAnimatorStateInfo (int layer) { return new AnimatorStateInfo(); }
+		public bool IsInTransition (int layer) { return m_state != null && m_stateFrame == Time.frameCount; }
+		public AnimatorStateInfo GetCurrentAnimatorStateInfo (int layer) { return new AnimatorStateInfo(m_state); }
 	}
 
 	public sealed class Animation : Behaviour

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's player loop: the host calls Frame(); it runs the magic methods, coroutines, delayed calls, destruction and level loads.
+// Stand-in for the Unity engine's player loop: the host calls Frame(); it runs the magic methods (OnGUI too), coroutines, delayed calls, destruction and level loads.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -76,6 +76,7 @@ namespace UnityEngine
 			}
 			s_coroutines.RemoveAll(c => c.m_done);
 			foreach (Component c in LiveComponents().Where(c => c.m_started).ToArray()) if (c.m_live) Call(c, "LateUpdate", null);
+			foreach (Component c in LiveComponents().Where(c => c.m_started).ToArray()) if (c.m_live) Call(c, "OnGUI", null);
 			foreach (Object o in s_destroyQueue.ToArray()) DestroyNow(o);
 			s_destroyQueue.Clear();
 			Input.EndFrame();

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's immediate-mode GUI used by the debug windows: nothing is drawn and no button is pressed.
+// Stand-in for the Unity engine's immediate-mode GUI used by the debug windows: nothing is drawn; the host presses a button by its label.
 namespace UnityEngine
 {
 	public class GUIStyle
@@ -42,7 +42,15 @@ namespace UnityEngine
 		public static void EndScrollView () { }
 		public static void FlexibleSpace () { }
 		public static void Label (string text, params GUILayoutOption[] options) { }
-		public static bool Button (string text, params GUILayoutOption[] options) { return false; }
+		/// <summary>The label of the button the host pressed, until a drawn and enabled button with that label takes it.</summary>
+		public static string Pressed { get; set; }
+
+		public static bool Button (string text, params GUILayoutOption[] options)
+		{
+			if (!GUI.enabled || text != Pressed) return false;
+			Pressed = null;
+			return true;
+		}
 		public static string TextField (string text, params GUILayoutOption[] options) { return text; }
 		public static bool Toggle (bool value, string text, params GUILayoutOption[] options) { return value; }
 		public static int SelectionGrid (int selected, string[] texts, int xCount, params GUILayoutOption[] options) { return selected; }

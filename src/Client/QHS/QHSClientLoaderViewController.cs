@@ -251,7 +251,7 @@ namespace RENNOTIA.Client.QHS
 
             // The lobby screen starts with the same request, so the assets are shared and the
             // loader only watches progress.
-            StartCoroutine(Client.Screens.StartScreen<QHSLobbyController>(new StartScreenParams(LobbyAssetName, false, false, true, false), loadRequest));
+            StartCoroutine(Client.Screens.StartScreen<QHSLobbyController>(new StartScreenParams(LobbyAssetName, false, false, true, false) { CloseScreen = this }, loadRequest));
 
             while (!loadRequest.Complete)
             {

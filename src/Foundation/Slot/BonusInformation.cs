@@ -9,6 +9,7 @@ namespace RENNOTIA.Foundation.Slot
 		public BonusRoundTasks eTaskType = BonusRoundTasks.BONUS;
 		public bool  bNeedToShowTriggeredText;
 		public bool  bNeedsToShowPaylineInfo;
+		public bool  bHideHUDItems;
 		public bool  m_bUsePayoutTaskQueue;
 		/// <summary>
 		/// Milliseconds the trigger is shown before the task starts.
@@ -17,5 +18,14 @@ namespace RENNOTIA.Foundation.Slot
 		public float fTimeToTransitionOutOf;
 		public int   iFreeSpinCount;
 		public WinningLineInfo line = new WinningLineInfo();
+		public PhantomArrayList<BonusInformation> m_TaskQueue = new PhantomArrayList<BonusInformation>();
+
+		/// <summary>
+		/// Of a free-spin round: the bonus tasks that run when it starts, before its first spin.
+		/// </summary>
+		public PhantomArrayList<BonusInformation> GetTaskQueue()
+		{
+			return m_TaskQueue;
+		}
 	}
 }

@@ -26,11 +26,22 @@ namespace RENNOTIA.Foundation.Slot
 		protected PhantomColor[] paylineColors;
 		protected HydraPaylineRenderer pPaylineRenderer;
 		protected bool bUseConstantPaylineCycleRate;
+		protected RenderTransform pSymbolsRenderTransform;
 		protected int[][] iCheatedReels;
 		protected bool bCheatNextSpin;
 		protected bool bSkillStopping;
 		protected DelegateHandleReelLandedEvent delegateHandleReelLanded;
 		protected DelegateGetMultiplierForPayout delegateGetMultiplierForPayout;
+		/// <summary>
+		/// Scatter symbols counted as landed besides the ones in the window.
+		/// </summary>
+		protected int  nHiddenScatterSymbols;
+		/// <summary>
+		/// Set while the wins are evaluated only to work out the free spins' win offset.
+		/// </summary>
+		protected bool bCalculatingFreeSpinWinOffset;
+		protected bool bShouldStopAnimationsWhenCyclingPaylines;
+		protected string sEncouragementMessage;
 
 		public HydraReelSet()
 		{
@@ -68,6 +79,11 @@ namespace RENNOTIA.Foundation.Slot
 		}
 
 		public bool IsActive()
+		{
+			return bIsActive;
+		}
+
+		public bool GetIsActive()
 		{
 			return bIsActive;
 		}
@@ -110,9 +126,43 @@ namespace RENNOTIA.Foundation.Slot
 			iPaylinesBetCount = count;
 		}
 
+		/// <summary>
+		/// The multiplier the first count symbols of a line give its pay (those of a line of wilds
+		/// alone when bWildOnly): additive multipliers add up, the others multiply.
+		/// </summary>
+		protected int GetSymbolMultiplier(PhantomArrayList<HydraSymbol> symbols, int count, bool bWildOnly)
+		{
+			int sum = 0;
+			int product = 1;
+			for (int i = 0; i < count; i++)
+			{
+				int m = symbols.At(i).GetPaylineMultiplier(bWildOnly);
+				if (m <= 1) { continue; }
+				if (symbols.At(i).IsMultiplierBehaviorAdditive()) { sum += m; } else { product *= m; }
+			}
+			return (sum > 0 ? sum : 1) * product;
+		}
+
 		public void SetUseConstantPaylineCycleRate(bool constant)
 		{
 			bUseConstantPaylineCycleRate = constant;
+		}
+
+		/// <summary>
+		/// Whether a shown line's symbol animations stop when the next line is shown (the renderer
+		/// stand-in animates none).
+		/// </summary>
+		public void SetShouldStopAnimationsWhenCyclingPaylines(bool bStop)
+		{
+			bShouldStopAnimationsWhenCyclingPaylines = bStop;
+		}
+
+		/// <summary>
+		/// The message shown while the set is in play.
+		/// </summary>
+		public void SetEncouragementMessage(string message)
+		{
+			sEncouragementMessage = message;
 		}
 
 		public void AttachHandleReelLandedEventDelegate(DelegateHandleReelLandedEvent handler)
@@ -145,6 +195,44 @@ namespace RENNOTIA.Foundation.Slot
 			return pListReels.Size();
 		}
 
+		/// <summary>
+		/// The set is built with this many reels (they are added after).
+		/// </summary>
+		public void SetNumberOfReels(int iCount)
+		{
+			pListReels.Capacity = System.Math.Max(pListReels.Capacity, iCount);
+		}
+
+		public PhantomRect GetClipRectForReel(int iReel)
+		{
+			return pListReels[iReel].GetClipRect();
+		}
+
+		/// <summary>
+		/// How many of the reel's visible rows show the symbol.
+		/// </summary>
+		public int GetNumberOfSymbolsOnReel(int iReel, int iSymbolIndex)
+		{
+			int count = 0;
+			for (int row = 1; row <= GetNumberOfVisibleRowsForReel(iReel); row++)
+			{
+				if (GetSymbolImageIndex(iReel, row) == iSymbolIndex) { count++; }
+			}
+			return count;
+		}
+
+		/// <summary>
+		/// The first visible row of the reel showing the symbol, or -1.
+		/// </summary>
+		public int GetSymbolRowOnReel(int iReel, int iSymbolIndex)
+		{
+			for (int row = 1; row <= GetNumberOfVisibleRowsForReel(iReel); row++)
+			{
+				if (GetSymbolImageIndex(iReel, row) == iSymbolIndex) { return row; }
+			}
+			return -1;
+		}
+
 		public int GetNumberOfVisibleRowsForReel(int iReel)
 		{
 			return pListReels[iReel].GetNumberOfVisibleRows();
@@ -153,9 +241,14 @@ namespace RENNOTIA.Foundation.Slot
 		/// <summary>
 		/// The symbol in the reel's window row (0 is the extra one above the visible rows).
 		/// </summary>
-		public HydraSymbol GetHydraSymbolImage(int iReel, int iRow)
+		public virtual HydraSymbol GetHydraSymbolImage(int iReel, int iRow)
 		{
 			return pListReels[iReel].GetSymbol(iRow);
+		}
+
+		public int GetSymbolImageIndex(int iReel, int iRow)
+		{
+			return GetHydraSymbolImage(iReel, iRow).GetIndex();
 		}
 
 		public void SetSymbolType(int iReel, int iRow, int iSymbolIndex)
@@ -190,6 +283,57 @@ namespace RENNOTIA.Foundation.Slot
 		}
 
 		/// <summary>
+		/// The stops kept for the next spin go to the math model that draws the spins of the set.
+		/// </summary>
+		public void PassCheatToMathModel(HydraPhantomMathModel mathModel)
+		{
+			if (!bCheatNextSpin) { return; }
+			bCheatNextSpin = false;
+			mathModel.SetCheatedReels(iReelSetID, iCheatedReels);
+		}
+
+		/// <summary>
+		/// The next spin lands every reel where it is now.
+		/// </summary>
+		public void SetReelsToCheatCurrentReelPositions()
+		{
+			iCheatedReels = new int[pListReels.Size()][];
+			for (int i = 0; i < iCheatedReels.Length; i++)
+			{
+				iCheatedReels[i] = new int[] { pListReels[i].GetReelStop() };
+			}
+			SetReelsToCheat();
+		}
+
+		/// <summary>
+		/// Moves the reel by the number of stops (the reel cheat's drag) and keeps its new stop for
+		/// the next spin.
+		/// </summary>
+		public void CheatShiftReel(int iReel, int iShifts, float fPointerY)
+		{
+			HydraSlotReel reel = pListReels[iReel];
+			reel.SetReelPosition(reel.GetReelStop() + iShifts);
+			CheatReel(iReel, reel.GetReelStop());
+		}
+
+		/// <summary>
+		/// Keeps the stop of one reel for the next spin; the other reels keep their cheated stops,
+		/// else their current ones.
+		/// </summary>
+		public void CheatReel(int iReel, int iStop)
+		{
+			if (iCheatedReels == null || iCheatedReels.Length != pListReels.Size())
+			{
+				iCheatedReels = new int[pListReels.Size()][];
+				for (int i = 0; i < iCheatedReels.Length; i++)
+				{
+					iCheatedReels[i] = new int[] { pListReels[i].GetReelStop() };
+				}
+			}
+			iCheatedReels[iReel] = new int[] { iStop };
+		}
+
+		/// <summary>
 		/// Starts every reel spinning toward its stop: the cheated one if set, else the math model's.
 		/// </summary>
 		public void SpinReels(PhantomMathModel mathModel)
@@ -206,7 +350,17 @@ namespace RENNOTIA.Foundation.Slot
 		/// <summary>
 		/// The reel lands after the delay (ms); at once while skill stopping.
 		/// </summary>
-		public void StopReel(int iReel, float fDelay)
+		/// <summary>
+		/// Spins the reels and lands the first after the duration (ms); the others land as the
+		/// landings chain.
+		/// </summary>
+		public virtual void SpinAllReels(float firstReelSpinDuration, PhantomMathModel mathModel)
+		{
+			SpinReels(mathModel);
+			StopReel(0, firstReelSpinDuration);
+		}
+
+		public virtual void StopReel(int iReel, float fDelay)
 		{
 			pListReels[iReel].StopAt(PhantomUtil.PhantomGetTimeMS() + (bSkillStopping ? 0f : fDelay));
 		}
@@ -214,6 +368,19 @@ namespace RENNOTIA.Foundation.Slot
 		/// <summary>
 		/// Lands every spinning reel now.
 		/// </summary>
+		/// <summary>
+		/// Lands the spinning reels one after the other, fDelay (ms) apart.
+		/// </summary>
+		public void DoSkillStop(float fDelay)
+		{
+			bSkillStopping = true;
+			float now = PhantomUtil.PhantomGetTimeMS();
+			for (int i = 0; i < pListReels.Size(); i++)
+			{
+				pListReels[i].StopAt(now + i * fDelay);
+			}
+		}
+
 		public void DoSkillStop()
 		{
 			bSkillStopping = true;
@@ -253,6 +420,48 @@ namespace RENNOTIA.Foundation.Slot
 			}
 		}
 
+		/// <summary>
+		/// Draws the reels (the renderer stand-in draws nothing).
+		/// </summary>
+		public virtual void Render()
+		{
+			if (pPaylineRenderer != null) { pPaylineRenderer.Draw(); }
+		}
+
+		/// <summary>
+		/// Shows one of the set's winning lines.
+		/// </summary>
+		public void ShowWinningLine(WinningLineInfo line)
+		{
+			if (pPaylineRenderer == null) { return; }
+			pPaylineRenderer.Reset();
+			pPaylineRenderer.CreatePayline(line);
+		}
+
+		/// <summary>
+		/// Stops showing the set's winning lines.
+		/// </summary>
+		/// <summary>
+		/// Stops showing the set's winning lines (bClearLines: they are dropped too).
+		/// </summary>
+		public void EndPaylineCycle(bool bClearLines)
+		{
+			if (bClearLines) { ClearWinningLines(); } else { EndPaylineCycle(); }
+		}
+
+		/// <summary>
+		/// The transform the set's symbols are drawn with.
+		/// </summary>
+		public void SetRenderTransformForSymbols(RenderTransform transform)
+		{
+			pSymbolsRenderTransform = transform;
+		}
+
+		public void EndPaylineCycle()
+		{
+			if (pPaylineRenderer != null) { pPaylineRenderer.Reset(); }
+		}
+
 		public void AddWinningLine(WinningLineInfo line)
 		{
 			pListWinningLines.Add(line);
@@ -265,6 +474,7 @@ namespace RENNOTIA.Foundation.Slot
 
 		public void ClearWinningLines()
 		{
+			if (pPaylineRenderer != null) { pPaylineRenderer.Reset(); }
 			pListWinningLines = new PhantomArrayList<WinningLineInfo>();
 		}
 
@@ -272,17 +482,51 @@ namespace RENNOTIA.Foundation.Slot
 		/// The wins the reels show now, without keeping them: one per paying payline bet and one per
 		/// paying scatter symbol.
 		/// </summary>
-		public PhantomArrayList<WinningLineInfo> GetDummyPaylines(long totalBet, long betPerLine, bool bDoingFreeSpins)
+		public virtual PhantomArrayList<WinningLineInfo> GetDummyPaylines(long totalBet, long betPerLine, bool bDoingFreeSpins)
 		{
-			var lines = new PhantomArrayList<WinningLineInfo>();
-			int multiplier = delegateGetMultiplierForPayout != null ? delegateGetMultiplierForPayout() : 1;
+			PhantomArrayList<WinningLineInfo> kept = pListWinningLines;
+			pListWinningLines = new PhantomArrayList<WinningLineInfo>();
+			int multiplier = GetMultiplierForPayout();
 			for (int i = 0; i < iPaylinesBetCount && i < iPaylineShapes.Length; i++)
 			{
 				WinningLineInfo line = EvaluatePayline(i, betPerLine, multiplier);
-				if (line != null) { lines.Add(line); }
+				if (line != null) { AddWinningLine(line); }
 			}
-			SetScatterPayout(lines, totalBet);
+			SetScatterPayout(totalBet, betPerLine, bDoingFreeSpins);
+			PhantomArrayList<WinningLineInfo> lines = pListWinningLines;
+			pListWinningLines = kept;
 			return lines;
+		}
+
+		/// <summary>
+		/// Adds the scatter wins of the window to the winning lines.
+		/// </summary>
+		public virtual void SetScatterPayout(long totalBet, long betPerLine, bool bDoingFreeSpins)
+		{
+			SetScatterPayout(pListWinningLines, totalBet);
+		}
+
+		public int GetMultiplierForPayout()
+		{
+			return delegateGetMultiplierForPayout != null ? delegateGetMultiplierForPayout() : 1;
+		}
+
+		/// <summary>
+		/// Whether the game's multiplier applies to a win of these symbols (on the payline, or -1 for
+		/// scatters).
+		/// </summary>
+		public virtual bool PaylineUsesMultiplierForPayout(PhantomArrayList<HydraSymbol> symbols, int iPayline)
+		{
+			return true;
+		}
+
+		/// <summary>
+		/// The text shown with a win: its payline (none for scatters), its credits and multiplier.
+		/// </summary>
+		public string GetLinePayTextForPayline(int iPayline, long creditsWon, int multiplier)
+		{
+			string text = (iPayline >= 0 ? "Line " + (iPayline + 1) + " pays " : "Scatter pays ") + creditsWon;
+			return multiplier > 1 ? text + " x" + multiplier : text;
 		}
 
 		/// <summary>
@@ -301,8 +545,9 @@ namespace RENNOTIA.Foundation.Slot
 
 		/// <summary>
 		/// Counts the line's symbols from the first reel while they match the first symbol that is not
-		/// wild (wilds stand in for it; scatter and bonus symbols end the line). A run of wilds alone
-		/// pays as wilds when the wild pays on its own and that pays more.
+		/// wild (wilds stand in for it, even wilds that are also scatters; other scatter and bonus
+		/// symbols end the line). A run of wilds alone pays as wilds when the wild pays on its own and
+		/// that pays more.
 		/// </summary>
 		protected WinningLineInfo EvaluatePayline(int iPayline, long betPerLine, int multiplier)
 		{
@@ -314,10 +559,13 @@ namespace RENNOTIA.Foundation.Slot
 			for (int reel = 0; reel < pListReels.Size() && reel < shape.Length; reel++)
 			{
 				HydraSymbol symbol = GetHydraSymbolImage(reel, shape[reel] + 1);
-				if (symbol.IsScatterSymbol() || symbol.IsBonusSymbol()) { break; }
 				if (symbol.SymbolIsWild())
 				{
 					if (first == null) { wildCount++; wild = symbol; }
+				}
+				else if (symbol.IsScatterSymbol() || symbol.IsBonusSymbol())
+				{
+					break;
 				}
 				else if (first == null)
 				{
@@ -332,9 +580,9 @@ namespace RENNOTIA.Foundation.Slot
 			long pay = first != null ? first.GetSymbolPay(symbols.Size()) : 0;
 			int count = symbols.Size();
 			HydraSymbol winner = first;
-			if (wild != null && wild.WildPaysOnItsOwn() && wild.GetSymbolPay(wildCount) > pay)
+			if (wild != null && wild.WildPaysOnItsOwn() && wild.GetWildOnlySymbolPay(wildCount) > pay)
 			{
-				pay    = wild.GetSymbolPay(wildCount);
+				pay    = wild.GetWildOnlySymbolPay(wildCount);
 				count  = wildCount;
 				winner = wild;
 			}
@@ -345,7 +593,8 @@ namespace RENNOTIA.Foundation.Slot
 			line.iReelSet           = iReelSetID;
 			line.winningSymbolCount = count;
 			line.multiplier         = multiplier;
-			line.creditsWon         = pay * betPerLine * multiplier;
+			line.iPaylineMultiplier = GetSymbolMultiplier(symbols, count, winner == wild);
+			line.creditsWon         = pay * betPerLine * multiplier * line.iPaylineMultiplier;
 			line.SetWinningHydraSymbol(winner);
 			symbols.RemoveRange(count, symbols.Size() - count);
 			line.SetSymbolsInPayline(symbols);

@@ -14,7 +14,7 @@ namespace RENNOTIA.Foundation.Slot
 		public int           iVisibleRowCount;
 		protected int[]       reelProbs;
 		protected PhantomRect clipRect;
-		protected HydraSymbol[] slotSymbols;
+		public HydraSymbol[] slotSymbols;
 		protected int   iReelStop;
 		protected bool  bAlwaysAdjustWhenStopping;
 		protected float fStandardReelSpinSpeed;
@@ -23,6 +23,20 @@ namespace RENNOTIA.Foundation.Slot
 		protected PhantomSample pSample_ReelStop;
 		protected bool  bSpinning;
 		protected float fStopTime = -1f;
+		public delegate void DelegateHandleReelLandedEvent(int iReelID);
+		protected DelegateHandleReelLandedEvent delegateHandleReelLanded;
+		/// <summary>
+		/// A locked reel keeps its stop: it does not spin.
+		/// </summary>
+		protected bool  bReelLocked;
+		public bool bBounceDisabled;
+		public ReelFadeStates iFadeState = ReelFadeStates.VISIBLE;
+		protected bool  bDoesReelWindUpBeforeSpinning = true;
+		protected PhantomFont pFont_ReelStop;
+		/// <summary>
+		/// Shows the reel's stop while cheating.
+		/// </summary>
+		protected PhantomSprite pSprite_CheatStop = new PhantomSprite();
 
 		public HydraSlotReel(int id, HydraSymbol[] pListSymbolsIn, int[] reelProbsIn, int visibleRowCount, PhantomRect clipRectIn)
 		{
@@ -61,6 +75,51 @@ namespace RENNOTIA.Foundation.Slot
 			pSample_ReelStop = sample;
 		}
 
+		public virtual void SetReelStopFont(PhantomFont stopFont)
+		{
+			pFont_ReelStop = stopFont;
+		}
+
+		public void SetDoesReelWindUpBeforeSpinning(bool bWindUp)
+		{
+			bDoesReelWindUpBeforeSpinning = bWindUp;
+		}
+
+		/// <summary>
+		/// The reel's spin speed and bounce (heights of the bounces, in symbols, and their speed).
+		/// </summary>
+		public float   fSpinPixelsPerSecond;
+		public float[] fBounceHeight = new float[0];
+		public float   fBouncePixelsPerSecond;
+		protected PhantomPoint pMinimumScalePosition;
+
+		/// <summary>
+		/// The point the reel scales toward when it is drawn smaller.
+		/// </summary>
+		public void SetMinimumScalePosition(PhantomPoint point)
+		{
+			pMinimumScalePosition = point;
+		}
+
+		public void SetStandardReelSpinSpeed(float fSpeed)
+		{
+			fStandardReelSpinSpeed = fSpeed;
+		}
+
+		public PhantomRect GetClipRect()
+		{
+			return clipRect;
+		}
+
+		/// <summary>
+		/// The middle of the window's row (0 is the extra one above the visible rows).
+		/// </summary>
+		public PhantomPoint GetSymbolMidPosition(int row)
+		{
+			float h = clipRect.h / System.Math.Max(1, iVisibleRowCount);
+			return new PhantomPoint(clipRect.x + clipRect.w / 2f, clipRect.y + h * (row - 0.5f));
+		}
+
 		public void SetUseDirectSymbolSizeOption(bool direct)
 		{
 			bUseDirectSymbolSizeOption = direct;
@@ -82,6 +141,22 @@ namespace RENNOTIA.Foundation.Slot
 		public int GetStripLength()
 		{
 			return reelProbs.Length;
+		}
+
+		/// <summary>
+		/// A stop, drawn at random among the symbol's places on the strip, that lands the symbol in
+		/// the middle visible row (0 if the strip has no such symbol).
+		/// </summary>
+		public int GetRandomReelStopForDesiredLandingSymbol(int iSymbolIndex)
+		{
+			var places = new System.Collections.Generic.List<int>();
+			for (int i = 0; i < reelProbs.Length; i++)
+			{
+				if (reelProbs[i] == iSymbolIndex) { places.Add(i); }
+			}
+			if (places.Count == 0) { return 0; }
+			int stop = places[Random.Range(0, places.Count)] - (iVisibleRowCount - 1) / 2;
+			return (stop % reelProbs.Length + reelProbs.Length) % reelProbs.Length;
 		}
 
 		/// <summary>
@@ -114,6 +189,52 @@ namespace RENNOTIA.Foundation.Slot
 			slotSymbols[row] = pListSymbols[symbolIndex];
 		}
 
+		public int GetSlotReelID()
+		{
+			return iReelID;
+		}
+
+		/// <summary>
+		/// The symbol in the window's row (0 is the extra one above the visible rows).
+		/// </summary>
+		public HydraSymbol GetReelSymbol(int row)
+		{
+			return GetSymbol(row);
+		}
+
+		public void SetReelLocked(bool bLocked)
+		{
+			bReelLocked = bLocked;
+		}
+
+		public bool GetIsReelLocked()
+		{
+			return bReelLocked;
+		}
+
+		public void SetVisible()
+		{
+			iFadeState = ReelFadeStates.VISIBLE;
+		}
+
+		public void SetInvisible()
+		{
+			iFadeState = ReelFadeStates.INVISIBLE;
+		}
+
+		/// <summary>
+		/// The handler the reel tells of its landing (with its id) when the reel it is part of lands it.
+		/// </summary>
+		public void AttachHandleReelLandedEventDelegate(DelegateHandleReelLandedEvent handler)
+		{
+			delegateHandleReelLanded = handler;
+		}
+
+		public void BroadcastReelLanded()
+		{
+			if (delegateHandleReelLanded != null) { delegateHandleReelLanded(iReelID); }
+		}
+
 		public void Spin(int stop)
 		{
 			SetReelPosition(stop);
@@ -137,7 +258,7 @@ namespace RENNOTIA.Foundation.Slot
 		/// <summary>
 		/// Lands the reel when its stop time has come; true on the frame it lands.
 		/// </summary>
-		public bool Update(float fNow)
+		public virtual bool Update(float fNow)
 		{
 			if (!bSpinning || fStopTime < 0f || fNow < fStopTime) { return false; }
 			bSpinning = false;

@@ -12,12 +12,34 @@ namespace RENNOTIA.Foundation.Slot
 		protected float            fSymbolHeight;
 		protected PhantomPoint     midPosition;
 		protected int[]            iSymbolPays = new int[0];
+		/// <summary>
+		/// Of a wild: the pays of a line of wilds alone, when they differ from its own pays.
+		/// </summary>
+		protected int[]            iWildOnlySymbolPays;
+		protected bool bScatterPayMustBeAdjacent;
+		protected bool bCountOneScatterPerReel;
+		protected bool bVisible = true;
+		protected PhantomArrayList<HydraSymbolActionHitAnimation> pListActions = new PhantomArrayList<HydraSymbolActionHitAnimation>();
 		protected bool bIsWild;
 		protected bool bWildPaysOnItsOwn;
 		protected bool bIsScatter;
 		protected bool bIsBonus;
 		protected bool bRenderAnimated;
 		protected bool bRenderOverPaylines;
+		protected bool bDirty;
+		/// <summary>
+		/// The symbol's rank among the symbols (the order it is shown in; -1 for none).
+		/// </summary>
+		protected int iSymbolRank = -1;
+		/// <summary>
+		/// The multiplier the symbol gives a payline it wins on (and a line of wilds alone); several
+		/// additive multipliers on a line add up.
+		/// </summary>
+		protected int  iPaylineMultiplier = 1;
+		protected int  iWildOnlyMultiplier = 1;
+		protected bool bMultiplierAdditive;
+		protected float fAnimationDuration;
+		protected RenderTransform pRenderTransform = new RenderTransform();
 		protected PhantomArrayList<PhantomSprite> pAECompSymbolAnimations = new PhantomArrayList<PhantomSprite>();
 
 		public HydraSymbol(int index, AnimatingTileMap animation, float width, float height)
@@ -50,6 +72,82 @@ namespace RENNOTIA.Foundation.Slot
 		/// A wild stands in for the other symbols of a line (never a scatter or bonus symbol); it pays
 		/// a line of its own only if bPaysOnItsOwn.
 		/// </summary>
+		public void SetWildOnlySymbolPay(int[] pays)
+		{
+			iWildOnlySymbolPays = pays;
+		}
+
+		/// <summary>
+		/// The pay of a line of this many wilds alone, in bets.
+		/// </summary>
+		public int GetWildOnlySymbolPay(int count)
+		{
+			int[] pays = iWildOnlySymbolPays ?? iSymbolPays;
+			return count >= 0 && count < pays.Length ? pays[count] : 0;
+		}
+
+		/// <summary>
+		/// Of a scatter: only scatters on adjacent reels from the first count.
+		/// </summary>
+		public bool ScatterPayMustBeAdjacent()
+		{
+			return bScatterPayMustBeAdjacent;
+		}
+
+		/// <summary>
+		/// Of a scatter: a reel counts at most one.
+		/// </summary>
+		public bool CountOneScatterPerReel()
+		{
+			return bCountOneScatterPerReel;
+		}
+
+		public void SetSymbolRank(int iRank)
+		{
+			iSymbolRank = iRank;
+		}
+
+		public void SetPaylineMultiplierBehavior(int iMultiplier, bool bMultiplies)
+		{
+			iPaylineMultiplier = bMultiplies ? iMultiplier : 1;
+		}
+
+		public void SetWildOnlyMultiplierBehavior(int iMultiplier, bool bMultiplies)
+		{
+			iWildOnlyMultiplier = bMultiplies ? iMultiplier : 1;
+		}
+
+		public void SetMultiplierBehaviorAdditive()
+		{
+			bMultiplierAdditive = true;
+		}
+
+		public bool IsMultiplierBehaviorAdditive()
+		{
+			return bMultiplierAdditive;
+		}
+
+		/// <summary>
+		/// The multiplier of a payline the symbol is on (of a line of wilds alone when bWildOnly).
+		/// </summary>
+		public int GetPaylineMultiplier(bool bWildOnly)
+		{
+			return bWildOnly ? iWildOnlyMultiplier : iPaylineMultiplier;
+		}
+
+		public void SetVisibility(bool bVisibleIn)
+		{
+			bVisible = bVisibleIn;
+		}
+
+		/// <summary>
+		/// Queues an animation of the symbol (the renderer stand-in shows nothing).
+		/// </summary>
+		public void AddHydraActionToQueue(HydraSymbolActionHitAnimation action)
+		{
+			pListActions.Add(action);
+		}
+
 		public void SetWildBehavior(bool bWild, bool bPaysOnItsOwn)
 		{
 			bIsWild           = bWild;
@@ -97,6 +195,22 @@ namespace RENNOTIA.Foundation.Slot
 			return pAnimation;
 		}
 
+		/// <summary>
+		/// How long (ms) the symbol's win animation plays.
+		/// </summary>
+		public void SetAnimationDuration(float fDuration)
+		{
+			fAnimationDuration = fDuration;
+		}
+
+		/// <summary>
+		/// The scale, colour and fade the symbol is drawn with.
+		/// </summary>
+		public RenderTransform GetRenderTransform()
+		{
+			return pRenderTransform;
+		}
+
 		public void SetAECompAsSymbolAnimation(AnimatingAEComposition pComp)
 		{
 			pAECompSymbolAnimations.Add(PhantomSpriteFactory.CreateAnimatingAECompSprite(pComp, midPosition, 1f));
@@ -118,6 +232,23 @@ namespace RENNOTIA.Foundation.Slot
 			{
 				sprite.StartAnimation();
 			}
+		}
+
+		public void StopAnimation()
+		{
+			foreach (PhantomSprite sprite in pAECompSymbolAnimations)
+			{
+				sprite.StopAnimation();
+			}
+			pListActions.Clear();
+		}
+
+		/// <summary>
+		/// The symbol's art changed: it is drawn anew.
+		/// </summary>
+		public void SetSymbolAsDirty()
+		{
+			bDirty = true;
 		}
 
 		public virtual void Draw(RenderTransform trans)
@@ -153,6 +284,9 @@ namespace RENNOTIA.Foundation.Slot
 		{
 			pNewSymbol.midPosition         = midPosition;
 			pNewSymbol.iSymbolPays         = iSymbolPays;
+			pNewSymbol.iWildOnlySymbolPays = iWildOnlySymbolPays;
+			pNewSymbol.bScatterPayMustBeAdjacent = bScatterPayMustBeAdjacent;
+			pNewSymbol.bCountOneScatterPerReel   = bCountOneScatterPerReel;
 			pNewSymbol.bIsWild             = bIsWild;
 			pNewSymbol.bWildPaysOnItsOwn   = bWildPaysOnItsOwn;
 			pNewSymbol.bIsScatter          = bIsScatter;

@@ -9,10 +9,28 @@ namespace RENNOTIA.Foundation.Slot
 	public class PaylineConfigData
 	{
 		readonly int[][] m_paylines;
+		readonly JObject m_document;
 
 		public PaylineConfigData(string text)
 		{
-			m_paylines = JObject.Parse(text)["Paylines"].ToObject<int[][]>();
+			m_document = JObject.Parse(text);
+			m_paylines = m_document["Paylines"].ToObject<int[][]>();
+		}
+
+		/// <summary>
+		/// "PayWindowSize": the rows of each reel that the pays read.
+		/// </summary>
+		public int[] GetPayWindowSize()
+		{
+			return m_document["PayWindowSize"].ToObject<int[]>();
+		}
+
+		/// <summary>
+		/// "PayWindowOffset": for each reel, the strip entry of its top window row, counted from its stop.
+		/// </summary>
+		public int[] GetPayWindowOffset()
+		{
+			return m_document["PayWindowOffset"].ToObject<int[]>();
 		}
 
 		public int[][] GetPaylineShapes()

@@ -9,21 +9,63 @@ namespace RENNOTIA.Foundation.Slot
 		protected MathLoader mathLoader;
 		protected int[][][] iReelProbs = new int[0][][];
 		protected int[][]   iSymbolPays = new int[0][];
+		/// <summary>
+		/// The strips as loaded, clump entries kept, for a model that needs them after the clumps are replaced.
+		/// </summary>
+		protected int[][][] iReelProbsCopy;
+		/// <summary>
+		/// The free spins awarded for each count of bonus symbols.
+		/// </summary>
+		protected int[] nFreeSpins = new int[0];
+		protected int   m_iNumberOfReels;
 
 		public void SetMathLoader(MathLoader loader)
 		{
 			mathLoader = loader;
 		}
 
+		/// <summary>
+		/// Reads the pays, the strips (base and free spins), then the weight and value tables.
+		/// </summary>
 		public virtual void InitMathVars()
 		{
 			iSymbolPays = mathLoader.GetSymbolPays();
+			CreateReelProbs();
+			CreateFreeSpinReelProbs();
+			if (iReelProbs.Length > 0 && iReelProbs[0] != null) { m_iNumberOfReels = iReelProbs[0].Length; }
+			InitWeightTables();
+			InitValueTables();
+		}
+
+		protected virtual void CreateReelProbs()
+		{
+		}
+
+		protected virtual void CreateFreeSpinReelProbs()
+		{
+		}
+
+		public virtual void InitWeightTables()
+		{
+		}
+
+		public virtual void InitValueTables()
+		{
 		}
 
 		/// <summary>
 		/// The reel strips to spin with, rebuilt for the coming spin.
 		/// </summary>
 		public virtual void ResetReelProbs(bool bDoingFreeSpins)
+		{
+			SetReelProbs(bDoingFreeSpins);
+		}
+
+		/// <summary>
+		/// Sets the strips of the mode's reel set for the coming spin (a model with clump entries
+		/// replaces them here).
+		/// </summary>
+		protected virtual void SetReelProbs(bool bDoingFreeSpins)
 		{
 		}
 
@@ -43,6 +85,14 @@ namespace RENNOTIA.Foundation.Slot
 		public virtual int GetNextReelStop(int iReelSetId, int iReel)
 		{
 			return UnityEngine.Random.Range(0, iReelProbs[iReelSetId][iReel].Length);
+		}
+
+		/// <summary>
+		/// The free spins the count of bonus symbols awards (nFreeSpins); a model without free-spin tables awards none.
+		/// </summary>
+		public virtual int GetNumberOfInitialFreeSpins(int iNumBonusSymbols)
+		{
+			return iNumBonusSymbols < nFreeSpins.Length ? nFreeSpins[iNumBonusSymbols] : 0;
 		}
 
 		/// <summary>

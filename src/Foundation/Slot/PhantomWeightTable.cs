@@ -27,6 +27,15 @@ namespace RENNOTIA.Foundation.Slot
 			m_weights.RemoveAt(index);
 		}
 
+		/// <summary>
+		/// The weight of the id (0 if the table has no such id).
+		/// </summary>
+		public long GetWeightForUniqueID(int id)
+		{
+			int index = m_ids.IndexOf(id);
+			return index < 0 ? 0 : m_weights[index];
+		}
+
 		public int GetNumberOfItems()
 		{
 			return m_ids.Count;

@@ -518,8 +518,8 @@ namespace RENNOTIA.Foundation.Slot
 		}
 
 		/// <summary>
-		/// A spin inside free spins or a bonus ends at once; the last spin of a sequence is submitted
-		/// first, and ends when the submit's callback is called.
+		/// A spin inside free spins or a bonus ends at once; the last spin of a sequence ends, is
+		/// submitted, and is ready for a new spin when the submit's callback is called.
 		/// </summary>
 		void HandleSpinEnded(SlotEvent e)
 		{
@@ -529,10 +529,11 @@ namespace RENNOTIA.Foundation.Slot
 				return;
 			}
 			SetSpinState(ISGSlotGameInterfaceSpinState.Submitting);
+			OnSpinEnded.Invoke(this);
 			OnDoSubmitSpin.Invoke(this, submitted =>
 			{
 				OnSpinSubmitted.Invoke(this, submitted);
-				EndSpin();
+				ReadyForNewSpin();
 			});
 		}
 
@@ -584,6 +585,12 @@ namespace RENNOTIA.Foundation.Slot
 		{
 			SetSpinState(ISGSlotGameInterfaceSpinState.Idle);
 			OnSpinEnded.Invoke(this);
+			ReadyForNewSpin();
+		}
+
+		void ReadyForNewSpin()
+		{
+			SetSpinState(ISGSlotGameInterfaceSpinState.Idle);
 			OnReadyForNewSpin.Invoke(this);
 			if (m_autoSpinsRemaining == 0 && !m_isDoingFreeSpins) { StopAutoSpinning(); }
 			NextAutoSpin();

@@ -15,6 +15,12 @@ namespace RENNOTIA.Foundation.Slot
 		public long creditsWon;
 		public int  multiplier = 1;
 		public string text = "";
+		public int  iPaylineMultiplier = 1;
+		public PhantomColor payboxColor;
+		/// <summary>
+		/// The symbol indices the win is made of.
+		/// </summary>
+		public PhantomArrayList<int> winningSymbolTypes = new PhantomArrayList<int>();
 
 		protected HydraSymbol pWinningSymbol;
 		protected PhantomArrayList<HydraSymbol> pSymbolsInPayline = new PhantomArrayList<HydraSymbol>();
@@ -30,6 +36,16 @@ namespace RENNOTIA.Foundation.Slot
 			return pSymbolsOfInterest;
 		}
 
+		public void ClearWinningSymbols()
+		{
+			winningSymbolTypes.Clear();
+		}
+
+		public void AddWinningSymbol(int iSymbolIndex)
+		{
+			winningSymbolTypes.Add(iSymbolIndex);
+		}
+
 		public void SetWinningHydraSymbol(HydraSymbol symbol)
 		{
 			pWinningSymbol = symbol;
@@ -38,6 +54,15 @@ namespace RENNOTIA.Foundation.Slot
 		public HydraSymbol GetWinningHydraSymbol()
 		{
 			return pWinningSymbol;
+		}
+
+		/// <summary>
+		/// The index of the symbol that won (-1 if none is set).
+		/// </summary>
+		public int GetWinningSymbol()
+		{
+			if (pWinningSymbol != null) { return pWinningSymbol.GetIndex(); }
+			return winningSymbolTypes.Size() > 0 ? winningSymbolTypes.At(0) : -1;
 		}
 
 		public void SetSymbolsInPayline(PhantomArrayList<HydraSymbol> symbols)

@@ -15,6 +15,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 
 		protected PhantomSprite pSprite;
 		protected bool bUsesAbbreviatedMoneyString;
+		protected PhantomSample pSample_Bangup;
+		protected PhantomSample pSample_Stinger;
 		readonly PhantomArrayList<Adjustment> m_adjustments = new PhantomArrayList<Adjustment>();
 		long m_lSettledValue;
 		long m_lCurrentValue;
@@ -27,6 +29,15 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		public void SetSprite(PhantomSprite sprite)
 		{
 			pSprite = sprite;
+		}
+
+		/// <summary>
+		/// The sound played while counting and the one played when the count ends.
+		/// </summary>
+		public void AttachBangupAndStinger(PhantomSample bangup, PhantomSample stinger)
+		{
+			pSample_Bangup  = bangup;
+			pSample_Stinger = stinger;
 		}
 
 		public void SetUsesAbbreviatedMoneyString(bool abbreviated)
@@ -45,6 +56,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		public void Add(long lAmount, float fDuration, float fStartTime)
 		{
 			m_adjustments.Add(new Adjustment { lAmount = lAmount, fStart = fStartTime, fDuration = fDuration });
+			if (pSample_Bangup != null) { pSample_Bangup.Play(); }
 		}
 
 		/// <summary>
@@ -76,6 +88,21 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 			m_adjustments.Clear();
 			m_lCurrentValue = m_lSettledValue;
 			UpdateText();
+			StopBangup();
+		}
+
+		void StopBangup()
+		{
+			if (pSample_Bangup != null) { pSample_Bangup.Stop(); }
+			if (pSample_Stinger != null) { pSample_Stinger.Play(); }
+		}
+
+		/// <summary>
+		/// Counts on, the shown amount formatted for the denomination and bet.
+		/// </summary>
+		public void Update(SlotMachineDenominations denom, bool bShowAsCash, long iBetPerLine)
+		{
+			Update();
 		}
 
 		public void Update()
@@ -91,6 +118,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 					shown += adjustment.lAmount;
 					m_adjustments.RemoveAt(i);
 					i--;
+					if (m_adjustments.Size() == 0) { StopBangup(); }
 				}
 				else if (now > adjustment.fStart)
 				{

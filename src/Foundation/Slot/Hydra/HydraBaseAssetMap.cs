@@ -6,6 +6,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 	public class HydraBaseAssetMap : AssetMap
 	{
 		public PhantomTexture paylineDrawable;
+		public PhantomTexture pTexture_coloredBox;
 		public PhantomSample  pSample_ButtonClick;
 
 		public HydraBaseAssetMap(Atlas atlas) : base(atlas)
@@ -24,6 +25,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		{
 			base.InitializeAssets();
 			paylineDrawable     = GetPhantomTextureFromJSON("Payline");
+			pTexture_coloredBox = GetPhantomTextureFromJSON("ColoredBox");
 			pSample_ButtonClick = GetPhantomSample("SND_ButtonClick");
 		}
 	}

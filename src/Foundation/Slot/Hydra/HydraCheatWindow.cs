@@ -34,6 +34,22 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		}
 
 		/// <summary>
+		/// The index of the cheat button added last.
+		/// </summary>
+		public int GetLastCustomButtonIndex()
+		{
+			return pListButtons.Size() - 1;
+		}
+
+		/// <summary>
+		/// Changes the label of the cheat button at the index (it is pressed by its new label).
+		/// </summary>
+		public void SetCheatText(int iButton, string text)
+		{
+			pListButtons.At(iButton).SetLabel(text);
+		}
+
+		/// <summary>
 		/// Presses the cheat's button (when cheating is enabled); false if there is no such cheat.
 		/// </summary>
 		public bool PressCheat(string label)
@@ -46,6 +62,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 				return true;
 			}
 			return false;
+		}
+
+		/// <summary>
+		/// Each frame while the cheats are shown: the buttons' input (they are pressed through
+		/// PressCheat).
+		/// </summary>
+		public void Update()
+		{
 		}
 
 		void CheatFreeSpins(ButtonEvent e)

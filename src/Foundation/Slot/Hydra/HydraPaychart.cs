@@ -7,8 +7,19 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 	{
 		protected PhantomArrayList<PhantomSprite> pListPages = new PhantomArrayList<PhantomSprite>();
 		protected PhantomRect   payglassDrawRect;
+		protected PhantomRect   offScreenDrawRect;
+		protected float         fMoveDuration;
 		protected PhantomSample pSample_Open;
 		protected int iCurrentPage;
+
+		/// <summary>
+		/// Where the pages are when closed, and how long (ms) they take to move in and out.
+		/// </summary>
+		public void SetOffScreenDrawRectAndMoveDuration(PhantomRect rect, float fDuration)
+		{
+			offScreenDrawRect = rect;
+			fMoveDuration     = fDuration;
+		}
 
 		public void SetPayglassDrawRect(PhantomRect rect)
 		{
@@ -23,6 +34,23 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		public void AddPaychartPageSprite(PhantomSprite page)
 		{
 			pListPages.Add(page);
+		}
+
+		/// <summary>
+		/// A page drawn from the texture.
+		/// </summary>
+		public void AddPaychartPage(PhantomTexture pageTexture)
+		{
+			var page = new PhantomSprite();
+			page.CreateFromPhantomTexture(pageTexture);
+			AddPaychartPageSprite(page);
+		}
+
+		/// <summary>
+		/// A texture drawn on the page in the rect.
+		/// </summary>
+		public void AddElementTexture(PhantomTexture texture, PhantomRect rect, int iPage, bool bAnimated, int iLayer)
+		{
 		}
 
 		public int GetCurrentPage()

@@ -21,6 +21,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 			return sLabel;
 		}
 
+		public void SetLabel(string label)
+		{
+			sLabel = label;
+		}
+
 		public void Press()
 		{
 			if (handler != null) { handler(new ButtonEvent(this)); }

@@ -1,6 +1,7 @@
 namespace RENNOTIA.Foundation.Slot.Hydra
 {
 	using System.Collections;
+	using System.Collections.Generic;
 
 	/// <summary>
 	/// The base of the reel games. Load runs the game's init chain (asset maps, math model, paylines,
@@ -17,6 +18,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		public static bool CONFIG_UsingInGameDashboard = true;
 		public static bool CONFIG_DashboardControlsPaycharts;
 		public static bool CONFIG_ShouldRenderGameBehindPaycharts;
+		public static long CONFIG_defaultBetPerLine = 1;
+		public static bool CONFIG_ShowTestingHelpers;
 
 		/// <summary>
 		/// Milliseconds each winning line is shown before the next.
@@ -28,10 +31,32 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		protected HydraBaseAssetMap assetMap_HydraBase;
 		protected PhantomMathModel mathModel;
 		protected PaylineConfigData pPaylineConfigData;
+		protected PaylineConfiguration pPaylineConfiguration;
+		/// <summary>
+		/// The screen rects every game has (the nudging meter box first); a game may replace them.
+		/// </summary>
+		protected PhantomArrayList<PhantomRect> pList_HydraBaseCoords = new PhantomArrayList<PhantomRect>();
+		protected int m_iNumberOfPaycharts;
+		protected PhantomTexture reelPlateDrawable;
+		protected PhantomTexture freeSpinReelPlateDrawable;
+		protected PhantomSample m_pSampleStoryBoardMusic;
+		/// <summary>
+		/// Milliseconds between the reels landing on a skill stop.
+		/// </summary>
+		protected float m_fSkillStopDelay;
+		protected PhantomRect pRect_CheatSubregion = new PhantomRect();
+		protected bool  bIsCheatingReels;
+		protected bool  bHaveHandledInputEvent;
+		protected float fCheatLastYPos;
+		/// <summary>
+		/// The reel set and reel being dragged by the reel cheat.
+		/// </summary>
+		protected int[] cheatReel = new int[] { -1, -1 };
 		protected PhantomArrayList<HydraReelSet> pListReelSets = new PhantomArrayList<HydraReelSet>();
 		protected HydraSlotCelebrations pSlotCelebrationManager;
 		protected HydraPaychart m_pPaychartObject;
 		protected HydraCheatWindow pCheatWindow;
+		protected HydraDashboard pDashboard;
 		protected HydraValueTracker valueTracker = new HydraValueTracker();
 		protected int freeSpinsTrackerHandle = -1;
 		protected PhantomSprite spriteReelPlate = new PhantomSprite();
@@ -66,12 +91,21 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		/// Milliseconds the first reel spins before it lands.
 		/// </summary>
 		protected float fFirstReelSpinDuration = 500f;
+		/// <summary>
+		/// Whether the math model evaluates the spins (a HydraPhantomMathModel's frames): each
+		/// result of a spin goes through dResultInterpreter, and the reel sets land on its stops.
+		/// </summary>
+		protected bool bEvaluatePayoutsInMathModel;
+		public delegate void DelegateResultInterpreter(IResult rIn);
+		protected List<DelegateResultInterpreter> dResultInterpreter = new List<DelegateResultInterpreter>();
 
 		PhantomArrayList<BonusInformation> m_pBonusQueue = new PhantomArrayList<BonusInformation>();
 		PhantomArrayList<BonusInformation> m_pQueueAfterFreeSpins;
 		BonusInformation m_pCurrentBonus;
 		BonusInformation m_pFreeSpinsBonus;
 		bool  m_bFreeSpinsTaskPending;
+		bool  m_bRunningFreeSpinsTasks;
+		bool  m_bShowTestingHelpers;
 		bool  m_bPostPayQueued;
 		bool  m_bSpinRequested;
 		bool  m_bLoaded;
@@ -101,6 +135,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		{
 			m_bLoaded       = false;
 			m_fLoadProgress = 0f;
+			Init();
 			InitializeAssetMaps();
 			InitPreAssetVariables();
 			for (int i = 0; i < assetMapManager.Size(); i++)
@@ -109,15 +144,22 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 				m_fLoadProgress = 0.8f * (i + 1) / assetMapManager.Size();
 				yield return null;
 			}
-			InitPostAssetVariables();
 			InitMathModel();
 			InitPaylineConfigData();
+			InitPaylineRenderer();
+			InitCoords();
 			InitSymbolLists();
 			InitReelSets();
+			InitPostAssetVariables();
+			InitPhantomTextures();
 			InitPhantomSprites();
+			InitPhantomSamples();
+			InitDashboard();
+			InitInfotexts();
 			InitCelebrations();
 			InitPaycharts();
 			InitCheatWindow();
+			InitInterpreters();
 			AddSlotEventListeners();
 			m_eGameState    = GameStates.PLACING_BETS;
 			m_eRenderState  = RenderStates.SHOWING_REELS;
@@ -147,6 +189,25 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		{
 		}
 
+		public virtual void InitPaylineRenderer()
+		{
+		}
+
+		protected virtual void InitCoords()
+		{
+			InitBaseGameCoords();
+		}
+
+		protected virtual void InitBaseGameCoords()
+		{
+			pList_HydraBaseCoords.Clear();
+			pList_HydraBaseCoords.Add(new PhantomRect());
+		}
+
+		public virtual void InitPhantomTextures()
+		{
+		}
+
 		protected virtual void InitSymbolLists()
 		{
 		}
@@ -161,6 +222,31 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		}
 
 		public virtual void InitPhantomSprites()
+		{
+		}
+
+		/// <summary>
+		/// The game is being loaded: it sets itself up before its assets.
+		/// </summary>
+		public virtual void Init()
+		{
+		}
+
+		public virtual void InitPhantomSamples()
+		{
+		}
+
+		/// <summary>
+		/// The dashboard drawn in the game (pDashboard), when the game draws its own.
+		/// </summary>
+		protected virtual void InitDashboard()
+		{
+		}
+
+		/// <summary>
+		/// The texts the game shows over its reels.
+		/// </summary>
+		public virtual void InitInfotexts()
 		{
 		}
 
@@ -211,6 +297,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		}
 
 		/// <summary>
+		/// The bet on all the paylines, with the feature bet if asked.
+		/// </summary>
+		public long GetMaxTotalBetAmount(bool bIncludeFeatureBet)
+		{
+			return m_iBetPerLine * (m_iNumberOfPaylines + (bIncludeFeatureBet ? m_iFeatureBet : 0L));
+		}
+
+		/// <summary>
 		/// Whether scatters pay on the total bet with the feature bet.
 		/// </summary>
 		public virtual bool DoesScatterIncludeFeatureBet()
@@ -228,6 +322,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 			return pListReelSets.At(id);
 		}
 
+		/// <summary>
+		/// How many of the visible rows of the set's reel show the symbol.
+		/// </summary>
+		public int GetNumberOfSymbolsOnReel(int iReelSet, int iReel, int iSymbolIndex)
+		{
+			return pListReelSets.At(iReelSet).GetNumberOfSymbolsOnReel(iReel, iSymbolIndex);
+		}
+
 		void SetPaylinesBetCount(long count)
 		{
 			m_iPaylinesBetCount = System.Math.Max(1L, System.Math.Min(count, m_iNumberOfPaylines));
@@ -237,7 +339,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 			}
 		}
 
-		protected virtual void AddSlotEventListeners()
+		public virtual void AddSlotEventListeners()
 		{
 			SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.REQUEST_REPEAT_BET_EXTERNAL, HandleRepeatBetRequest);
 			SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.REQUEST_MAX_BET_EXTERNAL, HandleMaxBetRequest);
@@ -248,10 +350,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 			SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.REQUEST_PAYGLASS_PREVIOUS_PAGE_EXTERNAL, HandlePreviousPaychartRequest);
 			SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.REQUEST_PAYGLASS_RETURN_TO_GAME_EXTERNAL, HandleReturnToGamePaychartRequest);
 			SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SPIN_STARTED, HandleSpinStarted);
+			SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SPIN_ENDED, HandleSpinEnded);
 			SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SHOW_WINNING_LINE, HandleShowWinningLine);
 		}
 
-		protected virtual void RemoveSlotEventListeners()
+		public virtual void RemoveSlotEventListeners()
 		{
 			SlotEventDispatcher.RemoveSlotEventListener(SlotEventTypes.REQUEST_REPEAT_BET_EXTERNAL, HandleRepeatBetRequest);
 			SlotEventDispatcher.RemoveSlotEventListener(SlotEventTypes.REQUEST_MAX_BET_EXTERNAL, HandleMaxBetRequest);
@@ -262,12 +365,21 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 			SlotEventDispatcher.RemoveSlotEventListener(SlotEventTypes.REQUEST_PAYGLASS_PREVIOUS_PAGE_EXTERNAL, HandlePreviousPaychartRequest);
 			SlotEventDispatcher.RemoveSlotEventListener(SlotEventTypes.REQUEST_PAYGLASS_RETURN_TO_GAME_EXTERNAL, HandleReturnToGamePaychartRequest);
 			SlotEventDispatcher.RemoveSlotEventListener(SlotEventTypes.SPIN_STARTED, HandleSpinStarted);
+			SlotEventDispatcher.RemoveSlotEventListener(SlotEventTypes.SPIN_ENDED, HandleSpinEnded);
 			SlotEventDispatcher.RemoveSlotEventListener(SlotEventTypes.SHOW_WINNING_LINE, HandleShowWinningLine);
 		}
 
 		/// <summary>
 		/// Spin while betting; while the reels spin it stops them; while paying it ends the count-up.
 		/// </summary>
+		/// <summary>
+		/// Acts as the player's request would (PLAY_REPEAT_BET: the spin button).
+		/// </summary>
+		protected void FireAction(SlotActions action)
+		{
+			if (action == SlotActions.PLAY_REPEAT_BET) { HandleRepeatBetRequest(null); }
+		}
+
 		void HandleRepeatBetRequest(SlotEvent e)
 		{
 			switch (m_eGameState)
@@ -306,6 +418,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 			if (m_eGameState != GameStates.PLACING_BETS || m_eRenderState != RenderStates.SHOWING_REELS) { return; }
 			m_eRenderState = RenderStates.SHOWING_PAYCHARTS;
 			m_pPaychartObject.Open();
+			HandleOpenPaycharts();
 		}
 
 		void HandleNextPaychartRequest(SlotEvent e)
@@ -327,6 +440,21 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 			if (m_eRenderState != RenderStates.SHOWING_PAYCHARTS) { return; }
 			m_eRenderState = RenderStates.SHOWING_REELS;
 			HandleReturnToGamePaychart(e);
+			HandleClosePaycharts(e);
+		}
+
+		/// <summary>
+		/// The paycharts are opening.
+		/// </summary>
+		public virtual void HandleOpenPaycharts()
+		{
+		}
+
+		/// <summary>
+		/// The paycharts have closed.
+		/// </summary>
+		public virtual void HandleClosePaycharts(SlotEvent e)
+		{
 		}
 
 		public virtual void HandleNextPaychart(SlotEvent e)
@@ -358,16 +486,20 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 			if (m_bLoaded) { UpdateGame(); }
 		}
 
-		void OnDestroy()
+		public virtual void OnDestroy()
 		{
+			StopAllAmbientSounds();
 			RemoveSlotEventListeners();
 		}
 
 		public virtual void UpdateGame()
 		{
 			HydraTime.Update();
+			HandleCheatInput();
 			UpdateGameState();
-			if (m_eRenderState != RenderStates.SHOWING_BONUS) { RenderGameLayers(); }
+			UpdateGameObjects();
+			if (m_eRenderState != RenderStates.SHOWING_BONUS) { RenderGameLayers(); } else { RenderBonusRound(); }
+			RenderDashboard();
 			pSlotCelebrationManager.Update();
 			BroadcastDashInfo();
 		}
@@ -431,13 +563,50 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 			spriteFreeSpinReelPlate.Update();
 		}
 
-		protected void RenderGameLayers()
+		protected virtual void RenderGameLayers()
 		{
+			RenderReelPlateLayer();
 			RenderPreSymbolLayer();
+			RenderSymbolsLayer();
 			RenderSymbolOverlayLayer();
 			RenderPaylineOverlayLayer();
 			RenderGameOverlay();
 			pSlotCelebrationManager.DrawMainAreaCelebrations();
+		}
+
+		public virtual void RenderBonusRound()
+		{
+		}
+
+		/// <summary>
+		/// Draws the in-game dashboard, when there is one.
+		/// </summary>
+		protected virtual void RenderDashboard()
+		{
+			if (pDashboard != null) { pDashboard.Draw(); }
+		}
+
+		/// <summary>
+		/// Shows the reel plate of the mode being played.
+		/// </summary>
+		public void UpdateReelPlateLayer()
+		{
+			spriteReelPlate.SetFadeLevel(m_bDoingFreeSpins ? 0f : 1f);
+			spriteFreeSpinReelPlate.SetFadeLevel(m_bDoingFreeSpins ? 1f : 0f);
+		}
+
+		public virtual void RenderReelPlateLayer()
+		{
+			spriteReelPlate.Draw();
+			spriteFreeSpinReelPlate.Draw();
+		}
+
+		public virtual void RenderSymbolsLayer()
+		{
+			foreach (HydraReelSet set in pListReelSets)
+			{
+				if (set.IsActive()) { set.Render(); }
+			}
 		}
 
 		public virtual void UpdatePreSymbolLayer()
@@ -511,7 +680,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 			ClearOverlaysAndSetSymbolTypes();
 			m_eGameState = GameStates.SPINNING_REELS;
 			SlotEventDispatcher.Broadcast(new SlotEvent(SlotEventTypes.SPIN_STARTED));
-			SpinActiveReels();
+			StartStoryboardMusic(0f);
+			SetAllReelsToSpin();
 			SetupPostSpinVariables();
 		}
 
@@ -542,6 +712,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		public virtual void SpinActiveReels()
 		{
 			mathModel.ResetReelProbs(m_bDoingFreeSpins);
+			if (bEvaluatePayoutsInMathModel) { BuildResultsInMathModel(); }
 			foreach (HydraReelSet set in pListReelSets)
 			{
 				if (!set.IsActive()) { continue; }
@@ -549,9 +720,25 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 				{
 					set.SetReelProbs(mathModel.GetReelProbsForSet(set.GetReelSetID()));
 				}
-				set.SpinReels(mathModel);
-				set.StopReel(0, fFirstReelSpinDuration);
+				set.SpinAllReels(fFirstReelSpinDuration, mathModel);
 			}
+		}
+
+		/// <summary>
+		/// Spins the active reel sets (a spin of the game, or a bonus's own spin).
+		/// </summary>
+		public virtual void SetAllReelsToSpin()
+		{
+			SpinActiveReels();
+		}
+
+		public bool AreAnyReelsSpinning()
+		{
+			foreach (HydraReelSet set in pListReelSets)
+			{
+				if (set.IsActive() && set.IsSpinning()) { return true; }
+			}
+			return false;
 		}
 
 		public virtual void SetupPostSpinVariables()
@@ -560,6 +747,63 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 
 		public virtual void HandleReelLandedEvent(int reelSetID, int reelID)
 		{
+		}
+
+		public bool OkayToDoSkillStop()
+		{
+			return m_eGameState == GameStates.SPINNING_REELS && !m_bDoingSkillStop;
+		}
+
+		/// <summary>
+		/// Plays the spin's music (m_pSampleStoryBoardMusic when the game picks one).
+		/// </summary>
+		public virtual void StartStoryboardMusic(float fFadeInTime)
+		{
+			if (m_pSampleStoryBoardMusic != null) { m_pSampleStoryBoardMusic.Play(); }
+		}
+
+		public virtual void StopStoryboardMusic(float fFadeOutTime)
+		{
+			if (m_pSampleStoryBoardMusic != null) { m_pSampleStoryBoardMusic.Stop(); }
+		}
+
+		/// <summary>
+		/// The intro music stops once the first spin's music starts.
+		/// </summary>
+		protected void FadeOutIntro(float fDuration)
+		{
+			PhantomSample intro = GetIntroMusic();
+			if (intro != null && intro.IsPlaying()) { intro.Stop(); }
+		}
+
+		/// <summary>
+		/// The cheats' pointer and key input, each frame (the game's override reads it).
+		/// </summary>
+		public virtual void HandleCheatInput()
+		{
+		}
+
+		/// <summary>
+		/// Whether the win is still counting up, so a tap should pay the rest at once.
+		/// </summary>
+		protected bool NeedToAwardRemainingCredits()
+		{
+			return m_eGameState == GameStates.SHOWING_PAYOUTS && pSlotCelebrationManager.IsWinAmountAdjusting();
+		}
+
+		protected void AwardRemainingCredits()
+		{
+			pSlotCelebrationManager.FinishCountup();
+		}
+
+		protected bool IsCountupAndSpinCompleted()
+		{
+			return m_eGameState == GameStates.PLACING_BETS && !pSlotCelebrationManager.IsWinAmountAdjusting();
+		}
+
+		protected void ToggleTestingHelpers()
+		{
+			m_bShowTestingHelpers = !m_bShowTestingHelpers;
 		}
 
 		public virtual void DoSkillStop()
@@ -581,6 +825,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 				spinning |= set.IsSpinning();
 			}
 			if (spinning) { return; }
+			StopStoryboardMusic(250f);
 			m_pBonusQueue = new PhantomArrayList<BonusInformation>();
 			AddPrePayBonusRoundsToQueue(m_pBonusQueue);
 			CheckPayoutStatus();
@@ -592,8 +837,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		}
 
 		/// <summary>
-		/// Evaluates the active reel sets and pays their wins: the credits, the payout events and the
-		/// celebration; the broadcasting set's lines are shown one after the other.
+		/// Evaluates the active reel sets that broadcast their lines and pays their wins: the credits,
+		/// the payout events and the celebration; their lines are shown one after the other.
 		/// </summary>
 		protected void PayOut()
 		{
@@ -604,7 +849,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 			m_pShownLines = new PhantomArrayList<WinningLineInfo>();
 			foreach (HydraReelSet set in pListReelSets)
 			{
-				if (!set.IsActive()) { continue; }
+				if (!set.IsActive() || !set.DoBroadcastLineInfo()) { continue; }
 				won += set.EvaluateWinningLines(GetTotalBetAmount(DoesScatterIncludeFeatureBet()), m_iBetPerLine, m_bDoingFreeSpins);
 				foreach (WinningLineInfo line in set.GetCurrentWinningLines())
 				{
@@ -616,26 +861,37 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 					{
 						SlotEventDispatcher.Broadcast(new SlotEvent(SlotEventTypes.LINE_PAY));
 					}
-					if (set.DoBroadcastLineInfo() && line.creditsWon > 0) { m_pShownLines.Add(line); }
+					if (line.winningLineType == WinningLineTypes.BONUS) { won += line.creditsWon; }
+					if (line.creditsWon > 0) { m_pShownLines.Add(line); }
 				}
 			}
 			m_iCredits     += won;
 			m_i64WinAmount += won;
 			if (m_bDoingFreeSpins) { m_i64FreeSpinWinAmount += won; }
-			SlotEventDispatcher.Broadcast(new SlotEventPayout(won, totalBet, m_eCurrentDenomination, bDreamWorld, m_bDoingFreeSpins, !m_bDoingFreeSpins));
-			if (won > 0) { pSlotCelebrationManager.SlotPaidOut(won, totalBet, m_eCurrentDenomination, bDreamWorld, m_bDoingFreeSpins, !m_bDoingFreeSpins); }
+			SlotEventDispatcher.Broadcast(new SlotEventPayout(won, totalBet, m_eCurrentDenomination, bDreamWorld, m_bDoingFreeSpins, PaidForSpin()));
+			if (won > 0) { pSlotCelebrationManager.SlotPaidOut(won, totalBet, m_eCurrentDenomination, bDreamWorld, m_bDoingFreeSpins, PaidForSpin()); }
 			m_iShownLine = -1;
 			ShowNextWinningLine();
 			m_eGameState = GameStates.SHOWING_PAYOUTS;
-			m_fStateUpdateTimer = PhantomUtil.PhantomGetTimeMS() + (m_pShownLines.Size() > 0 ? PAYLINE_CYCLE_TIME : 0f);
+			m_fStateUpdateTimer = PhantomUtil.PhantomGetTimeMS() + (m_pShownLines.Size() > 0 ? GetPaylineCycleInterval() : 0f);
 		}
 
 		void ShowNextWinningLine()
 		{
 			if (m_pShownLines.Size() == 0) { return; }
 			m_iShownLine    = (m_iShownLine + 1) % m_pShownLines.Size();
-			m_fNextLineTime = PhantomUtil.PhantomGetTimeMS() + PAYLINE_CYCLE_TIME;
+			m_fNextLineTime = PhantomUtil.PhantomGetTimeMS() + GetPaylineCycleInterval();
+			WinningLineInfo shown = m_pShownLines.At(m_iShownLine);
+			if (shown.iReelSet < pListReelSets.Size()) { pListReelSets.At(shown.iReelSet).ShowWinningLine(shown); }
 			SlotEventDispatcher.Broadcast(new SlotEventShowWinningLine(m_pShownLines, m_iShownLine));
+		}
+
+		/// <summary>
+		/// Milliseconds each winning line is shown before the next.
+		/// </summary>
+		public virtual float GetPaylineCycleInterval()
+		{
+			return PAYLINE_CYCLE_TIME;
 		}
 
 		protected void EndPaylineCycling()
@@ -659,7 +915,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		{
 			float now = PhantomUtil.PhantomGetTimeMS();
 			if (m_pShownLines.Size() > 1 && now >= m_fNextLineTime) { ShowNextWinningLine(); }
-			if (pSlotCelebrationManager.IsCountingUp() || now < m_fStateUpdateTimer) { return; }
+			if (pSlotCelebrationManager.IsWinAmountAdjusting() || now < m_fStateUpdateTimer) { return; }
 			if (!m_bPostPayQueued)
 			{
 				m_bPostPayQueued = true;
@@ -692,6 +948,129 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 				return;
 			}
 			TransitionOutOfFreeSpins();
+		}
+
+		#endregion
+
+		#region Spins evaluated in the math model
+
+		protected virtual void InitInterpreters()
+		{
+			dResultInterpreter.Clear();
+		}
+
+		/// <summary>
+		/// The math model starts its spin, takes the stops the active sets keep for it, and builds
+		/// the spin's frames; each of their results goes through the interpreters.
+		/// </summary>
+		void BuildResultsInMathModel()
+		{
+			HydraPhantomMathModel math = (HydraPhantomMathModel)mathModel;
+			math.HandleSpinStarted(new SlotEvent(SlotEventTypes.SPIN_STARTED));
+			foreach (HydraReelSet set in pListReelSets)
+			{
+				if (!set.IsActive()) { continue; }
+				set.PassCheatToMathModel(math);
+				if (set is HydraStackedReelsReelSet) { ((HydraStackedReelsReelSet)set).SetInstaSpinsEnabled(bInstaSpinsEnabled); }
+			}
+			foreach (Frame frame in math.BuildFrameSequenceForSpin(m_bDoingFreeSpins))
+			{
+				foreach (IResult result in frame.fFrame)
+				{
+					foreach (DelegateResultInterpreter interpreter in dResultInterpreter)
+					{
+						interpreter(result);
+					}
+				}
+			}
+		}
+
+		#endregion
+
+		#region Game objects
+
+		/// <summary>
+		/// Runs each frame: the active reel sets land while a bonus spins them (in the spin state the
+		/// spin's own update lands them).
+		/// </summary>
+		public virtual void UpdateGameObjects()
+		{
+			if (m_eGameState == GameStates.SPINNING_REELS) { return; }
+			foreach (HydraReelSet set in pListReelSets)
+			{
+				if (set.IsActive()) { set.Update(); }
+			}
+		}
+
+		/// <summary>
+		/// The game is going away: its music stops.
+		/// </summary>
+		protected virtual void StopAllAmbientSounds()
+		{
+			pSlotCelebrationManager.StopFreeSpinMusic(0f);
+		}
+
+		public virtual void HandleSpinEnded(SlotEvent e)
+		{
+		}
+
+		protected void SetFirstReelSpinDuration(float fDuration)
+		{
+			fFirstReelSpinDuration = fDuration;
+		}
+
+		/// <summary>
+		/// Whether the spin was bought with a bet (free spins are not).
+		/// </summary>
+		public virtual bool PaidForSpin()
+		{
+			return !m_bDoingFreeSpins;
+		}
+
+		/// <summary>
+		/// Pays the spin: its lines, its scatters and the bonus wins the game has added to its reel
+		/// sets (the flags are the game's to read).
+		/// </summary>
+		public virtual void SetSlotToPayout(bool bDoPaylinePayouts, bool bDoScatterPayouts, bool bDoBonusOnlyPayout)
+		{
+			PayOut();
+		}
+
+		protected string GetBonusPaidText(long iCredits)
+		{
+			return "Bonus pays " + iCredits;
+		}
+
+		/// <summary>
+		/// The queue of the spin's bonus tasks.
+		/// </summary>
+		protected PhantomArrayList<BonusInformation> m_BonusQueue
+		{
+			get { return m_pBonusQueue; }
+		}
+
+		protected bool m_DoingFreeSpins
+		{
+			get { return m_bDoingFreeSpins; }
+		}
+
+		/// <summary>
+		/// The line that shows what the free spins paid.
+		/// </summary>
+		protected virtual void AddFreeSpinWinInfoToRelevantPaylineList(WinningLineInfo line)
+		{
+			line.creditsWon = m_i64FreeSpinWinAmount;
+			line.text       = GetFreeSpinsPaidText(line.creditsWon);
+		}
+
+		protected string GetFreeSpinsPaidText(long iCredits)
+		{
+			return "Free spins pay " + iCredits;
+		}
+
+		public virtual void SetNumberOfFreeSpins(int value)
+		{
+			m_iNumberOfFreeSpins = value;
 		}
 
 		#endregion
@@ -741,9 +1120,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 			{
 				StartNextBonusTask();
 			}
+			else if (m_bRunningFreeSpinsTasks)
+			{
+				m_bRunningFreeSpinsTasks = false;
+				ShowFreeSpinsTriggeredState();
+			}
 			else if (!m_bPaidOutThisSpin)
 			{
-				PayOut();
+				SetSlotToPayout(true, true, false);
 			}
 			else
 			{
@@ -766,6 +1150,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 				return;
 			}
 			m_eGameState        = GameStates.SHOWING_BONUS_TRIGGERED;
+			InitBonusTriggered();
 			m_fStateUpdateTimer = PhantomUtil.PhantomGetTimeMS() + m_pCurrentBonus.fTimeToShowTriggered;
 		}
 
@@ -778,8 +1163,20 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 			InitBonus();
 		}
 
+		/// <summary>
+		/// Shows that the bonus task starting now was triggered.
+		/// </summary>
+		public virtual void InitBonusTriggered()
+		{
+		}
+
 		public virtual void InitBonus()
 		{
+		}
+
+		protected virtual float GetTransitionOutOfBonusRoundDuration()
+		{
+			return 0f;
 		}
 
 		/// <summary>
@@ -812,11 +1209,27 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 				m_i64FreeSpinWinAmount = 0;
 				m_iFreeSpinsPlayed     = 0;
 				m_iLastFreeSpinsID++;
+				InitFreeSpinsTriggered();
 				SlotEventDispatcher.Broadcast(new SlotEventFreeSpinsStarted(iFreeSpinWinOffset));
 				CalibrateFreeSpins();
+				m_pBonusQueue.AddRange(m_pFreeSpinsBonus.GetTaskQueue());
 			}
 			AdjustNumberOfFreeSpins(m_pFreeSpinsBonus.iFreeSpinCount, false);
 			if (SlotGame.CONFIG_AntiCheatEnabled) { freeSpinsTrackerHandle = valueTracker.TrackValue(m_iNumberOfFreeSpins); }
+			if (m_pBonusQueue.Size() > 0)
+			{
+				m_bRunningFreeSpinsTasks = true;
+				StartNextBonusTask();
+				return;
+			}
+			ShowFreeSpinsTriggeredState();
+		}
+
+		/// <summary>
+		/// The free spins are shown won; the first starts after the round's trigger time.
+		/// </summary>
+		void ShowFreeSpinsTriggeredState()
+		{
 			m_eRenderState      = RenderStates.SHOWING_REELS;
 			m_eGameState        = GameStates.SHOWING_FREE_SPINS_TRIGGERED;
 			m_fStateUpdateTimer = PhantomUtil.PhantomGetTimeMS() + m_pFreeSpinsBonus.fTimeToShowTriggered;
@@ -862,6 +1275,28 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 			StartSpin();
 		}
 
+		/// <summary>
+		/// The free spins are won: the game works out what they add to (iFreeSpinWinOffset).
+		/// </summary>
+		public virtual void InitFreeSpinsTriggered()
+		{
+		}
+
+		public virtual float GetTransitionIntoFreeSpinsFadeDuration()
+		{
+			return 0f;
+		}
+
+		protected virtual float GetTransitionOutOfFreeSpinModeDuration()
+		{
+			return 0f;
+		}
+
+		protected virtual float GetTransitionOutOfFreeSpinsFadeDuration()
+		{
+			return 0f;
+		}
+
 		public virtual void CalibrateFreeSpins()
 		{
 		}
@@ -870,13 +1305,13 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		{
 		}
 
-		public void FadeToFreeSpinReelPlate(float fDuration)
+		public virtual void FadeToFreeSpinReelPlate(float fDuration)
 		{
 			spriteFreeSpinReelPlate.QueueFade(PhantomUtil.PhantomGetTimeMS(), 1f, fDuration);
 			spriteReelPlate.QueueFade(PhantomUtil.PhantomGetTimeMS(), 0f, fDuration);
 		}
 
-		public void FadeBackToBaseReelPlate(float fDuration)
+		public virtual void FadeBackToBaseReelPlate(float fDuration)
 		{
 			spriteFreeSpinReelPlate.QueueFade(PhantomUtil.PhantomGetTimeMS(), 0f, fDuration);
 			spriteReelPlate.QueueFade(PhantomUtil.PhantomGetTimeMS(), 1f, fDuration);

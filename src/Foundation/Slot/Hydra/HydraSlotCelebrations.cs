@@ -5,11 +5,15 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 	/// the win's bang-up tier), the celebration level of a win (its multiple of the bet against the
 	/// thresholds), the bang-up sounds and the free-spin music.
 	/// </summary>
-	public class HydraSlotCelebrations
+	public class HydraSlotCelebrations : SlotCelebrationManager
 	{
 		public const int CELEBRATION_LEVEL_NONE = 0;
 
 		protected bool  bShowAsCash;
+		/// <summary>
+		/// Per level, the delay (ms) after which its particles play again; -1 when they do not.
+		/// </summary>
+		System.Collections.Generic.Dictionary<int, float> m_particleLoops = new System.Collections.Generic.Dictionary<int, float>();
 		protected bool  m_bDoingFreeSpins;
 		/// <summary>
 		/// Celebration levels: a win of fThresholds[i] times the bet or more is level i.
@@ -20,19 +24,20 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		/// Credits of the coming payout already shown before it (they are not counted up again).
 		/// </summary>
 		protected long  lPrePayOffset;
-		protected float[] fWinAmountsInCredits = new float[] { 0f };
 		/// <summary>
-		/// Bang-up durations (ms) of the tiers of fWinAmountsInCredits.
+		/// The bang-up tiers: a win of iWinAmounts[i] times the bet or more counts up over
+		/// fCountupDurations[i] ms.
 		/// </summary>
+		protected int[]   iWinAmounts = new int[] { 0 };
 		protected float[] fCountupDurations = new float[] { 0f };
 		protected int   iBangupSampleIndex;
 		protected bool  playTrailingAudioForBangups;
 		protected float fBangupFadeOutDuration = 250f;
 		protected CreditAccumulator m_Accumulator_winAmount = new CreditAccumulator(new PhantomSprite());
 		protected HydraSlotCounterLoop m_pSlotCounterLoop;
-		protected PhantomSample[] pSample_BangupStarts = new PhantomSample[0];
-		protected PhantomSample[] pSample_BangupEnds = new PhantomSample[0];
-		protected PhantomSample pSample_FreeSpinMusic;
+		protected PhantomSample[] pSamples_BaseCounters = new PhantomSample[0];
+		protected PhantomSample[] pSamples_BaseStingers = new PhantomSample[0];
+		protected PhantomSample pSample_FreeSpinsMusic;
 		protected PhantomSample pSample_FreeSpinsCounter;
 		protected PhantomSample pSample_FreeSpinsStinger;
 		protected PhantomSprite pSprite_BaseCountersController  = new PhantomSprite();
@@ -44,6 +49,29 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		/// The sprite whose queue plays the one-off sounds of the celebrations.
 		/// </summary>
 		protected PhantomSprite ot = new PhantomSprite();
+		/// <summary>
+		/// Per celebration level: the award animation over the reels, its exclamation, the particle
+		/// loop (its controller, delay and sound) and whether it runs.
+		/// </summary>
+		protected PhantomSprite[] pMainAreaAward_Sprite         = new PhantomSprite[MAX_CELEBRATION_LEVELS];
+		protected PhantomSprite[] pWinTypeExclamation_Sprite    = new PhantomSprite[MAX_CELEBRATION_LEVELS];
+		protected PhantomSprite[] pSprite_ParticleLoopController = new PhantomSprite[MAX_CELEBRATION_LEVELS];
+		protected float[]         fParticleSystemDelayDuration  = new float[MAX_CELEBRATION_LEVELS];
+		protected PhantomSample[] pSample_ParticleLoopSamples   = new PhantomSample[MAX_CELEBRATION_LEVELS];
+		protected bool[]          bIsParticleSystemAnimating    = new bool[MAX_CELEBRATION_LEVELS];
+		/// <summary>
+		/// Per celebration level: the picture shown over the reels and its rect; the count-up shown
+		/// with it and the rects of the celebrations.
+		/// </summary>
+		protected PhantomSprite[] pSprite_MainAreaTexture = new PhantomSprite[MAX_CELEBRATION_LEVELS];
+		protected PhantomRect[]   pRect_MainAreaTexture   = new PhantomRect[MAX_CELEBRATION_LEVELS];
+		protected PhantomSprite   pSprite_CelebrationCountup;
+		protected PhantomArrayList<PhantomRect> pList_CelebrationRects = new PhantomArrayList<PhantomRect>();
+		protected bool  bUsesCounterloop = true;
+		protected bool  bShowCelebrations = true;
+		protected float fFreeSpinMusicFadeInDuration;
+
+		const int MAX_CELEBRATION_LEVELS = 10;
 
 		public HydraSlotCelebrations(bool bShowingCash)
 		{
@@ -51,30 +79,68 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 			InitThresholdLevels();
 		}
 
+		/// <summary>
+		/// Levels 1 to 3 by default; level 4 is there for a game to set (no win reaches it until then).
+		/// </summary>
 		protected virtual void InitThresholdLevels()
 		{
-			fThresholds = new float[] { 0f, 5f, 15f, 50f };
+			fThresholds = new float[] { 0f, 5f, 15f, 50f, float.MaxValue };
 		}
 
-		public void SetWinAmountsAndCountupDurations(int[] winCountupDurations, float[] winAmountsInCredits)
+		/// <summary>
+		/// A win of at least fMultiple times the bet is of the level.
+		/// </summary>
+		public void SetThreshold(int iLevel, float fMultiple)
 		{
-			fWinAmountsInCredits = winAmountsInCredits;
-			fCountupDurations    = new float[winCountupDurations.Length];
-			for (int i = 0; i < winCountupDurations.Length; i++)
-			{
-				fCountupDurations[i] = winCountupDurations[i] * 1000f;
-			}
+			if (iLevel >= fThresholds.Length) { System.Array.Resize(ref fThresholds, iLevel + 1); }
+			fThresholds[iLevel] = fMultiple;
+		}
+
+		public void SetUsesCounterloop(bool bUses)
+		{
+			bUsesCounterloop = bUses;
+		}
+
+		public void SetFreeSpinMusicFadeInDuration(float fDuration)
+		{
+			fFreeSpinMusicFadeInDuration = fDuration;
+		}
+
+		/// <summary>
+		/// The particles of the level play again after the delay (ms), with the sample if given.
+		/// </summary>
+		public void SetMainAreaParticleSystemToLoopWithDelay(int iLevel, bool bLoop, float fDelay, PhantomSample pSample = null)
+		{
+			m_particleLoops[iLevel] = bLoop ? fDelay : -1f;
+		}
+
+		/// <summary>
+		/// The particles shown over the reels for a win of the level.
+		/// </summary>
+		public void AddMainParticleSystem(NewPhantomParticleSystem pSystem, int iLevel)
+		{
+			pSprite_ParticleLoopController[iLevel] = new PhantomSprite();
+			pSprite_ParticleLoopController[iLevel].CreateFromParticleSystem(pSystem);
+		}
+
+		/// <summary>
+		/// The tiers of the bang-ups (without amounts, every win counts up over the first duration).
+		/// </summary>
+		public void SetWinAmountsAndCountupDurations(int[] winAmounts, float[] countupDurations)
+		{
+			if (winAmounts != null) { iWinAmounts = winAmounts; }
+			fCountupDurations = countupDurations;
 		}
 
 		public void InitBaseSamples(PhantomSample[] startCycleSamples, PhantomSample[] endCycleSamples)
 		{
-			pSample_BangupStarts = startCycleSamples ?? new PhantomSample[0];
-			pSample_BangupEnds   = endCycleSamples ?? new PhantomSample[0];
+			pSamples_BaseCounters = startCycleSamples ?? new PhantomSample[0];
+			pSamples_BaseStingers = endCycleSamples ?? new PhantomSample[0];
 		}
 
-		public void InitFreeSpinSamples(PhantomSample music, PhantomSample counter, PhantomSample stinger)
+		public virtual void InitFreeSpinSamples(PhantomSample music, PhantomSample counter, PhantomSample stinger)
 		{
-			pSample_FreeSpinMusic    = music;
+			pSample_FreeSpinsMusic   = music;
 			pSample_FreeSpinsCounter = counter;
 			pSample_FreeSpinsStinger = stinger;
 		}
@@ -98,8 +164,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 			iCurrentCelebrationLevel = GetPayoutThreshold(betAmount, credits);
 			AddToAccumulator(credits - lPrePayOffset, GetCountupDuration(betAmount, credits - lPrePayOffset), PhantomUtil.PhantomGetTimeMS());
 			lPrePayOffset = 0;
-			if (GetShowCelebrations())
+			if (GetShowCelebrations() && iCurrentCelebrationLevel > CELEBRATION_LEVEL_NONE)
 			{
+				HandleMainAreaParticles();
 				HandleMainAreaCelebrations();
 				HandleWinMeterCelebrations();
 			}
@@ -120,14 +187,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		}
 
 		/// <summary>
-		/// The bang-up duration (ms) of the highest tier the credits reach; also picks its sample.
+		/// The bang-up duration (ms) of the highest tier the win reaches (in bets); also picks its sample.
 		/// </summary>
-		protected float GetCountupDuration(long betAmount, long credits)
+		protected virtual float GetCountupDuration(long betAmount, long credits)
 		{
 			iBangupSampleIndex = 0;
-			for (int i = 0; i < fWinAmountsInCredits.Length && i < fCountupDurations.Length; i++)
+			for (int i = 0; i < iWinAmounts.Length && i < fCountupDurations.Length; i++)
 			{
-				if (credits >= fWinAmountsInCredits[i]) { iBangupSampleIndex = i; }
+				if (credits >= (long)iWinAmounts[i] * betAmount) { iBangupSampleIndex = i; }
 			}
 			return fCountupDurations[iBangupSampleIndex];
 		}
@@ -137,17 +204,86 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 			m_Accumulator_winAmount.Add(credits, fDuration, fStartTime);
 		}
 
-		protected bool GetShowCelebrations()
+		/// <summary>
+		/// Whether wins are celebrated (the cheats may turn it off).
+		/// </summary>
+		public bool GetShowCelebrations()
 		{
-			return iCurrentCelebrationLevel > CELEBRATION_LEVEL_NONE;
+			return bShowCelebrations;
 		}
 
-		protected void HandleMainAreaCelebrations()
+		public void SetShowCelebrations(bool bShow)
 		{
+			bShowCelebrations = bShow;
+		}
+
+		protected virtual void HandleMainAreaCelebrations()
+		{
+			HandleMainAreaTextures();
+		}
+
+		/// <summary>
+		/// The level's picture over the reels fades in.
+		/// </summary>
+		protected virtual void HandleMainAreaTextures()
+		{
+			if (pSprite_MainAreaTexture[iCurrentCelebrationLevel] != null)
+			{
+				pSprite_MainAreaTexture[iCurrentCelebrationLevel].QueueFade(PhantomUtil.PhantomGetTimeMS(), 0f, 1f, 250f);
+			}
+		}
+
+		/// <summary>
+		/// The level's picture over the reels fades out.
+		/// </summary>
+		protected virtual void StopMainAreaCelebrations()
+		{
+			if (pSprite_MainAreaTexture[iCurrentCelebrationLevel] != null)
+			{
+				pSprite_MainAreaTexture[iCurrentCelebrationLevel].QueueFade(PhantomUtil.PhantomGetTimeMS(), pSprite_MainAreaTexture[iCurrentCelebrationLevel].GetFadeLevel(), 0f, 250f);
+			}
+		}
+
+		/// <summary>
+		/// The picture shown over the reels for a win of the level, centred in the rect.
+		/// </summary>
+		public void AddMainTexture(PhantomTexture pTexture, int iLevel, PhantomRect pRect)
+		{
+			pRect_MainAreaTexture[iLevel]   = pRect;
+			pSprite_MainAreaTexture[iLevel] = new PhantomSprite();
+			pSprite_MainAreaTexture[iLevel].CreateFromPhantomTexture(pTexture);
+			pSprite_MainAreaTexture[iLevel].SetMidPosition(pRect.Center());
+			pSprite_MainAreaTexture[iLevel].SetFadeLevel(0f);
 		}
 
 		protected void HandleWinMeterCelebrations()
 		{
+		}
+
+		/// <summary>
+		/// Starts the level's award animation and particle loop.
+		/// </summary>
+		protected virtual void HandleMainAreaParticles()
+		{
+			float now = PhantomUtil.PhantomGetTimeMS();
+			if (pMainAreaAward_Sprite[iCurrentCelebrationLevel] != null) { pMainAreaAward_Sprite[iCurrentCelebrationLevel].QueueStartAnimation(now); }
+			if (pSprite_ParticleLoopController[iCurrentCelebrationLevel] != null)
+			{
+				pSprite_ParticleLoopController[iCurrentCelebrationLevel].QueueStartAnimation(now);
+				bIsParticleSystemAnimating[iCurrentCelebrationLevel] = true;
+			}
+		}
+
+		/// <summary>
+		/// Ends the particle loops.
+		/// </summary>
+		protected virtual void StopWinMeterCelebrations()
+		{
+			for (int i = 0; i < MAX_CELEBRATION_LEVELS; i++)
+			{
+				if (pSprite_ParticleLoopController[i] != null) { pSprite_ParticleLoopController[i].ClearActionsQueue(); }
+				bIsParticleSystemAnimating[i] = false;
+			}
 		}
 
 		protected virtual bool IsCounterLoop(int celebrationLevel)
@@ -170,14 +306,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 			return 0f;
 		}
 
-		protected PhantomSample GetCelebrationSample(int celebrationLevel)
+		protected virtual PhantomSample GetCelebrationSample(int celebrationLevel)
 		{
-			return iBangupSampleIndex < pSample_BangupStarts.Length ? pSample_BangupStarts[iBangupSampleIndex] : null;
+			return iBangupSampleIndex < pSamples_BaseCounters.Length ? pSamples_BaseCounters[iBangupSampleIndex] : null;
 		}
 
-		protected PhantomSample GetCelebrationStinger(int celebrationLevel)
+		protected virtual PhantomSample GetCelebrationStinger(int celebrationLevel)
 		{
-			return iBangupSampleIndex < pSample_BangupEnds.Length ? pSample_BangupEnds[iBangupSampleIndex] : null;
+			return iBangupSampleIndex < pSamples_BaseStingers.Length ? pSamples_BaseStingers[iBangupSampleIndex] : null;
 		}
 
 		protected virtual void PlayPayingOutSound(bool bDoingFreeSpins)
@@ -204,24 +340,28 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 			pSprite_FreeSpinCounterController.QueueFadeOutSound(PhantomUtil.PhantomGetTimeMS(), fDuration, pSample_FreeSpinsCounter);
 		}
 
-		protected void FadeOutFreeSpinMusic(float fDuration, int iVolume)
+		public void FadeOutFreeSpinMusic(float fDuration, int iVolume)
 		{
 		}
 
-		public void StartFreeSpinMusic()
+		public void FadeInFreeSpinMusic(float fDuration)
 		{
-			pSprite_FreeSpinMusicController.QueuePlaySound(PhantomUtil.PhantomGetTimeMS(), pSample_FreeSpinMusic, true);
+		}
+
+		public virtual void StartFreeSpinMusic()
+		{
+			pSprite_FreeSpinMusicController.QueuePlaySound(PhantomUtil.PhantomGetTimeMS(), pSample_FreeSpinsMusic, true);
 		}
 
 		public void StopFreeSpinMusic(float fDuration)
 		{
-			pSprite_FreeSpinMusicController.QueueFadeOutSound(PhantomUtil.PhantomGetTimeMS(), fDuration, pSample_FreeSpinMusic);
+			pSprite_FreeSpinMusicController.QueueFadeOutSound(PhantomUtil.PhantomGetTimeMS(), fDuration, pSample_FreeSpinsMusic);
 		}
 
 		/// <summary>
 		/// True while the win meter is still counting up.
 		/// </summary>
-		public bool IsCountingUp()
+		public bool IsWinAmountAdjusting()
 		{
 			return m_Accumulator_winAmount.IsAdjusting();
 		}
@@ -255,10 +395,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 
 		public virtual void StopCelebrations()
 		{
+			StopWinMeterCelebrations();
+			StopMainAreaCelebrations();
 			iCurrentCelebrationLevel = CELEBRATION_LEVEL_NONE;
 		}
 
-		public void Update()
+		public virtual void Update()
 		{
 			m_Accumulator_winAmount.Update();
 			ot.Update();
@@ -271,6 +413,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 
 		public virtual void DrawMainAreaCelebrations()
 		{
+		}
+
+		/// <summary>
+		/// Draws the win meter's count-up.
+		/// </summary>
+		public virtual void DrawWinMeterCelebrations()
+		{
+			if (pSprite_CelebrationCountup != null) { pSprite_CelebrationCountup.Draw(); }
 		}
 	}
 }

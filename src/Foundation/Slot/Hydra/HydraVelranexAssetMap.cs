@@ -6,6 +6,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 	public class HydraVelranexAssetMap : AssetMap
 	{
 		public NewPhantomParticleSystem pParticle_Coins;
+		public NewPhantomParticleSystem pParticle_CoinsAndBills;
+		public NewPhantomParticleSystem pParticle_GlowCoins;
+		public NewPhantomParticleSystem pParticle_GlowCoinsAndGems;
 
 		public HydraVelranexAssetMap(Atlas atlas) : base(atlas)
 		{
@@ -16,6 +19,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 			base.InitAssetConfigs();
 			AssetConfig assetConfig = new AssetConfig("HydraVelranex.unity3d");
 			assetConfig.AddFileToLoad(new WrappedAssetData("Coins", typeof(NewPhantomParticleSystem)));
+			assetConfig.AddFileToLoad(new WrappedAssetData("CoinsAndBills", typeof(NewPhantomParticleSystem)));
+			assetConfig.AddFileToLoad(new WrappedAssetData("GlowCoins", typeof(NewPhantomParticleSystem)));
+			assetConfig.AddFileToLoad(new WrappedAssetData("GlowCoinsAndGems", typeof(NewPhantomParticleSystem)));
 			assetConfigs.Add(assetConfig);
 		}
 
@@ -23,6 +29,17 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		{
 			base.InitializeAssets();
 			pParticle_Coins = GetNewParticleSystem("Coins");
+			pParticle_CoinsAndBills = GetNewParticleSystem("CoinsAndBills");
+			pParticle_GlowCoins = GetNewParticleSystem("GlowCoins");
+			pParticle_GlowCoinsAndGems = GetNewParticleSystem("GlowCoinsAndGems");
+		}
+
+		/// <summary>
+		/// The studio's in-game dashboard.
+		/// </summary>
+		public HydraDashboard CreateDashboard(PhantomTexture pTexture_Background = null, PhantomFont pFont_Meters = null)
+		{
+			return new HydraDashboard();
 		}
 	}
 }

@@ -289,12 +289,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.RebelWild
 		}
 
 		/// <summary>
-		/// Bang-up tiers pair a credit threshold with a count-up duration at the same index. For
-		/// example, a win of 5646 credits or more counts up with duration 10.
+		/// Bang-up tiers pair a win amount (in bets) with a count-up duration (ms) at the same index.
+		/// For example, a win of 10 bets or more counts up over 5646 ms.
 		/// </summary>
 		private void SetMainBangups()
 		{
-			float[] winAmountsInCredits = new float[]
+			float[] winCountupDurations = new float[]
 			{
 				0f,
 				1500f,
@@ -302,7 +302,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.RebelWild
 				14122f,
 				76226f
 			};
-			int[] winCountupDurations = new int[]
+			int[] winAmounts = new int[]
 			{
 				0,
 				5,
@@ -310,18 +310,18 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.RebelWild
 				25,
 				50
 			};
-			this.pSlotCelebrationManager.SetWinAmountsAndCountupDurations(winCountupDurations, winAmountsInCredits);
+			this.pSlotCelebrationManager.SetWinAmountsAndCountupDurations(winAmounts, winCountupDurations);
 			this.pSlotCelebrationManager.InitBaseSamples(this.pAssetMap_RebelWild.pSample_BangUpArray, null);
 			this.pSlotCelebrationManager.SetPlayTrailingAudioForBangups(true);
 		}
 
 		/// <summary>
-		/// Free-spin tiers use a first threshold of 354 and a top threshold of 30000, with special
+		/// Free-spin tiers count up over 354 ms at the least and 30000 ms at the most, with special
 		/// start and stop sounds.
 		/// </summary>
 		private void SetFreeBangups()
 		{
-			float[] winAmountsInCredits = new float[]
+			float[] winCountupDurations = new float[]
 			{
 				354f,
 				1500f,
@@ -329,7 +329,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.RebelWild
 				14100f,
 				30000f
 			};
-			int[] winCountupDurations = new int[]
+			int[] winAmounts = new int[]
 			{
 				0,
 				5,
@@ -345,7 +345,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.RebelWild
 			{
 				this.pAssetMap_RebelWild.pSample_RW_FG_CreditStop
 			};
-			this.pSlotCelebrationManager.SetWinAmountsAndCountupDurations(winCountupDurations, winAmountsInCredits);
+			this.pSlotCelebrationManager.SetWinAmountsAndCountupDurations(winAmounts, winCountupDurations);
 			this.pSlotCelebrationManager.InitBaseSamples(startCycleSamples, endCycleSamples);
 		}
 

@@ -1,0 +1,79 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using RENNOTIA.Foundation.Slot;
+using RENNOTIA.Foundation.Slot.Hydra;
+using RENNOTIA.Foundation.Slot.Hydra.Velranex.MayanTreasures;
+using UnityEngine;
+using Xunit;
+
+namespace RENNOTIA.Tests
+{
+	/// <summary>
+	/// MayanTreasures and HandOfTheDevil through their game controllers (the slot interface), on
+	/// their shipped math documents, with bet per line 1 and insta-spins.
+	/// </summary>
+	public class SlotGames15bTests
+	{
+		const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+		const long Bankroll = 1000000;
+
+		static Dictionary<SlotEventTypes, SlotEventDispatcher.EventHandler> Listeners
+		{
+			get { return (Dictionary<SlotEventTypes, SlotEventDispatcher.EventHandler>)typeof(SlotEventDispatcher).GetField("m_listeners", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null); }
+		}
+
+		/// <summary>
+		/// Loads the game (definition id) alone on the slot event bus, spins once and runs the frames
+		/// until the spin is submitted and over; the credits must have moved by the win minus the bet.
+		/// </summary>
+		static void Spin<TGame, TController> (int id, long totalBet)
+			where TGame : HydraReelSlotGame where TController : SGSlotGameController<TGame>
+		{
+			TestClient.WaitFor(() => GameObject.Find("TrackItem_1") != null, 30f);
+			var clientListeners = new Dictionary<SlotEventTypes, SlotEventDispatcher.EventHandler>(Listeners);
+			Listeners.Clear();
+			var gameObject = new GameObject(typeof(TGame).Name + "Test");
+			try
+			{
+				TGame game = gameObject.AddComponent<TGame>();
+				typeof(HydraReelSlotGame).GetField("bInstaSpinsEnabled", Any).SetValue(game, true);
+				TController iface = gameObject.AddComponent<TController>();
+				Exception error = null;
+				iface.OnLoadException.AddListener((i, e) => error = e);
+				iface.StartCoroutine(iface.DoLoad(SGSlotGameDefinitions.Instance[id], Bankroll, 1, new long[] { 1, 2, 5 }));
+				Assert.True(TestClient.WaitFor(() => iface.IsLoaded || error != null, 20f), typeof(TGame).Name + " loads");
+				Assert.Null(error);
+				Assert.True(TestClient.WaitFor(() => iface.TotalBet == totalBet, 5f));
+				iface.CheatsEnabled = true;
+				int submits = 0;
+				iface.OnDoSubmitSpin.AddListener((i, done) => { submits++; done(true); });
+				Assert.True(((HydraCheatWindow)typeof(HydraReelSlotGame).GetField("pCheatWindow", Any).GetValue(game)).PressCheat("Free Spins"));
+				iface.Spin();
+				Assert.True(TestClient.WaitFor(() => submits > 0 && iface.SpinState == ISGSlotGameInterfaceSpinState.Idle, 120f), "the spin ends");
+
+				for (int r = 0; r < 5; r++) { var reel = game.GetReelSet(0).GetReel(r); string w = ""; for (int row = 0; row < 6; row++) w += reel.slotSymbols[row].GetIndex() + ","; Console.WriteLine("TEMP reel " + r + " stop " + reel.GetReelStop() + " " + w); }
+				var mt = game as MayanTreasuresSlotGame; Console.WriteLine("TEMP count " + mt.bonusCounter_Main.GetBonusSymbolCount() + " free " + mt.IsDoingFreeSpins());
+				Assert.Equal(1, submits);
+				Assert.Equal(Bankroll - totalBet + iface.AccumulatedPayout, iface.Bankroll);
+			}
+			finally
+			{
+				UnityEngine.Object.Destroy(gameObject);
+				TestClient.Host.Frame();
+				foreach (var pair in clientListeners)
+				{
+					SlotEventDispatcher.EventHandler current;
+					Listeners.TryGetValue(pair.Key, out current);
+					Listeners[pair.Key] = pair.Value + current;
+				}
+			}
+		}
+
+		[Fact]
+		public void MayanTreasuresSpinsAndMovesTheCreditsByWonMinusBet ()
+		{
+			Spin<MayanTreasuresSlotGame, HDSlotMayanTreasuresGameController>(3, 40);
+		}
+	}
+}

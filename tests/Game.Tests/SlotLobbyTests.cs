@@ -1,0 +1,128 @@
+using RENNOTIA.Client.QHS;
+using RENNOTIA.Foundation.Slot;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+namespace RENNOTIA.Tests
+{
+	/// <summary>
+	/// RebelWild opened from the lobby through the slot service, played from the slot bars against the server stand-in.
+	/// </summary>
+	public class SlotLobbyTests
+	{
+		static QHSClient Client { get { return TestClient.Client; } }
+
+		static ISGSlotGameInterface Slot { get { return Client.SlotsService.Interface; } }
+
+		static Server.Player Player { get { return TestClient.Server.GetPlayer(Client.Account.PlayerInfo.ID); } }
+
+		static string TextAt (string path)
+		{
+			GameObject go = GameObject.Find(path);
+			return go == null ? null : go.GetComponent<Text>().text;
+		}
+
+		/// <summary>Opens slot 1 unless it is open, with no popups waiting to show at the end of a spin.</summary>
+		static void OpenSlot ()
+		{
+			Assert.True(TestClient.WaitFor(() => GameObject.Find("TrackItem_1") != null, 30f));
+			if (GameObject.Find("SlotBars") == null || !Client.SlotsService.IsPlayingSlot)
+			{
+				// The lobby's popups are closed first: a popup over the loader would be the screen the slot bars close.
+				Client.Popups.Reset();
+				while (Client.Screens.CurrentScreen is QHSPopupViewController || Client.Screens.CurrentScreen is QHSDailyBonusController)
+				{
+					Client.Screens.StartCoroutine(Client.Screens.CloseScreen(Client.Screens.CurrentScreen));
+					TestClient.Host.Frame();
+				}
+				Client.SlotsService.StartCoroutine(Client.SlotsService.StartSlot(1));
+			}
+			Assert.True(TestClient.WaitFor(() => GameObject.Find("SlotBars/BottomBar/Spin") != null && Client.SlotsService.IsPlayingSlot, 30f), "the slot bars show");
+			Assert.True(TestClient.WaitFor(() => Slot.SpinState == ISGSlotGameInterfaceSpinState.Idle, 30f));
+			Client.Popups.Reset();
+		}
+
+		static void ClickSpin ()
+		{
+			TestClient.Host.Click("SlotBars/BottomBar/Spin");
+		}
+
+		[Fact]
+		public void StartSlotDownloadsTheBundleLoadsTheGameAndShowsTheSlotBars ()
+		{
+			OpenSlot();
+
+			Assert.True(SGSlotGameDefinitions.Instance[1].IsCached);
+			Assert.Equal(1, TestClient.Server.Downloads.Served("RebelWild.unity3d"));
+			Assert.Equal(1, Client.SlotsService.CurrentPlayingSlotModel.Id);
+			Assert.True(TestClient.WaitFor(() => TextAt("SlotBars/BottomBar/Lines") == "Lines 40", 5f));
+			Assert.True(TestClient.WaitFor(() => TextAt("SlotBars/TopBar/Bankroll") == (Player.Credits / 100).ToString("#,##0"), 5f));
+		}
+
+		[Fact]
+		public void ASpinFromTheSlotBarsIsSubmittedAndTheBankrollFollowsTheServer ()
+		{
+			OpenSlot();
+			long spins = Player.Spins;
+
+			ClickSpin();
+
+			Assert.True(TestClient.WaitFor(() => Player.Spins == spins + 1 && Slot.SpinState == ISGSlotGameInterfaceSpinState.Idle, 60f), "the spin is submitted");
+			Assert.Equal(Player.Credits, Client.Account.PlayerInfo.Credits);
+			Assert.Equal(Player.Credits, Slot.Bankroll);
+			Assert.True(GameObject.Find("SlotBars/BottomBar/Spin").GetComponent<Button>().interactable);
+		}
+
+		[Fact]
+		public void ASpinTheBankrollCannotPayOpensTheOutOfCoinsStoreAndSendsNothing ()
+		{
+			OpenSlot();
+			long credits = Player.Credits;
+			long spins = Player.Spins;
+			Player.Credits = 1;
+			Client.Account.PlayerInfo.Credits = 1;
+			try
+			{
+				ClickSpin();
+
+				Assert.True(TestClient.WaitFor(() => GameObject.Find("Canvas/ThreeItemsOutOfCoinsStore") != null, 20f), "the out-of-coins store shows");
+				Assert.Equal(spins, Player.Spins);
+				Assert.Equal(ISGSlotGameInterfaceSpinState.Idle, Slot.SpinState);
+			}
+			finally
+			{
+				Player.Credits = credits;
+				Client.Account.PlayerInfo.Credits = credits;
+				GameObject store = GameObject.Find("Canvas/ThreeItemsOutOfCoinsStore");
+				if (store != null) Client.Screens.StartCoroutine(Client.Screens.CloseScreen(store.GetComponent<QHSScreenViewController>()));
+				TestClient.WaitFor(() => GameObject.Find("Canvas/ThreeItemsOutOfCoinsStore") == null, 5f);
+				Client.Popups.Reset();
+			}
+		}
+
+		[Fact]
+		public void ASpinTheServerRefusesShowsTheErrorAndTheBankrollReturnsToThePlayersCredits ()
+		{
+			OpenSlot();
+			long credits = Player.Credits;
+			long spins = Player.Spins;
+			Player.Credits = 0;
+			try
+			{
+				ClickSpin();
+
+				Assert.True(TestClient.WaitFor(() => GameObject.Find("Canvas/GenericPopup/Main") != null, 60f), "the error shows");
+				TestClient.Host.Click("Canvas/GenericPopup/Main");
+				Assert.True(TestClient.WaitFor(() => Slot.SpinState == ISGSlotGameInterfaceSpinState.Idle, 20f));
+				Assert.Equal(spins, Player.Spins);
+				Assert.Equal(0, Player.Credits);
+				Assert.Equal(Client.Account.PlayerInfo.Credits, Slot.Bankroll);
+			}
+			finally
+			{
+				Player.Credits = credits;
+			}
+		}
+	}
+}
