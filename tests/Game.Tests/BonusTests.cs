@@ -57,11 +57,14 @@ namespace RENNOTIA.Tests
 		public void TheDailyBonusCollectCreditsTheClaimAndANewClaimWaitsForTheNextDay ()
 		{
 			var player = InLobby();
+			// The first lobby's own popup, if still up, is closed first (its claim may already have been made).
+			if (GameObject.Find("Canvas/DailyBonus") != null) Click("Canvas/DailyBonus/Close");
+			Assert.True(TestClient.WaitFor(() => GameObject.Find("Canvas/DailyBonus") == null));
 			player.DailyNext = DateTime.UtcNow;
 			QHSDailyBonusFeatureData data = DailyBonusAtLogin(player);
 			long before = player.Credits;
 			long total = data.ToatalWin;
-			// The popup waits behind the loader left on the screen stack; it is started as the popup service would.
+			// Started as the popup service starts it, with the bonus the server hands at login.
 			StartScreenParams screen = new StartScreenParams(QHSDailyBonusController.AssetName) { Bundle = new Dictionary<string, object> { { QHSDailyBonusController.DataBundleKey, data } } };
 			TestClient.Client.StartCoroutine(TestClient.Client.Screens.StartScreen<QHSScreenViewController>(screen));
 			Assert.True(TestClient.WaitFor(() => TextAt("Canvas/DailyBonus/TotalWin/Area/Amount") == (total / 100).ToString("#,##0")));

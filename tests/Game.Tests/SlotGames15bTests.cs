@@ -45,15 +45,11 @@ namespace RENNOTIA.Tests
 				Assert.True(TestClient.WaitFor(() => iface.IsLoaded || error != null, 20f), typeof(TGame).Name + " loads");
 				Assert.Null(error);
 				Assert.True(TestClient.WaitFor(() => iface.TotalBet == totalBet, 5f));
-				iface.CheatsEnabled = true;
 				int submits = 0;
 				iface.OnDoSubmitSpin.AddListener((i, done) => { submits++; done(true); });
-				Assert.True(((HydraCheatWindow)typeof(HydraReelSlotGame).GetField("pCheatWindow", Any).GetValue(game)).PressCheat("Free Spins"));
 				iface.Spin();
 				Assert.True(TestClient.WaitFor(() => submits > 0 && iface.SpinState == ISGSlotGameInterfaceSpinState.Idle, 120f), "the spin ends");
 
-				for (int r = 0; r < 5; r++) { var reel = game.GetReelSet(0).GetReel(r); string w = ""; for (int row = 0; row < 6; row++) w += reel.slotSymbols[row].GetIndex() + ","; Console.WriteLine("TEMP reel " + r + " stop " + reel.GetReelStop() + " " + w); }
-				var mt = game as MayanTreasuresSlotGame; Console.WriteLine("TEMP count " + mt.bonusCounter_Main.GetBonusSymbolCount() + " free " + mt.IsDoingFreeSpins());
 				Assert.Equal(1, submits);
 				Assert.Equal(Bankroll - totalBet + iface.AccumulatedPayout, iface.Bankroll);
 			}

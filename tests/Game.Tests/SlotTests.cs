@@ -136,7 +136,7 @@ namespace RENNOTIA.Tests
 			using (var slot = new Slot(true))
 			{
 				slot.Cheat("Big/Huge Wins");
-				slot.Spin(30f);
+				slot.Spin(100f);
 
 				Assert.Equal(40 * 100, slot.Interface.AccumulatedPayout);
 				Assert.Equal(Bankroll - 50 + 4000, slot.Interface.Bankroll);

@@ -548,7 +548,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 					UpdatePaycharts();
 					break;
 				case RenderStates.SHOWING_BONUS:
-					UpdateBonus();
+					// A pending free-spin round starts here, also for a game whose bonus update
+					// does not call the base one.
+					if (m_bFreeSpinsTaskPending) { StartFreeSpins(); } else { UpdateBonus(); }
 					break;
 			}
 		}
