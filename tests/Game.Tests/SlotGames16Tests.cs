@@ -49,7 +49,7 @@ namespace RENNOTIA.Tests
 				int submits = 0;
 				iface.OnDoSubmitSpin.AddListener((i, done) => { submits++; done(true); });
 				iface.Spin();
-				Assert.True(TestClient.WaitFor(() => submits > 0 && iface.SpinState == ISGSlotGameInterfaceSpinState.Idle, 120f), "the spin ends");
+				Assert.True(TestClient.WaitForFast(() => submits > 0 && iface.SpinState == ISGSlotGameInterfaceSpinState.Idle, 120f), "the spin ends");
 
 				Assert.Equal(1, submits);
 				Assert.Equal(Bankroll - totalBet + iface.AccumulatedPayout, iface.Bankroll);

@@ -85,7 +85,7 @@ namespace RENNOTIA.Tests
 			{
 				int submits = Submits;
 				Interface.Spin();
-				Assert.True(TestClient.WaitFor(() => Submits > submits && Interface.SpinState == ISGSlotGameInterfaceSpinState.Idle, seconds), "the spin ends");
+				Assert.True(TestClient.WaitForFast(() => Submits > submits && Interface.SpinState == ISGSlotGameInterfaceSpinState.Idle, seconds), "the spin ends");
 			}
 
 			public void Dispose ()

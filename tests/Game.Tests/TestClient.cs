@@ -63,6 +63,20 @@ namespace RENNOTIA.Tests
 			lock (Log) return Log.Exists(line => line.Contains(text));
 		}
 
+		/// <summary>Runs the frames with the game's time twenty times faster (a slot's count-ups and celebrations) until the condition holds.</summary>
+		public static bool WaitForFast (Func<bool> condition, float seconds)
+		{
+			Time.timeScale = 20f;
+			try
+			{
+				return WaitFor(condition, seconds);
+			}
+			finally
+			{
+				Time.timeScale = 1f;
+			}
+		}
+
 		/// <summary>Runs the frames until the condition holds or the time is up.</summary>
 		public static bool WaitFor (Func<bool> condition, float seconds = 20f)
 		{
