@@ -1,3 +1,4 @@
+using System;
 using RENNOTIA.Client.QHS;
 using RENNOTIA.Foundation.Slot;
 using UnityEngine;
@@ -9,7 +10,7 @@ namespace RENNOTIA.Tests
 	/// <summary>
 	/// RebelWild opened from the lobby through the slot service, played from the slot bars against the server stand-in.
 	/// </summary>
-	public class SlotLobbyTests
+	public class SlotLobbyTests : IDisposable
 	{
 		static QHSClient Client { get { return TestClient.Client; } }
 
@@ -31,7 +32,7 @@ namespace RENNOTIA.Tests
 			{
 				// The lobby's popups are closed first: a popup over the loader would be the screen the slot bars close.
 				Client.Popups.Reset();
-				while (Client.Screens.CurrentScreen is QHSPopupViewController || Client.Screens.CurrentScreen is QHSDailyBonusController)
+				while (Client.Screens.CurrentScreen != null && !(Client.Screens.CurrentScreen is QHSLobbyController))
 				{
 					Client.Screens.StartCoroutine(Client.Screens.CloseScreen(Client.Screens.CurrentScreen));
 					TestClient.Host.Frame();
@@ -41,6 +42,25 @@ namespace RENNOTIA.Tests
 			Assert.True(TestClient.WaitFor(() => GameObject.Find("SlotBars/BottomBar/Spin") != null && Client.SlotsService.IsPlayingSlot, 30f), "the slot bars show");
 			Assert.True(TestClient.WaitFor(() => Slot.SpinState == ISGSlotGameInterfaceSpinState.Idle, 30f));
 			Client.Popups.Reset();
+		}
+
+		/// <summary>Closes the out-of-coins store if it shows, and the popups waiting behind it.</summary>
+		static void CloseStore ()
+		{
+			Client.Popups.Reset();
+			GameObject store = GameObject.Find("Canvas/ThreeItemsOutOfCoinsStore");
+			if (store != null) Client.Screens.StartCoroutine(Client.Screens.CloseScreen(store.GetComponent<QHSScreenViewController>()));
+			TestClient.WaitFor(() => GameObject.Find("Canvas/ThreeItemsOutOfCoinsStore") == null, 5f);
+		}
+
+		/// <summary>Back to the lobby from the slot bars, for the tests that share the client.</summary>
+		public void Dispose ()
+		{
+			if (GameObject.Find("SlotBars/TopBar/Back") == null) return;
+			TestClient.WaitFor(() => Slot.SpinState == ISGSlotGameInterfaceSpinState.Idle, 20f);
+			TestClient.Host.Click("SlotBars/TopBar/Back");
+			Assert.True(TestClient.WaitFor(() => GameObject.Find("Lobby/TopBar/Credits") != null && GameObject.Find("SlotBars") == null, 20f), "back in the lobby");
+			Assert.False(Client.SlotsService.IsPlayingSlot);
 		}
 
 		static void ClickSpin ()
@@ -94,10 +114,7 @@ namespace RENNOTIA.Tests
 			{
 				Player.Credits = credits;
 				Client.Account.PlayerInfo.Credits = credits;
-				GameObject store = GameObject.Find("Canvas/ThreeItemsOutOfCoinsStore");
-				if (store != null) Client.Screens.StartCoroutine(Client.Screens.CloseScreen(store.GetComponent<QHSScreenViewController>()));
-				TestClient.WaitFor(() => GameObject.Find("Canvas/ThreeItemsOutOfCoinsStore") == null, 5f);
-				Client.Popups.Reset();
+				CloseStore();
 			}
 		}
 
@@ -112,8 +129,10 @@ namespace RENNOTIA.Tests
 			{
 				ClickSpin();
 
-				Assert.True(TestClient.WaitFor(() => GameObject.Find("Canvas/GenericPopup/Main") != null, 60f), "the error shows");
-				TestClient.Host.Click("Canvas/GenericPopup/Main");
+				Assert.True(TestClient.WaitFor(() => GameObject.Find("Canvas/SystemPopup/Main") != null, 60f), "the error shows");
+				TestClient.Host.Click("Canvas/SystemPopup/Main");
+				TestClient.WaitFor(() => GameObject.Find("Canvas/ThreeItemsOutOfCoinsStore") != null, 2f);
+				CloseStore();
 				Assert.True(TestClient.WaitFor(() => Slot.SpinState == ISGSlotGameInterfaceSpinState.Idle, 20f));
 				Assert.Equal(spins, Player.Spins);
 				Assert.Equal(0, Player.Credits);
@@ -122,6 +141,7 @@ namespace RENNOTIA.Tests
 			finally
 			{
 				Player.Credits = credits;
+				Client.Account.PlayerInfo.Credits = credits;
 			}
 		}
 	}
