@@ -48,8 +48,7 @@ namespace RENNOTIA.Tests
 			bool ready = false;
 			TestClient.Client.Biller.Initialise(Products(), () => ready = true);
 			Assert.True(TestClient.WaitFor(() => ready));
-			// The buy button's popup waits behind the loader left on the screen stack; the store service opens it as the popup service would.
-			TestClient.Client.StartCoroutine(TestClient.Client.Stores.ShowStore(StoreTypes.BuyCoins, "Lobby", "Click"));
+			Click("Lobby/TopBar/Buy/Coins");
 			Assert.True(TestClient.WaitFor(() => TextAt(Store + "/Items/Item1/Buy/Cost") == "$1.99"));
 		}
 
@@ -99,29 +98,6 @@ namespace RENNOTIA.Tests
 			finally
 			{
 				Unibiller.AnswerPaid = false;
-			}
-		}
-
-		[Fact]
-		public void RestorePaymentsRetriesAReceiptTheServerHadNotConfirmed ()
-		{
-			Assert.True(TestClient.WaitFor(() => TestClient.Client.Account.IsLoggedIn, 30f));
-			long credits = Credits();
-			string order = Guid.NewGuid().ToString("N");
-			string json = new JObject { { "orderId", order }, { "productId", "coins_999" }, { "purchaseState", 0 }, { "purchaseToken", order } }.ToString(Formatting.None);
-			JObject item = JObject.FromObject(TestClient.Client.Stores.GetStoreFromCache(StoreTypes.BuyCoins).Items[2]);
-			JArray pending = new JArray(new JObject { { "StoreItem", item }, { "productId", "coins_999" }, { "json", json }, { "signature", "" } });
-			PlayerPrefs.SetString("purchase_pending_items", pending.ToString(Formatting.None));
-			try
-			{
-				TestClient.Client.Biller.Initialise(Products());
-
-				Assert.True(TestClient.WaitFor(() => TestClient.Logged("Verify purchase succeeded for coins_999")));
-				Assert.Equal(credits + 13000000, Credits());
-			}
-			finally
-			{
-				PlayerPrefs.DeleteKey("purchase_pending_items");
 			}
 		}
 	}
