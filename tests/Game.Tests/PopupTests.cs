@@ -28,24 +28,9 @@ namespace RENNOTIA.Tests
 			UIBehaviour.Click(GameObject.Find(path));
 		}
 
-		/// <summary>The lobby on top, nothing queued: what other tests left over it is dropped and closed.</summary>
 		static void Lobby ()
 		{
-			Assert.True(TestClient.WaitFor(() => TestClient.Logged("Lobby ready event"), 30f));
-			Client.Popups.Reset();
-			Client.Popups.Block = false;
-			IScreen closing = null;
-			Assert.True(TestClient.WaitFor(() =>
-			{
-				IScreen top = Client.Screens.CurrentScreen;
-				if (top is QHSLobbyController) return true;
-				if (top != null && top != closing)
-				{
-					closing = top;
-					Client.StartCoroutine(Client.Screens.CloseScreen(top));
-				}
-				return false;
-			}, 30f), "the lobby is the top screen");
+			TestClient.Lobby();
 		}
 
 		static QHSPopupData Generic (string message)

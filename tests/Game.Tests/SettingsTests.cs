@@ -18,7 +18,7 @@ namespace RENNOTIA.Tests
 	{
 		static void InLobby ()
 		{
-			Assert.True(TestClient.WaitFor(() => GameObject.Find("TrackItem_1") != null && TestClient.Client.Account.IsLoggedIn, 30f));
+			TestClient.Lobby();
 		}
 
 		static bool Sent (string eventName)

@@ -44,7 +44,7 @@ namespace RENNOTIA.Tests
 		/// <summary>In the lobby with billing started on the server's products, the coin store open.</summary>
 		static void OpenStore ()
 		{
-			Assert.True(TestClient.WaitFor(() => GameObject.Find("Lobby/TopBar/Buy/Coins") != null, 30f));
+			TestClient.Lobby();
 			bool ready = false;
 			TestClient.Client.Biller.Initialise(Products(), () => ready = true);
 			Assert.True(TestClient.WaitFor(() => ready));

@@ -63,6 +63,26 @@ namespace RENNOTIA.Tests
 			lock (Log) return Log.Exists(line => line.Contains(text));
 		}
 
+		/// <summary>The lobby on top, nothing queued: what other tests left over it is dropped and closed.</summary>
+		public static void Lobby ()
+		{
+			Assert.True(WaitFor(() => Logged("Lobby ready event"), 30f));
+			Client.Popups.Reset();
+			Client.Popups.Block = false;
+			IScreen closing = null;
+			Assert.True(WaitFor(() =>
+			{
+				IScreen top = Client.Screens.CurrentScreen;
+				if (top is QHSLobbyController) return true;
+				if (top != null && top != closing)
+				{
+					closing = top;
+					Client.StartCoroutine(Client.Screens.CloseScreen(top));
+				}
+				return false;
+			}, 30f), "the lobby is the top screen");
+		}
+
 		/// <summary>Runs the frames with the game's time twenty times faster (a slot's count-ups and celebrations) until the condition holds.</summary>
 		public static bool WaitForFast (Func<bool> condition, float seconds)
 		{
