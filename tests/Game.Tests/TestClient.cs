@@ -1,13 +1,16 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using RENNOTIA.Client.QHS;
 using RENNOTIA.Player;
 using RENNOTIA.Server;
 using UnityEngine;
 using Xunit;
+using Xunit.Abstractions;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
+[assembly: TestCollectionOrderer("RENNOTIA.Tests.TestClient+InOrder", "Game.Tests")]
 
 namespace RENNOTIA.Tests
 {
@@ -81,6 +84,17 @@ namespace RENNOTIA.Tests
 				}
 				return false;
 			}, 30f), "the lobby is the top screen");
+		}
+
+		/// <summary>The test classes share one client, so they run in a fixed order: one where each leaves the client as the next expects it.</summary>
+		public class InOrder : ITestCollectionOrderer
+		{
+			static readonly string[] Order = { "SlotGames16Tests", "PopupTests", "SlotTests", "SlotGames15Tests", "MissionsTests", "SdkTests", "SlotGames17Tests", "StartTests", "SocialTests", "SettingsTests", "LobbyTests", "SlotLobbyTests", "BonusTests", "SlotGames15bTests", "ServerTests" };
+
+			public IEnumerable<ITestCollection> OrderTestCollections (IEnumerable<ITestCollection> collections)
+			{
+				return collections.OrderBy(c => { int i = Array.IndexOf(Order, c.DisplayName.Substring(c.DisplayName.LastIndexOf('.') + 1)); return i < 0 ? Order.Length : i; }).ThenBy(c => c.DisplayName);
+			}
 		}
 
 		/// <summary>Runs the frames with the game's time twenty times faster (a slot's count-ups and celebrations) until the condition holds.</summary>
