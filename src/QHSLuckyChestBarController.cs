@@ -111,6 +111,8 @@ public class QHSLuckyChestBarController : QHSViewController
 
     private void OnEnable()
     {
+        Add<QHSUpdateLuckyChestMissionEvent>(OnMissionUpdateEvent);
+        Add<QHSUpdateLuckyChestOpenTooltipEvent>(OnTooltipUpdateEvent);
         anim.SetTrigger("DirectlyIdle");
         isInit = true;
 
@@ -136,6 +138,7 @@ public class QHSLuckyChestBarController : QHSViewController
     void Init()
     {
         Log(string.Format("{0} Init", LOG_TAG));
+        currentMissionData = Client.Get<QHSMissionsAndRewardsService>().GetCurrentLuckyChestMission();
 
         MissionManage();
     }
@@ -195,8 +198,8 @@ public class QHSLuckyChestBarController : QHSViewController
 
     void MissionManage()
     {
-        // Reads currentMissionData without a check, so mission data must be set before Init or an
-        // update runs.
+        // Reads currentMissionData without a check, so the service must hold a mission before Init
+        // runs.
         Log(string.Format("{0} MissionManage Status {1}", LOG_TAG, currentMissionData.Status));
     
         // Wires texts and tooltip listeners first; the completed branch then strips the tooltip
@@ -553,6 +556,7 @@ public class QHSLuckyChestBarController : QHSViewController
     public void ClaimRewards()
     {
         Log(string.Format("{0} ClaimRewards", LOG_TAG));
+        Client.Get<QHSMissionsAndRewardsService>().ClaimLuckyChestRewards();
     }
 
     #endregion

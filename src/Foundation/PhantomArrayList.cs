@@ -7,6 +7,37 @@ namespace RENNOTIA.Foundation
 	/// </summary>
 	public class PhantomArrayList<T> : List<T>
 	{
+		public PhantomArrayList()
+		{
+		}
+
+		public PhantomArrayList(int capacity) : base(capacity)
+		{
+		}
+
+		/// <summary>
+		/// Takes the first item off the list.
+		/// </summary>
+		public T PopFront()
+		{
+			T item = this[0];
+			RemoveAt(0);
+			return item;
+		}
+
+		/// <summary>
+		/// Puts the items in a random order.
+		/// </summary>
+		public void Shuffle()
+		{
+			for (int i = Count - 1; i > 0; i--)
+			{
+				int j = UnityEngine.Random.Range(0, i + 1);
+				T item = this[i];
+				this[i] = this[j];
+				this[j] = item;
+			}
+		}
 		public T At(int index)
 		{
 			return this[index];

@@ -26,6 +26,14 @@ namespace RENNOTIA.Foundation
 			return clone;
 		}
 
+		/// <summary>
+		/// Whether the composition starts over when it ends.
+		/// </summary>
+		public void SetLoopFlag(bool loops)
+		{
+			bLoops = loops;
+		}
+
 		public void CreateRelativeClipRect(PhantomRect clipRect)
 		{
 		}

@@ -20,6 +20,18 @@ namespace RENNOTIA.Foundation
 			pTileMap = tileMap;
 		}
 
+		public AnimatingTileMap(PhantomTileMap tileMap, PhantomTileMap flippedTileMap, int firstFrame, int lastFrame, int startFrame, float fps, bool loops)
+		{
+			pTileMap = tileMap;
+			bLoops   = loops;
+		}
+
+		public AnimatingTileMap(PhantomTileMap tileMap, int firstFrame, int lastFrame, float fps, bool loops)
+		{
+			pTileMap = tileMap;
+			bLoops   = loops;
+		}
+
 		public void StartAnimating()
 		{
 		}

@@ -11,5 +11,10 @@ namespace RENNOTIA.Foundation
 			x = xIn;
 			y = yIn;
 		}
+
+		public PhantomPoint Clone()
+		{
+			return new PhantomPoint(x, y);
+		}
 	}
 }

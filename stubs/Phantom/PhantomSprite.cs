@@ -23,6 +23,7 @@ namespace RENNOTIA.Foundation
 		float  m_drawWithinWidth;
 		float  m_rotation;
 		AnimatingTileMap         m_animation;
+		PhantomTileMap           m_tileMap;
 		NewPhantomParticleSystem m_particles;
 		PhantomTexture           m_texture;
 		PhantomFont              m_font;
@@ -64,6 +65,43 @@ namespace RENNOTIA.Foundation
 		public void CreateFromPhantomTexture(PhantomTexture texture)
 		{
 			m_texture = texture;
+		}
+
+		/// <summary>
+		/// A sprite showing the tiles of the map, one at a time.
+		/// </summary>
+		public void CreateFromTileMap(PhantomTileMap tileMap)
+		{
+			m_tileMap = tileMap;
+		}
+
+		public int GetNumberOfTiles()
+		{
+			return m_tileMap != null ? m_tileMap.GetNumFrames() : 0;
+		}
+
+		/// <summary>
+		/// Plays the tiles from first to last at the rate, starting at the given time (blank, it
+		/// lasts no time).
+		/// </summary>
+		public void QueueTileMapAnimation(float fTime, int iFirstTile, int iLastTile, float fFps)
+		{
+			Queue(fTime, 0f, null);
+		}
+
+		public void SetXScale(float fScale)
+		{
+		}
+
+		/// <summary>
+		/// The size (screen units) the sprite is drawn at.
+		/// </summary>
+		public void SetDesiredDimensions(float fWidth, float fHeight)
+		{
+		}
+
+		public void SetYScale(float fScale)
+		{
 		}
 
 		public void CreateFromText(string text, PhantomFont font)

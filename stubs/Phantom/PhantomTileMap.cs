@@ -9,5 +9,10 @@ namespace RENNOTIA.Foundation
 		{
 			m_tileNames = tileNames;
 		}
+
+		public int GetNumFrames()
+		{
+			return m_tileNames.Length;
+		}
 	}
 }

@@ -933,7 +933,7 @@ namespace RENNOTIA.Server
 			foreach (KeyValuePair<int, long> entry in m_scores.OrderByDescending(x => x.Value).ToList())
 			{
 				Player p = m_players[entry.Key];
-				p.TournamentPrize = position < table.Count ? (long)(pool * (double)table[position]) : 0;
+				p.TournamentPrize = position < table.Count ? (long)(pool * (double)table[position] / 100) : 0;
 				p.TournamentResult = new JObject
 				{
 					{ "id", m_tournamentId }, { "completed", true }, { "players", players.DeepClone() }, { "leaders", leaders.DeepClone() },

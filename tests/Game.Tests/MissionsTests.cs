@@ -24,6 +24,7 @@ namespace RENNOTIA.Tests
 		public void Dispose ()
 		{
 			TestClient.Client.Remove<QHSUpdateLuckyChestMissionEvent>(OnMission);
+			TestClient.Lobby();
 		}
 
 		static IQHSMissionsAndRewardsService Service

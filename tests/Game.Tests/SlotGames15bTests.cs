@@ -71,5 +71,13 @@ namespace RENNOTIA.Tests
 		{
 			Spin<MayanTreasuresSlotGame, HDSlotMayanTreasuresGameController>(3, 40);
 		}
+
+		[Fact]
+		public void HandOfTheDevilSpinsAndMovesTheCreditsByWonMinusBet ()
+		{
+			// 30 lines and the feature bet of 10 lines, at bet per line 1.
+			Spin<RENNOTIA.Foundation.Slot.Hydra.Velranex.HandOfTheDevil.HandOfTheDevilSlotGame,
+				RENNOTIA.Foundation.Slot.Hydra.Velranex.HandOfTheDevil.HDSlotHandOfTheDevilGameController>(4, 40);
+		}
 	}
 }

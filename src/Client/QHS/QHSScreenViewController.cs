@@ -33,6 +33,7 @@ namespace RENNOTIA.Client.QHS
             // coroutine starts.
             AddtoCanvas();
             IsPaused = false;
+            ScreenData.Bundle = bundle;
             StartCoroutine(OnCreateScreen(bundle));
         }
 

@@ -1,4 +1,4 @@
-// Stand-in for the screen data the popup reads: holds the bundle, empty until something fills it.
+// Stand-in for the screen data the popup reads: holds the bundle of the screen created last.
 using System.Collections.Generic;
 
 namespace RENNOTIA.Client.QHS

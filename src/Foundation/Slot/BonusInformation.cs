@@ -8,6 +8,7 @@ namespace RENNOTIA.Foundation.Slot
 		public int             iUniqueID = -1;
 		public BonusRoundTasks eTaskType = BonusRoundTasks.BONUS;
 		public bool  bNeedToShowTriggeredText;
+		public bool  bNeedToShowFreeSpinsRemainText;
 		public bool  bNeedsToShowPaylineInfo;
 		public bool  bHideHUDItems;
 		public bool  m_bUsePayoutTaskQueue;

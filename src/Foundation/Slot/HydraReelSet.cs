@@ -42,6 +42,8 @@ namespace RENNOTIA.Foundation.Slot
 		protected bool bCalculatingFreeSpinWinOffset;
 		protected bool bShouldStopAnimationsWhenCyclingPaylines;
 		protected string sEncouragementMessage;
+		protected bool bMessageTextDisabled;
+		protected PhantomTexture pTexture_ReelFrame;
 
 		public HydraReelSet()
 		{
@@ -231,6 +233,48 @@ namespace RENNOTIA.Foundation.Slot
 				if (GetSymbolImageIndex(iReel, row) == iSymbolIndex) { return row; }
 			}
 			return -1;
+		}
+
+		/// <summary>
+		/// How many of the reels' rows show the symbol: the visible rows, or the whole window.
+		/// </summary>
+		public int GetTotalNumberOfSymbolsOnReels(int iSymbolIndex, bool bVisibleRowsOnly)
+		{
+			int count = 0;
+			for (int reel = 0; reel < pListReels.Size(); reel++)
+			{
+				int first = bVisibleRowsOnly ? 1 : 0;
+				int last  = bVisibleRowsOnly ? GetNumberOfVisibleRowsForReel(reel) : pListReels[reel].slotSymbols.Length - 1;
+				for (int row = first; row <= last; row++)
+				{
+					if (GetSymbolImageIndex(reel, row) == iSymbolIndex) { count++; }
+				}
+			}
+			return count;
+		}
+
+		/// <summary>
+		/// The symbol index the reel's strip has at the window's row.
+		/// </summary>
+		public int GetSymbolImageIndexOffReelStrip(int iReel, int iRow)
+		{
+			return pListReels[iReel].GetSymbolIndexOffReelStrip(iRow);
+		}
+
+		/// <summary>
+		/// The set shows no message text.
+		/// </summary>
+		public void DisableMessageText()
+		{
+			bMessageTextDisabled = true;
+		}
+
+		/// <summary>
+		/// The frame drawn around the reels.
+		/// </summary>
+		public void AttachReelFrameTexture(PhantomTexture texture)
+		{
+			pTexture_ReelFrame = texture;
 		}
 
 		public int GetNumberOfVisibleRowsForReel(int iReel)

@@ -184,6 +184,19 @@ namespace RENNOTIA.Foundation.Slot
 			return slotSymbols[row];
 		}
 
+		public HydraSymbol GetHydraSymbolOnRow(int row)
+		{
+			return GetSymbol(row);
+		}
+
+		/// <summary>
+		/// The symbol index the strip has at the window's row (whatever symbol is shown there).
+		/// </summary>
+		public int GetSymbolIndexOffReelStrip(int row)
+		{
+			return reelProbs[(iReelStop + row - 1 + reelProbs.Length) % reelProbs.Length];
+		}
+
 		public void SetSymbolType(int row, int symbolIndex)
 		{
 			slotSymbols[row] = pListSymbols[symbolIndex];
@@ -248,6 +261,14 @@ namespace RENNOTIA.Foundation.Slot
 		public void StopAt(float fTime)
 		{
 			if (bSpinning) { fStopTime = fTime; }
+		}
+
+		/// <summary>
+		/// The reel lands after the delay (ms).
+		/// </summary>
+		public void Stop(float fDelay)
+		{
+			StopAt(PhantomUtil.PhantomGetTimeMS() + fDelay);
 		}
 
 		public bool IsSpinning()

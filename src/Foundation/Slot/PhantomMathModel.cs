@@ -69,6 +69,23 @@ namespace RENNOTIA.Foundation.Slot
 		{
 		}
 
+		/// <summary>
+		/// The symbol a clump entry of the set's strips becomes for the coming spin; a model without
+		/// clumps keeps the entry.
+		/// </summary>
+		protected virtual int GetClumpSymbol(int iClumpIndex, int iSetID)
+		{
+			return iClumpIndex;
+		}
+
+		/// <summary>
+		/// Draws again what the set's clump becomes, and returns it; a model without clumps keeps it.
+		/// </summary>
+		public virtual int ChangeClumpSymbols(int iSetID, int iClumpIndex)
+		{
+			return iClumpIndex;
+		}
+
 		public int[][] GetReelProbsForSet(int iReelSetId)
 		{
 			return iReelProbs[iReelSetId];

@@ -1,7 +1,8 @@
 namespace RENNOTIA.Foundation.Slot.Hydra
 {
 	/// <summary>
-	/// The assets every Hydra game shares: the payline art and the button sounds.
+	/// The assets every Hydra game shares: the payline art, the button sounds and the payline
+	/// documents the games take from the shared bundle.
 	/// </summary>
 	public class HydraBaseAssetMap : AssetMap
 	{
@@ -18,6 +19,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 			base.InitAssetConfigs();
 			AssetConfig assetConfig = new AssetConfig("HydraBase.unity3d");
 			assetConfig.AddFileToLoad(new AssetData("SND_ButtonClick", "ButtonClick", AssetType.Audio));
+			assetConfig.AddFileToLoad(new AssetData("HandOfTheDevil_30_PaylineConfig", AssetType.Text));
 			assetConfigs.Add(assetConfig);
 		}
 

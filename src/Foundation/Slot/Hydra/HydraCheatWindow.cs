@@ -11,6 +11,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		protected HydraReelSlotGame pGame;
 		protected PhantomArrayList<HydraPhantomButton> pListButtons = new PhantomArrayList<HydraPhantomButton>();
 		protected PhantomArrayList<bool> pListButtonInFreeSpins = new PhantomArrayList<bool>();
+		protected System.Collections.Generic.Dictionary<int, bool> pListButtonOn = new System.Collections.Generic.Dictionary<int, bool>();
 		protected int[][][] iFreeSpinCheatStops;
 
 		public HydraCheatWindow(HydraReelSlotGame game)
@@ -31,6 +32,22 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		{
 			pListButtons.Add(new HydraPhantomButton(label, handler));
 			pListButtonInFreeSpins.Add(bInFreeSpins);
+		}
+
+		/// <summary>
+		/// A cheat of the base game.
+		/// </summary>
+		public void AddCustomCheat(string label, HydraPhantomButton.HandleButtonEvent handler)
+		{
+			AddCustomCheat(label, handler, false);
+		}
+
+		/// <summary>
+		/// Shows the cheat button at the index as on or off.
+		/// </summary>
+		public void SetCheatTextColor(int iButton, bool bOn)
+		{
+			pListButtonOn[iButton] = bOn;
 		}
 
 		/// <summary>

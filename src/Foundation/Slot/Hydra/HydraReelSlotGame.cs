@@ -36,6 +36,23 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		/// The screen rects every game has (the nudging meter box first); a game may replace them.
 		/// </summary>
 		protected PhantomArrayList<PhantomRect> pList_HydraBaseCoords = new PhantomArrayList<PhantomRect>();
+		/// <summary>
+		/// The screen rects of the paycharts (four); a game may replace them.
+		/// </summary>
+		protected PhantomArrayList<PhantomRect> pList_HydraPaychartCoords = new PhantomArrayList<PhantomRect>();
+		/// <summary>
+		/// Per symbol index, the rank the game gives its symbol (-1: none).
+		/// </summary>
+		protected int[] iSymbolRank;
+		protected HydraPaylineRenderer paylineRenderer;
+		/// <summary>
+		/// The box darkening the reels under a bonus's presentation.
+		/// </summary>
+		protected PhantomSprite pSprite_BlackBox = new PhantomSprite();
+		/// <summary>
+		/// The borders around the reel plate.
+		/// </summary>
+		protected PhantomSprite[] pSprites_ReelPlateBorders = new PhantomSprite[4];
 		protected int m_iNumberOfPaycharts;
 		protected PhantomTexture reelPlateDrawable;
 		protected PhantomTexture freeSpinReelPlateDrawable;
@@ -75,6 +92,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		/// </summary>
 		protected long  m_i64WinAmount;
 		protected long  m_i64FreeSpinWinAmount;
+		/// <summary>
+		/// What the bonus round running has won; it is paid with the round's line when the round ends.
+		/// </summary>
+		protected long  m_i64BonusWinAmount;
 		protected long  iFreeSpinWinOffset;
 		protected int   m_iNumberOfFreeSpins;
 		protected int   m_iFreeSpinsPlayed;
@@ -148,6 +169,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 			InitPaylineConfigData();
 			InitPaylineRenderer();
 			InitCoords();
+			InitSymbolRanks();
 			InitSymbolLists();
 			InitReelSets();
 			InitPostAssetVariables();
@@ -196,12 +218,28 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		protected virtual void InitCoords()
 		{
 			InitBaseGameCoords();
+			InitPaychartCoords();
 		}
 
 		protected virtual void InitBaseGameCoords()
 		{
 			pList_HydraBaseCoords.Clear();
 			pList_HydraBaseCoords.Add(new PhantomRect());
+		}
+
+		protected virtual void InitPaychartCoords()
+		{
+			pList_HydraPaychartCoords.Clear();
+			for (int i = 0; i < 4; i++) { pList_HydraPaychartCoords.Add(new PhantomRect()); }
+		}
+
+		/// <summary>
+		/// No symbol has a rank until the game gives it one.
+		/// </summary>
+		protected virtual void InitSymbolRanks()
+		{
+			iSymbolRank = new int[32];
+			for (int i = 0; i < iSymbolRank.Length; i++) { iSymbolRank[i] = -1; }
 		}
 
 		public virtual void InitPhantomTextures()
@@ -320,6 +358,33 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		public HydraReelSet GetReelSet(int id)
 		{
 			return pListReelSets.At(id);
+		}
+
+		public int GetSymbolImageIndex(int iReelSet, int iReel, int iRow)
+		{
+			return pListReelSets.At(iReelSet).GetSymbolImageIndex(iReel, iRow);
+		}
+
+		public PhantomPoint GetSymbolMidPosition(int iReelSet, int iReel, int iRow)
+		{
+			return pListReelSets.At(iReelSet).GetSymbolMidPosition(iReel, iRow);
+		}
+
+		/// <summary>
+		/// What the reels of the active sets would pay now (without keeping their wins).
+		/// </summary>
+		public long GetDummyTotalWinAmount()
+		{
+			long won = 0;
+			foreach (HydraReelSet set in pListReelSets)
+			{
+				if (!set.IsActive()) { continue; }
+				foreach (WinningLineInfo line in set.GetDummyPaylines(GetTotalBetAmount(DoesScatterIncludeFeatureBet()), m_iBetPerLine, m_bDoingFreeSpins))
+				{
+					won += line.creditsWon;
+				}
+			}
+			return won;
 		}
 
 		/// <summary>
@@ -573,6 +638,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 			RenderSymbolOverlayLayer();
 			RenderPaylineOverlayLayer();
 			RenderGameOverlay();
+			RenderGameLogoAndInfoBanners();
 			pSlotCelebrationManager.DrawMainAreaCelebrations();
 		}
 
@@ -601,6 +667,28 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		{
 			spriteReelPlate.Draw();
 			spriteFreeSpinReelPlate.Draw();
+			foreach (PhantomSprite border in pSprites_ReelPlateBorders)
+			{
+				if (border != null) { border.Draw(); }
+			}
+		}
+
+		/// <summary>
+		/// The rect the reel plate is drawn in (the first of the base rects).
+		/// </summary>
+		protected PhantomRect GetReelPlateDrawRect()
+		{
+			return pList_HydraBaseCoords.At(0);
+		}
+
+		/// <summary>
+		/// The reel plate's border at the index shows the texture, centred on the point.
+		/// </summary>
+		protected void InitBorderSprite(int iIndex, PhantomTexture pTexture, PhantomPoint pPoint_Mid)
+		{
+			pSprites_ReelPlateBorders[iIndex] = new PhantomSprite();
+			pSprites_ReelPlateBorders[iIndex].CreateFromPhantomTexture(pTexture);
+			pSprites_ReelPlateBorders[iIndex].SetMidPosition(pPoint_Mid);
 		}
 
 		public virtual void RenderSymbolsLayer()
@@ -640,6 +728,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		}
 
 		public virtual void RenderGameOverlay()
+		{
+		}
+
+		public virtual void RenderGameLogoAndInfoBanners()
 		{
 		}
 
@@ -817,7 +909,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 			}
 		}
 
-		protected void UpdateSpinningReelsState()
+		public virtual void UpdateSpinningReelsState()
 		{
 			bool spinning = false;
 			foreach (HydraReelSet set in pListReelSets)
@@ -828,6 +920,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 			}
 			if (spinning) { return; }
 			StopStoryboardMusic(250f);
+			PostSpinCleanup();
 			m_pBonusQueue = new PhantomArrayList<BonusInformation>();
 			AddPrePayBonusRoundsToQueue(m_pBonusQueue);
 			CheckPayoutStatus();
@@ -836,6 +929,24 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		public virtual int GetMultiplierForPayout()
 		{
 			return 1;
+		}
+
+		/// <summary>
+		/// The reels have landed; what the spin showed while they spun is cleared.
+		/// </summary>
+		protected virtual void PostSpinCleanup()
+		{
+		}
+
+		/// <summary>
+		/// Adds the scatter wins of the active reel sets to their winning lines.
+		/// </summary>
+		public virtual void SetScatterPayout()
+		{
+			foreach (HydraReelSet set in pListReelSets)
+			{
+				if (set.IsActive()) { set.SetScatterPayout(GetTotalBetAmount(DoesScatterIncludeFeatureBet()), m_iBetPerLine, m_bDoingFreeSpins); }
+			}
 		}
 
 		/// <summary>
@@ -1051,6 +1162,20 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 			get { return m_pBonusQueue; }
 		}
 
+		/// <summary>
+		/// The bonus tasks running, the innermost last (a bonus of a free spin over the free spins' task).
+		/// </summary>
+		protected PhantomArrayList<BonusInformation> m_CurrentBonusStack
+		{
+			get
+			{
+				var stack = new PhantomArrayList<BonusInformation>();
+				if (m_bDoingFreeSpins && m_pFreeSpinsBonus != null && m_pFreeSpinsBonus != m_pCurrentBonus) { stack.Add(m_pFreeSpinsBonus); }
+				if (m_pCurrentBonus != null) { stack.Add(m_pCurrentBonus); }
+				return stack;
+			}
+		}
+
 		protected bool m_DoingFreeSpins
 		{
 			get { return m_bDoingFreeSpins; }
@@ -1108,6 +1233,13 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		{
 			if (m_pCurrentBonus != null && m_pCurrentBonus.eTaskType == BonusRoundTasks.BONUS)
 			{
+				if (m_i64BonusWinAmount > 0)
+				{
+					m_pCurrentBonus.line.winningLineType = WinningLineTypes.BONUS;
+					m_pCurrentBonus.line.creditsWon      = m_i64BonusWinAmount;
+					m_pCurrentBonus.line.text            = GetBonusPaidText(m_i64BonusWinAmount);
+					m_i64BonusWinAmount = 0;
+				}
 				m_eRenderState = RenderStates.SHOWING_REELS;
 				SlotEventDispatcher.Broadcast(new SlotEvent(SlotEventTypes.BONUS_ENDED));
 			}
@@ -1156,12 +1288,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 			m_fStateUpdateTimer = PhantomUtil.PhantomGetTimeMS() + m_pCurrentBonus.fTimeToShowTriggered;
 		}
 
-		protected void UpdateBonusTriggeredState()
+		public virtual void UpdateBonusTriggeredState()
 		{
 			if (PhantomUtil.PhantomGetTimeMS() < m_fStateUpdateTimer) { return; }
 			m_eGameState   = GameStates.DOING_BONUS;
 			m_eRenderState = RenderStates.SHOWING_BONUS;
-			SlotEventDispatcher.Broadcast(new SlotEvent(SlotEventTypes.BONUS_STARTED));
+			SlotEventDispatcher.Broadcast(new SlotEventBonusStarted(GetCurrentBonusID()));
 			InitBonus();
 		}
 

@@ -132,6 +132,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 			fCountupDurations = countupDurations;
 		}
 
+		public void InitBaseSamples(PhantomSample[] startCycleSamples)
+		{
+			InitBaseSamples(startCycleSamples, null);
+		}
+
 		public void InitBaseSamples(PhantomSample[] startCycleSamples, PhantomSample[] endCycleSamples)
 		{
 			pSamples_BaseCounters = startCycleSamples ?? new PhantomSample[0];
@@ -413,6 +418,26 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 
 		public virtual void DrawMainAreaCelebrations()
 		{
+			DrawMainAreaParticleSystems();
+		}
+
+		/// <summary>
+		/// Draws the particle loops of the levels over the reels.
+		/// </summary>
+		protected virtual void DrawMainAreaParticleSystems()
+		{
+			for (int i = 0; i < MAX_CELEBRATION_LEVELS; i++)
+			{
+				if (pSprite_ParticleLoopController[i] != null) { pSprite_ParticleLoopController[i].Draw(); }
+			}
+		}
+
+		/// <summary>
+		/// A slot event for the celebrations: a finished payout ends the count-up's counter loop.
+		/// </summary>
+		protected virtual void HandleSlotEvent(SlotEvent e)
+		{
+			if (e.eventType == SlotEventTypes.FINISHED_PAYOUT) { StopCreditCounterLoop(); }
 		}
 
 		/// <summary>

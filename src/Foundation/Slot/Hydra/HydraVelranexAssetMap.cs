@@ -9,6 +9,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		public NewPhantomParticleSystem pParticle_CoinsAndBills;
 		public NewPhantomParticleSystem pParticle_GlowCoins;
 		public NewPhantomParticleSystem pParticle_GlowCoinsAndGems;
+		/// <summary>
+		/// The screen coordinates of the studio's dashboard and paycharts.
+		/// </summary>
+		public CoordLoader coordLoader_DASH;
 
 		public HydraVelranexAssetMap(Atlas atlas) : base(atlas)
 		{
@@ -32,6 +36,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 			pParticle_CoinsAndBills = GetNewParticleSystem("CoinsAndBills");
 			pParticle_GlowCoins = GetNewParticleSystem("GlowCoins");
 			pParticle_GlowCoinsAndGems = GetNewParticleSystem("GlowCoinsAndGems");
+			coordLoader_DASH = GetCoordLoader("HydraVelranexDashCoords");
 		}
 
 		/// <summary>
@@ -40,6 +45,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		public HydraDashboard CreateDashboard(PhantomTexture pTexture_Background = null, PhantomFont pFont_Meters = null)
 		{
 			return new HydraDashboard();
+		}
+
+		/// <summary>
+		/// The studio's paycharts (the game adds its pages).
+		/// </summary>
+		public HydraPaychart CreatePaychart(PhantomArrayList<PhantomRect> pList_PaychartCoords)
+		{
+			return new HydraPaychart();
 		}
 	}
 }

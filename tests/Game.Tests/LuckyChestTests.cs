@@ -1,0 +1,97 @@
+using System;
+using RENNOTIA.Client;
+using RENNOTIA.Client.QHS;
+using RENNOTIA.Client.QHS.Services;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+using Xunit;
+
+namespace RENNOTIA.Tests
+{
+	/// <summary>
+	/// The lobby's lucky-chest bar (QHSLuckyChestBarController) following a new guest's mission, and its collect.
+	/// </summary>
+	public class LuckyChestTests : IDisposable
+	{
+		const string Bar = "Lobby/LuckyChest";
+
+		QHSMissionData m_mission;
+
+		void OnMission (QHSUpdateLuckyChestMissionEvent e)
+		{
+			m_mission = e.MissionData;
+		}
+
+		public void Dispose ()
+		{
+			TestClient.Client.Remove<QHSUpdateLuckyChestMissionEvent>(OnMission);
+			TestClient.Lobby();
+		}
+
+		static string TextAt (string path)
+		{
+			GameObject go = GameObject.Find(path);
+			return go == null ? null : go.GetComponent<Text>().text;
+		}
+
+		static void Click (string path)
+		{
+			Assert.True(TestClient.WaitFor(() => GameObject.Find(path) != null), path);
+			UIBehaviour.Click(GameObject.Find(path));
+		}
+
+		static bool Triggered (string trigger)
+		{
+			return GameObject.Find(Bar).GetComponent<Animator>().GetBool(trigger);
+		}
+
+		[Fact]
+		public void TheBarFollowsItsMissionFromNewToCompletedAndItsCollectClaimsTheChest ()
+		{
+			TestClient.Lobby();
+			QHSLoginResponse login = null;
+			TestClient.Client.Add<QHSUpdateLuckyChestMissionEvent>(OnMission);
+			TestClient.Client.Account.LoginAsGuest<QHSLoginResponse>(new QHSGuestLoginRequest(Guid.NewGuid().ToString()), r => login = r, null, Analytics.RegistrationSource.None);
+			Assert.True(TestClient.WaitFor(() => login != null), "logged in");
+			TestClient.Lobby();
+			var player = (QHSPlayerInfoData)TestClient.Client.Account.PlayerInfo;
+
+			Assert.Equal(QHSMissionData.MissionStatus.new_mission, m_mission.Status);
+			Assert.Equal("Lucky Chest", TextAt(Bar + "/Tooltip/Title"));
+			Assert.Equal("Spin " + m_mission.TargetValue + " times to open the chest.", TextAt(Bar + "/Tooltip/Message"));
+			Assert.Equal("0%", TextAt(Bar + "/Percent"));
+
+			long lineBet = player.DefaultBet;
+			for (int spins = 1; m_mission.Status != QHSMissionData.MissionStatus.completed; spins++)
+			{
+				QHSSpinResponse spin = null;
+				TestClient.Client.ServerService.Send<QHSSpinResponse>(new QHSSpinRequest(player.ID, 1, lineBet, 0, lineBet, player.TotalLifetimeSpins), null, r => spin = r);
+				Assert.True(TestClient.WaitFor(() => spin != null), "spun");
+				if (spins == 5)
+				{
+					string percent = string.Format("{0:0}%", 500f / m_mission.TargetValue);
+					Assert.True(TestClient.WaitFor(() => TextAt(Bar + "/Percent") == percent), percent);
+				}
+			}
+
+			// The bar fills, then shows its collect.
+			Assert.True(TestClient.WaitFor(() => TextAt(Bar + "/Percent") == "100%" && Triggered("completeEnter")), "the bar shows its collect");
+			long credits = player.Credits;
+			QHSMissionData completed = m_mission;
+
+			Click(Bar + "/Collect");
+			Assert.True(Triggered("completeExit"), "collect clicked");
+			Assert.True(TestClient.WaitFor(() => m_mission != completed), "claimed");
+			Assert.Equal(credits + 50000, player.Credits);
+			Assert.Equal(QHSMissionData.MissionStatus.new_mission, m_mission.Status);
+			Assert.True(m_mission.UpdatedCoolDown > 0);
+
+			// The next chest waits out its cooldown.
+			Assert.True(TestClient.WaitFor(() => TextAt(Bar + "/Tooltip/Title") == "Cooldown Time" && Triggered("cooldownEnter")), "the bar shows its cooldown");
+			Assert.Equal("0%", TextAt(Bar + "/Percent"));
+
+			Assert.IsType<QHSLobbyController>(TestClient.Client.Screens.CurrentScreen);
+		}
+	}
+}

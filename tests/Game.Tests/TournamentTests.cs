@@ -1,0 +1,193 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using Newtonsoft.Json.Linq;
+using RENNOTIA.Client.QHS;
+using RENNOTIA.Foundation.Slot;
+using RENNOTIA.Server;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+namespace RENNOTIA.Tests
+{
+	/// <summary>
+	/// The tournament panel, the tournament win popup, the jackpot bar and the qualifying bet in RebelWild, against the server stand-in.
+	/// </summary>
+	public class TournamentTests : IDisposable
+	{
+		static QHSClient Client { get { return TestClient.Client; } }
+
+		static ISGSlotGameInterface Slot { get { return Client.SlotsService.Interface; } }
+
+		static RENNOTIA.Server.Player Player { get { return TestClient.Server.GetPlayer(Client.Account.PlayerInfo.ID); } }
+
+		static object ServerField (string name)
+		{
+			return typeof(GameServer).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(TestClient.Server);
+		}
+
+		static string TextAt (string path)
+		{
+			GameObject go = GameObject.Find(path);
+			return go == null ? null : go.GetComponent<Text>().text;
+		}
+
+		/// <summary>Starts slot 1 from the lobby (its popups closed first) and waits for the slot bars.</summary>
+		static void StartSlot ()
+		{
+			Assert.True(TestClient.WaitFor(() => GameObject.Find("TrackItem_1") != null, 30f));
+			Client.Popups.Reset();
+			while (Client.Screens.CurrentScreen != null && !(Client.Screens.CurrentScreen is QHSLobbyController))
+			{
+				Client.Screens.StartCoroutine(Client.Screens.CloseScreen(Client.Screens.CurrentScreen));
+				TestClient.Host.Frame();
+			}
+			Client.SlotsService.StartCoroutine(Client.SlotsService.StartSlot(1));
+			Assert.True(TestClient.WaitFor(() => GameObject.Find("SlotBars/BottomBar/Spin") != null && Client.SlotsService.IsPlayingSlot, 30f), "the slot bars show");
+		}
+
+		/// <summary>Slot 1 open, its qualifying-bet popup (queued while the loader was still the current screen, so shown by the next popup pass) closed.</summary>
+		static void OpenSlot ()
+		{
+			if (GameObject.Find("SlotBars") == null || !Client.SlotsService.IsPlayingSlot)
+			{
+				ShowQualifyPopup();
+				TestClient.Host.Click("Canvas/JackpotQualifyPopup_1/Bet1");
+				Assert.True(TestClient.WaitFor(() => GameObject.Find("Canvas/JackpotQualifyPopup_1") == null && !((QHSPopupService)Client.Popups).IsDisplayingPopup(), 10f));
+			}
+			Assert.True(TestClient.WaitFor(() => Slot.SpinState == ISGSlotGameInterfaceSpinState.Idle, 30f));
+		}
+
+		static void ShowQualifyPopup ()
+		{
+			StartSlot();
+			Assert.True(TestClient.WaitFor(() => Client.Screens.CurrentScreen is QHSSlotBarsController, 20f));
+			((QHSPopupService)Client.Popups).OnSpinEnded(Slot);
+			Assert.True(TestClient.WaitFor(() => GameObject.Find("Canvas/JackpotQualifyPopup_1/Bet2") != null, 20f), "the qualifying-bet popup shows");
+		}
+
+		/// <summary>One spin; the popups its end shows (a level up, a new slot) are closed.</summary>
+		static void Spin ()
+		{
+			long spins = Player.Spins;
+			TestClient.Host.Click("SlotBars/BottomBar/Spin");
+			Assert.True(TestClient.WaitForFast(() => Player.Spins == spins + 1 && (Slot.SpinState == ISGSlotGameInterfaceSpinState.Idle || !(Client.Screens.CurrentScreen is QHSSlotBarsController)), 60f), "the spin is submitted");
+			while (TestClient.WaitFor(() => !(Client.Screens.CurrentScreen is QHSSlotBarsController), 2f))
+			{
+				Client.Screens.StartCoroutine(Client.Screens.CloseScreen(Client.Screens.CurrentScreen));
+				TestClient.WaitFor(() => Client.Screens.CurrentScreen is QHSSlotBarsController, 2f);
+			}
+			Assert.True(TestClient.WaitForFast(() => !((QHSPopupService)Client.Popups).IsDisplayingPopup() && Slot.SpinState == ISGSlotGameInterfaceSpinState.Idle, 30f));
+		}
+
+		public void Dispose ()
+		{
+			foreach (string popup in new[] { "Canvas/JackpotQualifyPopup_1", "Canvas/TournamentsPopup", "Canvas/JackpotWinnerPopup_1" })
+			{
+				GameObject go = GameObject.Find(popup);
+				if (go != null) Client.Screens.StartCoroutine(Client.Screens.CloseScreen(go.GetComponent<QHSScreenViewController>()));
+			}
+			TestClient.WaitFor(() => !((QHSPopupService)Client.Popups).IsDisplayingPopup() && Client.Screens.CurrentScreen is QHSSlotBarsController, 5f);
+			if (GameObject.Find("SlotBars/TopBar/Back") == null) return;
+			TestClient.WaitFor(() => Slot.SpinState == ISGSlotGameInterfaceSpinState.Idle, 20f);
+			TestClient.Host.Click("SlotBars/TopBar/Back");
+			Assert.True(TestClient.WaitFor(() => GameObject.Find("Lobby/TopBar/Credits") != null && GameObject.Find("SlotBars") == null, 20f), "back in the lobby");
+			Client.Popups.Reset();
+		}
+
+		[Fact]
+		public void ThePollsBringTheTournamentRanksAndTheJackpotValuesToTheSlotPanels ()
+		{
+			OpenSlot();
+			Spin();
+			JObject jackpot = ((Dictionary<int, JObject>)ServerField("m_jackpots"))[1];
+			jackpot["current_payout"] = (long)jackpot["current_payout"] + 1234500;
+			int id = Client.Account.PlayerInfo.ID;
+
+			// Only the polling loop carries the new value (no spin is made): its requests come every 15 seconds of game time.
+			Assert.True(TestClient.WaitForFast(() => Client.SlotsService.JackpotsFeatureData[1][0].CurrentPayout == (long)jackpot["current_payout"], 30f), "a poll brings the jackpot");
+			string amount = "Jackpot " + ((long)jackpot["current_payout"] / 100.0).ToString("#,##0");
+			Assert.True(TestClient.WaitForFast(() => TextAt("SlotBars/JackpotBar/One/Amount") == amount, 10f), "the jackpot bar counts up to " + amount);
+
+			QHSTournamentInfoFeatureData tournament = Client.SlotsService.Tournaments.TournamentInfoFeatureData;
+			Assert.Equal(QHSTournamentsLogic.TournmamentStatus.InProgress, Client.SlotsService.Tournaments.CurrentState);
+			QHSTournamentPlayerData me = Array.Find(tournament.Players, x => x.PlayerId == id);
+			Assert.NotNull(me);
+			Assert.True(GameObject.Find("SlotBars/Tournament") != null, "the tournament panel shows");
+			Assert.Equal(tournament.PlayerCount + " Players", TextAt("SlotBars/Tournament/PlayersAmount"));
+			Assert.Equal("Time Remaining", TextAt("SlotBars/Tournament/TimerText"));
+			if (me.Position <= 3)
+			{
+				Assert.NotNull(GameObject.Find("SlotBars/Tournament/Players/Row" + me.Position + "/BackgroundUser"));
+			}
+
+			// A bigger score moves the player to the top at the next poll.
+			((Dictionary<int, long>)ServerField("m_scores"))[id] = 1000000000L;
+			Assert.True(TestClient.WaitForFast(() => Array.Find(Client.SlotsService.Tournaments.TournamentInfoFeatureData.Players, x => x.PlayerId == id).Position == 1, 30f), "the rank moves");
+		}
+
+		[Fact]
+		public void AWonTournamentShowsItsPopupAndCollectCreditsThePrizeOnce ()
+		{
+			OpenSlot();
+			Spin();
+			int id = Client.Account.PlayerInfo.ID;
+			((Dictionary<int, long>)ServerField("m_scores"))[id] = 1000000000L;
+			typeof(GameServer).GetField("m_tournamentEnd", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(TestClient.Server, DateTime.MinValue);
+
+			Assert.True(TestClient.WaitForFast(() => GameObject.Find("Canvas/TournamentsPopup/Collect") != null, 40f), "the tournament popup shows");
+			long prize = Player.TournamentPrize;
+			Assert.True(prize > 0);
+			Assert.Contains("<b>1</b>st", TextAt("Canvas/TournamentsPopup/Text"));
+			long credits = Player.Credits;
+
+			TestClient.Host.Click("Canvas/TournamentsPopup/Collect");
+
+			Assert.True(TestClient.WaitFor(() => GameObject.Find("Canvas/TournamentsPopup") == null && Player.Credits == credits + prize, 10f), "collect credits the prize");
+			Assert.True(TestClient.WaitForFast(() => Client.SlotsService.Tournaments.CurrentState == QHSTournamentsLogic.TournmamentStatus.InProgress, 30f), "the next tournament runs");
+			Assert.Equal(credits + prize, Player.Credits);
+			Assert.Equal(0, Player.TournamentPrize);
+			Assert.Null(GameObject.Find("Canvas/TournamentsPopup"));
+		}
+
+		[Fact]
+		public void AJackpotWonOnASpinShowsTheWinPopup ()
+		{
+			OpenSlot();
+			JObject odds = (JObject)((JObject)ServerField("m_catalogue"))["jackpot"];
+			JObject jackpot = ((Dictionary<int, JObject>)ServerField("m_jackpots"))[1];
+			long pool = jackpot.Value<long>("current_payout");
+			odds["odds"] = 1;
+			try
+			{
+				TestClient.Host.Click("SlotBars/BottomBar/Spin");
+				Assert.True(TestClient.WaitForFast(() => GameObject.Find("Canvas/JackpotWinnerPopup_1/Collect") != null, 60f), "the win popup shows");
+			}
+			finally
+			{
+				odds["odds"] = 2000;
+			}
+			long won = jackpot.Value<long>("last_winner_payout");
+			Assert.True(won >= pool);
+			Assert.True(TestClient.WaitForFast(() => TextAt("Canvas/JackpotWinnerPopup_1/Amount") == (won / 100.0).ToString("#,##0"), 10f), "the amount counts up");
+
+			TestClient.Host.Click("Canvas/JackpotWinnerPopup_1/Collect");
+
+			Assert.True(TestClient.WaitForFast(() => GameObject.Find("Canvas/JackpotWinnerPopup_1") == null && Slot.SpinState == ISGSlotGameInterfaceSpinState.Idle && Client.Screens.CurrentScreen is QHSSlotBarsController, 30f), "the popup closes");
+		}
+
+		[Fact]
+		public void TheQualifyingBetPopupSetsTheChosenBet ()
+		{
+			if (GameObject.Find("SlotBars") != null) Dispose();
+			ShowQualifyPopup();
+			int index = Client.SlotsService.JackpotsFeatureData[1][0].DialogDenominationIndices[1];
+
+			TestClient.Host.Click("Canvas/JackpotQualifyPopup_1/Bet2");
+
+			Assert.True(TestClient.WaitFor(() => GameObject.Find("Canvas/JackpotQualifyPopup_1") == null && Slot.BetPerLine == Slot.BetAmounts[index], 10f), "the bet is set");
+			Assert.True(Slot.TotalBet >= Client.SlotsService.JackpotsFeatureData[1][0].MinimumBet);
+		}
+	}
+}
