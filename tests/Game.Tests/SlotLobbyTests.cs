@@ -28,6 +28,8 @@ namespace RENNOTIA.Tests
 		static void OpenSlot ()
 		{
 			Assert.True(TestClient.WaitFor(() => GameObject.Find("TrackItem_1") != null, 30f));
+			// The shared player's experience starts afresh, so no level up (and its popups) comes in the middle of these spins.
+			Player.Xp = 0;
 			if (GameObject.Find("SlotBars") == null || !Client.SlotsService.IsPlayingSlot)
 			{
 				// The lobby's popups are closed first: a popup over the loader would be the screen the slot bars close.

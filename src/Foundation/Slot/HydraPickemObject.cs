@@ -153,8 +153,15 @@ namespace RENNOTIA.Foundation.Slot
 			return fDuration;
 		}
 
+		/// <summary>
+		/// A release of the pointer over the object picks it.
+		/// </summary>
 		public void Update()
 		{
+			if (m_bButtonEnabled && PhantomUtil.IsMouseButtonUp() && m_rect.Contains(PhantomUtil.GetCurrentMouseCoord()))
+			{
+				Handle_AutomatedClick();
+			}
 			m_pSprite_Intro.Update();
 			m_pSprite_Overlay.Update();
 			m_pSprite_Reveal.Update();
