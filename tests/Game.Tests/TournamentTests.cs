@@ -37,6 +37,8 @@ namespace RENNOTIA.Tests
 		static void StartSlot ()
 		{
 			Assert.True(TestClient.WaitFor(() => GameObject.Find("TrackItem_1") != null, 30f));
+			// The shared player's experience starts afresh, so no level up (and its popups) comes in the middle of these spins.
+			Player.Xp = 0;
 			Client.Popups.Reset();
 			while (Client.Screens.CurrentScreen != null && !(Client.Screens.CurrentScreen is QHSLobbyController))
 			{
