@@ -29,7 +29,7 @@ namespace RENNOTIA.Tests
 		/// any) and runs the frames until the spin is submitted and over; the credits must have moved by
 		/// the win minus the bet.
 		/// </summary>
-		static void Spin<TGame, TController> (int id, long totalBet, string cheat, Action<TController> listen, Action<TGame, TController> check)
+		internal static void Spin<TGame, TController> (int id, long totalBet, string cheat, Action<TController> listen, Action<TGame, TController> check)
 			where TGame : HydraReelSlotGame where TController : SGSlotGameController<TGame>
 		{
 			TestClient.WaitFor(() => GameObject.Find("TrackItem_1") != null, 30f);

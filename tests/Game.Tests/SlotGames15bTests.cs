@@ -15,69 +15,18 @@ namespace RENNOTIA.Tests
 	/// </summary>
 	public class SlotGames15bTests
 	{
-		const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
-		const long Bankroll = 1000000;
-
-		static Dictionary<SlotEventTypes, SlotEventDispatcher.EventHandler> Listeners
-		{
-			get { return (Dictionary<SlotEventTypes, SlotEventDispatcher.EventHandler>)typeof(SlotEventDispatcher).GetField("m_listeners", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null); }
-		}
-
-		/// <summary>
-		/// Loads the game (definition id) alone on the slot event bus, spins once and runs the frames
-		/// until the spin is submitted and over; the credits must have moved by the win minus the bet.
-		/// </summary>
-		static void Spin<TGame, TController> (int id, long totalBet)
-			where TGame : HydraReelSlotGame where TController : SGSlotGameController<TGame>
-		{
-			TestClient.WaitFor(() => GameObject.Find("TrackItem_1") != null, 30f);
-			var clientListeners = new Dictionary<SlotEventTypes, SlotEventDispatcher.EventHandler>(Listeners);
-			Listeners.Clear();
-			var gameObject = new GameObject(typeof(TGame).Name + "Test");
-			try
-			{
-				TGame game = gameObject.AddComponent<TGame>();
-				typeof(HydraReelSlotGame).GetField("bInstaSpinsEnabled", Any).SetValue(game, true);
-				TController iface = gameObject.AddComponent<TController>();
-				Exception error = null;
-				iface.OnLoadException.AddListener((i, e) => error = e);
-				iface.StartCoroutine(iface.DoLoad(SGSlotGameDefinitions.Instance[id], Bankroll, 1, new long[] { 1, 2, 5 }));
-				Assert.True(TestClient.WaitFor(() => iface.IsLoaded || error != null, 20f), typeof(TGame).Name + " loads");
-				Assert.Null(error);
-				Assert.True(TestClient.WaitFor(() => iface.TotalBet == totalBet, 5f));
-				int submits = 0;
-				iface.OnDoSubmitSpin.AddListener((i, done) => { submits++; done(true); });
-				iface.Spin();
-				Assert.True(TestClient.WaitForFast(() => submits > 0 && iface.SpinState == ISGSlotGameInterfaceSpinState.Idle, 120f), "the spin ends");
-
-				Assert.Equal(1, submits);
-				Assert.Equal(Bankroll - totalBet + iface.AccumulatedPayout, iface.Bankroll);
-			}
-			finally
-			{
-				UnityEngine.Object.Destroy(gameObject);
-				TestClient.Host.Frame();
-				foreach (var pair in clientListeners)
-				{
-					SlotEventDispatcher.EventHandler current;
-					Listeners.TryGetValue(pair.Key, out current);
-					Listeners[pair.Key] = pair.Value + current;
-				}
-			}
-		}
-
 		[Fact]
 		public void MayanTreasuresSpinsAndMovesTheCreditsByWonMinusBet ()
 		{
-			Spin<MayanTreasuresSlotGame, HDSlotMayanTreasuresGameController>(3, 40);
+			SlotGames15Tests.Spin<MayanTreasuresSlotGame, HDSlotMayanTreasuresGameController>(3, 40, null, null, (game, iface) => { });
 		}
 
 		[Fact]
 		public void HandOfTheDevilSpinsAndMovesTheCreditsByWonMinusBet ()
 		{
 			// 30 lines and the feature bet of 10 lines, at bet per line 1.
-			Spin<RENNOTIA.Foundation.Slot.Hydra.Velranex.HandOfTheDevil.HandOfTheDevilSlotGame,
-				RENNOTIA.Foundation.Slot.Hydra.Velranex.HandOfTheDevil.HDSlotHandOfTheDevilGameController>(4, 40);
+			SlotGames15Tests.Spin<RENNOTIA.Foundation.Slot.Hydra.Velranex.HandOfTheDevil.HandOfTheDevilSlotGame,
+				RENNOTIA.Foundation.Slot.Hydra.Velranex.HandOfTheDevil.HDSlotHandOfTheDevilGameController>(4, 40, null, null, (game, iface) => { });
 		}
 	}
 }
