@@ -109,6 +109,15 @@ namespace RENNOTIA.Player
 			UIBehaviour.Click(Find(path));
 		}
 
+		/// <summary>Holds a finger on the object at that path for that long, running the frames (a long press), then lifts it.</summary>
+		public void Hold (string path, float seconds)
+		{
+			GameObject target = Find(path);
+			UIBehaviour.Hold(target);
+			Wait(seconds);
+			UIBehaviour.Release(target);
+		}
+
 		public void Type (string path, string text)
 		{
 			Find(path).GetComponent<InputField>().Type(text);

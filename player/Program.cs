@@ -9,7 +9,7 @@ namespace RENNOTIA.Player
 {
 	public static class Program
 	{
-		const string Usage = "commands: click <path> | type <path> <text> | back | tap | referrer <text> | notification <id> | gui <label> | wait <seconds> | waitfor <path> [<seconds>] | screen | quit";
+		const string Usage = "commands: click <path> | hold <path> <seconds> | type <path> <text> | back | tap | referrer <text> | notification <id> | gui <label> | wait <seconds> | waitfor <path> [<seconds>] | screen | quit";
 
 		public static int Main (string[] args)
 		{
@@ -44,6 +44,7 @@ namespace RENNOTIA.Player
 					switch (words[0])
 					{
 						case "click": host.Click(words[1]); break;
+						case "hold": host.Hold(words[1], float.Parse(words[2])); break;
 						case "type": host.Type(words[1], words.Length > 2 ? words[2] : ""); break;
 						case "back": host.Back(); break;
 						case "tap": host.Tap(); break;

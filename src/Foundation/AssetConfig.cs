@@ -21,5 +21,32 @@ namespace RENNOTIA.Foundation
 		{
 			filesToLoad.Add(data);
 		}
+
+		/// <summary>
+		/// The compositions of these names, drawn at the view size.
+		/// </summary>
+		public void AddAECompositionToAssetConfig(string[] names, float width, float height)
+		{
+			foreach (string name in names)
+			{
+				AddFileToLoad(new WrappedAssetData(name, typeof(AnimatingAEComposition), width, height));
+			}
+		}
+
+		public void AddSoundsToAssetConfig(string[] names)
+		{
+			foreach (string name in names)
+			{
+				AddFileToLoad(new AssetData(name, AssetType.Audio));
+			}
+		}
+
+		public void AddParticlesToAssetConfig(string[] names)
+		{
+			foreach (string name in names)
+			{
+				AddFileToLoad(new WrappedAssetData(name, typeof(NewPhantomParticleSystem)));
+			}
+		}
 	}
 }

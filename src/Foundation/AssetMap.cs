@@ -113,6 +113,11 @@ namespace RENNOTIA.Foundation
 			return new PhantomTileMap(tileNames);
 		}
 
+		public PhantomTileMap GetPhantomTileMap(string tileName)
+		{
+			return GetPhantomTileMap(new string[] { tileName });
+		}
+
 		public AnimatingAEComposition GetAeComposition(string key)
 		{
 			return new AnimatingAEComposition(key);

@@ -48,6 +48,14 @@ namespace RENNOTIA.Foundation
 			Add(item);
 		}
 
+		/// <summary>
+		/// Puts the item first on the list.
+		/// </summary>
+		public void PushFront(T item)
+		{
+			Insert(0, item);
+		}
+
 		public int Size()
 		{
 			return Count;

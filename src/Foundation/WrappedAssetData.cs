@@ -24,6 +24,12 @@ namespace RENNOTIA.Foundation
 			wrappedType = typeIn;
 		}
 
+		public WrappedAssetData(string keyIn, string nameIn, Type typeIn, float width, float height) : this(keyIn, nameIn, typeIn)
+		{
+			viewWidth  = width;
+			viewHeight = height;
+		}
+
 		public WrappedAssetData(string keyIn, Type typeIn, float width, float height) : base(keyIn, AssetType.Wrapped)
 		{
 			wrappedType = typeIn;

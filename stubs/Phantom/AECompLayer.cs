@@ -16,6 +16,14 @@ namespace RENNOTIA.Foundation
 			m_replacement = sprite;
 		}
 
+		/// <summary>
+		/// The width the layer is drawn at: none, its art is blank.
+		/// </summary>
+		public float GetDrawWidth()
+		{
+			return 0f;
+		}
+
 		public PhantomSprite GetReplacementSprite()
 		{
 			return m_replacement;

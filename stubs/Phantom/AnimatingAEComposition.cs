@@ -38,6 +38,13 @@ namespace RENNOTIA.Foundation
 		{
 		}
 
+		/// <summary>
+		/// Whether the composition is clipped to its relative clip rect (nothing is drawn).
+		/// </summary>
+		public void SetRelativeClipRect(bool bClipped)
+		{
+		}
+
 		public void ReplaceLayerWithPhantomSprite(int iLayer, PhantomSprite pSprite)
 		{
 			m_layerSprites[iLayer] = pSprite;

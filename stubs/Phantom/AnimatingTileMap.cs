@@ -26,6 +26,12 @@ namespace RENNOTIA.Foundation
 			bLoops   = loops;
 		}
 
+		public AnimatingTileMap(PhantomTileMap tileMap, PhantomTileMap flippedTileMap, int firstFrame, int lastFrame, int startFrame, float fps, bool loops, float delay, int loopFrame, int loopCount)
+		{
+			pTileMap = tileMap;
+			bLoops   = loops;
+		}
+
 		public AnimatingTileMap(PhantomTileMap tileMap, int firstFrame, int lastFrame, float fps, bool loops)
 		{
 			pTileMap = tileMap;
@@ -59,7 +65,7 @@ namespace RENNOTIA.Foundation
 		/// <summary>
 		/// Plays the frames from first to last at the rate, looping (back to the loop frame) if asked.
 		/// </summary>
-		public void SetPlaybackInfo(int firstFrame, int lastFrame, float fps, bool loops, int delay, int startFrame, int loopFrame)
+		public void SetPlaybackInfo(int firstFrame, int lastFrame, float fps, bool loops, float delay, int startFrame, int loopFrame)
 		{
 			bLoops = loops;
 		}

@@ -15,6 +15,11 @@ namespace RENNOTIA.Foundation
 			return new PhantomRect();
 		}
 
+		public PhantomRect GetRect(string name)
+		{
+			return new PhantomRect();
+		}
+
 		public PhantomPoint GetMidPoint(int index)
 		{
 			return GetRect(index).Center();

@@ -21,6 +21,17 @@ namespace RENNOTIA.Foundation
 			s_clipRect = clipRect;
 		}
 
+		/// <summary>
+		/// Narrows the clip rect to its overlap with the given one.
+		/// </summary>
+		public static void AddClipRect(PhantomRect clipRect)
+		{
+			if (s_clipRect == null) { s_clipRect = clipRect; return; }
+			float left = System.Math.Max(s_clipRect.x, clipRect.x), top = System.Math.Max(s_clipRect.y, clipRect.y);
+			float right = System.Math.Min(s_clipRect.x + s_clipRect.w, clipRect.x + clipRect.w), bottom = System.Math.Min(s_clipRect.y + s_clipRect.h, clipRect.y + clipRect.h);
+			s_clipRect = new PhantomRect(left, top, System.Math.Max(0f, right - left), System.Math.Max(0f, bottom - top));
+		}
+
 		public static void UnSetClipRect()
 		{
 			s_clipRect = null;

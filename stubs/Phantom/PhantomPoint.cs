@@ -12,6 +12,11 @@ namespace RENNOTIA.Foundation
 			y = yIn;
 		}
 
+		public PhantomPoint Add(PhantomPoint other)
+		{
+			return new PhantomPoint(x + other.x, y + other.y);
+		}
+
 		public PhantomPoint Clone()
 		{
 			return new PhantomPoint(x, y);

@@ -16,6 +16,7 @@ namespace RENNOTIA.Foundation
 		List<QueuedAction> m_actions = new List<QueuedAction>();
 		PhantomPoint m_midPosition;
 		float  m_fadeLevel = 1f;
+		float  m_scale = 1f;
 		bool   m_visible = true;
 		bool   m_animating;
 		bool   m_flipped;
@@ -30,6 +31,11 @@ namespace RENNOTIA.Foundation
 
 		public PhantomSprite()
 		{
+		}
+
+		public PhantomSprite(PhantomTexture texture)
+		{
+			m_texture = texture;
 		}
 
 		public PhantomSprite(AnimatingTileMap animation, NewPhantomParticleSystem particles, PhantomTexture texture, PhantomFont font, PhantomPoint midPosition, float fadeLevel)
@@ -139,6 +145,12 @@ namespace RENNOTIA.Foundation
 
 		public void SetScale(float fScale)
 		{
+			m_scale = fScale;
+		}
+
+		public float GetScale()
+		{
+			return m_scale;
 		}
 
 		public void SetColor(PhantomColor color)
@@ -189,6 +201,11 @@ namespace RENNOTIA.Foundation
 		public void SetMidPosition(float x, float y)
 		{
 			m_midPosition = new PhantomPoint(x, y);
+		}
+
+		public void SetMidPositionXY(float x, float y)
+		{
+			SetMidPosition(x, y);
 		}
 
 		public void SetRenderTransform(RenderTransform transform)
@@ -316,6 +333,11 @@ namespace RENNOTIA.Foundation
 		public void QueueFadeOutSound(float fTime, float fDuration, PhantomSample pSample, bool bStop)
 		{
 			Queue(fTime, fDuration, () => { if (pSample != null && bStop) { pSample.Stop(); } });
+		}
+
+		public void KillParticles()
+		{
+			GetNewPhantomParticleSystem().KillAll();
 		}
 
 		public void QueueKillParticles(float fTime)

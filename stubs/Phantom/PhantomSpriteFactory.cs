@@ -3,7 +3,7 @@ namespace RENNOTIA.Foundation
 {
 	public static class PhantomSpriteFactory
 	{
-		public static PhantomSprite CreateAnimatingAECompSprite(AnimatingAEComposition pComp, PhantomPoint midPosition, float fFadeLevel)
+		public static PhantomSprite CreateAnimatingAECompSprite(AnimatingAEComposition pComp, PhantomPoint midPosition, float fFadeLevel = 1f)
 		{
 			return new PhantomSprite(pComp, null, null, null, midPosition, fFadeLevel);
 		}
@@ -11,6 +11,21 @@ namespace RENNOTIA.Foundation
 		public static PhantomSprite CreateParticleSprite(ParticleSystem pParticles, PhantomPoint midPosition, float fFadeLevel, bool bStartAnimating, bool bLoops)
 		{
 			return CreateParticleSprite((NewPhantomParticleSystem)pParticles, midPosition, fFadeLevel, bStartAnimating, bLoops);
+		}
+
+		public static PhantomSprite CreateParticleSprite(NewPhantomParticleSystem pParticles)
+		{
+			return CreateParticleSprite(pParticles, new PhantomPoint(), 1f, false, false);
+		}
+
+		public static PhantomSprite CreateParticleSprite(NewPhantomParticleSystem pParticles, PhantomPoint midPosition)
+		{
+			return CreateParticleSprite(pParticles, midPosition, 1f, false, false);
+		}
+
+		public static PhantomSprite CreateParticleSprite(NewPhantomParticleSystem pParticles, PhantomPoint midPosition, float fFadeLevel, bool bStartAnimating)
+		{
+			return CreateParticleSprite(pParticles, midPosition, fFadeLevel, bStartAnimating, false);
 		}
 
 		public static PhantomSprite CreateParticleSprite(NewPhantomParticleSystem pParticles, PhantomPoint midPosition, float fFadeLevel, bool bStartAnimating, bool bLoops)
@@ -25,7 +40,7 @@ namespace RENNOTIA.Foundation
 			return new PhantomSprite(null, null, pTexture, null, midPosition, fFadeLevel);
 		}
 
-		public static PhantomSprite CreateFontSprite(PhantomFont pFont, PhantomPoint midPosition, float fFadeLevel, string text, float fScale)
+		public static PhantomSprite CreateFontSprite(PhantomFont pFont, PhantomPoint midPosition, float fFadeLevel, string text, float fScale = 1f)
 		{
 			var sprite = new PhantomSprite(null, null, null, pFont, midPosition, fFadeLevel);
 			sprite.SetText(text);

@@ -35,5 +35,23 @@ namespace RENNOTIA.Foundation
 		{
 			return 0u;
 		}
+
+		/// <summary>
+		/// The rect scaled about the point (in both directions, across or down).
+		/// </summary>
+		public static PhantomRect GetGlobalScaledRect(PhantomRect rect, PhantomPoint center, float fScale)
+		{
+			return GetYScaledRect(GetXScaledRect(rect, center, fScale), center, fScale);
+		}
+
+		public static PhantomRect GetXScaledRect(PhantomRect rect, PhantomPoint center, float fScale)
+		{
+			return new PhantomRect(center.x + (rect.x - center.x) * fScale, rect.y, rect.w * fScale, rect.h);
+		}
+
+		public static PhantomRect GetYScaledRect(PhantomRect rect, PhantomPoint center, float fScale)
+		{
+			return new PhantomRect(rect.x, center.y + (rect.y - center.y) * fScale, rect.w, rect.h * fScale);
+		}
 	}
 }

@@ -31,6 +31,7 @@ namespace RENNOTIA.Server
 		public const int ErrorUnknownItem = 9;
 		public const int ErrorNothingToCollect = 10;
 		public const int ErrorInternal = 99;
+		public const int ErrorReceiptCheck = 10000000;
 		public const int ErrorReceiptConsumed = 10000001;
 		public const int ErrorReceiptRefused = 10000002;
 
@@ -58,7 +59,11 @@ namespace RENNOTIA.Server
 		private int m_nextPlayerId = 1001;
 		private int m_nextTicketId = 1;
 		private int m_tournamentId;
+		private DateTime m_tournamentStart;
 		private DateTime m_tournamentEnd;
+		private JObject m_lastTournament;
+		private int m_promoRound;
+		private DateTime m_promoEnd;
 		private string m_lastReferrer;
 
 		public GameServer()
@@ -82,6 +87,12 @@ namespace RENNOTIA.Server
 		/// The purchases a new player starts with (a paying player gets the contact-us form).
 		/// </summary>
 		public int NewPlayerPurchases { get; set; }
+
+		/// <summary>
+		/// While set, the store's receipt check is out of reach: /shop/verify/mobile answers the general
+		/// error and credits nothing, so the client keeps the receipt to retry it.
+		/// </summary>
+		public bool ReceiptCheckDown { get; set; }
 
 		/// <summary>
 		/// The game settings /game/settings hands out (auto_login, use_socket_download, ...), to be
@@ -304,7 +315,7 @@ namespace RENNOTIA.Server
 					if (action == "collect") return CollectWheel(PlayerAt(s, 2), now);
 					break;
 				case "message":
-					if (action == "dismiss") return Dismiss(PlayerAt(s, 2), s);
+					if (action == "dismiss") return Dismiss(PlayerAt(s, 2), s, now);
 					break;
 				case "tournament":
 					if (action == "collect") return CollectTournament(PlayerAt(s, 2), now);
@@ -453,7 +464,7 @@ namespace RENNOTIA.Server
 			JObject promo = PromoSlot(p);
 			if (promo != null)
 			{
-				Feature(answer, "promo_slot", PromoFeature(p, promo));
+				Feature(answer, "promo_slot", PromoFeature(p, promo, now));
 			}
 			JObject daily = DailyBonus(p, now);
 			if (daily != null)
@@ -504,10 +515,13 @@ namespace RENNOTIA.Server
 			JObject levelUp = AddExperience(p, bet, now);
 			JObject jackpot = PlayJackpot(p, slot, bet);
 			RollTournament(now);
-			long score;
-			m_scores.TryGetValue(p.Id, out score);
-			m_scores[p.Id] = score + won;
-			m_contributions[p.Id] = (m_contributions.ContainsKey(p.Id) ? m_contributions[p.Id] : 0) + bet;
+			if (now >= m_tournamentStart && now < m_tournamentEnd)
+			{
+				long score;
+				m_scores.TryGetValue(p.Id, out score);
+				m_scores[p.Id] = score + won;
+				m_contributions[p.Id] = (m_contributions.ContainsKey(p.Id) ? m_contributions[p.Id] : 0) + bet;
+			}
 			ExpireMission(p, now);
 			if ((p.MissionStatus == "new_mission" || p.MissionStatus == "in_progress") && now >= p.MissionStart && lineBet >= Bets(p.Level)[0])
 			{
@@ -536,6 +550,11 @@ namespace RENNOTIA.Server
 			{
 				answer["level_up"] = new JObject { { "credits", levelUp["credits"] }, { "level", levelUp["level"] }, { "unlocked_slots", levelUp["unlocked_slots"] } };
 				Feature(answer, "level_up", levelUp);
+			}
+			JObject promo = PromoSlot(p);
+			if (promo != null)
+			{
+				Feature(answer, "promo_slot", PromoFeature(p, promo, now));
 			}
 			Poll(answer, p, now, (int)slot["id"], jackpot);
 			return LuckyChest(answer, p, now);
@@ -598,6 +617,7 @@ namespace RENNOTIA.Server
 			Func<JToken, bool> bought = i => (string)i["product_id"] == product && (string.IsNullOrEmpty(token) || (string)i["token"] == token);
 			JObject store = AvailableStores(p, now).FirstOrDefault(x => x["items"].Any(bought));
 			if (store == null) throw Fail(ErrorUnknownItem);
+			if (ReceiptCheckDown) throw Fail(ErrorReceiptCheck);
 			if (!m_orders.Add(order)) throw Fail(ErrorReceiptConsumed);
 			JToken item = store["items"].First(bought);
 			p.Credits += (long)item["credits"];
@@ -632,14 +652,24 @@ namespace RENNOTIA.Server
 		{
 			if (now < p.WheelNext) throw Fail(ErrorNotYet);
 			JArray stops = (JArray)m_catalogue["bonus_wheel"]["stop_points"];
-			p.Credits += (long)stops[p.WheelStop];
+			double won = (long)stops[p.WheelStop];
+			double seconds = (long)m_catalogue["bonus_wheel"]["seconds"];
+			foreach (Player.Reward boost in p.Boosts.Where(x => x.Until > now))
+			{
+				if (boost.Type == "bonus_wheel_win_multiplier") won *= boost.Value;
+				if (boost.Type == "bonus_wheel_time_boost") seconds /= boost.Value;
+			}
+			p.Credits += (long)won;
 			p.WheelLast = now;
-			p.WheelNext = now.AddSeconds((long)m_catalogue["bonus_wheel"]["seconds"]);
+			p.WheelNext = now.AddSeconds(seconds);
 			p.WheelStop = m_random.Next(stops.Count);
 			return Feature(Answer(p), "bonus_wheel", Wheel(p, now));
 		}
 
-		private JObject Dismiss(Player p, string[] s)
+		/// <summary>
+		/// A message that carries a reward grants it once dismissed; the rewards feature lists it until it is claimed.
+		/// </summary>
+		private JObject Dismiss(Player p, string[] s, DateTime now)
 		{
 			string id = At(s, 3);
 			string type = At(s, 4);
@@ -647,7 +677,12 @@ namespace RENNOTIA.Server
 			JObject message = p.Messages.FirstOrDefault(x => (string)x["id"] == id && (string)x["type_id"] == type);
 			if (message == null) throw Fail(ErrorUnknownItem);
 			p.Messages.Remove(message);
-			return Answer(p);
+			JToken reward = message["reward"];
+			if (reward != null)
+			{
+				p.Rewards.Add(new Player.Reward { Kind = "message_of_the_day", Type = (string)reward["reward_type"], Level = 1, Value = (double)reward["win_value"], Duration = (long?)reward["duration"] ?? 0 });
+			}
+			return LuckyChest(Answer(p), p, now);
 		}
 
 		private JObject CollectTournament(Player p, DateTime now)
@@ -880,10 +915,16 @@ namespace RENNOTIA.Server
 					if (bets[i] * lines >= minimum) indices.Add(i);
 				}
 				if (indices.Count == 0) indices.Add(bets.Length - 1);
+				// Another player's win is told once: the winner's name and payout come with the first answer after it.
+				int wins = (int?)jackpot["wins"] ?? 0;
+				int seen;
+				p.JackpotWinsSeen.TryGetValue(id, out seen);
+				bool announce = wins > seen;
+				p.JackpotWinsSeen[id] = wins;
 				JObject instance = new JObject
 				{
 					{ "game_id", id }, { "id", id }, { "name", slot["name"] + " Jackpot" }, { "minimum_bet", minimum },
-					{ "last_winner_name", jackpot["last_winner_name"] }, { "last_winner_payout", jackpot["last_winner_payout"] },
+					{ "last_winner_name", announce ? jackpot["last_winner_name"] : string.Empty }, { "last_winner_payout", announce ? jackpot["last_winner_payout"] : 0 },
 					{ "current_payout", jackpot["current_payout"] }, { "rollup", 0 }, { "dialog_denomination_indices", indices }, { "expire", false }
 				};
 				if (id == game && spinResult != null)
@@ -903,6 +944,13 @@ namespace RENNOTIA.Server
 			{
 				return (JObject)p.TournamentResult.DeepClone();
 			}
+			if (now < m_tournamentStart)
+			{
+				// Between two tournaments: the last one's results, until the next starts.
+				JObject last = (JObject)m_lastTournament.DeepClone();
+				last["next_starts"] = SecondsUntil(m_tournamentStart, now);
+				return last;
+			}
 			JObject c = (JObject)m_catalogue["tournament"];
 			long contribution;
 			m_contributions.TryGetValue(p.Id, out contribution);
@@ -915,16 +963,19 @@ namespace RENNOTIA.Server
 		}
 
 		/// <summary>
-		/// Ends the running tournament once its time is up: each player in it gets a completed
-		/// result (a prize for the leaders) to collect, and the next one starts.
+		/// Ends the running tournament once its time is up and its results are calculated: each
+		/// player in it gets a completed result (a prize for the leaders) to collect, and the next
+		/// one starts after the pause (at once when the results come later than that).
 		/// </summary>
 		private void RollTournament(DateTime now)
 		{
 			JObject c = (JObject)m_catalogue["tournament"];
-			if (now < m_tournamentEnd)
+			if (now < m_tournamentEnd.AddSeconds((long)c["calculating_seconds"]))
 			{
 				return;
 			}
+			DateTime start = m_tournamentEnd.AddSeconds((long)c["calculating_seconds"] + (long)c["pause_seconds"]);
+			start = start > now ? start : now;
 			JArray table = (JArray)c["payout_table"];
 			long pool = TournamentPool();
 			JArray leaders = Ranking(table.Count);
@@ -942,10 +993,17 @@ namespace RENNOTIA.Server
 				};
 				position++;
 			}
+			m_lastTournament = new JObject
+			{
+				{ "id", m_tournamentId }, { "completed", true }, { "players", players }, { "leaders", leaders }, { "seconds_remaining", 0 },
+				{ "prize_credits", pool }, { "contribution", 0 }, { "player_count", m_scores.Count }, { "payout_table", table.DeepClone() },
+				{ "total_time", c["seconds"] }, { "type", 0 }
+			};
 			m_scores.Clear();
 			m_contributions.Clear();
 			m_tournamentId++;
-			m_tournamentEnd = now.AddSeconds((long)c["seconds"]);
+			m_tournamentStart = start;
+			m_tournamentEnd = start.AddSeconds((long)c["seconds"]);
 		}
 
 		private JArray Ranking(int count)
@@ -1002,6 +1060,8 @@ namespace RENNOTIA.Server
 				jackpot["last_winner_name"] = p.FirstName;
 				jackpot["last_winner_payout"] = gained;
 				jackpot["current_payout"] = c["seed"];
+				jackpot["wins"] = ((int?)jackpot["wins"] ?? 0) + 1;
+				p.JackpotWinsSeen[(int)slot["id"]] = (int)jackpot["wins"];
 			}
 			return new JObject { { "won", gained > 0 }, { "eligible", eligible }, { "credits_gained", gained } };
 		}
@@ -1051,10 +1111,10 @@ namespace RENNOTIA.Server
 
 		private static JObject RewardJson(Player.Reward reward, bool pending, DateTime now)
 		{
-			string title = reward.Type == "coins" ? (long)reward.Value / 100 + " coins" : "XP x" + reward.Value;
+			string title = reward.Type == "coins" ? (long)reward.Value / 100 + " coins" : (reward.Type == "xp_multiplier" ? "XP x" : "Bonus wheel x") + reward.Value;
 			return new JObject
 			{
-				{ "title", title }, { "message", "Lucky chest level " + reward.Level }, { "reward_type", reward.Type }, { "reward_level", reward.Level },
+				{ "title", title }, { "message", reward.Kind == "lucky_chest" ? "Lucky chest level " + reward.Level : "Message of the day" }, { "reward_type", reward.Type }, { "reward_level", reward.Level },
 				{ "win_value", reward.Value }, { "duration", reward.Duration }, { "seconds_left", pending ? 0 : SecondsUntil(reward.Until, now) },
 				{ "span_value", 0 }, { "pending", pending }
 			};
@@ -1075,16 +1135,34 @@ namespace RENNOTIA.Server
 			};
 		}
 
-		private JObject PromoFeature(Player p, JObject promo)
+		/// <summary>
+		/// The preview slot's promotion: within the running round, the experience the player gains
+		/// fills its bar; once it reaches the target, unlock_xp is -1 and the preview slot opens.
+		/// </summary>
+		private JObject PromoFeature(Player p, JObject promo, DateTime now)
 		{
-			long needed = -p.Xp;
-			long target = 0;
-			for (int level = 1; level < (int)promo["min_rank"]; level++)
+			RollPromo(p, now);
+			JObject c = (JObject)m_catalogue["promo_slot"];
+			long target = (long)c["unlock_xp"];
+			long minutes = (long)(now - m_promoEnd.AddSeconds(-(long)c["seconds"])).TotalMinutes;
+			return new JObject { { "unlock_xp", p.PromoXp >= target ? -1 : p.PromoXp }, { "unlock_xp_target", target }, { "unlock_game_id", promo["id"] }, { "seconds_remaining", SecondsUntil(m_promoEnd, now) }, { "TimeTillUnlock", 0 }, { "extra_data", new JObject { { "minutes", minutes } } } };
+		}
+
+		/// <summary>
+		/// The promotion runs in rounds of the catalogue's seconds; a player's experience toward it counts within one round.
+		/// </summary>
+		private void RollPromo(Player p, DateTime now)
+		{
+			if (now >= m_promoEnd)
 			{
-				target += ExperienceFor(level);
-				if (level >= p.Level) needed += ExperienceFor(level);
+				m_promoRound++;
+				m_promoEnd = now.AddSeconds((long)m_catalogue["promo_slot"]["seconds"]);
 			}
-			return new JObject { { "unlock_xp", needed }, { "unlock_xp_target", target }, { "unlock_game_id", promo["id"] }, { "seconds_remaining", 0 }, { "TimeTillUnlock", 0 }, { "extra_data", new JObject { { "minutes", 0 } } } };
+			if (p.PromoRound != m_promoRound)
+			{
+				p.PromoRound = m_promoRound;
+				p.PromoXp = 0;
+			}
 		}
 
 		private JObject PromotionCube(Player p)
@@ -1150,6 +1228,8 @@ namespace RENNOTIA.Server
 				gained *= boost.Value;
 			}
 			p.Xp += (long)gained;
+			RollPromo(p, now);
+			p.PromoXp += (long)gained;
 			int from = p.Level;
 			long credits = 0;
 			while (p.Level < (int)m_catalogue["max_level"] && p.Xp >= ExperienceFor(p.Level))

@@ -38,6 +38,7 @@ namespace RENNOTIA.Server
 			BoughtStores = new HashSet<int>();
 			Rewards = new List<Reward>();
 			Boosts = new List<Reward>();
+			JackpotWinsSeen = new Dictionary<int, int>();
 		}
 
 		public int Id { get; private set; }
@@ -79,6 +80,14 @@ namespace RENNOTIA.Server
 		public string Referrer { get; set; }
 		public Dictionary<string, long> Claimed { get; private set; }
 		public HashSet<int> BoughtStores { get; private set; }
+
+		/// <summary>
+		/// Per slot, the number of its jackpot's wins this player has been told of.
+		/// </summary>
+		public Dictionary<int, int> JackpotWinsSeen { get; private set; }
+
+		public int PromoRound { get; set; }
+		public long PromoXp { get; set; }
 
 		public JObject TournamentResult { get; set; }
 		public long TournamentPrize { get; set; }

@@ -16,7 +16,7 @@ namespace UnityEngine
 		internal Stack<IEnumerator> m_stack = new Stack<IEnumerator>();
 		internal bool m_done;
 		internal bool m_waiting;
-		object m_wait;
+		internal object m_wait;
 		int m_frame;
 		float m_until;
 

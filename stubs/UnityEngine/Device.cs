@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's device classes (Screen, SystemInfo, Input): fixed values of a phone, and the keys the host presses.
+// Stand-in for the Unity engine's device classes (Screen, SystemInfo, Input): fixed values of a phone, and the keys the host presses or the finger it holds.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -42,29 +42,55 @@ namespace UnityEngine
 	{
 		static HashSet<KeyCode> s_pressed = new HashSet<KeyCode>();
 		static HashSet<KeyCode> s_down = new HashSet<KeyCode>();
+		static HashSet<KeyCode> s_up = new HashSet<KeyCode>();
+		static GameObject s_target;
+		static bool s_holding, s_held, s_heldDown, s_heldUp;
 
 		public static Vector3 mousePosition { get; set; }
 		public static bool multiTouchEnabled { get; set; }
 		public static int touchCount { get { return 0; } }
 
-		/// <summary>The host presses a key (the device's back button is Escape; a tap on the screen is Mouse0): it is down during the next frame.</summary>
+		/// <summary>The host presses a key (the device's back button is Escape; a tap on the screen is Mouse0): it is down during the next frame and released in the one after.</summary>
 		public static void Press (KeyCode key)
 		{
 			s_pressed.Add(key);
 		}
 
+		/// <summary>The host puts a finger on an object and keeps it there until Release: the mouse button is down from the next frame on. Nothing is laid out, so the object stands for where the finger is.</summary>
+		public static void Hold (GameObject target)
+		{
+			s_target = target;
+			s_holding = true;
+		}
+
+		public static void Release ()
+		{
+			s_holding = false;
+		}
+
+		/// <summary>The object under the held finger, or null.</summary>
+		internal static GameObject HeldTarget
+		{
+			get { return s_held ? s_target : null; }
+		}
+
 		internal static void EndFrame ()
 		{
+			s_up = s_down;
+			s_up.ExceptWith(s_pressed);
 			s_down = s_pressed;
 			s_pressed = new HashSet<KeyCode>();
+			s_heldDown = s_holding && !s_held;
+			s_heldUp = !s_holding && s_held;
+			s_held = s_holding;
 		}
 
 		public static bool GetKeyDown (KeyCode key) { return s_down.Contains(key); }
-		public static bool GetKeyUp (KeyCode key) { return false; }
+		public static bool GetKeyUp (KeyCode key) { return s_up.Contains(key); }
 		public static bool GetKey (KeyCode key) { return s_down.Contains(key); }
-		public static bool GetMouseButtonDown (int button) { return s_down.Contains(KeyCode.Mouse0 + button); }
-		public static bool GetMouseButtonUp (int button) { return false; }
-		public static bool GetMouseButton (int button) { return s_down.Contains(KeyCode.Mouse0 + button); }
+		public static bool GetMouseButtonDown (int button) { return s_down.Contains(KeyCode.Mouse0 + button) || (button == 0 && s_heldDown); }
+		public static bool GetMouseButtonUp (int button) { return s_up.Contains(KeyCode.Mouse0 + button) || (button == 0 && s_heldUp); }
+		public static bool GetMouseButton (int button) { return s_down.Contains(KeyCode.Mouse0 + button) || (button == 0 && s_held); }
 	}
 
 	public enum KeyCode

@@ -264,6 +264,8 @@ namespace UnityEngine
 						if (c.m_stack.Count == 0)
 						{
 							c.m_done = true;
+							// As the engine does, a coroutine waiting on this one goes on in the same frame.
+							foreach (Coroutine w in s_coroutines.Where(w => !w.m_done && w.m_waiting && w.m_wait == c).ToArray()) Step(w);
 							return;
 						}
 						continue;

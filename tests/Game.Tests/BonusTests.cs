@@ -143,6 +143,10 @@ namespace RENNOTIA.Tests
 			TestClient.Client.Remove(received);
 			Assert.Equal(before + 100 * long.Parse(link.RewardValue), player.Credits);
 			Assert.Equal(long.Parse(link.RewardValue).ToString("n0") + " Free Coins!", link.Title);
+			Assert.True(TestClient.WaitFor(() => TextAt("Canvas/GenericPopup/Title") == link.Title), "the bonus-link popup");
+			Assert.Equal(link.Message, TextAt("Canvas/GenericPopup/Message"));
+			Click("Canvas/GenericPopup/Main");
+			Assert.True(TestClient.WaitFor(() => GameObject.Find("Canvas/GenericPopup") == null));
 		}
 	}
 }

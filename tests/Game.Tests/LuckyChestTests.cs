@@ -1,4 +1,6 @@
 using System;
+using System.Net.Http;
+using Newtonsoft.Json.Linq;
 using RENNOTIA.Client;
 using RENNOTIA.Client.QHS;
 using RENNOTIA.Client.QHS.Services;
@@ -10,7 +12,7 @@ using Xunit;
 namespace RENNOTIA.Tests
 {
 	/// <summary>
-	/// The lobby's lucky-chest bar (QHSLuckyChestBarController) following a new guest's mission, and its collect.
+	/// The lobby's lucky-chest bar (QHSLuckyChestBarController) following a new guest's mission, its introduction, and its collect with the rewards popup.
 	/// </summary>
 	public class LuckyChestTests : IDisposable
 	{
@@ -46,16 +48,38 @@ namespace RENNOTIA.Tests
 			return GameObject.Find(Bar).GetComponent<Animator>().GetBool(trigger);
 		}
 
+		/// <summary>A new guest made on the server, its daily bonus and message of the day taken away, so that its first mission's introduction is the one popup its login queues.</summary>
+		static string NewGuest ()
+		{
+			string uuid = Guid.NewGuid().ToString();
+			using (HttpClient http = new HttpClient())
+			{
+				JObject answer = JObject.Parse(http.GetStringAsync(TestClient.Server.BaseAddress + "player/login/guest/" + uuid + "?uuid=" + uuid + "&platform=android").Result);
+				var player = TestClient.Server.GetPlayer((int)answer["player"]["id"]);
+				lock (player)
+				{
+					player.Messages.Clear();
+					player.DailyNext = DateTime.UtcNow.AddDays(1);
+				}
+			}
+			return uuid;
+		}
+
 		[Fact]
 		public void TheBarFollowsItsMissionFromNewToCompletedAndItsCollectClaimsTheChest ()
 		{
 			TestClient.Lobby();
 			QHSLoginResponse login = null;
+			string uuid = NewGuest();
 			TestClient.Client.Add<QHSUpdateLuckyChestMissionEvent>(OnMission);
-			TestClient.Client.Account.LoginAsGuest<QHSLoginResponse>(new QHSGuestLoginRequest(Guid.NewGuid().ToString()), r => login = r, null, Analytics.RegistrationSource.None);
+			TestClient.Client.Account.LoginAsGuest<QHSLoginResponse>(new QHSGuestLoginRequest(uuid), r => login = r, null, Analytics.RegistrationSource.None);
 			Assert.True(TestClient.WaitFor(() => login != null), "logged in");
-			TestClient.Lobby();
 			var player = (QHSPlayerInfoData)TestClient.Client.Account.PlayerInfo;
+
+			// The first mission brings the introduction; its start opens the bar's tooltip.
+			Click("Canvas/LuckyChestIntro/Start");
+			Assert.True(TestClient.WaitFor(() => GameObject.Find("Canvas/LuckyChestIntro") == null && Triggered("tooltipEnter")), "the introduction opens the tooltip");
+			Assert.IsType<QHSLobbyController>(TestClient.Client.Screens.CurrentScreen);
 
 			Assert.Equal(QHSMissionData.MissionStatus.new_mission, m_mission.Status);
 			Assert.Equal("Lucky Chest", TextAt(Bar + "/Tooltip/Title"));
@@ -84,6 +108,12 @@ namespace RENNOTIA.Tests
 			Assert.True(Triggered("completeExit"), "collect clicked");
 			Assert.True(TestClient.WaitFor(() => m_mission != completed), "claimed");
 			Assert.Equal(credits + 50000, player.Credits);
+
+			// The claimed rewards show one by one; the last collect closes the popup.
+			Assert.True(TestClient.WaitFor(() => TextAt("Canvas/LuckyChestReward/Coins/Title") == "500 coins"), "the reward popup");
+			Assert.Equal("Lucky chest level 1", TextAt("Canvas/LuckyChestReward/Coins/Message"));
+			Click("Canvas/LuckyChestReward/Collect");
+			Assert.True(TestClient.WaitFor(() => GameObject.Find("Canvas/LuckyChestReward") == null), "the reward popup closes");
 			Assert.Equal(QHSMissionData.MissionStatus.new_mission, m_mission.Status);
 			Assert.True(m_mission.UpdatedCoolDown > 0);
 

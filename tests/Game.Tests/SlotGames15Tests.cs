@@ -27,9 +27,9 @@ namespace RENNOTIA.Tests
 		/// <summary>
 		/// Loads the game (definition id) alone on the slot event bus, spins once (after the cheat, if
 		/// any) and runs the frames until the spin is submitted and over; the credits must have moved by
-		/// the win minus the bet.
+		/// the win minus the bet. Without insta-spins the game plays its presentation and waits for taps.
 		/// </summary>
-		internal static void Spin<TGame, TController> (int id, long totalBet, string cheat, Action<TController> listen, Action<TGame, TController> check)
+		internal static void Spin<TGame, TController> (int id, long totalBet, string cheat, Action<TController> listen, Action<TGame, TController> check, bool instaSpins = true)
 			where TGame : HydraReelSlotGame where TController : SGSlotGameController<TGame>
 		{
 			TestClient.WaitFor(() => GameObject.Find("TrackItem_1") != null, 30f);
@@ -39,7 +39,7 @@ namespace RENNOTIA.Tests
 			try
 			{
 				TGame game = gameObject.AddComponent<TGame>();
-				typeof(HydraReelSlotGame).GetField("bInstaSpinsEnabled", Any).SetValue(game, true);
+				typeof(HydraReelSlotGame).GetField("bInstaSpinsEnabled", Any).SetValue(game, instaSpins);
 				TController iface = gameObject.AddComponent<TController>();
 				iface.CheatsEnabled = true;
 				Exception error = null;

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using RENNOTIA.Foundation;
 using RENNOTIA.Foundation.Slot;
 using RENNOTIA.Foundation.Slot.Hydra;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.WildLoungeHD;
@@ -27,6 +28,43 @@ namespace RENNOTIA.Tests
 				{
 					Assert.Equal(set.GetDummyPaylines(100, 1, false).Sum(l => l.creditsWon), iface.AccumulatedPayout);
 				}
+			});
+		}
+
+		[Fact]
+		public void WildLoungeFreeSpinCheatPlaysItsFreeSpinsAndRetriggerThenCelebratesTheScatterWin ()
+		{
+			const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+			var setsPlayed = new List<int>();
+			long lastPayout = 0;
+			SlotGames15Tests.Spin<WildLoungeHDSlotGame, HDSlotWildLoungeHDGameController>(6, 100, HydraCheatWindow.FREE_SPINS_CHEAT, iface =>
+			{
+				var game = iface.GetComponent<WildLoungeHDSlotGame>();
+				var cheats = (HydraCheatWindow)typeof(HydraReelSlotGame).GetField("pCheatWindow", Any).GetValue(game);
+				// One retrigger: the free spins go on to the next free reel set.
+				Assert.True(cheats.PressCheat("Set Retriggers (-1)") && cheats.PressCheat("Set Retriggers (0)"));
+				iface.OnSpinStarted.AddListener(i =>
+				{
+					if (iface.IsDoingFreeSpins) setsPlayed.Add(Enumerable.Range(1, 4).Single(id => game.GetReelSet(id).IsActive()));
+				});
+				iface.OnPayout.AddListener((i, payout) =>
+				{
+					if (!iface.IsDoingFreeSpins) lastPayout = payout.Amount;
+				});
+			}, (game, iface) =>
+			{
+				Assert.False(game.IsDoingFreeSpins());
+				Assert.Equal(Enumerable.Repeat(1, 7).Concat(Enumerable.Repeat(2, 7)), setsPlayed);
+				// Five scatters pay 50 total bets: the top celebration, whose big-win graphic shows.
+				Assert.True(lastPayout >= 5000, "the triggering spin pays " + lastPayout);
+				var celebrations = (WildLoungeHDCelebrations)typeof(HydraReelSlotGame).GetField("pSlotCelebrationManager", Any).GetValue(game);
+				int level = (int)typeof(HydraSlotCelebrations).GetField("iCurrentCelebrationLevel", Any).GetValue(celebrations);
+				Assert.True(level >= (int)HDCelebrations.BigAward, "celebration level " + level);
+				var bigWin = (PhantomSprite)typeof(WildLoungeHDCelebrations).GetField("pSprite_BigWin_Graphic", Any).GetValue(celebrations);
+				Assert.Equal(1f, bigWin.GetFadeLevel());
+				// The count-up has run to the end of the sequence's win.
+				Assert.False(celebrations.IsWinAmountAdjusting());
+				Assert.Equal(iface.AccumulatedPayout, celebrations.GetCurrentValue());
 			});
 		}
 	}

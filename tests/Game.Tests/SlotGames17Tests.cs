@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using Newtonsoft.Json.Linq;
 using RENNOTIA.Foundation.Slot;
 using RENNOTIA.Foundation.Slot.Hydra;
+using RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.CarnivoreCash;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.DiamondWinnersHD;
 using UnityEngine;
 using Xunit;
@@ -15,6 +16,8 @@ namespace RENNOTIA.Tests
 	/// <summary>
 	/// DiamondWinnersHD through its game controller on its shipped documents, bet per line 1 (total
 	/// bet 40: 24 lines and a feature bet of 16); the spins land on stops fixed in its math model.
+	/// CarnivoreCash likewise (total bet 50: 40 lines and a feature bet of 10), its stops fixed on its
+	/// base reel set.
 	/// </summary>
 	public class SlotGames17Tests
 	{
@@ -158,6 +161,113 @@ namespace RENNOTIA.Tests
 				Assert.Equal(Bankroll - 40 + expected, slot.Interface.Bankroll);
 			}
 		}
-	
+
+		static JObject Carnivore (string document)
+		{
+			string root = AppContext.BaseDirectory;
+			while (!Directory.Exists(Path.Combine(root, "assets"))) root = Path.GetDirectoryName(root);
+			return JObject.Parse(File.ReadAllText(Path.Combine(root, "assets", "Resources", "Slots", document + ".json")));
+		}
+
+		/// <summary>The next base spin lands each reel on its stop.</summary>
+		static void FixStops (HDSlotCarnivoreCashGameController iface, int[] stops)
+		{
+			HydraReelSet set = ((CarnivoreCashSlotGame)iface.Slot).GetReelSet(0);
+			set.CheatAllReels(stops.Select(stop => new[] { stop }).ToArray());
+			set.SetReelsToCheat();
+		}
+
+		/// <summary>What the base set's window pays on the 40 lines: a line counts from the first reel while its symbols match the first that is not wild (0 and 11 stand in, 10 ends it); leading wilds alone pay as wilds when that is more.</summary>
+		static long LinePays (CarnivoreCashSlotGame game)
+		{
+			int[][] shapes = Carnivore("HydraBase/PaylineConfiguration_40_Lines_5x4_Velranex")["Paylines"].ToObject<int[][]>();
+			int[][] pays = Carnivore("CarnivoreCash/Dinosaurs96")["Pays"].ToObject<int[][]>();
+			long total = 0;
+			foreach (int[] shape in shapes)
+			{
+				int first = -1, wilds = 0, count = 0;
+				for (int reel = 0; reel < 5; reel++)
+				{
+					int symbol = game.GetSymbolImageIndex(0, reel, shape[reel] + 1);
+					if (symbol == 0 || symbol == 11) { if (first < 0) wilds++; }
+					else if (symbol == 10) break;
+					else if (first < 0) first = symbol;
+					else if (symbol != first) break;
+					count++;
+				}
+				long pay = first >= 0 ? pays[first][count] : 0;
+				total += System.Math.Max(pay, wilds > 0 ? pays[0][wilds] : 0);
+			}
+			return total;
+		}
+
+		[Fact]
+		public void CarnivoreCashPaysTheTopLineOfFixedStops ()
+		{
+			SlotGames15Tests.Spin<CarnivoreCashSlotGame, HDSlotCarnivoreCashGameController>(9, 50, null, iface => FixStops(iface, new int[5]), (game, iface) =>
+			{
+				// The top row shows five A; the rows below pay nothing unless the mystery feature
+				// (drawn for every spin) turns some of their symbols wild.
+				long pay = Carnivore("CarnivoreCash/Dinosaurs96")["Pays"][1][5].Value<long>();
+				WinningLineInfo line = game.GetReelSet(0).GetCurrentWinningLines().Single(l => l.paylineIndex == 2);
+				Assert.Equal(5, line.winningSymbolCount);
+				Assert.Equal(pay, line.creditsWon);
+				Assert.Equal(LinePays(game), iface.AccumulatedPayout);
+			});
+		}
+
+		[Fact]
+		public void CarnivoreCashBonusSymbolsOnTheMiddleReelsPlayItsFreeGamesToTheOutro ()
+		{
+			int[][] strips = Carnivore("CarnivoreCash/Dinosaurs96")["ReelProbs"]["Main"].ToObject<int[][]>();
+			int[] stops = Enumerable.Range(0, 5).Select(reel => reel >= 1 && reel <= 3 ? Array.IndexOf(strips[reel], 10) : 0).ToArray();
+			var bonuses = new List<int>();
+			SlotEventDispatcher.EventHandler bonusStarted = e => bonuses.Add(((SlotEventBonusStarted)e).bonusID);
+			int freeSpins = 0;
+			bool freeSetSpun = true;
+			SlotGames15Tests.Spin<CarnivoreCashSlotGame, HDSlotCarnivoreCashGameController>(9, 50, null, iface =>
+			{
+				FixStops(iface, stops);
+				SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.BONUS_STARTED, bonusStarted);
+				iface.OnSpinStarted.AddListener(i =>
+				{
+					var game = (CarnivoreCashSlotGame)iface.Slot;
+					if (!game.IsDoingFreeSpins()) return;
+					freeSpins++;
+					freeSetSpun &= game.GetReelSet(1).IsActive() && !game.GetReelSet(0).IsActive();
+				});
+			}, (game, iface) =>
+			{
+				SlotEventDispatcher.RemoveSlotEventListener(SlotEventTypes.BONUS_STARTED, bonusStarted);
+				Assert.False(game.IsDoingFreeSpins());
+				Assert.True(game.GetReelSet(0).IsActive());
+				Assert.False(game.GetReelSet(1).IsActive());
+			});
+			Assert.Equal(1, bonuses.Count(id => id == 0));
+			Assert.Equal(1, bonuses.Count(id => id == 1));
+			Assert.Equal(8 * (1 + bonuses.Count(id => id == 5)), freeSpins);
+			Assert.True(freeSetSpun, "the free games spin the free reel set");
+		}
+
+		[Fact]
+		public void CarnivoreCashMysteryFeatureTurnsItsRevealsWildBeforeThePay ()
+		{
+			var bonuses = new List<int>();
+			SlotEventDispatcher.EventHandler bonusStarted = e => bonuses.Add(((SlotEventBonusStarted)e).bonusID);
+			SlotGames15Tests.Spin<CarnivoreCashSlotGame, HDSlotCarnivoreCashGameController>(9, 50, "Turn On Mystery Feature", iface =>
+			{
+				FixStops(iface, new int[5]);
+				SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.BONUS_STARTED, bonusStarted);
+			}, (game, iface) =>
+			{
+				SlotEventDispatcher.RemoveSlotEventListener(SlotEventTypes.BONUS_STARTED, bonusStarted);
+				Assert.Equal(new[] { 4 }, bonuses);
+				var reveals = (SlotSymbolPosition[])typeof(CarnivoreCashSlotGame).GetField("sPosForMystery", Any).GetValue(game);
+				object math = typeof(HydraReelSlotGame).GetField("mathModel", Any).GetValue(game);
+				Assert.Equal((int)typeof(CarnivoreCashMathModel).GetField("mysteryFeature_TotalNumberOfWilds", Any).GetValue(math), reveals.Length);
+				Assert.All(reveals, at => Assert.Equal(0, game.GetSymbolImageIndex(0, at.reel, at.row)));
+				Assert.Equal(LinePays(game), iface.AccumulatedPayout);
+			});
+		}
 	}
 }

@@ -1,4 +1,7 @@
 using System;
+using System.Net.Http;
+using Newtonsoft.Json.Linq;
+using RENNOTIA.Client;
 using RENNOTIA.Client.QHS;
 using RENNOTIA.Foundation.Slot;
 using UnityEngine;
@@ -45,6 +48,94 @@ namespace RENNOTIA.Tests
 			Assert.True(SGSlotGameDefinitions.Instance[2].IsCached);
 			Assert.Equal(1, TestClient.Server.Downloads.Served("PlayboyHotZoneHD.unity3d"));
 			Assert.True(TestClient.WaitFor(() => GameObject.Find("SlotBars/BottomBar/Lines").GetComponent<Text>().text == "Lines 40", 5f));
+		}
+
+		[Fact]
+		public void TheLobbysFeaturedSlotShowsItsGameAndItsJackpotAndOpensItsSlot ()
+		{
+			SettledLobby();
+			int id = Client.SlotsService.FeatureSlotsListFeatureData.featureSlotsList[0].UnlockGameID;
+			Assert.True(TestClient.WaitFor(() => GameObject.Find("Lobby/FeatureSlot/Image/MachineTrackItem_" + id) != null, 10f), "the featured slot shows its game");
+			string pool = "Jackpot " + (Client.SlotsService.JackpotsFeatureData[id][0].CurrentPayout / 100.0).ToString("#,##0");
+			Assert.True(TestClient.WaitFor(() => TextAt("Lobby/FeatureSlot/Jackpot/Single/Amount") == pool && TextAt("TrackItem_" + id + "/Jackpot/Single/Amount") == pool, 10f), "the lobby's jackpot items show the pool");
+
+			TestClient.Host.Click("Lobby/FeatureSlot/Play");
+
+			Assert.True(TestClient.WaitFor(() => GameObject.Find("SlotBars/BottomBar/Spin") != null && Client.SlotsService.IsPlayingSlot, 30f), "the slot bars show");
+			Assert.Equal(id, Client.SlotsService.CurrentPlayingSlotModel.Id);
+			Assert.True(TestClient.WaitFor(() => Slot.SpinState == ISGSlotGameInterfaceSpinState.Idle, 30f));
+			Client.Popups.Reset();
+			Assert.True(TestClient.WaitFor(() => TextAt("SlotBars/BottomBar/Lines") == "Lines 40", 5f));
+		}
+
+		[Fact]
+		public void TheLobbysPromoSlotShowsItsLockUntilItsExperienceIsReachedThenOpensItsSlot ()
+		{
+			SettledLobby();
+			string back = TestClient.Server.GetPlayer(Client.Account.PlayerInfo.ID).GuestUuid;
+			// A new guest: at level 1 its preview slot is the next one locked, MayanTreasures.
+			string uuid = Guid.NewGuid().ToString();
+			Server.Player guest;
+			using (HttpClient http = new HttpClient())
+			{
+				guest = TestClient.Server.GetPlayer((int)JObject.Parse(http.GetStringAsync(TestClient.Server.BaseAddress + "player/login/guest/" + uuid + "?uuid=" + uuid + "&platform=android").Result)["player"]["id"]);
+			}
+			guest.Messages.Clear();
+			guest.DailyNext = DateTime.UtcNow.AddDays(1);
+			try
+			{
+				// Below the promotion's experience target: Play shows the preview's lock popup.
+				LogIn(uuid);
+				Assert.Equal(3, Client.SlotsService.PromoSlotFeatureData.UnlockGameID);
+				Assert.True(TestClient.WaitFor(() => GameObject.Find("Lobby/PromoSlot/Lock") != null && GameObject.Find("Lobby/PromoSlot/Unlock") == null && GameObject.Find("Lobby/PromoSlot/Image/MachineTrackItem_3") != null, 10f), "the promo slot shows locked");
+				Assert.StartsWith("Preview ends in 23:", TextAt("Lobby/PromoSlot/Timer"));
+				TestClient.Host.Click("Lobby/PromoSlot/Play");
+				Assert.True(TestClient.WaitFor(() => TextAt("Canvas/PromoLockPopup_3/Message") == "Fill the bar as you play to open it before your level does. The preview ends in 23 hours; it opened <1 hour ago.", 10f), "the lock popup shows");
+				TestClient.Host.Click("Canvas/PromoLockPopup_3/Close");
+				Assert.True(TestClient.WaitFor(() => GameObject.Find("Canvas/PromoLockPopup_3") == null, 10f), "the lock popup closes");
+				Assert.False(Client.SlotsService.IsPlayingSlot);
+
+				// The target reached (the experience of the running promotion, as spins give it): Play opens the slot.
+				guest.PromoXp = 2000;
+				LogIn(uuid);
+				Assert.True(TestClient.WaitFor(() => GameObject.Find("Lobby/PromoSlot/Unlock") != null && GameObject.Find("Lobby/PromoSlot/Lock") == null, 10f), "the promo slot shows unlocked");
+
+				TestClient.Host.Click("Lobby/PromoSlot/Play");
+
+				Assert.True(TestClient.WaitFor(() => GameObject.Find("SlotBars/BottomBar/Spin") != null && Client.SlotsService.IsPlayingSlot, 30f), "the slot bars show");
+				Assert.Equal(3, Client.SlotsService.CurrentPlayingSlotModel.Id);
+				Assert.True(TestClient.WaitFor(() => Slot.SpinState == ISGSlotGameInterfaceSpinState.Idle, 30f));
+				Client.Popups.Reset();
+				Assert.True(TestClient.WaitFor(() => TextAt("SlotBars/BottomBar/Lines") == "Lines 40", 5f));
+				Dispose();
+			}
+			finally
+			{
+				LogIn(back);
+			}
+		}
+
+		/// <summary>The client logs in as that guest from the lobby, as a sign-in does; the popups its login queues are dropped.</summary>
+		static void LogIn (string uuid)
+		{
+			QHSLoginResponse login = null;
+			Client.Account.LoginAsGuest<QHSLoginResponse>(new QHSGuestLoginRequest(uuid), r => login = r, null, Analytics.RegistrationSource.None);
+			Assert.True(TestClient.WaitFor(() => login != null, 20f), "logged in");
+			SettledLobby();
+		}
+
+		/// <summary>The lobby on top with nothing queued, once a login still under way (this test's, or the client's own reload) has queued its popups.</summary>
+		static void SettledLobby ()
+		{
+			TestClient.Lobby();
+			TestClient.Host.Wait(1f);
+			TestClient.Lobby();
+		}
+
+		static string TextAt (string path)
+		{
+			GameObject go = GameObject.Find(path);
+			return go == null ? null : go.GetComponent<Text>().text;
 		}
 
 		static void CloseScreensOverTheLobby ()

@@ -46,13 +46,13 @@ namespace RENNOTIA.Tests
 			Client.Popups.Reset();
 		}
 
-		/// <summary>Closes the out-of-coins store if it shows, and the popups waiting behind it.</summary>
+		/// <summary>Closes the out-of-coins store if it shows, and the popups waiting behind it. The pass that shows the store is let finish first: a submitted spin waits for its end.</summary>
 		static void CloseStore ()
 		{
-			Client.Popups.Reset();
 			GameObject store = GameObject.Find("Canvas/ThreeItemsOutOfCoinsStore");
 			if (store != null) Client.Screens.StartCoroutine(Client.Screens.CloseScreen(store.GetComponent<QHSScreenViewController>()));
-			TestClient.WaitFor(() => GameObject.Find("Canvas/ThreeItemsOutOfCoinsStore") == null, 5f);
+			TestClient.WaitFor(() => GameObject.Find("Canvas/ThreeItemsOutOfCoinsStore") == null && !((QHSPopupService)Client.Popups).IsDisplayingPopup(), 5f);
+			Client.Popups.Reset();
 		}
 
 		/// <summary>Back to the lobby from the slot bars, for the tests that share the client.</summary>
@@ -94,6 +94,45 @@ namespace RENNOTIA.Tests
 			Assert.Equal(Player.Credits, Client.Account.PlayerInfo.Credits);
 			Assert.Equal(Player.Credits, Slot.Bankroll);
 			Assert.True(GameObject.Find("SlotBars/BottomBar/Spin").GetComponent<Button>().interactable);
+		}
+
+		[Fact]
+		public void HoldingSpinAutoSpinsUntilTheAutoSpinStopButton ()
+		{
+			OpenSlot();
+			long spins = Player.Spins;
+
+			TestClient.Host.Hold("SlotBars/BottomBar/Spin", 1.5f);
+
+			Assert.True(Slot.IsAutoSpinning, "holding spin starts auto-spin");
+			Assert.True(TestClient.WaitForFast(() => Player.Spins >= spins + 3, 90f), "the spins follow one another");
+			Assert.NotNull(GameObject.Find("SlotBars/BottomBar/AutoSpinStop"));
+			Player.Xp = 0;
+
+			TestClient.Host.Click("SlotBars/BottomBar/AutoSpinStop");
+
+			Assert.False(Slot.IsAutoSpinning);
+			Assert.True(TestClient.WaitForFast(() => Slot.SpinState == ISGSlotGameInterfaceSpinState.Idle && GameObject.Find("SlotBars/BottomBar/Spin") != null, 60f), "the last spin ends");
+			long stopped = Player.Spins;
+			TestClient.WaitForFast(() => false, 3f);
+			Assert.Equal(stopped, Player.Spins);
+			Assert.Equal(Player.Credits, Slot.Bankroll);
+		}
+
+		[Fact]
+		public void ASpecialAwardOfTheSlotIsRedeemedOnTheServer ()
+		{
+			OpenSlot();
+			// The award comes as a slot bonus gives it, after a spin (the server's key counts the player's spins).
+			long spins = Player.Spins;
+			ClickSpin();
+			Assert.True(TestClient.WaitForFast(() => Player.Spins == spins + 1 && Slot.SpinState == ISGSlotGameInterfaceSpinState.Idle, 60f), "the spin is submitted");
+			long credits = Player.Credits;
+
+			Slot.OnSpecialAward.Invoke(Slot, 25000, () => { });
+
+			Assert.True(TestClient.WaitFor(() => Player.Credits == credits + 25000 && Client.Account.PlayerInfo.Credits == Player.Credits, 10f), "the award is credited");
+			Assert.True(TestClient.WaitFor(() => Slot.Bankroll == Player.Credits, 5f), "the bankroll follows");
 		}
 
 		[Fact]

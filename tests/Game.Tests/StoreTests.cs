@@ -100,5 +100,40 @@ namespace RENNOTIA.Tests
 				Unibiller.AnswerPaid = false;
 			}
 		}
+
+		[Fact]
+		public void AReceiptTheServerCouldNotCheckIsRetriedAtTheNextStartAndCreditedOnce ()
+		{
+			OpenStore();
+			long credits = Credits();
+			Unibiller.AnswerPaid = true;
+			TestClient.Server.ReceiptCheckDown = true;
+			try
+			{
+				Click(Store + "/Items/Item2/Buy");
+
+				Text failure = null;
+				Assert.True(TestClient.WaitFor(() => (failure = UnityEngine.Object.FindObjectsOfType<Text>().FirstOrDefault(t => t.text == "Uh oh! This transaction failed.\nPlease try again.")) != null));
+				failure.transform.parent.Find("Main").GetComponent<Button>().onClick.Invoke();
+			}
+			finally
+			{
+				Unibiller.AnswerPaid = false;
+				TestClient.Server.ReceiptCheckDown = false;
+			}
+			Assert.Equal(credits, Credits());
+			Assert.Contains("coins_499", PlayerPrefs.GetString("purchase_pending_items"));
+
+			// The next start of billing retries the kept receipt.
+			TestClient.Client.Biller.Initialise(Products());
+
+			Assert.True(TestClient.WaitFor(() => Credits() == credits + 6000000));
+			Assert.True(TestClient.WaitFor(() => PlayerPrefs.GetString("purchase_pending_items") == "[]"));
+			int retried = TestClient.Log.Count;
+			TestClient.Client.Biller.Initialise(Products());
+			TestClient.WaitFor(() => false, 0.5f);
+			Assert.DoesNotContain(TestClient.Log.Skip(retried), l => l.Contains("/shop/verify/mobile"));
+			Assert.Equal(credits + 6000000, Credits());
+		}
 	}
 }

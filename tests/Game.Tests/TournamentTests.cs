@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Net.Http;
 using System.Reflection;
 using Newtonsoft.Json.Linq;
 using RENNOTIA.Client.QHS;
@@ -25,6 +27,11 @@ namespace RENNOTIA.Tests
 		static object ServerField (string name)
 		{
 			return typeof(GameServer).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(TestClient.Server);
+		}
+
+		static void SetServerField (string name, object value)
+		{
+			typeof(GameServer).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(TestClient.Server, value);
 		}
 
 		static string TextAt (string path)
@@ -124,9 +131,80 @@ namespace RENNOTIA.Tests
 				Assert.NotNull(GameObject.Find("SlotBars/Tournament/Players/Row" + me.Position + "/BackgroundUser"));
 			}
 
-			// A bigger score moves the player to the top at the next poll.
-			((Dictionary<int, long>)ServerField("m_scores"))[id] = 1000000000L;
-			Assert.True(TestClient.WaitForFast(() => Array.Find(Client.SlotsService.Tournaments.TournamentInfoFeatureData.Players, x => x.PlayerId == id).Position == 1, 30f), "the rank moves");
+			// Another player's spin that wins more than anyone has moves this player down a rank at the next poll, and tops the panel.
+			long won = ((Dictionary<int, long>)ServerField("m_scores")).Values.Max() + 100000;
+			int other = NewGuest();
+			SpinAs(other, 20000, won);
+			Func<int, QHSTournamentPlayerData> ranked = x => Array.Find(Client.SlotsService.Tournaments.TournamentInfoFeatureData.Players, y => y.PlayerId == x);
+			Assert.True(TestClient.WaitForFast(() => ranked(other) != null && ranked(other).Position == 1 && ranked(id).Position == me.Position + 1, 30f), "the ranks move");
+			Assert.True(TestClient.WaitForFast(() => TextAt("SlotBars/Tournament/Players/Row1/User/Score") == (won / 100.0).ToString("#,##0"), 10f), "the panel's first row shows the new leader");
+			Assert.Equal("1", TextAt("SlotBars/Tournament/Players/Row1/User/Place"));
+		}
+
+		/// <summary>A new guest player on the server, as another device would log in.</summary>
+		static int NewGuest ()
+		{
+			string uuid = Guid.NewGuid().ToString();
+			using (HttpClient http = new HttpClient())
+			{
+				return (int)JObject.Parse(http.GetStringAsync(TestClient.Server.BaseAddress + "player/login/guest/" + uuid + "?uuid=" + uuid + "&platform=android").Result)["player"]["id"];
+			}
+		}
+
+		/// <summary>A spin of slot 1 sent for that player through the server's spin path, with its key, as its client would send it.</summary>
+		static void SpinAs (int id, long bet, long won)
+		{
+			string key = GameServer.Md5("SERVER_KEY_SALT_PLACEHOLDER" + id + bet + won + TestClient.Server.GetPlayer(id).Spins);
+			using (HttpClient http = new HttpClient())
+			{
+				string answer = http.GetStringAsync(TestClient.Server.BaseAddress + "spin/" + id + "/1?creditsBet=" + bet + "&creditsWon=" + won + "&lineBet=" + bet / 40 + "&key=" + key + "&platform=android").Result;
+				Assert.Equal("ok", (string)JObject.Parse(answer)["status"]);
+			}
+		}
+
+		[Fact]
+		public void AnotherPlayersJackpotWinIsAnnouncedOnlyWhenTheSettingAllowsIt ()
+		{
+			OpenSlot();
+			JObject odds = (JObject)((JObject)ServerField("m_catalogue"))["jackpot"];
+			JObject jackpot = ((Dictionary<int, JObject>)ServerField("m_jackpots"))[1];
+			Animator popup = GameObject.Find("SlotBars/JackpotAnnouncmentPopup").GetComponent<Animator>();
+			int other = NewGuest();
+			string name = TestClient.Server.GetPlayer(other).FirstName;
+			bool entered = false;
+			Func<bool> polled = () =>
+			{
+				entered |= popup.GetBool("Enter");
+				return Client.SlotsService.JackpotsFeatureData[1][0].CurrentPayout == jackpot.Value<long>("current_payout");
+			};
+			odds["odds"] = 1;
+			try
+			{
+				// Turned off: the next poll brings the win and nothing is announced.
+				Client.Settings.JackpotWin.Value = false;
+				string shown = TextAt("SlotBars/JackpotAnnouncmentPopup/Name");
+				SpinAs(other, 20000, 0);
+				jackpot["current_payout"] = jackpot.Value<long>("current_payout") + 12300;
+				Assert.True(TestClient.WaitForFast(polled, 30f), "a poll brings the jackpot");
+				Assert.False(entered);
+				Assert.Equal(shown, TextAt("SlotBars/JackpotAnnouncmentPopup/Name"));
+
+				// Turned on: the next win is announced with its winner, slot and payout.
+				Client.Settings.JackpotWin.Value = true;
+				SpinAs(other, 20000, 0);
+				long payout = jackpot.Value<long>("last_winner_payout");
+				jackpot["current_payout"] = jackpot.Value<long>("current_payout") + 45600;
+				Assert.True(TestClient.WaitForFast(polled, 30f), "a poll brings the jackpot");
+				Assert.True(entered, "the announcement shows");
+				Assert.Equal(name, TextAt("SlotBars/JackpotAnnouncmentPopup/Name"));
+				Assert.Equal("in RebelWild Jackpot", TextAt("SlotBars/JackpotAnnouncmentPopup/SlotName"));
+				Assert.True(TestClient.WaitForFast(() => TextAt("SlotBars/JackpotAnnouncmentPopup/Amount") == (payout / 100.0).ToString("#,##0"), 10f), "the payout counts up");
+			}
+			finally
+			{
+				odds["odds"] = 2000;
+				Client.Settings.JackpotWin.Value = true;
+			}
 		}
 
 		[Fact]
@@ -136,7 +214,11 @@ namespace RENNOTIA.Tests
 			Spin();
 			int id = Client.Account.PlayerInfo.ID;
 			((Dictionary<int, long>)ServerField("m_scores"))[id] = 1000000000L;
-			typeof(GameServer).GetField("m_tournamentEnd", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(TestClient.Server, DateTime.MinValue);
+			// Its time up, the tournament's results are calculated first.
+			SetServerField("m_tournamentEnd", DateTime.UtcNow.AddSeconds(-1));
+			Assert.True(TestClient.WaitForFast(() => Client.SlotsService.Tournaments.CurrentState == QHSTournamentsLogic.TournmamentStatus.CalculatingResults && TextAt("SlotBars/Tournament/TimerText") == "Calculating Results", 40f), "the panel shows the results being calculated");
+			Assert.NotNull(GameObject.Find("SlotBars/Tournament/Calculating"));
+			SetServerField("m_tournamentEnd", DateTime.UtcNow.AddSeconds(-11));
 
 			Assert.True(TestClient.WaitForFast(() => GameObject.Find("Canvas/TournamentsPopup/Collect") != null, 40f), "the tournament popup shows");
 			long prize = Player.TournamentPrize;
@@ -147,6 +229,9 @@ namespace RENNOTIA.Tests
 			TestClient.Host.Click("Canvas/TournamentsPopup/Collect");
 
 			Assert.True(TestClient.WaitFor(() => GameObject.Find("Canvas/TournamentsPopup") == null && Player.Credits == credits + prize, 10f), "collect credits the prize");
+			// The next tournament starts after a pause.
+			Assert.True(TestClient.WaitForFast(() => Client.SlotsService.Tournaments.CurrentState == QHSTournamentsLogic.TournmamentStatus.Pending && TextAt("SlotBars/Tournament/TimerText") == "Until Next Tournament", 30f), "the panel waits for the next tournament");
+			SetServerField("m_tournamentStart", DateTime.UtcNow);
 			Assert.True(TestClient.WaitForFast(() => Client.SlotsService.Tournaments.CurrentState == QHSTournamentsLogic.TournmamentStatus.InProgress, 30f), "the next tournament runs");
 			Assert.Equal(credits + prize, Player.Credits);
 			Assert.Equal(0, Player.TournamentPrize);

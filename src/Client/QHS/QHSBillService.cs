@@ -260,7 +260,7 @@ namespace RENNOTIA.Client.QHS
             var pendingPayments = PlayerPrefs.GetString(PendingItemsKey);
             if (!String.IsNullOrEmpty(pendingPayments))
             {
-                PendingItemList = JsonConvert.DeserializeObject<List<QHSUnibillReceiptData>>(pendingPayments);
+                PendingItemList = JsonConvert.DeserializeObject<List<QHSUnibillReceiptData>>(pendingPayments, new JsonSerializerSettings { TypeNameHandling = TypeNameHandling.Auto });
                 List<QHSUnibillReceiptData> succeededItems = new List<QHSUnibillReceiptData>();
 
                 // One request object is shared by all retries, and FillRequsetData overwrites its
@@ -269,8 +269,8 @@ namespace RENNOTIA.Client.QHS
                 Log($"{LogTag} Restore purchases {PendingItemList.Count}");
                 foreach (var item in PendingItemList)
                 {
-                    // A non-null return marks the item as handled, and it is removed from the
-                    // saved list below.
+                    // The server's answer comes later: VerifyItem's callback removes a confirmed
+                    // item from the saved list then.
                     QHSUnibillReceiptData receiptData = VerifyItem(request, item);
                     if (receiptData != null)
                     {
@@ -294,8 +294,8 @@ namespace RENNOTIA.Client.QHS
         }
 
         /// <summary>
-        /// The result is set only inside the send callbacks. A receipt counts as handled only if a
-        /// callback has already run when Send returns.
+        /// The result is set only inside the send callbacks, so it is null when Send returns; a
+        /// receipt the server confirms is removed from the saved list in the callback.
         /// </summary>
         QHSUnibillReceiptData VerifyItem(QHSVerifyPurchaseRequest request, QHSUnibillReceiptData item)
         {
@@ -304,10 +304,12 @@ namespace RENNOTIA.Client.QHS
             Log($"{LogTag} Verify purchase {request.ProductId}");
 
             QHSUnibillReceiptData itemToReturn = null;
-            Client.ServerService.Send<IQHSVerifyPurchaseResponse>(request, null, (response) =>
+            Client.ServerService.Send<QHSVerifyPurchaseResponse>(request, null, (response) =>
             {
                 Log($"{LogTag} Verify purchase succeeded for {request.ProductId}");
                 itemToReturn = item;
+                PendingItemList.Remove(item);
+                SavePendingItemsToPlayerPref();
 
                 Client.Analytics.ReportEvent(new QHSCoinsSourceUpSightEvent(Analytics.CoinsSource.Purchase, item.Item.Credits));
                 Client.Analytics.ReportEvent(new QHSStoreItemPurchasedUpSightEvent(item.Store, item.Item, Analytics.PurchaseState.PurchaseSucceeded));
@@ -368,7 +370,7 @@ namespace RENNOTIA.Client.QHS
         void SavePendingItemsToPlayerPref()
         {
             Log($"{LogTag} Saving to player pref {PendingItemList.Count} items");
-            string pendingPayments = JsonConvert.SerializeObject(PendingItemList);
+            string pendingPayments = JsonConvert.SerializeObject(PendingItemList, new JsonSerializerSettings { TypeNameHandling = TypeNameHandling.Auto });
             PlayerPrefs.SetString(PendingItemsKey, pendingPayments);
             PlayerPrefs.Save();
         }

@@ -51,7 +51,7 @@ namespace RENNOTIA.Client.QHS
 			QHSAssetLoadRequest loadRequest = new QHSAssetLoadRequest();
 			// The loaded machine image is parented under the image panel. Passing false keeps its
 			// local layout.
-			loadRequest.AddItem(string.Format("{0}{1}", SlotImageItem, Client.SlotsService.FeatureSlotsListFeatureData.featureSlotsList[0].UnlockGameID), true, true).OnInstantiated.AddListener((machineTrack, num) => {
+			loadRequest.AddItem(string.Format("{0}{1}", SlotImageItem, Client.SlotsService.FeatureSlotsListFeatureData.featureSlotsList[0].UnlockGameID), true, true, 1).OnInstantiated.AddListener((machineTrack, num) => {
 				machineTrack.transform.SetParent(SlotImagePanel.transform, false);
 			});
 			Broadcast(loadRequest);

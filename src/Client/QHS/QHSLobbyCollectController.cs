@@ -58,6 +58,7 @@ namespace RENNOTIA.Client.QHS
             double remainingSeconds = remainingTimeSpan.TotalSeconds;
             OnWheelFeatureUpdated(remainingSeconds);
             AddViewEventListeners();
+            OnProgressiveRewardReceived(new QHSUpdateProgressiveRewardsEvent(Client.Get<QHSMissionsAndRewardsService>().GetCurrentProgressiveRewards()));
         }
 
         /// <summary>
@@ -208,11 +209,13 @@ namespace RENNOTIA.Client.QHS
         private void AddViewEventListeners()
         {
             Add<QHSHourlyBonusClaimResponse>(OnHourlyBonusClaimResponse);
+            Add<QHSUpdateProgressiveRewardsEvent>(OnProgressiveRewardReceived);
         }
 
         private void RemoveViewEventListeners()
         {
             Remove<QHSHourlyBonusClaimResponse>(OnHourlyBonusClaimResponse);
+            Remove<QHSUpdateProgressiveRewardsEvent>(OnProgressiveRewardReceived);
         }
 
         /// <summary>
@@ -224,8 +227,28 @@ namespace RENNOTIA.Client.QHS
             double remainingSeconds = remainingTimeSpan.TotalSeconds;
             OnWheelFeatureUpdated(remainingSeconds);
         }
+        /// <summary>
+        /// Each update lists every boost still running, so the ones not listed stop.
+        /// </summary>
         private void OnProgressiveRewardReceived(RENNOTIA.Client.QHS.Services.QHSUpdateProgressiveRewardsEvent evt)
         {
+            OnStoptMultiWheelReward(false);
+            OnStopTimBoostWheelReward(false);
+            if (evt.RewardData == null)
+            {
+                return;
+            }
+            foreach (QHSRewardData reward in evt.RewardData)
+            {
+                if (reward.Type == QHSRewardData.RewardType.bonus_wheel_win_multiplier)
+                {
+                    OnStartMultiWheelReward(reward);
+                }
+                else if (reward.Type == QHSRewardData.RewardType.bonus_wheel_time_boost)
+                {
+                    OnStartTimBoostWheelReward(reward);
+                }
+            }
         }
 
         private void OnStartMultiWheelReward(QHSRewardData data)
@@ -243,6 +266,10 @@ namespace RENNOTIA.Client.QHS
         {
             Log("Bonus Wheel Button - GetNewProgressiveRewards");
             boostWheelAnimator.SetBool("BoostMulti", false);
+            if (getNewRewards)
+            {
+                Client.Get<QHSMissionsAndRewardsService>().GetNewProgressiveRewards();
+            }
         }
 
         private void OnStartTimBoostWheelReward(QHSRewardData data)
@@ -258,6 +285,10 @@ namespace RENNOTIA.Client.QHS
         {
             Log("Time Boost Wheel Button - GetNewProgressiveRewards");
             boostWheelAnimator.SetBool("BoostTimer", false);
+            if (getNewRewards)
+            {
+                Client.Get<QHSMissionsAndRewardsService>().GetNewProgressiveRewards();
+            }
         }
 
 

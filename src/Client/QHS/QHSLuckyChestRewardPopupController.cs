@@ -192,6 +192,7 @@ namespace RENNOTIA.Client.QHS
                 if (rewardQueue.Count == 0)
                 {
                     Log(string.Format("LuckyCHestRewards Popup - GetNewProgressiveRewards"));                  
+                    Client.Get<QHSMissionsAndRewardsService>().GetNewProgressiveRewards();
                     
                     if (isShareOn)
                     {

@@ -1,5 +1,6 @@
 using System.Collections;
 using RENNOTIA.Client.QHS;
+using RENNOTIA.Client.QHS.Services;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -86,6 +87,36 @@ namespace RENNOTIA.Client.QHS
         protected override void Awake()
         {
             base.Awake();
+            Add<QHSRewardsFeatureData>(OnRewardsFeature);
+        }
+
+        /// <summary>
+        /// Rewards granted before the lobby was built are shown at its start.
+        /// </summary>
+        private void Start()
+        {
+            ShowRewards(Client.Get<QHSMissionsAndRewardsService>().GetCurrentMOTDRewards());
+        }
+
+        private void OnDestroy()
+        {
+            Remove<QHSRewardsFeatureData>(OnRewardsFeature);
+        }
+
+        private void OnRewardsFeature(QHSRewardsFeatureData rewards)
+        {
+            ShowRewards(rewards.MOTD);
+        }
+
+        /// <summary>
+        /// Shown once: every answer repeats the rewards until they are claimed.
+        /// </summary>
+        private void ShowRewards(QHSRewardData[] rewards)
+        {
+            if (popupData == null && rewards != null && rewards.Length > 0)
+            {
+                StartCoroutine(ShowMessages(rewards));
+            }
         }
 
         private void ReportMissionCollectPopUpImp()
@@ -105,6 +136,7 @@ namespace RENNOTIA.Client.QHS
             // With rewards disabled the Exit flag is never set, so the popup stays open.
             if (this.Client.AppData.ConfigData.Rewards.enabled)
             {
+                Client.Get<QHSMissionsAndRewardsService>().RewardsCollected();
                 foreach (QHSRewardData p in RewardDataArray)
                 {
                     PopupData = p;
@@ -113,6 +145,7 @@ namespace RENNOTIA.Client.QHS
                     yield return new WaitForSeconds(m_WaitForSeconds);
                 }
                 Log("QHSMOTDRewardPoup - GetNewProgressiveRewards");
+                Client.Get<QHSMissionsAndRewardsService>().GetNewProgressiveRewards();
 
                 PopupAnimator.SetBool("Exit", true);
             }

@@ -37,6 +37,7 @@ namespace RENNOTIA.Client.QHS {
             }
 
             AddListerns();
+            OnProgressiveRewardReceived(new QHSUpdateProgressiveRewardsEvent(Client.Get<QHSMissionsAndRewardsService>().GetCurrentProgressiveRewards()));
             isFirstRun = false;
         }
 
@@ -72,14 +73,37 @@ namespace RENNOTIA.Client.QHS {
         void AddListerns() {
             Client.Account.PlayerInfo.Level.OnChanged.AddListener(OnPlayerLevelChanged);
             Client.Account.PlayerInfo.LevelProgress.OnChanged.AddListener(OnPlayerLevelProgressUpdated);
+            Add<QHSUpdateProgressiveRewardsEvent>(OnProgressiveRewardReceived);
         }
 
         void RemoveListeners() {
             Client.Account.PlayerInfo.Level.OnChanged.RemoveListener(OnPlayerLevelChanged);
             Client.Account.PlayerInfo.LevelProgress.OnChanged.RemoveListener(OnPlayerLevelProgressUpdated);
+            Remove<QHSUpdateProgressiveRewardsEvent>(OnProgressiveRewardReceived);
         }
+        /// <summary>
+        /// Each update lists every boost still running, so an experience boost not listed stops.
+        /// </summary>
         private void OnProgressiveRewardReceived(RENNOTIA.Client.QHS.Services.QHSUpdateProgressiveRewardsEvent evt)
         {
+            if (xpBoostAnimator == null)
+            {
+                return;
+            }
+            xpBoostAnimator.SetBool("BoostXp", false);
+            if (evt.RewardData == null)
+            {
+                return;
+            }
+            foreach (QHSRewardData reward in evt.RewardData)
+            {
+                if (reward.Type == QHSRewardData.RewardType.xp_multiplier)
+                {
+                    xpBoostTimer.SetTime((long)reward.SecondsLeft, () => xpBoostAnimator.SetBool("BoostXp", false));
+                    xpBoostMultiNumber.text = string.Format("X{0}", reward.WinValue);
+                    xpBoostAnimator.SetBool("BoostXp", true);
+                }
+            }
         }
 
         virtual protected void OnPlayerLevelChanged(uint level) {

@@ -161,7 +161,7 @@ namespace RENNOTIA.Client.QHS
             Client.Analytics.ReportEvent(new QHSPreviewSlotPlayUpsightEvent(Client.SlotsService.Slots[gameId].Name, true));
             if (Client.SlotsService.PromoSlotFeatureData.isOpen)
             {
-                Client.SlotsService.StartCoroutine(Client.SlotsService.StartSlot(gameId));
+                Client.SlotsService.StartCoroutine(Client.SlotsService.StartSlot(gameId, true));
             }
             else
             {

@@ -198,6 +198,16 @@ namespace RENNOTIA.Client.QHS
                 supportedPopup.Add(QHSPopupService.PopupPriority.JackpotWinner);
             }
 
+            if (Client.AppData.ConfigData.Missions.enabled)
+            {
+                supportedPopup.Add(QHSPopupService.PopupPriority.LuckyChestIntroduction);
+            }
+
+            if (Client.AppData.ConfigData.Rewards.enabled)
+            {
+                supportedPopup.Add(QHSPopupService.PopupPriority.LuckyChestRewards);
+            }
+
             if (Client.AppData.ConfigData.Messages.enabled)
             {
                 supportedPopup.Add(QHSPopupService.PopupPriority.MessageOfTheDay);

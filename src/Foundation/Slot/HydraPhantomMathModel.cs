@@ -60,6 +60,8 @@ namespace RENNOTIA.Foundation.Slot
 			{
 				m_valueTables[key] = mathLoader.GetValueTable(key);
 			}
+			if (sFSKeys.Size() > 0) { nFreeSpins = GetArrayList(sFSKeys.At(0)).ToArray(); }
+			if (sFSKeys.Size() > 1) { nRetriggerFreeSpins = GetArrayList(sFSKeys.At(1)).ToArray(); }
 			if (bEvaluatePayoutsInMathModel)
 			{
 				m_wilds.AddRange(mathLoader.GetValueTable("Wilds"));
@@ -314,7 +316,7 @@ namespace RENNOTIA.Foundation.Slot
 			return pays;
 		}
 
-		int GetHydraSymbolPay(int iSymbol, int iCount)
+		protected int GetHydraSymbolPay(int iSymbol, int iCount)
 		{
 			int[] pays = GetHydraSymbolPays(iSymbol);
 			return iCount < pays.Length ? pays[iCount] : 0;
@@ -363,6 +365,14 @@ namespace RENNOTIA.Foundation.Slot
 		public PhantomArrayList<int> GetArrayList(string key)
 		{
 			return m_valueTables[key];
+		}
+
+		/// <summary>
+		/// The value at the index of the value table of the key.
+		/// </summary>
+		public int GetArrayListValueAt(string key, int index)
+		{
+			return m_valueTables[key].At(index);
 		}
 
 		/// <summary>

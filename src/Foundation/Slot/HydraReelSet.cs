@@ -8,6 +8,7 @@ namespace RENNOTIA.Foundation.Slot
 	{
 		public delegate void DelegateHandleReelLandedEvent(int reelSetID, int reelID);
 		public delegate int DelegateGetMultiplierForPayout();
+		public delegate void DelegateResortWinningLines(PhantomArrayList<WinningLineInfo> lines);
 
 		/// <summary>
 		/// Milliseconds between two reels landing when no game handler chains them.
@@ -32,6 +33,11 @@ namespace RENNOTIA.Foundation.Slot
 		protected bool bSkillStopping;
 		protected DelegateHandleReelLandedEvent delegateHandleReelLanded;
 		protected DelegateGetMultiplierForPayout delegateGetMultiplierForPayout;
+		protected DelegateResortWinningLines delegateResortWinningLines;
+		/// <summary>
+		/// The index of the winning line shown last, or -1.
+		/// </summary>
+		protected int  iCurrentWinningLine = -1;
 		/// <summary>
 		/// Scatter symbols counted as landed besides the ones in the window.
 		/// </summary>
@@ -52,6 +58,11 @@ namespace RENNOTIA.Foundation.Slot
 		public virtual HydraSlotReel GetReel(int iReelID)
 		{
 			return pListReels[iReelID];
+		}
+
+		public HydraSlotReel GetHydraSlotReel(int iReelID)
+		{
+			return GetReel(iReelID);
 		}
 
 		public void Add(HydraSlotReel reel)
@@ -177,6 +188,14 @@ namespace RENNOTIA.Foundation.Slot
 			delegateGetMultiplierForPayout = handler;
 		}
 
+		/// <summary>
+		/// The game puts the set's winning lines in the order they are shown, once they are evaluated.
+		/// </summary>
+		public void AttachResortWinningLinesDelegate(DelegateResortWinningLines handler)
+		{
+			delegateResortWinningLines = handler;
+		}
+
 		public void AttachPaylineRenderer(HydraPaylineRenderer renderer)
 		{
 			pPaylineRenderer = renderer;
@@ -192,6 +211,14 @@ namespace RENNOTIA.Foundation.Slot
 			paylineColors = colors;
 		}
 
+		/// <summary>
+		/// The visible row (from 0 at the top) the payline crosses on each reel.
+		/// </summary>
+		public int[] GetPaylineShape(int iPayline)
+		{
+			return iPaylineShapes[iPayline];
+		}
+
 		public int GetNumberOfReels()
 		{
 			return pListReels.Size();
@@ -203,6 +230,36 @@ namespace RENNOTIA.Foundation.Slot
 		public void SetNumberOfReels(int iCount)
 		{
 			pListReels.Capacity = System.Math.Max(pListReels.Capacity, iCount);
+		}
+
+		/// <summary>
+		/// The rect around the clip rects of all the reels.
+		/// </summary>
+		public PhantomRect GetClipRect()
+		{
+			if (pListReels.Size() == 0) { return new PhantomRect(); }
+			PhantomRect first = pListReels[0].GetClipRect();
+			float left = first.x, top = first.y, right = first.x + first.w, bottom = first.y + first.h;
+			foreach (HydraSlotReel reel in pListReels)
+			{
+				PhantomRect r = reel.GetClipRect();
+				left   = System.Math.Min(left, r.x);
+				top    = System.Math.Min(top, r.y);
+				right  = System.Math.Max(right, r.x + r.w);
+				bottom = System.Math.Max(bottom, r.y + r.h);
+			}
+			return new PhantomRect(left, top, right - left, bottom - top);
+		}
+
+		/// <summary>
+		/// The point every reel's symbols shrink toward.
+		/// </summary>
+		public void SetMinimumScalePositionForAllReels(PhantomPoint point)
+		{
+			foreach (HydraSlotReel reel in pListReels)
+			{
+				reel.SetMinimumScalePosition(point);
+			}
 		}
 
 		public PhantomRect GetClipRectForReel(int iReel)
@@ -477,6 +534,7 @@ namespace RENNOTIA.Foundation.Slot
 		/// </summary>
 		public void ShowWinningLine(WinningLineInfo line)
 		{
+			iCurrentWinningLine = pListWinningLines.IndexOf(line);
 			if (pPaylineRenderer == null) { return; }
 			pPaylineRenderer.Reset();
 			pPaylineRenderer.CreatePayline(line);
@@ -516,10 +574,19 @@ namespace RENNOTIA.Foundation.Slot
 			return pListWinningLines;
 		}
 
+		/// <summary>
+		/// The index in the winning lines of the line shown last, or -1.
+		/// </summary>
+		public int GetCurrentWinningLineIndex()
+		{
+			return iCurrentWinningLine;
+		}
+
 		public void ClearWinningLines()
 		{
 			if (pPaylineRenderer != null) { pPaylineRenderer.Reset(); }
 			pListWinningLines = new PhantomArrayList<WinningLineInfo>();
+			iCurrentWinningLine = -1;
 		}
 
 		/// <summary>
@@ -584,6 +651,7 @@ namespace RENNOTIA.Foundation.Slot
 				AddWinningLine(line);
 				won += line.creditsWon;
 			}
+			if (delegateResortWinningLines != null) { delegateResortWinningLines(pListWinningLines); }
 			return won;
 		}
 

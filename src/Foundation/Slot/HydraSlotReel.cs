@@ -37,6 +37,27 @@ namespace RENNOTIA.Foundation.Slot
 		/// Shows the reel's stop while cheating.
 		/// </summary>
 		protected PhantomSprite pSprite_CheatStop = new PhantomSprite();
+		/// <summary>
+		/// How the symbols are drawn (scale and colour). A reel fading in or out takes its alpha from
+		/// the fade's start (fFadeTimer, ms) and length (fFadeLength, ms), unless the transform sets it.
+		/// </summary>
+		protected RenderTransform renderTrans_Symbols = new RenderTransform();
+		protected bool  bFadingControlledByRenderTransform;
+		protected float fFadeTimer;
+		protected float fFadeLength;
+		/// <summary>
+		/// How far the spinning symbols are off their rows (pixels).
+		/// </summary>
+		public float fCurrentYOffset;
+		/// <summary>
+		/// The clip rects of the two symbol layers as given (_Stored) and as last drawn; they scale
+		/// with the symbols when they are tied to the global scale.
+		/// </summary>
+		protected PhantomRect prClipRect_Stored;
+		protected PhantomRect prSecondLayerClipRect_Stored;
+		protected PhantomRect prClipRect;
+		protected PhantomRect prSecondLayerClipRect;
+		protected bool  bIsClipRectTiedToGlobalScale;
 
 		public HydraSlotReel(int id, HydraSymbol[] pListSymbolsIn, int[] reelProbsIn, int visibleRowCount, PhantomRect clipRectIn)
 		{
@@ -51,6 +72,40 @@ namespace RENNOTIA.Foundation.Slot
 			iVisibleRowCount = visibleRowCount;
 			clipRect         = clipRectIn;
 			slotSymbols      = new HydraSymbol[visibleRowCount + 2];
+			prClipRect_Stored = prSecondLayerClipRect_Stored = prClipRect = prSecondLayerClipRect = clipRectIn;
+		}
+
+		/// <summary>
+		/// The symbol indices of the window's rows.
+		/// </summary>
+		protected int[] slotSymbolTypes
+		{
+			get
+			{
+				int[] types = new int[slotSymbols.Length];
+				for (int i = 0; i < types.Length; i++)
+				{
+					types[i] = slotSymbols[i] != null ? slotSymbols[i].GetIndex() : -1;
+				}
+				return types;
+			}
+		}
+
+		/// <summary>
+		/// Draws the window's symbols of one layer at their rows, within the layer's clip rect.
+		/// </summary>
+		public virtual void RenderSymbols(bool bSecondLayer)
+		{
+			if (iFadeState == ReelFadeStates.OFF) { return; }
+			DrawUtils.SetClipRect(bSecondLayer ? prSecondLayerClipRect : prClipRect);
+			for (int i = 0; i < slotSymbols.Length; i++)
+			{
+				if (slotSymbols[i] == null || slotSymbols[i].DoesSymbolRenderOnSecondLayer() != bSecondLayer) { continue; }
+				PhantomPoint pMid = GetSymbolMidPosition(i);
+				slotSymbols[i].SetMidPosition(new PhantomPoint(pMid.x, pMid.y + fCurrentYOffset));
+				slotSymbols[i].Draw(renderTrans_Symbols);
+			}
+			DrawUtils.UnSetClipRect();
 		}
 
 		/// <summary>
@@ -86,19 +141,36 @@ namespace RENNOTIA.Foundation.Slot
 		}
 
 		/// <summary>
+		/// The wind-up before a spin lasts the spin's start divided by this, and rises a symbol's
+		/// height divided by fWindupRiseDivisor.
+		/// </summary>
+		protected float fWindupDurationDivisor = 1f;
+		protected float fWindupRiseDivisor = 1f;
+
+		public void SetWindupDurationDivisor(float fDivisor)
+		{
+			fWindupDurationDivisor = fDivisor;
+		}
+
+		public void SetWindupRiseDivisor(float fDivisor)
+		{
+			fWindupRiseDivisor = fDivisor;
+		}
+
+		/// <summary>
 		/// The reel's spin speed and bounce (heights of the bounces, in symbols, and their speed).
 		/// </summary>
 		public float   fSpinPixelsPerSecond;
 		public float[] fBounceHeight = new float[0];
 		public float   fBouncePixelsPerSecond;
-		protected PhantomPoint pMinimumScalePosition;
+		protected PhantomPoint pPoint_CenterPointMinPos;
 
 		/// <summary>
 		/// The point the reel scales toward when it is drawn smaller.
 		/// </summary>
 		public void SetMinimumScalePosition(PhantomPoint point)
 		{
-			pMinimumScalePosition = point;
+			pPoint_CenterPointMinPos = point;
 		}
 
 		public void SetStandardReelSpinSpeed(float fSpeed)
@@ -144,6 +216,14 @@ namespace RENNOTIA.Foundation.Slot
 		}
 
 		/// <summary>
+		/// One past the last stop of the strip.
+		/// </summary>
+		public int iMaxReelStop
+		{
+			get { return reelProbs.Length; }
+		}
+
+		/// <summary>
 		/// A stop, drawn at random among the symbol's places on the strip, that lands the symbol in
 		/// the middle visible row (0 if the strip has no such symbol).
 		/// </summary>
@@ -156,6 +236,22 @@ namespace RENNOTIA.Foundation.Slot
 			}
 			if (places.Count == 0) { return 0; }
 			int stop = places[Random.Range(0, places.Count)] - (iVisibleRowCount - 1) / 2;
+			return (stop % reelProbs.Length + reelProbs.Length) % reelProbs.Length;
+		}
+
+		/// <summary>
+		/// A stop, drawn at random among the symbol's places on the strip, that lands the symbol in
+		/// the window's row (1 is the first visible row; 0 if the strip has no such symbol).
+		/// </summary>
+		public int GetRandomReelStopForDesiredLandingSymbolInPosition(int iSymbolIndex, int iRow)
+		{
+			var places = new System.Collections.Generic.List<int>();
+			for (int i = 0; i < reelProbs.Length; i++)
+			{
+				if (reelProbs[i] == iSymbolIndex) { places.Add(i); }
+			}
+			if (places.Count == 0) { return 0; }
+			int stop = places[Random.Range(0, places.Count)] - (iRow - 1);
 			return (stop % reelProbs.Length + reelProbs.Length) % reelProbs.Length;
 		}
 
@@ -187,6 +283,14 @@ namespace RENNOTIA.Foundation.Slot
 		public HydraSymbol GetHydraSymbolOnRow(int row)
 		{
 			return GetSymbol(row);
+		}
+
+		/// <summary>
+		/// The index of the symbol shown in the window's row.
+		/// </summary>
+		public int GetSymbolImageIndex(int row)
+		{
+			return GetSymbol(row).GetIndex();
 		}
 
 		/// <summary>

@@ -41,6 +41,10 @@ namespace RENNOTIA.Foundation.Slot
 		protected float fAnimationDuration;
 		protected RenderTransform pRenderTransform = new RenderTransform();
 		protected PhantomArrayList<PhantomSprite> pAECompSymbolAnimations = new PhantomArrayList<PhantomSprite>();
+		/// <summary>
+		/// Holds the fades queued on the symbol (a win's blink).
+		/// </summary>
+		public PhantomSprite pSprite_Controller = new PhantomSprite();
 
 		public HydraSymbol(int index, AnimatingTileMap animation, float width, float height)
 		{
@@ -195,6 +199,20 @@ namespace RENNOTIA.Foundation.Slot
 			return pAnimation;
 		}
 
+		public void SetAnimatingTileMap(AnimatingTileMap animation)
+		{
+			pAnimation = animation;
+		}
+
+		/// <summary>
+		/// The symbol's rect (its size) centred where it is drawn now.
+		/// </summary>
+		public PhantomRect GetRectAtCurrentPosition()
+		{
+			PhantomPoint mid = midPosition;
+			return new PhantomRect(mid.x - fSymbolWidth / 2f, mid.y - fSymbolHeight / 2f, fSymbolWidth, fSymbolHeight);
+		}
+
 		/// <summary>
 		/// How long (ms) the symbol's win animation plays.
 		/// </summary>
@@ -253,6 +271,14 @@ namespace RENNOTIA.Foundation.Slot
 
 		public virtual void Draw(RenderTransform trans)
 		{
+		}
+
+		/// <summary>
+		/// Whether the symbol is drawn with the reels' second layer, over the others.
+		/// </summary>
+		public virtual bool DoesSymbolRenderOnSecondLayer()
+		{
+			return false;
 		}
 
 		public virtual void SetMidPosition(PhantomPoint pMidPoint)

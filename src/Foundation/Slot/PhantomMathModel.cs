@@ -17,6 +17,10 @@ namespace RENNOTIA.Foundation.Slot
 		/// The free spins awarded for each count of bonus symbols.
 		/// </summary>
 		protected int[] nFreeSpins = new int[0];
+		/// <summary>
+		/// The free spins a retrigger awards for each count of bonus symbols.
+		/// </summary>
+		protected int[] nRetriggerFreeSpins = new int[0];
 		protected int   m_iNumberOfReels;
 
 		public void SetMathLoader(MathLoader loader)
@@ -110,6 +114,14 @@ namespace RENNOTIA.Foundation.Slot
 		public virtual int GetNumberOfInitialFreeSpins(int iNumBonusSymbols)
 		{
 			return iNumBonusSymbols < nFreeSpins.Length ? nFreeSpins[iNumBonusSymbols] : 0;
+		}
+
+		/// <summary>
+		/// The free spins a retrigger with the count of bonus symbols awards (nRetriggerFreeSpins).
+		/// </summary>
+		public virtual int GetNumberOfRetriggerFreeSpins(int iNumBonusSymbols)
+		{
+			return iNumBonusSymbols < nRetriggerFreeSpins.Length ? nRetriggerFreeSpins[iNumBonusSymbols] : 0;
 		}
 
 		/// <summary>

@@ -26,7 +26,8 @@ namespace RENNOTIA.Foundation.Slot
         INVISIBLE,
         VISIBLE,
         FADE_IN,
-        FADE_OUT
+        FADE_OUT,
+        OFF
     }
 
     public enum RenderStates

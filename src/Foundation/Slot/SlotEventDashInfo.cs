@@ -20,11 +20,11 @@ namespace RENNOTIA.Foundation.Slot
 		public bool   spinningReels;
 		public int    numberOfPaylines;
 
-		public SlotEventDashInfo(int linesBet, long lineBet, long bet, long playerCredits, long win, int freeSpinsLeft,
+		public SlotEventDashInfo(long linesBet, long lineBet, long bet, long playerCredits, long win, int freeSpinsLeft,
 			bool enabled, bool reelsShown, bool bonusDashboard, string text, bool skillStopOff, bool canCashOut, bool spinning, int paylines)
 			: base(SlotEventTypes.DASH_INFO)
 		{
-			paylinesBet       = linesBet;
+			paylinesBet       = (int)linesBet;
 			betPerLine        = lineBet;
 			totalBet          = bet;
 			credits           = playerCredits;

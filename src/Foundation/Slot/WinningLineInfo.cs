@@ -24,16 +24,16 @@ namespace RENNOTIA.Foundation.Slot
 
 		protected HydraSymbol pWinningSymbol;
 		protected PhantomArrayList<HydraSymbol> pSymbolsInPayline = new PhantomArrayList<HydraSymbol>();
-		protected List<SlotSymbolPosition> pSymbolsOfInterest = new List<SlotSymbolPosition>();
+		public PhantomArrayList<SlotSymbolPosition> symbolsOfInterest = new PhantomArrayList<SlotSymbolPosition>();
 
 		public void AddSymbolOfInterest(int reel, int row)
 		{
-			pSymbolsOfInterest.Add(new SlotSymbolPosition(reel, row));
+			symbolsOfInterest.Add(new SlotSymbolPosition(reel, row));
 		}
 
 		public List<SlotSymbolPosition> GetSymbolsOfInterest()
 		{
-			return pSymbolsOfInterest;
+			return symbolsOfInterest;
 		}
 
 		public void ClearWinningSymbols()

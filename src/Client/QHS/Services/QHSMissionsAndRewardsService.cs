@@ -20,7 +20,10 @@ namespace RENNOTIA.Client.QHS.Services
 		/// Kept across updates, since every answer brings a fresh mission with the badge on.
 		/// </summary>
 		private bool ShowInfoButton { get; set; }
-		private bool IntroductionShown { get; set; }
+		/// <summary>
+		/// The player the introduction was queued for: every answer repeats the first mission's flag.
+		/// </summary>
+		private int IntroducedPlayer { get; set; }
 		#endregion Properties
 
 		#region Init
@@ -50,6 +53,7 @@ namespace RENNOTIA.Client.QHS.Services
 			{
 				var screenParams = new StartScreenParams(QHSLuckyChestRewardPopupController.AssetName, true, true);
 				screenParams.Bundle = new Dictionary<string, object>();
+				screenParams.Bundle.Add(QHSPopupViewController.KeyBundlePopupData, new QHSPopupData());
 				screenParams.Bundle.Add("ClaimedRewards", response.ClaimRewardsData.ClaimedRewards);
 				Client.Popups.AddPopup(QHSPopupService.PopupPriority.LuckyChestRewards, screenParams);
 			}, null, OnClaimFailed);
@@ -141,11 +145,13 @@ namespace RENNOTIA.Client.QHS.Services
 			{
 				GetNewLuckyChestMission();
 			}
-			else if (missions.LuckyChest.isFirstMission && LuckyChestMission.Status == QHSMissionData.MissionStatus.new_mission && !IntroductionShown &&
-				Client.AppData.ConfigData.Missions.LuckyChestIntroEnabled)
+			else if (missions.LuckyChest.isFirstMission && LuckyChestMission.Status == QHSMissionData.MissionStatus.new_mission &&
+				IntroducedPlayer != Client.Account.PlayerInfo.ID && Client.AppData.ConfigData.Missions.LuckyChestIntroEnabled)
 			{
-				IntroductionShown = true;
-				Client.Popups.AddPopup(QHSPopupService.PopupPriority.LuckyChestIntroduction, new StartScreenParams(QHSLuckyChestIntroductionPopupController.AssetName, true, true));
+				IntroducedPlayer = Client.Account.PlayerInfo.ID;
+				var introduction = new QHSPopupData();
+				introduction.Theme.AssetName = QHSLuckyChestIntroductionPopupController.AssetName;
+				Client.Popups.AddPopup(QHSPopupService.PopupPriority.LuckyChestIntroduction, introduction);
 			}
 		}
 

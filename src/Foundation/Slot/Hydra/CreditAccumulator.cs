@@ -105,6 +105,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 			Update();
 		}
 
+		public void Update(SlotMachineDenominations denom, bool bShowAsCash)
+		{
+			Update();
+		}
+
 		public void Update()
 		{
 			float now = PhantomUtil.PhantomGetTimeMS();

@@ -13,16 +13,21 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		protected PhantomArrayList<bool> pListButtonInFreeSpins = new PhantomArrayList<bool>();
 		protected System.Collections.Generic.Dictionary<int, bool> pListButtonOn = new System.Collections.Generic.Dictionary<int, bool>();
 		protected int[][][] iFreeSpinCheatStops;
+		protected bool bFreeSpinCheatAdded;
 
 		public HydraCheatWindow(HydraReelSlotGame game)
 		{
 			pGame = game;
 		}
 
+		/// <summary>
+		/// The free-spin cheat lands these stops; its button is added the first time.
+		/// </summary>
 		public void ActivateFreeSpinCheat(int[][][] stops)
 		{
+			if (!bFreeSpinCheatAdded) { AddCustomCheat(FREE_SPINS_CHEAT, CheatFreeSpins, false); }
+			bFreeSpinCheatAdded = true;
 			iFreeSpinCheatStops = stops;
-			AddCustomCheat(FREE_SPINS_CHEAT, CheatFreeSpins, false);
 		}
 
 		/// <summary>

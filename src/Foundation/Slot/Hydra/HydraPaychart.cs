@@ -11,6 +11,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		protected float         fMoveDuration;
 		protected PhantomSample pSample_Open;
 		protected int iCurrentPage;
+		/// <summary>
+		/// The animated elements drawn over each page (the page's index is the key).
+		/// </summary>
+		protected System.Collections.Generic.Dictionary<int, PhantomArrayList<PhantomSprite>> pElements = new System.Collections.Generic.Dictionary<int, PhantomArrayList<PhantomSprite>>();
 
 		/// <summary>
 		/// Where the pages are when closed, and how long (ms) they take to move in and out.
@@ -53,6 +57,19 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		{
 		}
 
+		/// <summary>
+		/// An animation drawn on the page in the rect (flags: how it is made).
+		/// </summary>
+		public void AddElementAnimatingTileMap(AnimatingTileMap animation, PhantomRect rect, int iPage, bool bAnimated, int iFlags)
+		{
+			var element = new PhantomSprite();
+			element.CreateFromAnimatingTileMap(animation);
+			element.SetMidPosition(new PhantomPoint(rect.x + rect.w / 2f, rect.y + rect.h / 2f));
+			if (bAnimated) { element.StartAnimation(); }
+			if (!pElements.ContainsKey(iPage)) { pElements[iPage] = new PhantomArrayList<PhantomSprite>(); }
+			pElements[iPage].Add(element);
+		}
+
 		public int GetCurrentPage()
 		{
 			return iCurrentPage;
@@ -77,6 +94,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		public void Update()
 		{
 			if (iCurrentPage < pListPages.Size()) { pListPages[iCurrentPage].Update(); }
+			PhantomArrayList<PhantomSprite> elements;
+			if (pElements.TryGetValue(iCurrentPage, out elements))
+			{
+				foreach (PhantomSprite element in elements) { element.Update(); }
+			}
 		}
 	}
 }

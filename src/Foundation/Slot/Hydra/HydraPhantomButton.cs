@@ -9,11 +9,48 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 
 		protected string sLabel;
 		protected HandleButtonEvent handler;
+		protected PhantomRect rect;
+		protected int iEventID;
 
 		public HydraPhantomButton(string label, HandleButtonEvent handlerIn)
 		{
 			sLabel  = label;
 			handler = handlerIn;
+		}
+
+		/// <summary>
+		/// A button over the rect of the screen (its art, drawn at the mid position, is blank).
+		/// </summary>
+		public HydraPhantomButton(PhantomRect rectIn, PhantomPoint midPosition, AnimatingTileMap pAnimUp, AnimatingTileMap pAnimDown, PhantomSample pSampleClick, HandleButtonEvent handlerIn)
+		{
+			rect    = rectIn;
+			handler = handlerIn;
+		}
+
+		public PhantomRect GetRect()
+		{
+			return rect;
+		}
+
+		/// <summary>
+		/// The id the button's press is known by.
+		/// </summary>
+		public void SetEventID(int id)
+		{
+			iEventID = id;
+		}
+
+		public int GetEventID()
+		{
+			return iEventID;
+		}
+
+		/// <summary>
+		/// Another handler hears the button's presses too.
+		/// </summary>
+		public void AttachHandleButtonEventDelegate(HandleButtonEvent handlerIn)
+		{
+			handler += handlerIn;
 		}
 
 		public string GetLabel()

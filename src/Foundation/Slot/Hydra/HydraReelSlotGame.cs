@@ -20,6 +20,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		public static bool CONFIG_ShouldRenderGameBehindPaycharts;
 		public static long CONFIG_defaultBetPerLine = 1;
 		public static bool CONFIG_ShowTestingHelpers;
+		/// <summary>
+		/// The art's resolution (2: high).
+		/// </summary>
+		public static int  CONFIG_GraphicsMode;
 
 		/// <summary>
 		/// Milliseconds each winning line is shown before the next.
@@ -78,6 +82,22 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		protected int freeSpinsTrackerHandle = -1;
 		protected PhantomSprite spriteReelPlate = new PhantomSprite();
 		protected PhantomSprite spriteFreeSpinReelPlate = new PhantomSprite();
+		/// <summary>
+		/// Plays the intro music by the sound actions queued on it.
+		/// </summary>
+		protected PhantomSprite pSprite_IntroMusicController = new PhantomSprite();
+		/// <summary>
+		/// The actions queued to run on the game, each frame.
+		/// </summary>
+		protected HydraActionQueue pHydraActionQueue = new HydraActionQueue();
+		/// <summary>
+		/// The game takes no input (from DISABLE_INPUT until ENABLE_INPUT).
+		/// </summary>
+		protected bool   bInputDisabled;
+		/// <summary>
+		/// The message the dashboard shows.
+		/// </summary>
+		protected string m_strEncouragementText = "";
 
 		protected GameStates   m_eGameState   = GameStates.INSERTING_MONEY;
 		protected RenderStates m_eRenderState = RenderStates.SHOWING_REELS;
@@ -97,6 +117,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		/// </summary>
 		protected long  m_i64BonusWinAmount;
 		protected long  iFreeSpinWinOffset;
+		/// <summary>
+		/// Milliseconds each winning line is shown before the next.
+		/// </summary>
+		protected float m_fPaylineCycleRate = PAYLINE_CYCLE_TIME;
 		protected int   m_iNumberOfFreeSpins;
 		protected int   m_iFreeSpinsPlayed;
 		protected int   m_iLastFreeSpinsID;
@@ -107,6 +131,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		protected bool  bDreamWorld;
 		protected bool  bInstaSpinsEnabled;
 		protected bool  bTestFreeSpins;
+		/// <summary>
+		/// Set once the spin's winning lines have all been shown.
+		/// </summary>
+		protected bool  m_bShownAllWinningPaylines;
 		protected SlotMachineDenominations m_eCurrentDenomination = SlotMachineDenominations.PENNY;
 		/// <summary>
 		/// Milliseconds the first reel spins before it lands.
@@ -124,11 +152,16 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		PhantomArrayList<BonusInformation> m_pQueueAfterFreeSpins;
 		BonusInformation m_pCurrentBonus;
 		BonusInformation m_pFreeSpinsBonus;
+		/// <summary>
+		/// The line that shows what the last free spins paid, paid with the spin that won them.
+		/// </summary>
+		WinningLineInfo m_pFreeSpinsLine;
 		bool  m_bFreeSpinsTaskPending;
 		bool  m_bRunningFreeSpinsTasks;
 		bool  m_bShowTestingHelpers;
 		bool  m_bPostPayQueued;
 		bool  m_bSpinRequested;
+		bool  m_bReelProbsDrawnForSpin;
 		bool  m_bLoaded;
 		float m_fLoadProgress;
 		PhantomArrayList<WinningLineInfo> m_pShownLines = new PhantomArrayList<WinningLineInfo>();
@@ -172,13 +205,13 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 			InitSymbolRanks();
 			InitSymbolLists();
 			InitReelSets();
-			InitPostAssetVariables();
 			InitPhantomTextures();
 			InitPhantomSprites();
 			InitPhantomSamples();
 			InitDashboard();
 			InitInfotexts();
 			InitCelebrations();
+			InitPostAssetVariables();
 			InitPaycharts();
 			InitCheatWindow();
 			InitInterpreters();
@@ -320,6 +353,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		public override void SetBetPerLine(long betPerLine)
 		{
 			m_iBetPerLine = betPerLine;
+			if (pSlotCelebrationManager != null) { pSlotCelebrationManager.SetBetPerLine(betPerLine); }
 			foreach (HydraReelSet set in pListReelSets)
 			{
 				set.SetBetPerLine(betPerLine);
@@ -417,6 +451,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 			SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SPIN_STARTED, HandleSpinStarted);
 			SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SPIN_ENDED, HandleSpinEnded);
 			SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.SHOW_WINNING_LINE, HandleShowWinningLine);
+			SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.DISABLE_INPUT, HandleInputEvent);
+			SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.ENABLE_INPUT, HandleInputEvent);
 		}
 
 		public virtual void RemoveSlotEventListeners()
@@ -432,6 +468,13 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 			SlotEventDispatcher.RemoveSlotEventListener(SlotEventTypes.SPIN_STARTED, HandleSpinStarted);
 			SlotEventDispatcher.RemoveSlotEventListener(SlotEventTypes.SPIN_ENDED, HandleSpinEnded);
 			SlotEventDispatcher.RemoveSlotEventListener(SlotEventTypes.SHOW_WINNING_LINE, HandleShowWinningLine);
+			SlotEventDispatcher.RemoveSlotEventListener(SlotEventTypes.DISABLE_INPUT, HandleInputEvent);
+			SlotEventDispatcher.RemoveSlotEventListener(SlotEventTypes.ENABLE_INPUT, HandleInputEvent);
+		}
+
+		void HandleInputEvent(SlotEvent e)
+		{
+			bInputDisabled = e.eventType == SlotEventTypes.DISABLE_INPUT;
 		}
 
 		/// <summary>
@@ -483,7 +526,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 			if (m_eGameState != GameStates.PLACING_BETS || m_eRenderState != RenderStates.SHOWING_REELS) { return; }
 			m_eRenderState = RenderStates.SHOWING_PAYCHARTS;
 			m_pPaychartObject.Open();
-			HandleOpenPaycharts();
+			HandleShowPaycharts(e);
 		}
 
 		void HandleNextPaychartRequest(SlotEvent e)
@@ -506,6 +549,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 			m_eRenderState = RenderStates.SHOWING_REELS;
 			HandleReturnToGamePaychart(e);
 			HandleClosePaycharts(e);
+		}
+
+		/// <summary>
+		/// The paycharts are opening, at the dashboard's request.
+		/// </summary>
+		public virtual void HandleShowPaycharts(SlotEvent e)
+		{
+			HandleOpenPaycharts();
 		}
 
 		/// <summary>
@@ -559,22 +610,48 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 
 		public virtual void UpdateGame()
 		{
+			pHydraActionQueue.Update(this);
+			UpdateTimers();
+			UpdateSlot();
+			BroadcastDashInfo();
+		}
+
+		/// <summary>
+		/// The game's timers run on.
+		/// </summary>
+		protected void UpdateTimers()
+		{
 			HydraTime.Update();
+		}
+
+		/// <summary>
+		/// One frame of the slot: the cheats' input, the state, the objects, the layers, the dashboard
+		/// and the celebrations.
+		/// </summary>
+		protected void UpdateSlot()
+		{
 			HandleCheatInput();
 			UpdateGameState();
 			UpdateGameObjects();
 			if (m_eRenderState != RenderStates.SHOWING_BONUS) { RenderGameLayers(); } else { RenderBonusRound(); }
 			RenderDashboard();
 			pSlotCelebrationManager.Update();
-			BroadcastDashInfo();
 		}
 
 		void BroadcastDashInfo()
 		{
 			bool betting = m_eGameState == GameStates.PLACING_BETS && !m_bDoingFreeSpins;
 			SlotEventDispatcher.Broadcast(new SlotEventDashInfo((int)m_iPaylinesBetCount, m_iBetPerLine, GetTotalBetAmount(true), m_iCredits,
-				m_i64WinAmount, m_iNumberOfFreeSpins, betting, m_eRenderState == RenderStates.SHOWING_REELS, m_bDoingFreeSpins, "",
-				!m_bDoingSkillStop, betting, m_eGameState == GameStates.SPINNING_REELS, m_iNumberOfPaylines));
+				m_i64WinAmount, m_iNumberOfFreeSpins, betting, m_eRenderState == RenderStates.SHOWING_REELS, m_bDoingFreeSpins, m_strEncouragementText,
+				!m_bDoingSkillStop, OkToFireCashOut(), m_eGameState == GameStates.SPINNING_REELS, m_iNumberOfPaylines));
+		}
+
+		/// <summary>
+		/// Whether the player may cash out now: while betting, outside free spins.
+		/// </summary>
+		protected virtual bool OkToFireCashOut()
+		{
+			return m_eGameState == GameStates.PLACING_BETS && !m_bDoingFreeSpins;
 		}
 
 		public virtual void UpdateGameState()
@@ -657,7 +734,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		/// <summary>
 		/// Shows the reel plate of the mode being played.
 		/// </summary>
-		public void UpdateReelPlateLayer()
+		public virtual void UpdateReelPlateLayer()
 		{
 			spriteReelPlate.SetFadeLevel(m_bDoingFreeSpins ? 0f : 1f);
 			spriteFreeSpinReelPlate.SetFadeLevel(m_bDoingFreeSpins ? 1f : 0f);
@@ -770,12 +847,16 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 			{
 				m_iNumberOfFreeSpins--;
 			}
+			// The math of the spin is drawn first, so the game sets its spin up on it.
+			mathModel.ResetReelProbs(m_bDoingFreeSpins);
+			m_bReelProbsDrawnForSpin = true;
 			ResetSpinBasedVariables();
 			ClearOverlaysAndSetSymbolTypes();
 			m_eGameState = GameStates.SPINNING_REELS;
 			SlotEventDispatcher.Broadcast(new SlotEvent(SlotEventTypes.SPIN_STARTED));
 			StartStoryboardMusic(0f);
 			SetAllReelsToSpin();
+			m_bReelProbsDrawnForSpin = false;
 			SetupPostSpinVariables();
 		}
 
@@ -800,12 +881,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		}
 
 		/// <summary>
-		/// Rebuilds the strips for this spin and spins each active reel set; its first reel lands
+		/// Rebuilds the strips (unless the spin starting has drawn them) and spins each active reel set; its first reel lands
 		/// after fFirstReelSpinDuration, the others as the landings chain.
 		/// </summary>
 		public virtual void SpinActiveReels()
 		{
-			mathModel.ResetReelProbs(m_bDoingFreeSpins);
+			if (!m_bReelProbsDrawnForSpin) { mathModel.ResetReelProbs(m_bDoingFreeSpins); }
 			if (bEvaluatePayoutsInMathModel) { BuildResultsInMathModel(); }
 			foreach (HydraReelSet set in pListReelSets)
 			{
@@ -843,22 +924,32 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		{
 		}
 
-		public bool OkayToDoSkillStop()
+		public virtual bool OkayToDoSkillStop()
 		{
 			return m_eGameState == GameStates.SPINNING_REELS && !m_bDoingSkillStop;
 		}
 
 		/// <summary>
-		/// Plays the spin's music (m_pSampleStoryBoardMusic when the game picks one).
+		/// The spin's music (m_pSampleStoryBoardMusic when the game picks one).
+		/// </summary>
+		public virtual PhantomSample GetStoryboardMusicSample()
+		{
+			return m_pSampleStoryBoardMusic;
+		}
+
+		/// <summary>
+		/// Plays the spin's music, when the game has one.
 		/// </summary>
 		public virtual void StartStoryboardMusic(float fFadeInTime)
 		{
-			if (m_pSampleStoryBoardMusic != null) { m_pSampleStoryBoardMusic.Play(); }
+			PhantomSample music = GetStoryboardMusicSample();
+			if (music != null) { music.Play(); }
 		}
 
 		public virtual void StopStoryboardMusic(float fFadeOutTime)
 		{
-			if (m_pSampleStoryBoardMusic != null) { m_pSampleStoryBoardMusic.Stop(); }
+			PhantomSample music = GetStoryboardMusicSample();
+			if (music != null) { music.Stop(); }
 		}
 
 		/// <summary>
@@ -885,7 +976,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 			return m_eGameState == GameStates.SHOWING_PAYOUTS && pSlotCelebrationManager.IsWinAmountAdjusting();
 		}
 
-		protected void AwardRemainingCredits()
+		public virtual void AwardRemainingCredits()
 		{
 			pSlotCelebrationManager.FinishCountup();
 		}
@@ -974,7 +1065,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 					{
 						SlotEventDispatcher.Broadcast(new SlotEvent(SlotEventTypes.LINE_PAY));
 					}
-					if (line.winningLineType == WinningLineTypes.BONUS) { won += line.creditsWon; }
+					// The free spins' line adds what they did not pay themselves (a trigger's pay).
+					if (line.winningLineType == WinningLineTypes.BONUS) { won += line == m_pFreeSpinsLine ? line.creditsWon - m_i64FreeSpinWinAmount : line.creditsWon; }
 					if (line.creditsWon > 0) { m_pShownLines.Add(line); }
 				}
 			}
@@ -987,6 +1079,17 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 			ShowNextWinningLine();
 			m_eGameState = GameStates.SHOWING_PAYOUTS;
 			m_fStateUpdateTimer = PhantomUtil.PhantomGetTimeMS() + (m_pShownLines.Size() > 0 ? GetPaylineCycleInterval() : 0f);
+		}
+
+		/// <summary>
+		/// Shows the winning lines the set holds now, one after the other.
+		/// </summary>
+		protected void StartPaylineCycling(int iReelSet)
+		{
+			m_pShownLines = new PhantomArrayList<WinningLineInfo>();
+			m_pShownLines.AddRange(pListReelSets.At(iReelSet).GetCurrentWinningLines());
+			m_iShownLine = -1;
+			ShowNextWinningLine();
 		}
 
 		void ShowNextWinningLine()
@@ -1004,10 +1107,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		/// </summary>
 		public virtual float GetPaylineCycleInterval()
 		{
-			return PAYLINE_CYCLE_TIME;
+			return m_fPaylineCycleRate;
 		}
 
-		protected void EndPaylineCycling()
+		protected virtual void EndPaylineCycling()
 		{
 			m_pShownLines = new PhantomArrayList<WinningLineInfo>();
 		}
@@ -1017,6 +1120,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 			foreach (HydraReelSet set in pListReelSets)
 			{
 				set.ClearWinningLines();
+			}
+		}
+
+		protected void ClearWinningLinesOnActiveSets()
+		{
+			foreach (HydraReelSet set in pListReelSets)
+			{
+				if (set.IsActive()) { set.ClearWinningLines(); }
 			}
 		}
 
@@ -1182,7 +1293,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		}
 
 		/// <summary>
-		/// The line that shows what the free spins paid.
+		/// Fills the line that shows what the free spins paid, once they are over; a game that adds it
+		/// to a reel set's lines has it shown, and what it holds beyond their wins paid.
 		/// </summary>
 		protected virtual void AddFreeSpinWinInfoToRelevantPaylineList(WinningLineInfo line)
 		{
@@ -1215,6 +1327,34 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		protected void AddBonusToQueue(BonusInformation pBonusInfo, PhantomArrayList<BonusInformation> theQueue)
 		{
 			theQueue.Add(pBonusInfo);
+		}
+
+		/// <summary>
+		/// The queue of the bonus tasks being worked through (the free spins' own while they run).
+		/// </summary>
+		protected PhantomArrayList<BonusInformation> GetRelevantTaskQueue()
+		{
+			return m_pBonusQueue;
+		}
+
+		/// <summary>
+		/// How many of the symbol the reel set's visible rows show; with bOnePerReel a reel counts
+		/// once however many it shows.
+		/// </summary>
+		public int GetNumberOfSymbols(int iReelSetID, int iSymbolIndex, bool bOnePerReel)
+		{
+			HydraReelSet set = GetReelSet(iReelSetID);
+			int count = 0;
+			for (int reel = 0; reel < set.GetNumberOfReels(); reel++)
+			{
+				for (int row = 1; row <= set.GetNumberOfVisibleRowsForReel(reel); row++)
+				{
+					if (set.GetSymbolImageIndex(reel, row) != iSymbolIndex) { continue; }
+					count++;
+					if (bOnePerReel) { break; }
+				}
+			}
+			return count;
 		}
 
 		/// <summary>
@@ -1377,6 +1517,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 			iFreeSpinWinOffset = m_i64WinAmount;
 		}
 
+		protected void ClearFreeSpinWinOffset()
+		{
+			iFreeSpinWinOffset = 0;
+		}
+
 		public void AdjustNumberOfFreeSpins(int iCount, bool bRetrigger)
 		{
 			m_iNumberOfFreeSpins += iCount;
@@ -1392,7 +1537,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 			m_iNumberOfFreeSpins = 0;
 		}
 
-		protected void UpdateFreeSpinsTriggeredState()
+		public virtual void UpdateFreeSpinsTriggeredState()
 		{
 			if (PhantomUtil.PhantomGetTimeMS() < m_fStateUpdateTimer) { return; }
 			m_eGameState        = GameStates.FINISH_SHOWING_FREE_SPINS_TRIGGERED;
@@ -1470,6 +1615,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 			AdjustFreeSpinStats();
 			SlotEventDispatcher.Broadcast(new SlotEventFreeSpinsEnded(m_i64FreeSpinWinAmount, m_eCurrentDenomination, bDreamWorld, m_iLastFreeSpinsID));
 			ClearWinningLines();
+			m_pFreeSpinsLine = new WinningLineInfo();
+			AddFreeSpinWinInfoToRelevantPaylineList(m_pFreeSpinsLine);
 			CalibrateNormalSpins();
 			m_bPaidOutThisSpin = false;
 			CheckPayoutStatus();

@@ -70,6 +70,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		protected bool  bUsesCounterloop = true;
 		protected bool  bShowCelebrations = true;
 		protected float fFreeSpinMusicFadeInDuration;
+		protected float fFreeSpinVolumeDuringCountup = 50f;
+		protected float fSinScalePeriod;
+		protected float fSinScaleMin = 1f;
+		protected float fSinScaleMax = 1f;
+		/// <summary>
+		/// The game's bet per line (wins are shown with cents from 100 on).
+		/// </summary>
+		protected long  m_iBetPerLine = 1;
 
 		const int MAX_CELEBRATION_LEVELS = 10;
 
@@ -94,6 +102,16 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		{
 			if (iLevel >= fThresholds.Length) { System.Array.Resize(ref fThresholds, iLevel + 1); }
 			fThresholds[iLevel] = fMultiple;
+		}
+
+		/// <summary>
+		/// The celebration pictures pulse between the two scales over the period (ms).
+		/// </summary>
+		public void SetSinScaleModifier(float fPeriod, float fMinScale, float fMaxScale)
+		{
+			fSinScalePeriod = fPeriod;
+			fSinScaleMin    = fMinScale;
+			fSinScaleMax    = fMaxScale;
 		}
 
 		public void SetUsesCounterloop(bool bUses)
@@ -181,7 +199,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		/// <summary>
 		/// The highest level whose threshold (times the bet) the credits reach.
 		/// </summary>
-		protected int GetPayoutThreshold(long betAmount, long credits)
+		protected virtual int GetPayoutThreshold(long betAmount, long credits)
 		{
 			int level = CELEBRATION_LEVEL_NONE;
 			for (int i = 1; i < fThresholds.Length; i++)
@@ -330,9 +348,28 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 			}
 		}
 
-		protected float GetFreeSpinMusicVolumeDuringCountup()
+		public virtual float GetFreeSpinMusicVolumeDuringCountup()
 		{
-			return 50f;
+			return fFreeSpinVolumeDuringCountup;
+		}
+
+		/// <summary>
+		/// The free-spin music's volume while a win counts up.
+		/// </summary>
+		public float FreeSpinVolumeDuringCountup
+		{
+			get { return fFreeSpinVolumeDuringCountup; }
+			set { fFreeSpinVolumeDuringCountup = value; }
+		}
+
+		public void SetFreeSpinsMusic(PhantomSample music)
+		{
+			pSample_FreeSpinsMusic = music;
+		}
+
+		public void SetBetPerLine(long iBetPerLine)
+		{
+			m_iBetPerLine = iBetPerLine;
 		}
 
 		protected void FadeInFreeSpinMusicCounter(float fDuration)
@@ -438,6 +475,15 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		protected virtual void HandleSlotEvent(SlotEvent e)
 		{
 			if (e.eventType == SlotEventTypes.FINISHED_PAYOUT) { StopCreditCounterLoop(); }
+			if (e.eventType == SlotEventTypes.FREE_SPINS_ENDED) { HandleFreeSpinsEnded(e); }
+		}
+
+		/// <summary>
+		/// The free spins ended: the coming payouts are celebrated as base-game wins.
+		/// </summary>
+		protected virtual void HandleFreeSpinsEnded(SlotEvent e)
+		{
+			m_bDoingFreeSpins = false;
 		}
 
 		/// <summary>

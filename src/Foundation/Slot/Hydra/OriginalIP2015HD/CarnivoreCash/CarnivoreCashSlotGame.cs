@@ -742,7 +742,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.CarnivoreCash
             ResetAllPayAnimations();
         }
 
-        private void HandleActivateMystery(HydraPhantomButton.ButtonEvent e)
+        private void HandleActivateMystery(ButtonEvent e)
         {
             bAlwaysMystery = !bAlwaysMystery;
         }

@@ -1,8 +1,3 @@
-using RENNOTIA.Hydra.Target.Native;
-using RENNOTIA.Hydra.Target.Mobile.Math;
-using RENNOTIA.Foundation.Target.Native;
-using RENNOTIA.Foundation.Target.Mobile.GameLogic;
-
 namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.EmeraldFallsHD {
     public class EmeraldFallsHDCelebrations : HydraSlotCelebrations {
 

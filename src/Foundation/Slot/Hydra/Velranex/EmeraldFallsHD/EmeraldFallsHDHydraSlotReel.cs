@@ -1,6 +1,3 @@
-using RENNOTIA.Hydra.Target.Native;
-using RENNOTIA.Foundation.Target.Native;
-
 namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.EmeraldFallsHD {
     public class EmeraldFallsHDHydraSlotReel : HydraSlotReel {
 

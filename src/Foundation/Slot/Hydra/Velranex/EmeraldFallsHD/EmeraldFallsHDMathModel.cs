@@ -1,6 +1,3 @@
-using RENNOTIA.Hydra.Target.Mobile.Math;
-using RENNOTIA.Foundation.Target.Native;
-
 namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.EmeraldFallsHD {
     public class EmeraldFallsHDMathModel : HydraPhantomMathModel {
 

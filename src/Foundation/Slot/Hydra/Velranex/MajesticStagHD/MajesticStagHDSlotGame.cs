@@ -406,22 +406,22 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.MajesticStagHD {
 
         public override void HandleShowPaycharts(SlotEvent e) {
             base.HandleShowPaycharts(e);
-            assetMap_HydraBase.pSample_Click.Play();
+            assetMap_HydraBase.pSample_ButtonClick.Play();
         }
 
         public override void HandleReturnToGamePaychart(SlotEvent e) {
             base.HandleReturnToGamePaychart(e);
-            assetMap_HydraBase.pSample_Click.Play();
+            assetMap_HydraBase.pSample_ButtonClick.Play();
         }
 
         public override void HandleNextPaychart(SlotEvent e) {
             base.HandleNextPaychart(e);
-            assetMap_HydraBase.pSample_Click.Play();
+            assetMap_HydraBase.pSample_ButtonClick.Play();
         }
 
         public override void HandlePreviousPaychart(SlotEvent e) {
             base.HandlePreviousPaychart(e);
-            assetMap_HydraBase.pSample_Click.Play();
+            assetMap_HydraBase.pSample_ButtonClick.Play();
         }
 
         #endregion Paychart Events

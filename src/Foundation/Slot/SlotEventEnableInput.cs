@@ -1,0 +1,13 @@
+namespace RENNOTIA.Foundation.Slot
+{
+	/// <summary>
+	/// The game takes the player's input again.
+	/// </summary>
+	public class SlotEventEnableInput : SlotEvent
+	{
+		public SlotEventEnableInput()
+			: base(SlotEventTypes.ENABLE_INPUT)
+		{
+		}
+	}
+}
