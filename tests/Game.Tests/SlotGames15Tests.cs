@@ -79,12 +79,14 @@ namespace RENNOTIA.Tests
 		[Fact]
 		public void PlayboyHotZoneSpinsWithItsHotZoneReelsAndPaysItsWinsOnTheCompanionSet ()
 		{
-			Spin<PlayboyHotZoneHDSlotGame, HDSlotPlayboyHotZoneGameController>(2, 40, null, null, (game, iface) =>
+			// A spin that lands the free spins by chance plays them within the spin; only a plain spin's pay is its lines'.
+			bool freeSpins = false;
+			Spin<PlayboyHotZoneHDSlotGame, HDSlotPlayboyHotZoneGameController>(2, 40, null, iface => iface.OnIsDoingFreeSpinsUpdated.AddListener(doing => freeSpins |= doing), (game, iface) =>
 			{
 				HydraReelSet set = game.GetReelSet(0);
 				Assert.True(set.IsActive());
 				Assert.True(game.GetReelSet(2).IsActive());
-				if (!game.IsDoingFreeSpins())
+				if (!freeSpins)
 				{
 					Assert.Equal(set.GetCurrentWinningLines().Sum(l => l.creditsWon), iface.AccumulatedPayout);
 				}

@@ -59,7 +59,7 @@ namespace RENNOTIA.Tests
 		public void Dispose ()
 		{
 			if (GameObject.Find("SlotBars/TopBar/Back") == null) return;
-			TestClient.WaitFor(() => Slot.SpinState == ISGSlotGameInterfaceSpinState.Idle, 20f);
+			TestClient.WaitForFast(() => Slot.SpinState == ISGSlotGameInterfaceSpinState.Idle, 20f);
 			TestClient.Host.Click("SlotBars/TopBar/Back");
 			Assert.True(TestClient.WaitFor(() => GameObject.Find("Lobby/TopBar/Credits") != null && GameObject.Find("SlotBars") == null, 20f), "back in the lobby");
 			Assert.False(Client.SlotsService.IsPlayingSlot);
@@ -90,7 +90,7 @@ namespace RENNOTIA.Tests
 
 			ClickSpin();
 
-			Assert.True(TestClient.WaitFor(() => Player.Spins == spins + 1 && Slot.SpinState == ISGSlotGameInterfaceSpinState.Idle, 60f), "the spin is submitted");
+			Assert.True(TestClient.WaitForFast(() => Player.Spins == spins + 1 && Slot.SpinState == ISGSlotGameInterfaceSpinState.Idle, 60f), "the spin is submitted");
 			Assert.Equal(Player.Credits, Client.Account.PlayerInfo.Credits);
 			Assert.Equal(Player.Credits, Slot.Bankroll);
 			Assert.True(GameObject.Find("SlotBars/BottomBar/Spin").GetComponent<Button>().interactable);
@@ -170,11 +170,11 @@ namespace RENNOTIA.Tests
 			{
 				ClickSpin();
 
-				Assert.True(TestClient.WaitFor(() => GameObject.Find("Canvas/SystemPopup/Main") != null, 60f), "the error shows");
+				Assert.True(TestClient.WaitForFast(() => GameObject.Find("Canvas/SystemPopup/Main") != null, 60f), "the error shows");
 				TestClient.Host.Click("Canvas/SystemPopup/Main");
 				TestClient.WaitFor(() => GameObject.Find("Canvas/ThreeItemsOutOfCoinsStore") != null, 2f);
 				CloseStore();
-				Assert.True(TestClient.WaitFor(() => Slot.SpinState == ISGSlotGameInterfaceSpinState.Idle, 20f));
+				Assert.True(TestClient.WaitForFast(() => Slot.SpinState == ISGSlotGameInterfaceSpinState.Idle, 20f));
 				Assert.Equal(spins, Player.Spins);
 				Assert.Equal(0, Player.Credits);
 				Assert.Equal(Client.Account.PlayerInfo.Credits, Slot.Bankroll);
