@@ -30,11 +30,11 @@ namespace RENNOTIA.Foundation
 		}
 
 		/// <summary>
-		/// How long the particles play (the stand-in's last no time).
+		/// How long the particles play, in ms (the stand-in's all last a plain three seconds).
 		/// </summary>
 		public float GetEstimatedDuration()
 		{
-			return 0f;
+			return 3000f;
 		}
 
 		public void KillAll()

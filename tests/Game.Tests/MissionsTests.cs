@@ -47,7 +47,8 @@ namespace RENNOTIA.Tests
 			Assert.True(TestClient.WaitFor(() => TestClient.Client.Account.IsLoggedIn));
 			TestClient.Client.Add<QHSUpdateLuckyChestMissionEvent>(OnMission);
 			TestClient.Client.Account.LoginAsGuest<QHSLoginResponse>(new QHSGuestLoginRequest(Guid.NewGuid().ToString()), r => login = r, null, Analytics.RegistrationSource.None);
-			Assert.True(TestClient.WaitFor(() => login != null));
+			// The account takes the new player after the login's own callback.
+			Assert.True(TestClient.WaitFor(() => login != null && TestClient.Client.Account.PlayerInfo.ID == login.PlayerId));
 			Assert.NotNull(m_mission);
 			return (QHSPlayerInfoData)TestClient.Client.Account.PlayerInfo;
 		}

@@ -159,6 +159,52 @@ namespace RENNOTIA.Tests
 		}
 
 		[Fact]
+		public void ALevelUpInASlotThatRaisesTheMaxBetShowsTheTooltipAfterItsPopups ()
+		{
+			Lobby();
+			var player = TestClient.Server.GetPlayer(Client.Account.PlayerInfo.ID);
+			int level = player.Level;
+			long xp = player.Xp;
+			lock (player)
+			{
+				player.Level = 1;
+				player.Xp = 0;
+			}
+			Client.SlotsService.StartCoroutine(Client.SlotsService.StartSlot(1));
+			Assert.True(TestClient.WaitFor(() => GameObject.Find("SlotBars/BottomBar/Spin") != null && Client.SlotsService.IsPlayingSlot && Client.SlotsService.Interface.SpinState == RENNOTIA.Foundation.Slot.ISGSlotGameInterfaceSpinState.Idle, 30f), "the slot bars show");
+			Client.Popups.Reset();
+			// One experience point short of level 2, whose bets go one step higher.
+			lock (player) player.Xp = 499;
+			Animator bubble = GameObject.Find("SlotBars/MaxBetTooltip/Bubble").GetComponent<Animator>();
+			Animator overlay = GameObject.Find("SlotBars/MaxBetTooltip/Overlay").GetComponent<Animator>();
+
+			Click("SlotBars/BottomBar/Spin");
+
+			Assert.True(TestClient.WaitForFast(() => TextAt("Canvas/LevelUpPopup/Level") == "2", 60f), "level up");
+			Assert.False(bubble.GetBool("Show"));
+			Assert.False(overlay.GetBool("Show"));
+			Click("Canvas/LevelUpPopup/Collect");
+			Click("Canvas/NewSlotPopup_3/Close");
+			Assert.True(TestClient.WaitFor(() => overlay.GetBool("Show") && Client.SlotsService.Interface.SpinState == RENNOTIA.Foundation.Slot.ISGSlotGameInterfaceSpinState.Idle), "the tooltip after the popups");
+			Assert.True(bubble.GetBool("Show"));
+			long[] bets = Client.SlotsService.Interface.BetAmounts;
+			int index = Array.IndexOf(bets, Client.SlotsService.Interface.BetPerLine);
+
+			Click("SlotBars/MaxBetTooltip/Overlay");
+			Click("SlotBars/MaxBetTooltip/Overlay");
+
+			Assert.Equal(bets[index + 1], Client.SlotsService.Interface.BetPerLine);
+			Assert.False(overlay.GetBool("Show"));
+			lock (player)
+			{
+				player.Level = level;
+				player.Xp = xp;
+			}
+			Click("SlotBars/TopBar/Back");
+			Assert.True(TestClient.WaitFor(() => GameObject.Find("Lobby/TopBar/Credits") != null && GameObject.Find("SlotBars") == null, 20f), "back in the lobby");
+		}
+
+		[Fact]
 		public void RateUsYesOpensTheStoreAndIsRememberedInThePlayerPrefs ()
 		{
 			Lobby();

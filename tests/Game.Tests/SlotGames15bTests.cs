@@ -117,28 +117,43 @@ namespace RENNOTIA.Tests
 		[Fact]
 		public void MayanTreasuresFreeSpinCheatPlaysFiveFreeGamesAndTheRetriggersOnTheFreeReelsAndComesBack ()
 		{
-			var bonuses = new List<int>();
-			int freeSpins = 0;
-			SlotGames15Tests.Spin<MayanTreasuresSlotGame, HDSlotMayanTreasuresGameController>(3, 40, HydraCheatWindow.FREE_SPINS_CHEAT,
-				iface =>
+			// With insta-spins, then at normal speed (as from the lobby), where the player taps to start the free games.
+			foreach (bool instaSpins in new[] { true, false })
+			{
+				var bonuses = new List<int>();
+				int freeSpins = 0;
+				SlotEventDispatcher.EventHandler player = null;
+				try
 				{
-					var window = Field<HydraCheatWindow>(iface.GetComponent<MayanTreasuresSlotGame>(), "pCheatWindow");
-					RecordBonuses<HDSlotMayanTreasuresGameController>(bonuses)(iface);
-					iface.OnSpinStarted.AddListener(i => { if (iface.IsDoingFreeSpins) freeSpins++; });
-					// In the free games the cheat lands two "more free games" wilds on reels 4 and 5: a retrigger of two.
-					iface.OnIsDoingFreeSpinsUpdated.AddListener(on => { if (on) Assert.True(window.PressCheat(HydraCheatWindow.FREE_SPINS_CHEAT)); });
-				},
-				(game, iface) =>
+					SlotGames15Tests.Spin<MayanTreasuresSlotGame, HDSlotMayanTreasuresGameController>(3, 40, HydraCheatWindow.FREE_SPINS_CHEAT,
+						iface =>
+						{
+							var game = iface.GetComponent<MayanTreasuresSlotGame>();
+							var window = Field<HydraCheatWindow>(game, "pCheatWindow");
+							RecordBonuses<HDSlotMayanTreasuresGameController>(bonuses)(iface);
+							iface.OnSpinStarted.AddListener(i => { if (iface.IsDoingFreeSpins) freeSpins++; });
+							// In the free games the cheat lands two "more free games" wilds on reels 4 and 5: a retrigger of two.
+							iface.OnIsDoingFreeSpinsUpdated.AddListener(on => { if (on) Assert.True(window.PressCheat(HydraCheatWindow.FREE_SPINS_CHEAT)); });
+							player = TapWhile(() => game.GetCurrentBonusID() == MTCoreBonusEnums.BONUS_CLICK_TO_CONTINUE, () => { });
+							SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.DASH_INFO, player);
+						},
+						(game, iface) =>
+						{
+							Assert.False(game.IsDoingFreeSpins());
+							Assert.True(game.GetReelSet(0).IsActive());
+							Assert.False(game.GetReelSet(1).IsActive());
+							Assert.Equal(MTCoreBonusEnums.BONUS_TRANS_IN, bonuses.First());
+							Assert.Equal(new[] { MTCoreBonusEnums.BONUS_TALLY, MTCoreBonusEnums.BONUS_TRANS_OUT }, bonuses.Skip(bonuses.Count - 2));
+							Assert.Contains(MTCoreBonusEnums.BONUS_RETRIGGER, bonuses);
+							Assert.True(freeSpins >= 5 + 2, "free spins played: " + freeSpins);
+							Assert.True(iface.AccumulatedPayout >= Field<long>(game, "m_i64FreeSpinWinAmount"));
+						}, instaSpins);
+				}
+				finally
 				{
-					Assert.False(game.IsDoingFreeSpins());
-					Assert.True(game.GetReelSet(0).IsActive());
-					Assert.False(game.GetReelSet(1).IsActive());
-					Assert.Equal(MTCoreBonusEnums.BONUS_TRANS_IN, bonuses.First());
-					Assert.Equal(new[] { MTCoreBonusEnums.BONUS_TALLY, MTCoreBonusEnums.BONUS_TRANS_OUT }, bonuses.Skip(bonuses.Count - 2));
-					Assert.Contains(MTCoreBonusEnums.BONUS_RETRIGGER, bonuses);
-					Assert.True(freeSpins >= 5 + 2, "free spins played: " + freeSpins);
-					Assert.True(iface.AccumulatedPayout >= Field<long>(game, "m_i64FreeSpinWinAmount"));
-				});
+					if (player != null) SlotEventDispatcher.RemoveSlotEventListener(SlotEventTypes.DASH_INFO, player);
+				}
+			}
 		}
 
 		[Fact]
