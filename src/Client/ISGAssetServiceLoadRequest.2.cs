@@ -5,12 +5,12 @@ namespace RENNOTIA.Client
 	/// <summary>
 	/// Progress, weight, cancellation and completion events come from ISGAsyncRequest.
 	/// </summary>
-	public interface ISGAssetServiceLoadRequest : ISGAsyncRequest
+	public partial interface ISGAssetServiceLoadRequest : ISGAsyncRequest
 	{
 		bool Asyncronous { get; }
 		IEnumerable<ISGAssetServiceLoadRequestItem> Items { get; }
 		/// <summary>
-		/// Items are added one at a time, and the read side is only an IEnumerable.
+		/// Items are added one at a time or as an array, and the read side is only an IEnumerable.
 		/// </summary>
 		void Add(ISGAssetServiceLoadRequestItem item);
 	}

@@ -5,6 +5,14 @@ using System.Collections;
 using System.Collections.Generic;
 
 namespace RENNOTIA.Client {
+  /// <summary>
+  /// A queued load request whose items name assets to load, instantiate and optionally release
+  /// afterwards.
+  /// </summary>
+  public partial interface ISGAssetServiceLoadRequest : ISGAsyncRequest {
+    void AddRange(ISGAssetServiceLoadRequestItem[] item);
+  }
+
   public class SGAssetServiceLoadRequest : SGAsyncRequest, ISGAssetServiceLoadRequest {
     [Serializable]
     public class Item : ISGAssetServiceLoadRequestItem {

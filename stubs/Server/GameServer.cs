@@ -357,10 +357,6 @@ namespace RENNOTIA.Server
 				case "promotion_cube":
 					if (action == "get") return new JObject { { "status", "ok" }, { "promotion_cube", PromotionCube(PlayerAt(s, 2)) } };
 					break;
-				case "assets":
-					// The download part will list the slot bundles of this version here.
-					if (action == "versions") return new JObject { { "status", "ok" }, { "version", At(s, 2) }, { "asset_bundles", new JArray() } };
-					break;
 			}
 			return null;
 		}

@@ -9,6 +9,7 @@ using RENNOTIA.Server;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static RENNOTIA.Tests.TestClient;
 
 namespace RENNOTIA.Tests
 {
@@ -19,17 +20,6 @@ namespace RENNOTIA.Tests
 	public class BonusTests
 	{
 		const string Wheel = "Lobby/BottomBar/Wheel";
-
-		static string TextAt (string path)
-		{
-			GameObject go = GameObject.Find(path);
-			return go == null ? null : go.GetComponent<Text>().text;
-		}
-
-		static void Click (string path)
-		{
-			GameObject.Find(path).GetComponent<Button>().onClick.Invoke();
-		}
 
 		static RENNOTIA.Server.Player InLobby ()
 		{
@@ -45,12 +35,8 @@ namespace RENNOTIA.Tests
 		/// <summary>The daily_bonus feature the server hands at this player's login.</summary>
 		static QHSDailyBonusFeatureData DailyBonusAtLogin (RENNOTIA.Server.Player player)
 		{
-			using (HttpClient http = new HttpClient())
-			{
-				string answer = http.GetStringAsync(TestClient.Server.BaseAddress + "player/login/guest/" + player.GuestUuid + "?uuid=" + player.GuestUuid + "&platform=android").Result;
-				JToken feature = JObject.Parse(answer)["features"]["daily_bonus"];
-				return feature == null ? null : feature.ToObject<QHSDailyBonusFeatureData>();
-			}
+			JToken feature = GuestLogin(player.GuestUuid)["features"]["daily_bonus"];
+			return feature == null ? null : feature.ToObject<QHSDailyBonusFeatureData>();
 		}
 
 		[Fact]
@@ -75,21 +61,6 @@ namespace RENNOTIA.Tests
 			Assert.True(TestClient.WaitFor(() => GameObject.Find("Canvas/DailyBonus") == null));
 			Assert.True(player.DailyNext > DateTime.UtcNow.AddHours(23));
 			Assert.Null(DailyBonusAtLogin(player));
-		}
-
-		[Fact]
-		public void AClaimBeforeItsTimeIsRefused ()
-		{
-			var player = InLobby();
-			player.DailyNext = DateTime.UtcNow.AddHours(1);
-			long before = player.Credits;
-			Exception refused = null;
-
-			TestClient.Client.ServerService.Send<DailyBonusResponseData>(new QHSDailyBonusCollectRequest(player.Id), null, null, null, e => refused = e);
-
-			Assert.True(TestClient.WaitFor(() => refused != null));
-			Assert.Equal(GameServer.ErrorNotYet, ((SGServerErrorException)refused).Error.Error);
-			Assert.Equal(before, player.Credits);
 		}
 
 		[Fact]

@@ -5,6 +5,7 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static RENNOTIA.Tests.TestClient;
 
 namespace RENNOTIA.Tests
 {
@@ -14,12 +15,6 @@ namespace RENNOTIA.Tests
 	/// </summary>
 	public class LobbyTests
 	{
-		static string TextAt (string path)
-		{
-			GameObject go = GameObject.Find(path);
-			return go == null ? null : go.GetComponent<Text>().text;
-		}
-
 		/// <summary>The test client in its lobby.</summary>
 		static void InLobby ()
 		{

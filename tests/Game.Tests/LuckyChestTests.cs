@@ -8,6 +8,7 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
+using static RENNOTIA.Tests.TestClient;
 
 namespace RENNOTIA.Tests
 {
@@ -31,18 +32,6 @@ namespace RENNOTIA.Tests
 			TestClient.Lobby();
 		}
 
-		static string TextAt (string path)
-		{
-			GameObject go = GameObject.Find(path);
-			return go == null ? null : go.GetComponent<Text>().text;
-		}
-
-		static void Click (string path)
-		{
-			Assert.True(TestClient.WaitFor(() => GameObject.Find(path) != null), path);
-			UIBehaviour.Click(GameObject.Find(path));
-		}
-
 		static bool Triggered (string trigger)
 		{
 			return GameObject.Find(Bar).GetComponent<Animator>().GetBool(trigger);
@@ -52,15 +41,11 @@ namespace RENNOTIA.Tests
 		static string NewGuest ()
 		{
 			string uuid = Guid.NewGuid().ToString();
-			using (HttpClient http = new HttpClient())
+			var player = TestClient.Server.GetPlayer((int)GuestLogin(uuid)["player"]["id"]);
+			lock (player)
 			{
-				JObject answer = JObject.Parse(http.GetStringAsync(TestClient.Server.BaseAddress + "player/login/guest/" + uuid + "?uuid=" + uuid + "&platform=android").Result);
-				var player = TestClient.Server.GetPlayer((int)answer["player"]["id"]);
-				lock (player)
-				{
-					player.Messages.Clear();
-					player.DailyNext = DateTime.UtcNow.AddDays(1);
-				}
+				player.Messages.Clear();
+				player.DailyNext = DateTime.UtcNow.AddDays(1);
 			}
 			return uuid;
 		}

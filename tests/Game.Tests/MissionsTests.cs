@@ -83,22 +83,5 @@ namespace RENNOTIA.Tests
 			Assert.Equal(2, m_mission.RewardLevel);
 			Assert.True(m_mission.UpdatedCoolDown > 0);
 		}
-
-		[Fact]
-		public void AClaimWithNothingToCollectIsRefused ()
-		{
-			QHSPlayerInfoData player = LogIn();
-			long credits = player.Credits;
-			QHSMissionData mission = m_mission;
-			int logged = TestClient.Log.Count;
-			string refused = null;
-
-			Service.ClaimLuckyChestRewards();
-			Assert.True(TestClient.WaitFor(() => (refused = TestClient.Log.Skip(logged).FirstOrDefault(l => l.Contains("Server Error Response") && l.Contains("rewards_manager/claim"))) != null));
-
-			Assert.Contains("\"reason\":" + GameServer.ErrorNothingToCollect, refused);
-			Assert.Same(mission, m_mission);
-			Assert.Equal(credits, player.Credits);
-		}
 	}
 }

@@ -6,6 +6,7 @@ using UnityEngine.Events;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
+using static RENNOTIA.Tests.TestClient;
 
 namespace RENNOTIA.Tests
 {
@@ -15,18 +16,6 @@ namespace RENNOTIA.Tests
 	public class PopupTests
 	{
 		static QHSClient Client { get { return TestClient.Client; } }
-
-		static string TextAt (string path)
-		{
-			GameObject go = GameObject.Find(path);
-			return go == null ? null : go.GetComponent<Text>().text;
-		}
-
-		static void Click (string path)
-		{
-			Assert.True(TestClient.WaitFor(() => GameObject.Find(path) != null), path);
-			UIBehaviour.Click(GameObject.Find(path));
-		}
 
 		static void Lobby ()
 		{

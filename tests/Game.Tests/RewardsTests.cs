@@ -6,6 +6,7 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
+using static RENNOTIA.Tests.TestClient;
 
 namespace RENNOTIA.Tests
 {
@@ -22,18 +23,6 @@ namespace RENNOTIA.Tests
 		static RENNOTIA.Server.Player Player
 		{
 			get { return TestClient.Server.GetPlayer(Client.Account.PlayerInfo.ID); }
-		}
-
-		static string TextAt (string path)
-		{
-			GameObject go = GameObject.Find(path);
-			return go == null ? null : go.GetComponent<Text>().text;
-		}
-
-		static void Click (string path)
-		{
-			Assert.True(TestClient.WaitFor(() => GameObject.Find(path) != null), path);
-			UIBehaviour.Click(GameObject.Find(path));
 		}
 
 		static bool Boosted (string path, string parameter)

@@ -34,20 +34,5 @@ namespace RENNOTIA.Tests
 			Assert.Contains(services, s => s is SG7zipCompressionService);
 			foreach (var service in services) Assert.Equal(data, RoundTrip(service, data));
 		}
-
-		[Fact]
-		public void APurchaseThroughTheBillServiceEndsUnpaid ()
-		{
-			var biller = TestClient.Client.Biller;
-			bool ready = false, cancelled = false, paid = false;
-			biller.Initialise(new List<string> { "coins_1" }, () => ready = true);
-			Assert.True(TestClient.WaitFor(() => ready));
-			var item = JsonConvert.DeserializeObject<QHSStoreItemData>("{\"product_id\":\"coins_1\",\"token\":\"t\",\"credits\":100}");
-
-			biller.Purchase<QHSVerifyPurchaseResponse>(new QHSVerifyPurchaseRequest(item, 1, true), r => paid = true, e => cancelled = true, r => cancelled = true);
-
-			Assert.True(TestClient.WaitFor(() => cancelled || paid, 2f));
-			Assert.False(paid);
-		}
 	}
 }

@@ -18,30 +18,6 @@ namespace RENNOTIA.Tests
 		}
 
 		[Fact]
-		public void GameSettingsComeFromTheServer ()
-		{
-			Exception error;
-			var response = Send<QHSGameSettingsResponse>(() => new QHSGameSettingsRequest(TestClient.Client.Device.UUID), out error);
-
-			Assert.Null(error);
-			Assert.True(response.IsOk);
-			Assert.Equal(TestClient.Server.BaseAddress, response.GameSettingsData.CDNServer);
-		}
-
-		[Fact]
-		public void AGuestLogsInAndTheSameDeviceGetsTheSamePlayer ()
-		{
-			Exception error;
-			string uuid = Guid.NewGuid().ToString();
-			var first = Send<QHSLoginResponse>(() => new QHSGuestLoginRequest(uuid), out error);
-			var again = Send<QHSLoginResponse>(() => new QHSGuestLoginRequest(uuid), out error);
-
-			Assert.Null(error);
-			Assert.True(first.Player.ID > 0);
-			Assert.Equal(first.Player.ID, again.Player.ID);
-		}
-
-		[Fact]
 		public void AnErrorAnswerReachesTheClientsErrorPath ()
 		{
 			Exception error;

@@ -8,6 +8,7 @@ using RENNOTIA.Foundation.Slot.Hydra.Velranex.HandOfTheDevil;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.MayanTreasures;
 using UnityEngine;
 using Xunit;
+using static RENNOTIA.Tests.TestClient;
 
 namespace RENNOTIA.Tests
 {
@@ -28,13 +29,6 @@ namespace RENNOTIA.Tests
 				if (field != null) return (T)field.GetValue(game);
 			}
 			throw new MissingFieldException(name);
-		}
-
-		/// <summary>The next spin of the reel set lands on these stops (the reel set's cheat, as the games' cheats use it).</summary>
-		static void LandOn (HydraReelSet set, params int[] stops)
-		{
-			set.CheatAllReels(stops.Select(s => new[] { s }).ToArray());
-			set.SetReelsToCheat();
 		}
 
 		/// <summary>The ids of the bonus tasks the game starts, in order.</summary>
@@ -68,7 +62,7 @@ namespace RENNOTIA.Tests
 		[Fact]
 		public void MayanTreasuresPaysALineAndItsScattersOnFixedStops ()
 		{
-			SlotGames15Tests.Spin<MayanTreasuresSlotGame, HDSlotMayanTreasuresGameController>(3, 40, null,
+			TestClient.Spin<MayanTreasuresSlotGame, HDSlotMayanTreasuresGameController>(3, 40, null,
 				iface => LandOn(iface.GetComponent<MayanTreasuresSlotGame>().GetReelSet(0), 26, 19, 10, 28, 39),
 				(game, iface) =>
 				{
@@ -92,7 +86,7 @@ namespace RENNOTIA.Tests
 		{
 			var bonuses = new List<int>();
 			bool shown = false;
-			SlotGames15Tests.Spin<MayanTreasuresSlotGame, HDSlotMayanTreasuresGameController>(3, 40, null,
+			TestClient.Spin<MayanTreasuresSlotGame, HDSlotMayanTreasuresGameController>(3, 40, null,
 				iface =>
 				{
 					var game = iface.GetComponent<MayanTreasuresSlotGame>();
@@ -125,7 +119,7 @@ namespace RENNOTIA.Tests
 				SlotEventDispatcher.EventHandler player = null;
 				try
 				{
-					SlotGames15Tests.Spin<MayanTreasuresSlotGame, HDSlotMayanTreasuresGameController>(3, 40, HydraCheatWindow.FREE_SPINS_CHEAT,
+					TestClient.Spin<MayanTreasuresSlotGame, HDSlotMayanTreasuresGameController>(3, 40, HydraCheatWindow.FREE_SPINS_CHEAT,
 						iface =>
 						{
 							var game = iface.GetComponent<MayanTreasuresSlotGame>();
@@ -159,7 +153,7 @@ namespace RENNOTIA.Tests
 		[Fact]
 		public void HandOfTheDevilPaysItsLinesOnFixedStops ()
 		{
-			SlotGames15Tests.Spin<HandOfTheDevilSlotGame, HDSlotHandOfTheDevilGameController>(4, 40, null,
+			TestClient.Spin<HandOfTheDevilSlotGame, HDSlotHandOfTheDevilGameController>(4, 40, null,
 				iface => LandOn(iface.GetComponent<HandOfTheDevilSlotGame>().GetReelSet(0), 17, 25, 21, 29, 2),
 				(game, iface) =>
 				{
@@ -186,7 +180,7 @@ namespace RENNOTIA.Tests
 			SlotEventDispatcher.EventHandler player = null;
 			try
 			{
-				SlotGames15Tests.Spin<HandOfTheDevilSlotGame, HDSlotHandOfTheDevilGameController>(4, 40, HydraCheatWindow.FREE_SPINS_CHEAT,
+				TestClient.Spin<HandOfTheDevilSlotGame, HDSlotHandOfTheDevilGameController>(4, 40, HydraCheatWindow.FREE_SPINS_CHEAT,
 					iface =>
 					{
 						var game = iface.GetComponent<HandOfTheDevilSlotGame>();
@@ -238,7 +232,7 @@ namespace RENNOTIA.Tests
 			SlotEventDispatcher.EventHandler player = null;
 			try
 			{
-				SlotGames15Tests.Spin<HandOfTheDevilSlotGame, HDSlotHandOfTheDevilGameController>(4, 40, "Devil's Deck Feature",
+				TestClient.Spin<HandOfTheDevilSlotGame, HDSlotHandOfTheDevilGameController>(4, 40, "Devil's Deck Feature",
 					iface =>
 					{
 						var game = iface.GetComponent<HandOfTheDevilSlotGame>();

@@ -21,9 +21,7 @@ namespace RENNOTIA.Tests
 
 		static JObject Document (params string[] path)
 		{
-			string root = AppContext.BaseDirectory;
-			while (!Directory.Exists(Path.Combine(root, "assets"))) root = Path.GetDirectoryName(root);
-			return JObject.Parse(File.ReadAllText(Path.Combine(new[] { root, "assets", "Resources", "Slots" }.Concat(path).ToArray())));
+			return TestClient.SlotDocument(Path.Combine(path));
 		}
 
 		static HydraCheatWindow Cheats (MajesticStagHDSlotGame game)
@@ -36,7 +34,7 @@ namespace RENNOTIA.Tests
 		{
 			JObject math = Document("MajesticStagHD", "MajesticStag96.json");
 			int[][] shapes = Document("HydraBase", "PaylineConfiguration_50Lines_PawnStars.json")["Paylines"].ToObject<int[][]>();
-			SlotGames15Tests.Spin<MajesticStagHDSlotGame, HDSlotMajesticStagHDGameController>(7, 50, null, iface =>
+			TestClient.Spin<MajesticStagHDSlotGame, HDSlotMajesticStagHDGameController>(7, 50, null, iface =>
 			{
 				// At stop 0 the middle row shows A on the first three reels and nothing else matches.
 				HydraReelSet set = iface.GetComponent<MajesticStagHDSlotGame>().GetReelSet(0);
@@ -62,7 +60,7 @@ namespace RENNOTIA.Tests
 			int freeSpins = 0;
 			long freeSpinWins = 0, lastPayout = 0;
 			List<WinningLineInfo> wildSpinLines = null, triggerLines = null;
-			SlotGames15Tests.Spin<MajesticStagHDSlotGame, HDSlotMajesticStagHDGameController>(7, 50, HydraCheatWindow.FREE_SPINS_CHEAT, iface =>
+			TestClient.Spin<MajesticStagHDSlotGame, HDSlotMajesticStagHDGameController>(7, 50, HydraCheatWindow.FREE_SPINS_CHEAT, iface =>
 			{
 				var game = iface.GetComponent<MajesticStagHDSlotGame>();
 				HydraCheatWindow cheats = Cheats(game);

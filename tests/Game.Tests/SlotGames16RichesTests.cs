@@ -10,6 +10,7 @@ using RENNOTIA.Foundation.Slot.Hydra;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.RichesOfTheKings;
 using UnityEngine;
 using Xunit;
+using static RENNOTIA.Tests.TestClient;
 
 namespace RENNOTIA.Tests
 {
@@ -20,14 +21,11 @@ namespace RENNOTIA.Tests
 	public class SlotGames16RichesTests
 	{
 		const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
-		const long Bankroll = 1000000;
 		const int SymbolA = 1;
 
 		static JObject Document (string name)
 		{
-			string root = AppContext.BaseDirectory;
-			while (!Directory.Exists(Path.Combine(root, "assets"))) root = Path.GetDirectoryName(root);
-			return JObject.Parse(File.ReadAllText(Path.Combine(root, "assets", "Resources", "Slots", "RichesOfTheKings", name + ".json")));
+			return SlotDocument("RichesOfTheKings/" + name + ".json");
 		}
 
 		static int[][] Strips { get { return Document("RichesOfTheKings96")["ReelProbs"]["Main"].ToObject<int[][]>(); } }
@@ -56,7 +54,7 @@ namespace RENNOTIA.Tests
 			}
 			Assert.True(expected > 0);
 
-			SlotGames15Tests.Spin<RichesOfTheKingsSlotGame, RichesOfTheKingsGameController>(5, 50, null,
+			TestClient.Spin<RichesOfTheKingsSlotGame, RichesOfTheKingsGameController>(5, 50, null,
 				iface => LandOn(iface.GetComponent<RichesOfTheKingsSlotGame>(), 0),
 				(game, iface) =>
 				{
@@ -69,36 +67,10 @@ namespace RENNOTIA.Tests
 		}
 
 		/// <summary>The game loaded alone on the slot event bus, real time (no insta-spins), bet per line 1.</summary>
-		class Slot : IDisposable
+		class Slot : TestClient.Slot<RichesOfTheKingsSlotGame, RichesOfTheKingsGameController>
 		{
-			public GameObject Object;
-			public RichesOfTheKingsSlotGame Game;
-			public RichesOfTheKingsGameController Interface;
-			public int Submits, BonusesEnded;
-			readonly Dictionary<SlotEventTypes, SlotEventDispatcher.EventHandler> m_clientListeners;
-
-			static Dictionary<SlotEventTypes, SlotEventDispatcher.EventHandler> Listeners
+			public Slot () : base(5, 50, false)
 			{
-				get { return (Dictionary<SlotEventTypes, SlotEventDispatcher.EventHandler>)typeof(SlotEventDispatcher).GetField("m_listeners", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null); }
-			}
-
-			public Slot ()
-			{
-				TestClient.WaitFor(() => GameObject.Find("TrackItem_1") != null, 30f);
-				m_clientListeners = new Dictionary<SlotEventTypes, SlotEventDispatcher.EventHandler>(Listeners);
-				Listeners.Clear();
-				Object = new GameObject("RichesOfTheKingsTest");
-				Game = Object.AddComponent<RichesOfTheKingsSlotGame>();
-				Interface = Object.AddComponent<RichesOfTheKingsGameController>();
-				Interface.CheatsEnabled = true;
-				Exception error = null;
-				Interface.OnLoadException.AddListener((i, e) => error = e);
-				Interface.StartCoroutine(Interface.DoLoad(SGSlotGameDefinitions.Instance[5], Bankroll, 1, new long[] { 1, 2, 5 }));
-				Assert.True(TestClient.WaitFor(() => Interface.IsLoaded || error != null, 20f), "RichesOfTheKings loads");
-				Assert.Null(error);
-				Assert.True(TestClient.WaitFor(() => Interface.TotalBet == 50, 5f));
-				Interface.OnDoSubmitSpin.AddListener((i, done) => { Submits++; done(true); });
-				Interface.OnBonusEnded.AddListener(i => BonusesEnded++);
 			}
 
 			public object Field (object o, string name)
@@ -134,18 +106,6 @@ namespace RENNOTIA.Tests
 					if (pickem != null && (int)Field(pickem, "m_iState") == HydraPickemBonusEnums.STATE_WAIT_FOR_PICK) Buttons(pickem)[0].Press();
 					return Submits > 0 && Interface.SpinState == ISGSlotGameInterfaceSpinState.Idle;
 				}, 60f), "the spin ends");
-			}
-
-			public void Dispose ()
-			{
-				UnityEngine.Object.Destroy(Object);
-				TestClient.Host.Frame();
-				foreach (var pair in m_clientListeners)
-				{
-					SlotEventDispatcher.EventHandler current;
-					Listeners.TryGetValue(pair.Key, out current);
-					Listeners[pair.Key] = pair.Value + current;
-				}
 			}
 		}
 

@@ -17,27 +17,28 @@ namespace RENNOTIA.Tests
 	/// </summary>
 	public class SlotGames16Tests
 	{
+		const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+
 		[Fact]
-		public void WildLoungeSpinsOnItsBaseReelsAndPaysItsLinesAndScatters ()
+		public void WildLoungeSpinsOnItsBaseReelsAndPaysTheLinesOfFixedStopsFromItsPays ()
 		{
-			SlotGames15Tests.Spin<WildLoungeHDSlotGame, HDSlotWildLoungeHDGameController>(6, 100, null, null, (game, iface) =>
+			// At stop 29 the reels show no wild or scatter.
+			TestClient.Spin<WildLoungeHDSlotGame, HDSlotWildLoungeHDGameController>(6, 100, null,
+				iface => TestClient.LandOn(iface.GetComponent<WildLoungeHDSlotGame>().GetReelSet(0), 29, 29, 29, 29, 29), (game, iface) =>
 			{
-				HydraReelSet set = game.GetReelSet(0);
-				Assert.True(set.IsActive());
-				if (!game.IsDoingFreeSpins() && iface.AccumulatedPayout == set.GetCurrentWinningLines().Sum(l => l.creditsWon))
-				{
-					Assert.Equal(set.GetDummyPaylines(100, 1, false).Sum(l => l.creditsWon), iface.AccumulatedPayout);
-				}
+				Assert.True(game.GetReelSet(0).IsActive());
+				long expected = TestClient.LinePays(TestClient.SlotDocument("WildLoungeHD/wildlounge96.json"), 29, (int[][])typeof(WildLoungeHDSlotGame).GetField("paylines", Any).GetValue(game), 1);
+				Assert.True(expected > 0);
+				Assert.Equal(expected, iface.AccumulatedPayout);
 			});
 		}
 
 		[Fact]
 		public void WildLoungeFreeSpinCheatPlaysItsFreeSpinsAndRetriggerThenCelebratesTheScatterWin ()
 		{
-			const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 			var setsPlayed = new List<int>();
 			long lastPayout = 0;
-			SlotGames15Tests.Spin<WildLoungeHDSlotGame, HDSlotWildLoungeHDGameController>(6, 100, HydraCheatWindow.FREE_SPINS_CHEAT, iface =>
+			TestClient.Spin<WildLoungeHDSlotGame, HDSlotWildLoungeHDGameController>(6, 100, HydraCheatWindow.FREE_SPINS_CHEAT, iface =>
 			{
 				var game = iface.GetComponent<WildLoungeHDSlotGame>();
 				var cheats = (HydraCheatWindow)typeof(HydraReelSlotGame).GetField("pCheatWindow", Any).GetValue(game);

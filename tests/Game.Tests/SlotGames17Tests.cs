@@ -10,6 +10,7 @@ using RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD.CarnivoreCash;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.DiamondWinnersHD;
 using UnityEngine;
 using Xunit;
+using static RENNOTIA.Tests.TestClient;
 
 namespace RENNOTIA.Tests
 {
@@ -22,48 +23,19 @@ namespace RENNOTIA.Tests
 	public class SlotGames17Tests
 	{
 		const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
-		const long Bankroll = 1000000;
 
 		static JObject Math ()
 		{
-			string root = AppContext.BaseDirectory;
-			while (!Directory.Exists(Path.Combine(root, "assets"))) root = Path.GetDirectoryName(root);
-			return JObject.Parse(File.ReadAllText(Path.Combine(root, "assets", "Resources", "Slots", "DiamondWinnersHD", "diamondwinners96.json")));
+			return SlotDocument("DiamondWinnersHD/diamondwinners96.json");
 		}
 
-		class Slot : IDisposable
+		class Slot : TestClient.Slot<DiamondWinnersHDSlotGame, HDSlotDiamondWinnersHDGameController>
 		{
-			public GameObject Object;
-			public DiamondWinnersHDSlotGame Game;
-			public HDSlotDiamondWinnersHDGameController Interface;
 			public DiamondWinnersHDMathModel MathModel;
-			public int Submits, BonusesStarted, BonusesEnded;
-			readonly Dictionary<SlotEventTypes, SlotEventDispatcher.EventHandler> m_clientListeners;
 
-			static Dictionary<SlotEventTypes, SlotEventDispatcher.EventHandler> Listeners
+			public Slot () : base(8, 40)
 			{
-				get { return (Dictionary<SlotEventTypes, SlotEventDispatcher.EventHandler>)typeof(SlotEventDispatcher).GetField("m_listeners", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null); }
-			}
-
-			public Slot ()
-			{
-				TestClient.WaitFor(() => GameObject.Find("TrackItem_1") != null, 30f);
-				m_clientListeners = new Dictionary<SlotEventTypes, SlotEventDispatcher.EventHandler>(Listeners);
-				Listeners.Clear();
-				Object = new GameObject("DiamondWinnersTest");
-				Game = Object.AddComponent<DiamondWinnersHDSlotGame>();
-				typeof(HydraReelSlotGame).GetField("bInstaSpinsEnabled", Any).SetValue(Game, true);
-				Interface = Object.AddComponent<HDSlotDiamondWinnersHDGameController>();
-				Exception error = null;
-				Interface.OnLoadException.AddListener((i, e) => error = e);
-				Interface.StartCoroutine(Interface.DoLoad(SGSlotGameDefinitions.Instance[8], Bankroll, 1, new long[] { 1, 2, 5 }));
-				Assert.True(TestClient.WaitFor(() => Interface.IsLoaded || error != null, 20f), "DiamondWinnersHD loads");
-				Assert.Null(error);
-				Assert.True(TestClient.WaitFor(() => Interface.TotalBet == 40, 5f));
 				MathModel = (DiamondWinnersHDMathModel)typeof(HydraReelSlotGame).GetField("mathModel", Any).GetValue(Game);
-				Interface.OnDoSubmitSpin.AddListener((i, done) => { Submits++; done(true); });
-				Interface.OnBonusStarted.AddListener(i => BonusesStarted++);
-				Interface.OnBonusEnded.AddListener(i => BonusesEnded++);
 			}
 
 			/// <summary>The next base spin shows symbols[column][row]: each cell's stop is one before the entry of its strip.</summary>
@@ -85,26 +57,6 @@ namespace RENNOTIA.Tests
 					}
 				}
 				MathModel.SetCheatedReels(0, stops);
-			}
-
-			public void Spin (float seconds)
-			{
-				int submits = Submits;
-				Interface.Spin();
-				Assert.True(TestClient.WaitForFast(() => Submits > submits && Interface.SpinState == ISGSlotGameInterfaceSpinState.Idle, seconds), "the spin ends");
-			}
-
-			public void Dispose ()
-			{
-				Interface.Unload();
-				UnityEngine.Object.Destroy(Object);
-				TestClient.Host.Frame();
-				foreach (var pair in m_clientListeners)
-				{
-					SlotEventDispatcher.EventHandler current;
-					Listeners.TryGetValue(pair.Key, out current);
-					Listeners[pair.Key] = pair.Value + current;
-				}
 			}
 		}
 
@@ -164,9 +116,7 @@ namespace RENNOTIA.Tests
 
 		static JObject Carnivore (string document)
 		{
-			string root = AppContext.BaseDirectory;
-			while (!Directory.Exists(Path.Combine(root, "assets"))) root = Path.GetDirectoryName(root);
-			return JObject.Parse(File.ReadAllText(Path.Combine(root, "assets", "Resources", "Slots", document + ".json")));
+			return SlotDocument(document + ".json");
 		}
 
 		/// <summary>The next base spin lands each reel on its stop.</summary>
@@ -204,7 +154,7 @@ namespace RENNOTIA.Tests
 		[Fact]
 		public void CarnivoreCashPaysTheTopLineOfFixedStops ()
 		{
-			SlotGames15Tests.Spin<CarnivoreCashSlotGame, HDSlotCarnivoreCashGameController>(9, 50, null, iface => FixStops(iface, new int[5]), (game, iface) =>
+			TestClient.Spin<CarnivoreCashSlotGame, HDSlotCarnivoreCashGameController>(9, 50, null, iface => FixStops(iface, new int[5]), (game, iface) =>
 			{
 				// The top row shows five A; the rows below pay nothing unless the mystery feature
 				// (drawn for every spin) turns some of their symbols wild.
@@ -225,7 +175,7 @@ namespace RENNOTIA.Tests
 			SlotEventDispatcher.EventHandler bonusStarted = e => bonuses.Add(((SlotEventBonusStarted)e).bonusID);
 			int freeSpins = 0;
 			bool freeSetSpun = true;
-			SlotGames15Tests.Spin<CarnivoreCashSlotGame, HDSlotCarnivoreCashGameController>(9, 50, null, iface =>
+			TestClient.Spin<CarnivoreCashSlotGame, HDSlotCarnivoreCashGameController>(9, 50, null, iface =>
 			{
 				FixStops(iface, stops);
 				SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.BONUS_STARTED, bonusStarted);
@@ -254,7 +204,7 @@ namespace RENNOTIA.Tests
 		{
 			var bonuses = new List<int>();
 			SlotEventDispatcher.EventHandler bonusStarted = e => bonuses.Add(((SlotEventBonusStarted)e).bonusID);
-			SlotGames15Tests.Spin<CarnivoreCashSlotGame, HDSlotCarnivoreCashGameController>(9, 50, "Turn On Mystery Feature", iface =>
+			TestClient.Spin<CarnivoreCashSlotGame, HDSlotCarnivoreCashGameController>(9, 50, "Turn On Mystery Feature", iface =>
 			{
 				FixStops(iface, new int[5]);
 				SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.BONUS_STARTED, bonusStarted);

@@ -7,6 +7,7 @@ using RENNOTIA.Foundation.Slot;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static RENNOTIA.Tests.TestClient;
 
 namespace RENNOTIA.Tests
 {
@@ -75,11 +76,7 @@ namespace RENNOTIA.Tests
 			string back = TestClient.Server.GetPlayer(Client.Account.PlayerInfo.ID).GuestUuid;
 			// A new guest: at level 1 its preview slot is the next one locked, MayanTreasures.
 			string uuid = Guid.NewGuid().ToString();
-			Server.Player guest;
-			using (HttpClient http = new HttpClient())
-			{
-				guest = TestClient.Server.GetPlayer((int)JObject.Parse(http.GetStringAsync(TestClient.Server.BaseAddress + "player/login/guest/" + uuid + "?uuid=" + uuid + "&platform=android").Result)["player"]["id"]);
-			}
+			Server.Player guest = TestClient.Server.GetPlayer((int)GuestLogin(uuid)["player"]["id"]);
 			guest.Messages.Clear();
 			guest.DailyNext = DateTime.UtcNow.AddDays(1);
 			try
@@ -130,12 +127,6 @@ namespace RENNOTIA.Tests
 			TestClient.Lobby();
 			TestClient.Host.Wait(1f);
 			TestClient.Lobby();
-		}
-
-		static string TextAt (string path)
-		{
-			GameObject go = GameObject.Find(path);
-			return go == null ? null : go.GetComponent<Text>().text;
 		}
 
 		static void CloseScreensOverTheLobby ()

@@ -4,6 +4,7 @@ using RENNOTIA.Foundation.Slot;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static RENNOTIA.Tests.TestClient;
 
 namespace RENNOTIA.Tests
 {
@@ -17,12 +18,6 @@ namespace RENNOTIA.Tests
 		static ISGSlotGameInterface Slot { get { return Client.SlotsService.Interface; } }
 
 		static Server.Player Player { get { return TestClient.Server.GetPlayer(Client.Account.PlayerInfo.ID); } }
-
-		static string TextAt (string path)
-		{
-			GameObject go = GameObject.Find(path);
-			return go == null ? null : go.GetComponent<Text>().text;
-		}
 
 		/// <summary>Opens slot 1 unless it is open, with no popups waiting to show at the end of a spin.</summary>
 		static void OpenSlot ()

@@ -9,6 +9,7 @@ using RENNOTIA.Foundation.Slot.Hydra;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.RebelWild;
 using UnityEngine;
 using Xunit;
+using static RENNOTIA.Tests.TestClient;
 
 namespace RENNOTIA.Tests
 {
@@ -18,87 +19,24 @@ namespace RENNOTIA.Tests
 	/// </summary>
 	public class SlotTests
 	{
-		const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
-		const long Bankroll = 1000000;
-
 		static string Document (string name)
 		{
-			string root = AppContext.BaseDirectory;
-			while (!Directory.Exists(Path.Combine(root, "assets"))) root = Path.GetDirectoryName(root);
-			return File.ReadAllText(Path.Combine(root, "assets", "Resources", "Slots", "RebelWild", name + ".json"));
+			return TestClient.SlotDocument("RebelWild/" + name + ".json").ToString();
 		}
 
-		class Slot : IDisposable
+		class Slot : TestClient.Slot<RebelWildSlotGame, HDSlotRebelWildGameController>
 		{
-			public GameObject Object;
-			public RebelWildSlotGame Game;
-			public HDSlotRebelWildGameController Interface;
 			public readonly List<long> Payouts = new List<long>();
-			public int Submits;
-			public int BonusesStarted;
-			public int BonusesEnded;
 			public int FreeSpinsPlayed;
 			public int MostFreeSpinsLeft;
 			public bool FreeSpinsEnded;
 
-			/// <summary>The listeners the client keeps on the slot event bus, set aside while the test's game runs alone on it.</summary>
-			readonly Dictionary<SlotEventTypes, SlotEventDispatcher.EventHandler> m_clientListeners;
-
-			static Dictionary<SlotEventTypes, SlotEventDispatcher.EventHandler> Listeners
+			public Slot (bool instaSpins) : base(1, 50, instaSpins)
 			{
-				get { return (Dictionary<SlotEventTypes, SlotEventDispatcher.EventHandler>)typeof(SlotEventDispatcher).GetField("m_listeners", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null); }
-			}
-
-			public Slot (bool instaSpins)
-			{
-				TestClient.WaitFor(() => GameObject.Find("TrackItem_1") != null, 30f);
-				m_clientListeners = new Dictionary<SlotEventTypes, SlotEventDispatcher.EventHandler>(Listeners);
-				Listeners.Clear();
-				Object = new GameObject("RebelWildTest");
-				Game = Object.AddComponent<RebelWildSlotGame>();
-				typeof(HydraReelSlotGame).GetField("bInstaSpinsEnabled", Any).SetValue(Game, instaSpins);
-				Interface = Object.AddComponent<HDSlotRebelWildGameController>();
-				Interface.CheatsEnabled = true;
-				Exception error = null;
-				Interface.OnLoadException.AddListener((i, e) => error = e);
-				Interface.StartCoroutine(Interface.DoLoad(SGSlotGameDefinitions.Instance[1], Bankroll, 1, new long[] { 1, 2, 5 }));
-				Assert.True(TestClient.WaitFor(() => Interface.IsLoaded || error != null, 20f), "RebelWild loads");
-				Assert.Null(error);
-				Assert.True(TestClient.WaitFor(() => Interface.TotalBet == 50, 5f));
-				Interface.OnDoSubmitSpin.AddListener((i, done) => { Submits++; done(true); });
 				Interface.OnPayout.AddListener((i, p) => Payouts.Add(p.Amount));
-				Interface.OnBonusStarted.AddListener(i => BonusesStarted++);
-				Interface.OnBonusEnded.AddListener(i => BonusesEnded++);
 				Interface.OnSpinStarted.AddListener(i => { if (Interface.IsDoingFreeSpins) FreeSpinsPlayed++; });
 				Interface.OnFreeSpinsRemainingUpdated.AddListener(n => MostFreeSpinsLeft = Math.Max(MostFreeSpinsLeft, n));
 				Interface.OnIsDoingFreeSpinsUpdated.AddListener(doing => { if (!doing) FreeSpinsEnded = true; });
-			}
-
-			public void Cheat (string name)
-			{
-				var window = (HydraCheatWindow)typeof(HydraReelSlotGame).GetField("pCheatWindow", Any).GetValue(Game);
-				Assert.True(window.PressCheat(name));
-			}
-
-			/// <summary>Spins from the dashboard and runs the frames until the spin is submitted and over.</summary>
-			public void Spin (float seconds)
-			{
-				int submits = Submits;
-				Interface.Spin();
-				Assert.True(TestClient.WaitForFast(() => Submits > submits && Interface.SpinState == ISGSlotGameInterfaceSpinState.Idle, seconds), "the spin ends");
-			}
-
-			public void Dispose ()
-			{
-				Interface.Unload();
-				UnityEngine.Object.Destroy(Object);
-				TestClient.Host.Frame();
-				foreach (var pair in m_clientListeners)
-				{
-					SlotEventDispatcher.EventHandler current;
-					Listeners.TryGetValue(pair.Key, out current);
-					Listeners[pair.Key] = pair.Value + current;
-				}
 			}
 		}
 

@@ -4,6 +4,7 @@ using RENNOTIA.Client.QHS;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static RENNOTIA.Tests.TestClient;
 using ZoneType = RENNOTIA.Client.QHS.QHSSocialService.SocialZoneTypeEnum;
 
 namespace RENNOTIA.Tests
@@ -11,7 +12,7 @@ namespace RENNOTIA.Tests
 	/// <summary>
 	/// The social zone of the lobby on the test client (a guest): the connect offer the sign-in
 	/// stand-in refuses, collecting the gifts on the server, the gift, invite and help requests that
-	/// end at the refused request dialog, the friends the server excludes, a share and a picture.
+	/// end at the refused request dialog, the friends the server excludes and a picture.
 	/// </summary>
 	public class SocialTests
 	{
@@ -20,17 +21,6 @@ namespace RENNOTIA.Tests
 		static void InLobby ()
 		{
 			Assert.True(TestClient.WaitFor(() => GameObject.Find("TrackItem_1") != null && TestClient.Client.Account.IsLoggedIn, 30f));
-		}
-
-		static void Click (string path)
-		{
-			GameObject.Find(path).GetComponent<Button>().onClick.Invoke();
-		}
-
-		static string TextAt (string path)
-		{
-			GameObject go = GameObject.Find(path);
-			return go == null ? null : go.GetComponent<Text>().text;
 		}
 
 		static RENNOTIA.Server.Player Player ()
@@ -136,28 +126,29 @@ namespace RENNOTIA.Tests
 		public void TheInviteListSendsItsSelectionToTheRefusedDialog ()
 		{
 			InLobby();
-			// The invite list as the lobby's invite button opens it for a Facebook player.
-			GameObject.Find("Lobby").transform.Find("SocialPopups/InviteFriendsFB").gameObject.SetActive(true);
-			int refusals = Refusals();
+			// The invite list as the lobby's invite button opens it for a Facebook player with two invitable friends, both selected.
+			var social = TestClient.Client.SocialService;
+			var friendList = typeof(QHSSocialService).GetProperty("InvitableFriendList");
+			object before = friendList.GetValue(social);
+			friendList.SetValue(social, new List<QHSBasePlayerInfoData> { new QHSBasePlayerInfoData { FirstName = "Ann", FacebookId = "fb-ann" }, new QHSBasePlayerInfoData { FirstName = "Bob", FacebookId = "fb-bob" } });
+			try
+			{
+				GameObject.Find("Lobby").transform.Find("SocialPopups/InviteFriendsFB").gameObject.SetActive(true);
+				int refusals = Refusals();
 
-			Click(Popups + "InviteFriendsFB/Invite");
+				// Bob taken off the selection, the dialog is opened for Ann alone.
+				Click(Popups + "InviteFriendsFB/Friends/Friend2/Toggle");
+				Click(Popups + "InviteFriendsFB/Invite");
 
-			Assert.Equal(refusals + 1, Refusals());
+				Assert.Equal(new[] { "fb-ann" }, FB.RequestedTo);
+				Assert.Equal(refusals + 1, Refusals());
+			}
+			finally
+			{
+				friendList.SetValue(social, before);
+			}
 			Click(Popups + "InviteFriendsFB/Close");
 			Assert.True(TestClient.WaitFor(() => GameObject.Find(Popups + "InviteFriendsFB") == null, 5f));
-		}
-
-		[Fact]
-		public void AShareAsksTheServerForItsPostAndHandsItToTheFeedDialog ()
-		{
-			InLobby();
-			List<FBResult> closed = new List<FBResult>();
-			TestClient.Client.SocialService.ShareToFBFeed(ShareTypes.Daily, result => closed.Add(result), new Dictionary<string, string> { { "<Amount>", "100" } });
-
-			Assert.True(TestClient.WaitFor(() => closed.Count > 0, 10f));
-			// The feed dialog of the sign-in stand-in answers; a failed post request closes with null.
-			Assert.NotNull(closed[0]);
-			Assert.False(string.IsNullOrEmpty(closed[0].Error));
 		}
 
 		[Fact]

@@ -8,6 +8,7 @@ using RENNOTIA.Client.QHS;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static RENNOTIA.Tests.TestClient;
 
 namespace RENNOTIA.Tests
 {
@@ -18,17 +19,6 @@ namespace RENNOTIA.Tests
 	public class StoreTests
 	{
 		const string Store = "Canvas/FiveItemsBuyCoinsStore";
-
-		static string TextAt (string path)
-		{
-			GameObject go = GameObject.Find(path);
-			return go == null ? null : go.GetComponent<Text>().text;
-		}
-
-		static void Click (string path)
-		{
-			GameObject.Find(path).GetComponent<Button>().onClick.Invoke();
-		}
 
 		static long Credits ()
 		{

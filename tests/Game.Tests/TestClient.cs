@@ -2,10 +2,16 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net.Http;
+using System.Reflection;
+using Newtonsoft.Json.Linq;
 using RENNOTIA.Client.QHS;
+using RENNOTIA.Foundation.Slot;
+using RENNOTIA.Foundation.Slot.Hydra;
 using RENNOTIA.Player;
 using RENNOTIA.Server;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 using Xunit.Abstractions;
 
@@ -42,15 +48,13 @@ namespace RENNOTIA.Tests
 		static void Start ()
 		{
 			if (s_host != null) return;
-			string root = AppContext.BaseDirectory;
-			while (!Directory.Exists(Path.Combine(root, "assets"))) root = Path.GetDirectoryName(root);
 			s_server = new GameServer();
 			s_server.Log = null;
 			s_server.Start(0);
 			string assets = Path.Combine(Path.GetTempPath(), "rennotia-tests-" + Guid.NewGuid().ToString("N"));
-			foreach (string file in Directory.GetFiles(Path.Combine(root, "assets"), "*", SearchOption.AllDirectories))
+			foreach (string file in Directory.GetFiles(Assets, "*", SearchOption.AllDirectories))
 			{
-				string target = assets + file.Substring(Path.Combine(root, "assets").Length);
+				string target = assets + file.Substring(Assets.Length);
 				Directory.CreateDirectory(Path.GetDirectoryName(target));
 				File.Copy(file, target);
 			}
@@ -59,6 +63,45 @@ namespace RENNOTIA.Tests
 			UnityEngine.Debug.Output = line => { lock (Log) Log.Add(line); };
 			s_host = new Host(assets, Path.Combine(assets, "data"));
 			s_host.WaitFor(() => GameObject.Find("Lobby/TopBar/Credits") != null, 60f);
+		}
+
+		/// <summary>The project's assets folder, found upwards from the test binaries.</summary>
+		static string Assets
+		{
+			get
+			{
+				string root = AppContext.BaseDirectory;
+				while (!Directory.Exists(Path.Combine(root, "assets"))) root = Path.GetDirectoryName(root);
+				return Path.Combine(root, "assets");
+			}
+		}
+
+		/// <summary>A slot document the games ship, by its path under assets/Resources/Slots (RebelWild/RebelWild96.json).</summary>
+		public static JObject SlotDocument (string path)
+		{
+			return JObject.Parse(File.ReadAllText(Path.Combine(Assets, "Resources", "Slots", path)));
+		}
+
+		public static string TextAt (string path)
+		{
+			GameObject go = GameObject.Find(path);
+			return go == null ? null : go.GetComponent<Text>().text;
+		}
+
+		/// <summary>Clicks the object at that path, as the host's click does, once it shows.</summary>
+		public static void Click (string path)
+		{
+			Assert.True(WaitFor(() => GameObject.Find(path) != null), path);
+			Host.Click(path);
+		}
+
+		/// <summary>The server's answer to a guest login from the device with that uuid, sent as the client sends it (a new uuid makes a new player).</summary>
+		public static JObject GuestLogin (string uuid)
+		{
+			using (HttpClient http = new HttpClient())
+			{
+				return JObject.Parse(http.GetStringAsync(Server.BaseAddress + "player/login/guest/" + uuid + "?uuid=" + uuid + "&platform=android").Result);
+			}
 		}
 
 		public static bool Logged (string text)
@@ -115,6 +158,133 @@ namespace RENNOTIA.Tests
 		public static bool WaitFor (Func<bool> condition, float seconds = 20f)
 		{
 			return Host.WaitFor(condition, seconds);
+		}
+
+		const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+		public const long Bankroll = 1000000;
+
+		/// <summary>The next spin of the reel set lands on these stops (the reel set's cheat, as the games' cheats use it).</summary>
+		public static void LandOn (HydraReelSet set, params int[] stops)
+		{
+			set.CheatAllReels(stops.Select(s => new[] { s }).ToArray());
+			set.SetReelsToCheat();
+		}
+
+		/// <summary>
+		/// What the lines of these shapes pay at bet per line 1 when every reel of the math document's
+		/// main strips stops at the stop and shows the entries from the stop down, for a window with no
+		/// wild or scatter: a line pays its first symbol for the run of it from the first reel. The
+		/// shapes give the top row the number top (0 in the reel sets' form, 1 in the games' own tables).
+		/// </summary>
+		public static long LinePays (JObject math, int stop, int[][] shapes, int top)
+		{
+			int[][] strips = math["ReelProbs"]["Main"].ToObject<int[][]>();
+			long total = 0;
+			foreach (int[] shape in shapes)
+			{
+				Func<int, int> at = reel => strips[reel][(stop + shape[reel] - top) % strips[reel].Length];
+				int count = 1;
+				while (count < 5 && at(count) == at(0)) count++;
+				total += math["Pays"][at(0)][count].Value<long>();
+			}
+			return total;
+		}
+
+		/// <summary>
+		/// Loads the game (definition id) alone on the slot event bus, spins once (after the cheat, if
+		/// any) and runs the frames until the spin is submitted and over; the credits must have moved by
+		/// the win minus the bet. Without insta-spins the game plays its presentation and waits for taps.
+		/// </summary>
+		public static void Spin<TGame, TController> (int id, long totalBet, string cheat, Action<TController> listen, Action<TGame, TController> check, bool instaSpins = true)
+			where TGame : HydraReelSlotGame where TController : SGSlotGameController<TGame>
+		{
+			using (var slot = new Slot<TGame, TController>(id, totalBet, instaSpins))
+			{
+				if (listen != null) listen(slot.Interface);
+				if (cheat != null) slot.Cheat(cheat);
+				slot.Spin(120f);
+
+				Assert.Equal(1, slot.Submits);
+				Assert.Equal(Bankroll - totalBet + slot.Interface.AccumulatedPayout, slot.Interface.Bankroll);
+				check(slot.Game, slot.Interface);
+			}
+		}
+
+		/// <summary>
+		/// A game (definition id) loaded through its game controller alone on the slot event bus, with
+		/// bet per line 1, its spins submitted at once; disposed, it is unloaded and the client's
+		/// listeners go back on the bus.
+		/// </summary>
+		public class Slot<TGame, TController> : IDisposable where TGame : HydraReelSlotGame where TController : SGSlotGameController<TGame>
+		{
+			public readonly GameObject Object;
+			public readonly TGame Game;
+			public readonly TController Interface;
+			public int Submits, BonusesStarted, BonusesEnded;
+
+			/// <summary>The listeners the client keeps on the slot event bus, set aside while the test's game runs alone on it.</summary>
+			readonly Dictionary<SlotEventTypes, SlotEventDispatcher.EventHandler> m_clientListeners;
+
+			static Dictionary<SlotEventTypes, SlotEventDispatcher.EventHandler> Listeners
+			{
+				get { return (Dictionary<SlotEventTypes, SlotEventDispatcher.EventHandler>)typeof(SlotEventDispatcher).GetField("m_listeners", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null); }
+			}
+
+			public Slot (int id, long totalBet, bool instaSpins = true)
+			{
+				WaitFor(() => GameObject.Find("TrackItem_1") != null, 30f);
+				m_clientListeners = new Dictionary<SlotEventTypes, SlotEventDispatcher.EventHandler>(Listeners);
+				Listeners.Clear();
+				Object = new GameObject(typeof(TGame).Name + "Test");
+				Game = Object.AddComponent<TGame>();
+				typeof(HydraReelSlotGame).GetField("bInstaSpinsEnabled", Any).SetValue(Game, instaSpins);
+				Interface = Object.AddComponent<TController>();
+				try
+				{
+					Interface.CheatsEnabled = true;
+					Exception error = null;
+					Interface.OnLoadException.AddListener((i, e) => error = e);
+					Interface.StartCoroutine(Interface.DoLoad(SGSlotGameDefinitions.Instance[id], Bankroll, 1, new long[] { 1, 2, 5 }));
+					Assert.True(WaitFor(() => Interface.IsLoaded || error != null, 20f), typeof(TGame).Name + " loads");
+					Assert.Null(error);
+					Assert.True(WaitFor(() => Interface.TotalBet == totalBet, 5f));
+				}
+				catch
+				{
+					Dispose();
+					throw;
+				}
+				Interface.OnDoSubmitSpin.AddListener((i, done) => { Submits++; done(true); });
+				Interface.OnBonusStarted.AddListener(i => BonusesStarted++);
+				Interface.OnBonusEnded.AddListener(i => BonusesEnded++);
+			}
+
+			public void Cheat (string name)
+			{
+				var window = (HydraCheatWindow)typeof(HydraReelSlotGame).GetField("pCheatWindow", Any).GetValue(Game);
+				Assert.True(window.PressCheat(name));
+			}
+
+			/// <summary>Spins from the dashboard and runs the frames until the spin is submitted and over.</summary>
+			public void Spin (float seconds)
+			{
+				int submits = Submits;
+				Interface.Spin();
+				Assert.True(WaitForFast(() => Submits > submits && Interface.SpinState == ISGSlotGameInterfaceSpinState.Idle, seconds), "the spin ends");
+			}
+
+			public void Dispose ()
+			{
+				Interface.Unload();
+				UnityEngine.Object.Destroy(Object);
+				Host.Frame();
+				foreach (var pair in m_clientListeners)
+				{
+					SlotEventDispatcher.EventHandler current;
+					Listeners.TryGetValue(pair.Key, out current);
+					Listeners[pair.Key] = pair.Value + current;
+				}
+			}
 		}
 	}
 }

@@ -10,6 +10,7 @@ using RENNOTIA.Server;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static RENNOTIA.Tests.TestClient;
 
 namespace RENNOTIA.Tests
 {
@@ -32,12 +33,6 @@ namespace RENNOTIA.Tests
 		static void SetServerField (string name, object value)
 		{
 			typeof(GameServer).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(TestClient.Server, value);
-		}
-
-		static string TextAt (string path)
-		{
-			GameObject go = GameObject.Find(path);
-			return go == null ? null : go.GetComponent<Text>().text;
 		}
 
 		/// <summary>Starts slot 1 from the lobby (its popups closed first) and waits for the slot bars.</summary>
@@ -144,11 +139,7 @@ namespace RENNOTIA.Tests
 		/// <summary>A new guest player on the server, as another device would log in.</summary>
 		static int NewGuest ()
 		{
-			string uuid = Guid.NewGuid().ToString();
-			using (HttpClient http = new HttpClient())
-			{
-				return (int)JObject.Parse(http.GetStringAsync(TestClient.Server.BaseAddress + "player/login/guest/" + uuid + "?uuid=" + uuid + "&platform=android").Result)["player"]["id"];
-			}
+			return (int)GuestLogin(Guid.NewGuid().ToString())["player"]["id"];
 		}
 
 		/// <summary>A spin of slot 1 sent for that player through the server's spin path, with its key, as its client would send it.</summary>

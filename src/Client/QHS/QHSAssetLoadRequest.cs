@@ -137,6 +137,11 @@ namespace RENNOTIA.Client.QHS
 			ItemRequests.Add(item);
 		}
 
+		public void AddRange(ISGAssetServiceLoadRequestItem[] items)
+		{
+			ItemRequests.AddRange(items);
+		}
+
 		public IEnumerable<ISGAssetServiceLoadRequestItem> Items
 		{
 			get

@@ -78,8 +78,12 @@ public static class FB
 		Answer(callback);
 	}
 
+	/// <summary>The friends the last request dialog was opened for.</summary>
+	public static string[] RequestedTo { get; private set; }
+
 	public static void AppRequest(string message, string[] to = null, List<object> filters = null, string[] excludeIds = null, int? maxRecipients = null, string data = "", string title = "", FacebookDelegate callback = null)
 	{
+		RequestedTo = to;
 		Answer(callback);
 	}
 
