@@ -169,10 +169,10 @@ namespace RENNOTIA.Tests
 			return JObject.Parse(File.ReadAllText(Path.Combine(root, "assets", "Resources", "Slots", document + ".json")));
 		}
 
-		/// <summary>The next base spin lands each reel on its stop.</summary>
-		static void FixStops (HDSlotCarnivoreCashGameController iface, int[] stops)
+		/// <summary>The next spin of the reel set (the base set unless given) lands each reel on its stop.</summary>
+		static void FixStops (HDSlotCarnivoreCashGameController iface, int[] stops, int reelSet = 0)
 		{
-			HydraReelSet set = ((CarnivoreCashSlotGame)iface.Slot).GetReelSet(0);
+			HydraReelSet set = ((CarnivoreCashSlotGame)iface.Slot).GetReelSet(reelSet);
 			set.CheatAllReels(stops.Select(stop => new[] { stop }).ToArray());
 			set.SetReelsToCheat();
 		}
@@ -217,18 +217,26 @@ namespace RENNOTIA.Tests
 		}
 
 		[Fact]
-		public void CarnivoreCashBonusSymbolsOnTheMiddleReelsPlayItsFreeGamesToTheOutro ()
+		public void CarnivoreCashBonusSymbolsOnTheMiddleReelsPlayItsFreeGamesToTheOutroWithoutAnExceptionAndItsCelebrationsLeaveFreeSpinMode ()
 		{
 			int[][] strips = Carnivore("CarnivoreCash/Dinosaurs96")["ReelProbs"]["Main"].ToObject<int[][]>();
 			int[] stops = Enumerable.Range(0, 5).Select(reel => reel >= 1 && reel <= 3 ? Array.IndexOf(strips[reel], 10) : 0).ToArray();
 			var bonuses = new List<int>();
 			SlotEventDispatcher.EventHandler bonusStarted = e => bonuses.Add(((SlotEventBonusStarted)e).bonusID);
+			bool? celebratingFreeSpins = null;
+			SlotEventDispatcher.EventHandler freeSpinsEnded = null;
+			int logged = TestClient.Log.Count;
 			int freeSpins = 0;
 			bool freeSetSpun = true;
 			SlotGames15Tests.Spin<CarnivoreCashSlotGame, HDSlotCarnivoreCashGameController>(9, 50, null, iface =>
 			{
 				FixStops(iface, stops);
 				SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.BONUS_STARTED, bonusStarted);
+				// The first free game shows five A on the top row: its pay is celebrated as a free spin's.
+				iface.OnIsDoingFreeSpinsUpdated.AddListener(on => { if (on) FixStops(iface, new int[5], 1); });
+				object celebrations = typeof(HydraReelSlotGame).GetField("pSlotCelebrationManager", Any).GetValue(iface.Slot);
+				freeSpinsEnded = e => celebratingFreeSpins = (bool)typeof(HydraSlotCelebrations).GetField("m_bDoingFreeSpins", Any).GetValue(celebrations);
+				SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.FREE_SPINS_ENDED, freeSpinsEnded);
 				iface.OnSpinStarted.AddListener(i =>
 				{
 					var game = (CarnivoreCashSlotGame)iface.Slot;
@@ -239,10 +247,13 @@ namespace RENNOTIA.Tests
 			}, (game, iface) =>
 			{
 				SlotEventDispatcher.RemoveSlotEventListener(SlotEventTypes.BONUS_STARTED, bonusStarted);
+				SlotEventDispatcher.RemoveSlotEventListener(SlotEventTypes.FREE_SPINS_ENDED, freeSpinsEnded);
 				Assert.False(game.IsDoingFreeSpins());
 				Assert.True(game.GetReelSet(0).IsActive());
 				Assert.False(game.GetReelSet(1).IsActive());
 			});
+			lock (TestClient.Log) Assert.DoesNotContain(TestClient.Log.Skip(logged), line => line.StartsWith("Exception") && line.Contains("CarnivoreCash"));
+			Assert.False(celebratingFreeSpins, "the celebrations left free-spin mode");
 			Assert.Equal(1, bonuses.Count(id => id == 0));
 			Assert.Equal(1, bonuses.Count(id => id == 1));
 			Assert.Equal(8 * (1 + bonuses.Count(id => id == 5)), freeSpins);

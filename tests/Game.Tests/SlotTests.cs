@@ -163,13 +163,21 @@ namespace RENNOTIA.Tests
 		}
 
 		[Fact]
-		public void ThreeScattersTriggerEightFreeSpinsThatPlayWithoutABet ()
+		public void ThreeScattersTriggerEightFreeSpinsThatPlayWithoutABetAndCannotBeLeftUntilTheyAreOver ()
 		{
 			using (var slot = new Slot(true))
 			{
+				// The player asks to leave each time a free spin ends (the interface is idle for a frame).
+				int asked = 0, cashOuts = 0;
+				slot.Interface.OnCashoutRequest.AddListener(i => cashOuts++);
+				slot.Interface.OnSpinEnded.AddListener(i => { if (slot.Interface.IsDoingFreeSpins) { asked++; slot.Interface.CashOut(); } });
 				slot.Cheat("Free Spins");
 				slot.Spin(120f);
 
+				Assert.True(asked >= 8);
+				Assert.Equal(0, cashOuts);
+				slot.Interface.CashOut();
+				Assert.Equal(1, cashOuts);
 				Assert.True(slot.FreeSpinsEnded);
 				Assert.True(slot.MostFreeSpinsLeft >= 7, "free spins left: " + slot.MostFreeSpinsLeft);
 				Assert.True(slot.FreeSpinsPlayed >= 8 && slot.FreeSpinsPlayed % 8 == 0, "free spins played: " + slot.FreeSpinsPlayed);

@@ -357,9 +357,12 @@ namespace RENNOTIA.Foundation.Slot
 			pListReels[iReel].SetSymbolType(iRow, iSymbolIndex);
 		}
 
+		/// <summary>
+		/// Where the reel's row rests (the reel's offset while it spins not added), for any row.
+		/// </summary>
 		public PhantomPoint GetSymbolMidPosition(int iReel, int iRow)
 		{
-			return pListReels[iReel].GetSymbol(iRow).GetMidPosition();
+			return pListReels[iReel].GetSymbolMidPosition(iRow);
 		}
 
 		public void SetReelProbs(int[][] reelProbs)

@@ -63,6 +63,10 @@ namespace RENNOTIA.Foundation.Slot
 		bool   m_isDoingSkillStop;
 		bool   m_isMaxBet;
 		bool   m_isMinBet;
+		/// <summary>
+		/// Whether the game says the player may leave now (its dashboard info); it may until it says.
+		/// </summary>
+		bool   m_cashOutEnabled = true;
 
 		protected TGame Game { get; private set; }
 
@@ -365,11 +369,11 @@ namespace RENNOTIA.Foundation.Slot
 		}
 
 		/// <summary>
-		/// Leaving the slot; refused while a spin is in progress.
+		/// Leaving the slot; refused while a spin is in progress or the game says the player may not.
 		/// </summary>
 		public void CashOut()
 		{
-			if (m_spinState != ISGSlotGameInterfaceSpinState.Idle) { return; }
+			if (m_spinState != ISGSlotGameInterfaceSpinState.Idle || !m_cashOutEnabled) { return; }
 			StopAutoSpinning();
 			OnCashoutRequest.Invoke(this);
 			OnCashoutResponse.Invoke(this);
@@ -484,6 +488,7 @@ namespace RENNOTIA.Foundation.Slot
 			Set(ref m_centerMessage, dash.message ?? "", OnCenterMessageUpdated);
 			Set(ref m_isDoingSkillStop, !dash.notDoingSkillStop, OnIsDoingSkillStopUpdated);
 			Set(ref m_isSpinning, dash.spinningReels, OnIsSpinningUpdated);
+			m_cashOutEnabled = dash.cashOutEnabled;
 			UseBonusDashboard = dash.useBonusDashboard;
 		}
 

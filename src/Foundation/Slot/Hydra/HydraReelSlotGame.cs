@@ -211,6 +211,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 			InitDashboard();
 			InitInfotexts();
 			InitCelebrations();
+			pSlotCelebrationManager.AddSlotEventListeners();
 			InitPostAssetVariables();
 			InitPaycharts();
 			InitCheatWindow();
@@ -308,10 +309,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		}
 
 		/// <summary>
-		/// The dashboard drawn in the game (pDashboard), when the game draws its own.
+		/// The dashboard drawn in the game (pDashboard), when the game uses one; a game may set its own.
 		/// </summary>
 		protected virtual void InitDashboard()
 		{
+			if (CONFIG_UsingInGameDashboard) { pDashboard = new HydraDashboard(); }
 		}
 
 		/// <summary>
@@ -606,6 +608,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		{
 			StopAllAmbientSounds();
 			RemoveSlotEventListeners();
+			pSlotCelebrationManager.RemoveSlotEventListeners();
 		}
 
 		public virtual void UpdateGame()

@@ -470,6 +470,21 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		}
 
 		/// <summary>
+		/// The celebrations hear the slot events they handle (HandleSlotEvent) until removed.
+		/// </summary>
+		public void AddSlotEventListeners()
+		{
+			SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.FINISHED_PAYOUT, HandleSlotEvent);
+			SlotEventDispatcher.AddSlotEventListener(SlotEventTypes.FREE_SPINS_ENDED, HandleSlotEvent);
+		}
+
+		public void RemoveSlotEventListeners()
+		{
+			SlotEventDispatcher.RemoveSlotEventListener(SlotEventTypes.FINISHED_PAYOUT, HandleSlotEvent);
+			SlotEventDispatcher.RemoveSlotEventListener(SlotEventTypes.FREE_SPINS_ENDED, HandleSlotEvent);
+		}
+
+		/// <summary>
 		/// A slot event for the celebrations: a finished payout ends the count-up's counter loop.
 		/// </summary>
 		protected virtual void HandleSlotEvent(SlotEvent e)
