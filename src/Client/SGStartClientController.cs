@@ -83,7 +83,7 @@ namespace RENNOTIA.Client
 
 		/// <summary>
 		/// Calls the static Initialize on the client type's base class, passing the Configuration
-		/// asset. An unknown type name or a missing Initialize fails with a null reference.
+		/// asset, then starts the client's load. An unknown type name or a missing Initialize fails with a null reference.
 		/// </summary>
 		void InitClient () {
 			Type clientType = SGSingleton<SGUtils>.Instance.FindType( !string.IsNullOrEmpty(ClientType) ? ClientType : GetUndefinedClient());
@@ -92,7 +92,8 @@ namespace RENNOTIA.Client
 
 			MethodInfo initialize = T.GetMethod("Initialize", BindingFlags.Public | BindingFlags.Static | BindingFlags.FlattenHierarchy | BindingFlags.IgnoreReturn);
 
-			initialize.Invoke(null, new object[]{ Configuration });
+			QHS.IQHSClient client = (QHS.IQHSClient)initialize.Invoke(null, new object[]{ Configuration });
+			client.StartCoroutine(client.DoLoad());
 		}
 
 		/// <summary>

@@ -205,6 +205,9 @@ namespace RENNOTIA.Server
 		private void Handle(object state)
 		{
 			HttpListenerContext context = (HttpListenerContext)state;
+			// The listener drops a kept-alive connection after 15 idle seconds (the poll interval), and a
+			// request sent on it as it closes goes unread: so each answer closes its connection.
+			context.Response.KeepAlive = false;
 			int code = 200;
 			JObject answer;
 			try

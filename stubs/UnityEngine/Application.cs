@@ -53,7 +53,7 @@ namespace UnityEngine
 
 		public static void Quit ()
 		{
-			Engine.QuitRequested = true;
+			Engine.Quit();
 		}
 
 		public static void LoadLevel (string name)

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's player loop: the host calls Frame(); it runs the magic methods (OnGUI too), coroutines, delayed calls, destruction and level loads.
+// Stand-in for the Unity engine's player loop: the host calls Frame(); it runs the magic methods (OnGUI too), coroutines, delayed calls, destruction, level loads and the quit.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -89,6 +89,13 @@ namespace UnityEngine
 				if (SceneBuilder != null) SceneBuilder();
 				foreach (Component c in LiveComponents().ToArray()) Call(c, "OnLevelWasLoaded", 0);
 			}
+		}
+
+		/// <summary>The application quits: the live components get OnApplicationQuit, and the host stops.</summary>
+		internal static void Quit ()
+		{
+			QuitRequested = true;
+			foreach (Component c in LiveComponents().ToArray()) Call(c, "OnApplicationQuit", null);
 		}
 
 		internal static void LoadLevel (string name)

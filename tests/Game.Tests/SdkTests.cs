@@ -49,5 +49,15 @@ namespace RENNOTIA.Tests
 			Assert.True(TestClient.WaitFor(() => cancelled || paid, 2f));
 			Assert.False(paid);
 		}
+
+		[Fact]
+		public void TheAttributionAndMonitoringCallsAreLogged ()
+		{
+			TestClient.Client.Monitor.LogHandledException(new InvalidOperationException("sdk test"));
+
+			Assert.True(TestClient.Logged("Adjust: trackEvent ADJUST_EVENT_TOKEN_ANDROID"));
+			Assert.True(TestClient.Logged("Crittercism: LeaveBreadcrumb Screen Lobby started"));
+			Assert.True(TestClient.Logged("Crittercism: LogHandledException InvalidOperationException: sdk test"));
+		}
 	}
 }

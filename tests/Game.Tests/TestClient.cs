@@ -89,7 +89,7 @@ namespace RENNOTIA.Tests
 		/// <summary>The test classes share one client, so they run in a fixed order: one where each leaves the client as the next expects it.</summary>
 		public class InOrder : ITestCollectionOrderer
 		{
-			static readonly string[] Order = { "SlotGames16Tests", "PopupTests", "SlotTests", "SlotGames15Tests", "MissionsTests", "SdkTests", "SlotGames17Tests", "StartTests", "SocialTests", "SettingsTests", "LobbyTests", "SlotLobbyTests", "BonusTests", "SlotGames15bTests", "ServerTests", "SlotLobbyGamesTests", "LuckyChestTests", "RewardsTests", "SlotGames16RichesTests", "SlotGames16MajesticStagTests", "TournamentTests", "StoreTests" };
+			static readonly string[] Order = { "SlotGames16Tests", "PopupTests", "SlotTests", "SlotGames15Tests", "MissionsTests", "SdkTests", "SlotGames17Tests", "StartTests", "SocialTests", "SettingsTests", "LobbyTests", "SlotLobbyTests", "BonusTests", "SlotGames15bTests", "ServerTests", "SlotLobbyGamesTests", "LuckyChestTests", "RewardsTests", "SlotGames16RichesTests", "SlotGames16MajesticStagTests", "TournamentTests", "StoreTests", "QuitTests", "SlotProxyTests" };
 
 			public IEnumerable<ITestCollection> OrderTestCollections (IEnumerable<ITestCollection> collections)
 			{

@@ -247,7 +247,6 @@ namespace RENNOTIA.Client.QHS
 
             GameObject go = new GameObject("AppDataController");
             AppData = go.AddComponent<QHSAppDataController>();
-            StartCoroutine(DoLoad());
 		}
 
         public virtual IEnumerator DoLoad(bool overrideFirstMVCAsset = false, bool signout = false)

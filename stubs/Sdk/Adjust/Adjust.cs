@@ -1,5 +1,6 @@
-// Stand-in for the Adjust SDK: it takes the calls and keeps the events it was given to track, while enabled, in TrackedEvents.
+// Stand-in for the Adjust SDK: it logs one line a call and keeps the events it was given to track, while enabled, in TrackedEvents.
 using System.Collections.Generic;
+using UnityEngine;
 
 namespace com.adjust.sdk
 {
@@ -11,15 +12,18 @@ namespace com.adjust.sdk
 
 		public static void start(AdjustConfig config)
 		{
+			Debug.Log("Adjust: start " + config.AppToken + " (" + config.Environment + ")");
 		}
 
 		public static void trackEvent(AdjustEvent adjustEvent)
 		{
+			Debug.Log("Adjust: trackEvent " + adjustEvent.EventToken + (adjustEvent.Currency != null ? " revenue " + adjustEvent.Revenue + " " + adjustEvent.Currency : "") + (s_enabled ? "" : " (disabled)"));
 			if (s_enabled) TrackedEvents.Add(adjustEvent);
 		}
 
 		public static void setEnabled(bool enabled)
 		{
+			Debug.Log("Adjust: setEnabled " + enabled);
 			s_enabled = enabled;
 		}
 
@@ -30,6 +34,7 @@ namespace com.adjust.sdk
 
 		public static void setOfflineMode(bool enabled)
 		{
+			Debug.Log("Adjust: setOfflineMode " + enabled);
 		}
 	}
 

@@ -1,6 +1,8 @@
-// Stand-in for the Crittercism monitoring SDK: it takes the calls and keeps only the opt-out and the values of open transactions.
+// Stand-in for the Crittercism monitoring SDK: it logs one line a call (the questions aside) and keeps only the opt-out and the values of open transactions.
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
 
 public static class CrittercismAndroid
 {
@@ -9,18 +11,22 @@ public static class CrittercismAndroid
 
 	public static void Init(string appId)
 	{
+		Debug.Log("Crittercism: Init " + appId);
 	}
 
 	public static void SetUsername(string username)
 	{
+		Debug.Log("Crittercism: SetUsername " + username);
 	}
 
 	public static void SetMetadata(IDictionary<string, string> metadata)
 	{
+		Debug.Log("Crittercism: SetMetadata " + string.Join(", ", metadata.Select(m => m.Key + "=" + m.Value)));
 	}
 
 	public static void SetOptOutStatus(bool optOut)
 	{
+		Debug.Log("Crittercism: SetOptOutStatus " + optOut);
 		s_optOut = optOut;
 	}
 
@@ -31,34 +37,41 @@ public static class CrittercismAndroid
 
 	public static void LogHandledException(Exception e)
 	{
+		Debug.Log("Crittercism: LogHandledException " + e.GetType().Name + ": " + e.Message);
 	}
 
 	public static void LeaveBreadcrumb(string breadcrumb)
 	{
+		Debug.Log("Crittercism: LeaveBreadcrumb " + breadcrumb);
 	}
 
 	public static void BeginTransaction(string transactionName)
 	{
+		Debug.Log("Crittercism: BeginTransaction " + transactionName);
 		s_values[transactionName] = 0;
 	}
 
 	public static void EndTransaction(string transactionName)
 	{
+		Debug.Log("Crittercism: EndTransaction " + transactionName);
 		s_values.Remove(transactionName);
 	}
 
 	public static void FailTransaction(string transactionName)
 	{
+		Debug.Log("Crittercism: FailTransaction " + transactionName);
 		s_values.Remove(transactionName);
 	}
 
 	public static void CancelTransaction(string transactionName)
 	{
+		Debug.Log("Crittercism: CancelTransaction " + transactionName);
 		s_values.Remove(transactionName);
 	}
 
 	public static void SetTransactionValue(string transactionName, int value)
 	{
+		Debug.Log("Crittercism: SetTransactionValue " + transactionName + " " + value);
 		s_values[transactionName] = value;
 	}
 
