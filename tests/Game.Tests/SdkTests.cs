@@ -34,5 +34,15 @@ namespace RENNOTIA.Tests
 			Assert.Contains(services, s => s is SG7zipCompressionService);
 			foreach (var service in services) Assert.Equal(data, RoundTrip(service, data));
 		}
+
+		[Fact]
+		public void TheAttributionAndMonitoringCallsAreLogged ()
+		{
+			TestClient.Client.Monitor.LogHandledException(new InvalidOperationException("sdk test"));
+
+			Assert.True(TestClient.Logged("Adjust: trackEvent ADJUST_EVENT_TOKEN_ANDROID"));
+			Assert.True(TestClient.Logged("Crittercism: LeaveBreadcrumb Screen Lobby started"));
+			Assert.True(TestClient.Logged("Crittercism: LogHandledException InvalidOperationException: sdk test"));
+		}
 	}
 }
