@@ -174,7 +174,7 @@ namespace RENNOTIA.Tests
 		/// What the lines of these shapes pay at bet per line 1 when every reel of the math document's
 		/// main strips stops at the stop and shows the entries from the stop down, for a window with no
 		/// wild or scatter: a line pays its first symbol for the run of it from the first reel. The
-		/// shapes give the top row the number top (0 in the reel sets' form, 1 in the games' own tables).
+		/// shapes give the top row the number top (0 in the payline documents, 1 in the reel sets' form).
 		/// </summary>
 		public static long LinePays (JObject math, int stop, int[][] shapes, int top)
 		{

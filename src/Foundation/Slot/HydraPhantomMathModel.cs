@@ -260,7 +260,7 @@ namespace RENNOTIA.Foundation.Slot
 				int wildCount = 0;
 				for (int reel = 0; reel < pPayWindow.iWindow.Length && reel < shapes[line].Length; reel++)
 				{
-					int symbol = pPayWindow.iWindow[reel][shapes[line][reel]];
+					int symbol = pPayWindow.iWindow[reel][shapes[line][reel] - 1];
 					if (m_scatters.Contains(symbol)) { break; }
 					if (m_wilds.Contains(symbol))
 					{
@@ -274,7 +274,7 @@ namespace RENNOTIA.Foundation.Slot
 					{
 						break;
 					}
-					positions.Add(new SymbolPayPosition(reel, shapes[line][reel], symbol));
+					positions.Add(new SymbolPayPosition(reel, shapes[line][reel] - 1, symbol));
 				}
 				long pay = first >= 0 ? GetHydraSymbolPay(first, positions.Count) : 0;
 				int count = positions.Count;

@@ -212,7 +212,7 @@ namespace RENNOTIA.Foundation.Slot
 		}
 
 		/// <summary>
-		/// The visible row (from 0 at the top) the payline crosses on each reel.
+		/// The window row (from 1 at the top visible row) the payline crosses on each reel.
 		/// </summary>
 		public int[] GetPaylineShape(int iPayline)
 		{
@@ -673,7 +673,7 @@ namespace RENNOTIA.Foundation.Slot
 			int wildCount = 0;
 			for (int reel = 0; reel < pListReels.Size() && reel < shape.Length; reel++)
 			{
-				HydraSymbol symbol = GetHydraSymbolImage(reel, shape[reel] + 1);
+				HydraSymbol symbol = GetHydraSymbolImage(reel, shape[reel]);
 				if (symbol.SymbolIsWild())
 				{
 					if (first == null) { wildCount++; wild = symbol; }
@@ -715,7 +715,7 @@ namespace RENNOTIA.Foundation.Slot
 			line.SetSymbolsInPayline(symbols);
 			for (int reel = 0; reel < count; reel++)
 			{
-				line.AddSymbolOfInterest(reel, shape[reel] + 1);
+				line.AddSymbolOfInterest(reel, shape[reel]);
 			}
 			return line;
 		}

@@ -4,7 +4,8 @@ namespace RENNOTIA.Foundation.Slot
 
 	/// <summary>
 	/// A payline document (JSON): "Paylines", one shape per payline giving, for each reel, the
-	/// visible row (from 0 at the top) the line crosses. The colours are blank placeholders.
+	/// visible row (from 0 at the top) the line crosses. GetPaylineShapes gives them as window rows,
+	/// as the reel sets take them (from 1 at the top visible row). The colours are blank placeholders.
 	/// </summary>
 	public class PaylineConfigData
 	{
@@ -14,7 +15,7 @@ namespace RENNOTIA.Foundation.Slot
 		public PaylineConfigData(string text)
 		{
 			m_document = JObject.Parse(text);
-			m_paylines = m_document["Paylines"].ToObject<int[][]>();
+			m_paylines = System.Array.ConvertAll(m_document["Paylines"].ToObject<int[][]>(), line => System.Array.ConvertAll(line, row => row + 1));
 		}
 
 		/// <summary>

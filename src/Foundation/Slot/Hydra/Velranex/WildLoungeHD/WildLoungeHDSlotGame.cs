@@ -583,8 +583,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.WildLoungeHD
             thisReelSet.AttachGetMultiplierForPayoutDelegate(GetMultiplierForPayout);
             thisReelSet.SetReelSetID(iSetID);
 
-            // The lines number the visible rows from 1; the reel set numbers them from 0.
-            thisReelSet.AttachPaylineShapes(Array.ConvertAll(paylines, line => Array.ConvertAll(line, row => row - 1)));
+            thisReelSet.AttachPaylineShapes(paylines);
             thisReelSet.AttachPaylineColors(paylineColors);
             thisReelSet.SetBetPerLine(betPerLine);
             thisReelSet.SetPaylinesBetCount(m_iPaylinesBetCount);
