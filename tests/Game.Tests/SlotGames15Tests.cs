@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using Newtonsoft.Json.Linq;
 using RENNOTIA.Foundation.Slot;
 using RENNOTIA.Foundation.Slot.Hydra;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.PlayboyHotZoneHD;
@@ -79,17 +80,14 @@ namespace RENNOTIA.Tests
 		[Fact]
 		public void PlayboyHotZoneSpinsWithItsHotZoneReelsAndPaysItsWinsOnTheCompanionSet ()
 		{
-			// A spin that lands the free spins by chance plays them within the spin; only a plain spin's pay is its lines'.
-			bool freeSpins = false;
-			Spin<PlayboyHotZoneHDSlotGame, HDSlotPlayboyHotZoneGameController>(2, 40, null, iface => iface.OnIsDoingFreeSpinsUpdated.AddListener(doing => freeSpins |= doing), (game, iface) =>
+			// Fixed stops where only the hot zone's four wilds make a win: it is paid once, from the companion set.
+			Spin<PlayboyHotZoneHDSlotGame, HDSlotPlayboyHotZoneGameController>(2, 40, "Level 2 Big Win", null, (game, iface) =>
 			{
 				HydraReelSet set = game.GetReelSet(0);
 				Assert.True(set.IsActive());
 				Assert.True(game.GetReelSet(2).IsActive());
-				if (!freeSpins)
-				{
-					Assert.Equal(set.GetCurrentWinningLines().Sum(l => l.creditsWon), iface.AccumulatedPayout);
-				}
+				Assert.True(iface.AccumulatedPayout > 0);
+				Assert.Equal(set.GetCurrentWinningLines().Sum(l => l.creditsWon), iface.AccumulatedPayout);
 			});
 		}
 
@@ -99,7 +97,13 @@ namespace RENNOTIA.Tests
 			int freeSpins = 0;
 			Spin<PlayboyHotZoneHDSlotGame, HDSlotPlayboyHotZoneGameController>(2, 40, HydraCheatWindow.FREE_SPINS_CHEAT,
 				iface => iface.OnSpinStarted.AddListener(i => { if (iface.IsDoingFreeSpins) freeSpins++; }),
-				(game, iface) => Assert.False(game.IsDoingFreeSpins()));
+				(game, iface) =>
+				{
+					Assert.False(game.IsDoingFreeSpins());
+					// The free spins add to the scatter pay of three bonus symbols: the document's column for three.
+					long pay = JObject.Parse(Resources.Load<TextAsset>("Slots/PlayboyHotZoneHD/PlayboyHotZone94").text)["Pays"][10][3].Value<long>();
+					Assert.Equal(pay * 40, typeof(HydraReelSlotGame).GetField("iFreeSpinWinOffset", Any).GetValue(game));
+				});
 			Assert.True(freeSpins >= 8, "free spins played: " + freeSpins);
 		}
 	}

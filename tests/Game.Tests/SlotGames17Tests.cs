@@ -162,6 +162,37 @@ namespace RENNOTIA.Tests
 			}
 		}
 
+		[Fact]
+		public void FourBonusCornersPlayTheFreeSpinsToTheirEnd ()
+		{
+			using (var slot = new Slot())
+			{
+				int freeSpins = 0, tapped = 0;
+				slot.Interface.OnSpinStarted.AddListener(i => { if (slot.Interface.IsDoingFreeSpins) freeSpins++; });
+				slot.FixWindow(Window(9));
+				slot.Interface.Spin();
+				// The free spins' entry (93) and exit (97) wait for a tap.
+				Assert.True(TestClient.WaitForFast(() =>
+				{
+					if ((slot.Game.GetCurrentBonusID() == 93 || slot.Game.GetCurrentBonusID() == 97) && Time.frameCount - tapped > 2) { tapped = Time.frameCount; TestClient.Host.Tap(); }
+					return slot.Submits > 0 && slot.Interface.SpinState == ISGSlotGameInterfaceSpinState.Idle;
+				}, 60f), "the free spins end");
+				Assert.Equal(Math()["ValueTables"]["FreeSpinCount"][4].Value<int>(), freeSpins);
+				Assert.False(slot.Game.IsDoingFreeSpins());
+			}
+		}
+
+		[Fact]
+		public void TheDiamondCornersLandTheFreeSpinsOnceInOneToTwoHundredSpins ()
+		{
+			var math = new DiamondWinnersHDMathModel();
+			math.SetMathLoader(new MathLoader(Math().ToString()));
+			math.InitMathVars();
+			// Each corner shows a stop of its own strip: the chance that all four show the bonus symbol.
+			double chance = math.GetDiamondCorners().Select(id => math.GetReelProbsForSet(0)[id]).Aggregate(1.0, (p, strip) => p * strip.Count(s => s == 9) / strip.Length);
+			Assert.InRange(1 / chance, 100, 200);
+		}
+
 		static JObject Carnivore (string document)
 		{
 			string root = AppContext.BaseDirectory;

@@ -276,11 +276,11 @@ namespace RENNOTIA.Foundation.Slot
 					}
 					positions.Add(new SymbolPayPosition(reel, shapes[line][reel], symbol));
 				}
-				long pay = first >= 0 ? GetHydraSymbolPay(first, positions.Count) : 0;
+				long pay = first >= 0 ? GetHydraSymbolPay(first, positions.Count - 1) : 0;
 				int count = positions.Count;
-				if (wild >= 0 && GetHydraSymbolPay(wild, wildCount) > pay)
+				if (wild >= 0 && GetHydraSymbolPay(wild, wildCount - 1) > pay)
 				{
-					pay   = GetHydraSymbolPay(wild, wildCount);
+					pay   = GetHydraSymbolPay(wild, wildCount - 1);
 					count = wildCount;
 				}
 				if (pay <= 0) { continue; }
@@ -310,16 +310,16 @@ namespace RENNOTIA.Foundation.Slot
 						if (pPayWindow.iWindow[reel][row] == scatter) { hpp.lsppPayPositions.Add(new SymbolPayPosition(reel, row, scatter)); }
 					}
 				}
-				hpp.pay = GetHydraSymbolPay(scatter, hpp.lsppPayPositions.Count);
+				hpp.pay = GetHydraSymbolPay(scatter, hpp.lsppPayPositions.Count - 1);
 				pays.Add(hpp);
 			}
 			return pays;
 		}
 
-		protected int GetHydraSymbolPay(int iSymbol, int iCount)
+		protected int GetHydraSymbolPay(int iSymbol, int iColumn)
 		{
 			int[] pays = GetHydraSymbolPays(iSymbol);
-			return iCount < pays.Length ? pays[iCount] : 0;
+			return iColumn >= 0 && iColumn < pays.Length ? pays[iColumn] : 0;
 		}
 
 		#endregion

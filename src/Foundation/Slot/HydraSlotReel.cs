@@ -111,7 +111,7 @@ namespace RENNOTIA.Foundation.Slot
 		/// <summary>
 		/// Puts the reel at a random stop and fills its window from the strip.
 		/// </summary>
-		public void RandomizePosition()
+		public virtual void RandomizePosition()
 		{
 			iReelStop = Random.Range(0, reelProbs.Length);
 			for (int i = 0; i < slotSymbols.Length; i++)

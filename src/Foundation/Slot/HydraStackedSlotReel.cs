@@ -43,6 +43,19 @@ namespace RENNOTIA.Foundation.Slot
 		}
 
 		/// <summary>
+		/// The attached reels too are put at random stops, and the window shows them.
+		/// </summary>
+		public override void RandomizePosition()
+		{
+			base.RandomizePosition();
+			foreach (HydraSlotReel reel in pAttachedReels)
+			{
+				reel.RandomizePosition();
+			}
+			SetMappingForAttachedReels();
+		}
+
+		/// <summary>
 		/// Whether each attached reel tells its handler when it lands (with insta-spins only the reel
 		/// as a whole does).
 		/// </summary>

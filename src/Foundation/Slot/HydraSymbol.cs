@@ -65,11 +65,11 @@ namespace RENNOTIA.Foundation.Slot
 		}
 
 		/// <summary>
-		/// The pay for the given count of this symbol, in bets.
+		/// The pay for the given count of this symbol, in bets (its row is by column, count minus 1).
 		/// </summary>
 		public int GetSymbolPay(int count)
 		{
-			return count >= 0 && count < iSymbolPays.Length ? iSymbolPays[count] : 0;
+			return count >= 1 && count <= iSymbolPays.Length ? iSymbolPays[count - 1] : 0;
 		}
 
 		/// <summary>
@@ -87,7 +87,7 @@ namespace RENNOTIA.Foundation.Slot
 		public int GetWildOnlySymbolPay(int count)
 		{
 			int[] pays = iWildOnlySymbolPays ?? iSymbolPays;
-			return count >= 0 && count < pays.Length ? pays[count] : 0;
+			return count >= 1 && count <= pays.Length ? pays[count - 1] : 0;
 		}
 
 		/// <summary>

@@ -1,6 +1,7 @@
 namespace RENNOTIA.Foundation.Slot
 {
 	using System.Collections.Generic;
+	using System.Linq;
 	using Newtonsoft.Json.Linq;
 
 	/// <summary>
@@ -39,9 +40,12 @@ namespace RENNOTIA.Foundation.Slot
 			return values;
 		}
 
+		/// <summary>
+		/// The pays by column, as the math models hand them: the pay of a count at count minus 1.
+		/// </summary>
 		public int[][] GetSymbolPays()
 		{
-			return m_document["Pays"].ToObject<int[][]>();
+			return m_document["Pays"].ToObject<int[][]>().Select(row => row.Skip(1).ToArray()).ToArray();
 		}
 
 		JToken Section(string section, string key)

@@ -125,7 +125,7 @@ namespace RENNOTIA.Foundation.Slot
 		}
 
 		/// <summary>
-		/// The pay of the symbol for each count of it, in bets; index 0 is unused.
+		/// The pay of the symbol for each count of it, in bets, by column: count minus 1.
 		/// </summary>
 		public int[] GetHydraSymbolPays(int iSymbolIndex)
 		{

@@ -96,10 +96,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.MajesticStagHD
 
         public int GetBonusScatterPay(int numBonusSymbols)
         {
-            // Only counts 1 to 5 pay. Zero, negative or larger counts return 0. The pays are
-            // indexed by count, so 3 bonus symbols read column 3 of symbol 12 (SYMBOL_BONUS).
+            // Only counts 1 to 5 pay. Zero, negative or larger counts return 0. The column is
+            // count minus 1, so 3 bonus symbols read column 2 of symbol 12 (SYMBOL_BONUS).
             if (numBonusSymbols > 0 && numBonusSymbols < 6)
-                return GetHydraSymbolPay(12, numBonusSymbols);
+                return GetHydraSymbolPay(12, numBonusSymbols - 1);
 
             return 0;
         }
