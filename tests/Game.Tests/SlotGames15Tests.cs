@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using Newtonsoft.Json.Linq;
 using RENNOTIA.Foundation.Slot;
 using RENNOTIA.Foundation.Slot.Hydra;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.PlayboyHotZoneHD;
@@ -41,7 +42,13 @@ namespace RENNOTIA.Tests
 			int freeSpins = 0;
 			TestClient.Spin<PlayboyHotZoneHDSlotGame, HDSlotPlayboyHotZoneGameController>(2, 40, HydraCheatWindow.FREE_SPINS_CHEAT,
 				iface => iface.OnSpinStarted.AddListener(i => { if (iface.IsDoingFreeSpins) freeSpins++; }),
-				(game, iface) => Assert.False(game.IsDoingFreeSpins()));
+				(game, iface) =>
+				{
+					Assert.False(game.IsDoingFreeSpins());
+					// The free spins add to the scatter pay of three bonus symbols: the document's column for three.
+					long pay = JObject.Parse(Resources.Load<TextAsset>("Slots/PlayboyHotZoneHD/PlayboyHotZone94").text)["Pays"][10][3].Value<long>();
+					Assert.Equal(pay * 40, typeof(HydraReelSlotGame).GetField("iFreeSpinWinOffset", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(game));
+				});
 			Assert.True(freeSpins >= 8, "free spins played: " + freeSpins);
 		}
 	}
