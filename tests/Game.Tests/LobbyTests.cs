@@ -56,7 +56,7 @@ namespace RENNOTIA.Tests
 
 			Assert.True(TestClient.WaitFor(() => TextAt("Lobby/TopBar/Credits") == (player.Credits / 100).ToString("#,##0"), 5f));
 			Assert.True(TestClient.WaitFor(() => TextAt("Lobby/TopBar/Level/Rank") == "Level " + player.Level, 5f));
-			Assert.Equal("RebelWild", TextAt("TrackItem_1/Title"));
+			Assert.Equal("RebelWild", TextAt("Lobby/Slots/TrackItem_1/Title"));
 			Assert.True(GameObject.Find("TrackItem_1").GetComponent<Button>().interactable);
 			Assert.Equal(1, TestClient.Server.Downloads.Served("lobby"));
 			Assert.Equal(0, TestClient.Server.Downloads.Served("loader"));

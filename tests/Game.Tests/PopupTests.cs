@@ -159,6 +159,17 @@ namespace RENNOTIA.Tests
 		}
 
 		[Fact]
+		public void TheLastSlotsOfTheCatalogueShowTheirNewSlotPopups ()
+		{
+			Lobby();
+			// The slots that levels 8 and 10 open.
+			((QHSPopupService)Client.Popups).AddUnlockSlotsPopups(new[] { 8, 9 });
+			Click("Canvas/NewSlotPopup_8/Close");
+			Click("Canvas/NewSlotPopup_9/Close");
+			Assert.True(TestClient.WaitFor(() => GameObject.Find("Canvas/NewSlotPopup_9") == null));
+		}
+
+		[Fact]
 		public void ALevelUpInASlotThatRaisesTheMaxBetShowsTheTooltipAfterItsPopups ()
 		{
 			Lobby();

@@ -57,7 +57,7 @@ namespace RENNOTIA.Tests
 			int id = Client.SlotsService.FeatureSlotsListFeatureData.featureSlotsList[0].UnlockGameID;
 			Assert.True(TestClient.WaitFor(() => GameObject.Find("Lobby/FeatureSlot/Image/MachineTrackItem_" + id) != null, 10f), "the featured slot shows its game");
 			string pool = "Jackpot " + (Client.SlotsService.JackpotsFeatureData[id][0].CurrentPayout / 100.0).ToString("#,##0");
-			Assert.True(TestClient.WaitFor(() => TextAt("Lobby/FeatureSlot/Jackpot/Single/Amount") == pool && TextAt("TrackItem_" + id + "/Jackpot/Single/Amount") == pool, 10f), "the lobby's jackpot items show the pool");
+			Assert.True(TestClient.WaitFor(() => TextAt("Lobby/FeatureSlot/Jackpot/Single/Amount") == pool && TextAt("Lobby/Slots/TrackItem_" + id + "/Jackpot/Single/Amount") == pool, 10f), "the lobby's jackpot items show the pool");
 
 			TestClient.Host.Click("Lobby/FeatureSlot/Play");
 
@@ -113,6 +113,29 @@ namespace RENNOTIA.Tests
 			{
 				LogIn(back);
 			}
+		}
+
+		[Fact]
+		public void ThePromoBarOfTheSlotBarsUnlocksWhenASpinFillsIt ()
+		{
+			SettledLobby();
+			Server.Player player = TestClient.Server.GetPlayer(Client.Account.PlayerInfo.ID);
+			// The shared player's preview slot, locked as its slot bars open.
+			player.PromoXp = 0;
+			LogIn(player.GuestUuid);
+			Client.SlotsService.StartCoroutine(Client.SlotsService.StartSlot(1));
+			Assert.True(TestClient.WaitFor(() => GameObject.Find("SlotBars/PromoBar/Lock") != null && Client.SlotsService.IsPlayingSlot && Slot.SpinState == ISGSlotGameInterfaceSpinState.Idle, 30f), "the promo bar shows locked");
+			Client.Popups.Reset();
+			Animator bar = GameObject.Find("SlotBars/PromoBar").GetComponent<Animator>();
+			// One experience point short of the promotion's target, and of no level up.
+			player.Xp = 0;
+			player.PromoXp = 1999;
+
+			TestClient.Host.Click("SlotBars/BottomBar/Spin");
+
+			Assert.True(TestClient.WaitForFast(() => GameObject.Find("SlotBars/PromoBar/Unlock/Play") != null, 60f), "the promo bar unlocks");
+			Assert.True(bar.GetBool("IdleUnLock"));
+			Assert.False(bar.GetBool("WinAnimation"));
 		}
 
 		/// <summary>The client logs in as that guest from the lobby, as a sign-in does; the popups its login queues are dropped.</summary>

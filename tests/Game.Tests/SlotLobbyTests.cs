@@ -83,6 +83,20 @@ namespace RENNOTIA.Tests
 		}
 
 		[Fact]
+		public void TheTracksShowInTheLobbyAndGoWithItWhileASlotIsOpen ()
+		{
+			Assert.True(TestClient.WaitFor(() => GameObject.Find("Lobby/Slots/TrackItem_2") != null, 30f), "the tracks show in the lobby");
+			OpenSlot();
+			Assert.Null(GameObject.Find("TrackItem_2"));
+			// A spin's end lets the slot bars' back button work again once the popups opening the slot were dropped.
+			long spins = Player.Spins;
+			ClickSpin();
+			Assert.True(TestClient.WaitForFast(() => Player.Spins == spins + 1 && Slot.SpinState == ISGSlotGameInterfaceSpinState.Idle, 60f), "the spin is submitted");
+			Dispose();
+			Assert.NotNull(GameObject.Find("Lobby/Slots/TrackItem_2"));
+		}
+
+		[Fact]
 		public void ASpinFromTheSlotBarsIsSubmittedAndTheBankrollFollowsTheServer ()
 		{
 			OpenSlot();

@@ -103,6 +103,18 @@ namespace RENNOTIA.Tests
 		}
 
 		[Fact]
+		public void TheTotalBetOfALineBetIsTheBetTheGameCharges ()
+		{
+			using (var slot = new Slot(true))
+			{
+				slot.Interface.SetBet(2);
+
+				// 40 lines and a feature bet of 10 lines more, at 5 a line.
+				Assert.Equal(250, slot.Interface.TotalBet);
+			}
+		}
+
+		[Fact]
 		public void ASpinThroughTheInterfaceDrawsStopsFromTheStripsPaysItsLinesAndMovesTheCreditsByWonMinusBet ()
 		{
 			using (var slot = new Slot(true))

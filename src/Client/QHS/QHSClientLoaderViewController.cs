@@ -37,6 +37,7 @@ namespace RENNOTIA.Client.QHS
 
         private float currentProgress;
         private bool lobbyLoaded;
+        private QHSLobbyTrackView lobbyTrackView;
 
         #region Lifecycle
         /// <summary>
@@ -232,7 +233,7 @@ namespace RENNOTIA.Client.QHS
             {
                 // Slot track items are named "TrackItem_" plus the slot id, so slot 7 loads
                 // "TrackItem_7".
-                loadRequest.AddItem(string.Format("{0}{1}", "TrackItem_", slot.Value.Id), true, true, 1);
+                loadRequest.AddItem(string.Format("{0}{1}", "TrackItem_", slot.Value.Id), true, true, 1).OnInstantiated.AddListener((track, num) => lobbyTrackView.AddItem(track.GetComponent<QHSLobbyTrackItemView>()));
             }
 
             foreach(var store in Client.Stores.StoresCache)
@@ -284,6 +285,7 @@ namespace RENNOTIA.Client.QHS
         {
             Client.Screens.AddScreenToStack(0, lobbyGO.GetComponent<QHSLobbyController>(), lobbyGO.name);
             Client.Screens.AddScreenToCache(lobbyGO.GetComponent<QHSLobbyController>());
+            lobbyTrackView = lobbyGO.GetComponentInChildren<QHSLobbyTrackView>();
             lobbyLoaded = true;
             Log("Client Loader: lobby created");
         }

@@ -239,7 +239,8 @@ namespace RENNOTIA.Foundation.Slot
 
 		public long GetTotalBetAmountGivenLineBet(long lineBet)
 		{
-			return lineBet * m_playedPaylines;
+			Hydra.HydraReelSlotGame game = Game as Hydra.HydraReelSlotGame;
+			return lineBet * (m_playedPaylines + (game != null ? game.FeatureBet : 0L));
 		}
 
 		#endregion

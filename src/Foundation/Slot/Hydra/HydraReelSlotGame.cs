@@ -369,6 +369,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		}
 
 		/// <summary>
+		/// The feature bet, in lines bet on top of the paylines.
+		/// </summary>
+		public long FeatureBet { get { return m_iFeatureBet; } }
+
+		/// <summary>
 		/// The bet on all the paylines, with the feature bet if asked.
 		/// </summary>
 		public long GetMaxTotalBetAmount(bool bIncludeFeatureBet)
