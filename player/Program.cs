@@ -54,7 +54,7 @@ namespace RENNOTIA.Player
 						case "wait": host.Wait(float.Parse(words[1])); break;
 						case "waitfor": if (!host.WaitFor(words[1], words.Length > 2 ? float.Parse(words[2]) : 30f)) Console.WriteLine("error: nothing at " + words[1]); break;
 						case "screen": Console.Write(host.Screen()); break;
-						case "quit": return 0;
+						case "quit": UnityEngine.Application.Quit(); return 0;
 						case "": break;
 						default: Console.WriteLine(Usage); break;
 					}
