@@ -10,7 +10,7 @@ namespace RENNOTIA.Client
 		bool Asyncronous { get; }
 		IEnumerable<ISGAssetServiceLoadRequestItem> Items { get; }
 		/// <summary>
-		/// Items are added one at a time or as an array, and the read side is only an IEnumerable.
+		/// Items are added one at a time, and the read side is only an IEnumerable.
 		/// </summary>
 		void Add(ISGAssetServiceLoadRequestItem item);
 	}

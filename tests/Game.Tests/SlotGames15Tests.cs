@@ -21,7 +21,7 @@ namespace RENNOTIA.Tests
 		public void PlayboyHotZoneSpinsWithItsHotZoneReelsAndPaysTheLinesOfFixedStopsFromItsPays ()
 		{
 			// At stop 16 the reels show no wild or bonus symbol; at stop 0 the hot zone reels show no hot zone.
-			long expected = TestClient.LinePays(TestClient.SlotDocument("PlayboyHotZoneHD/PlayboyHotZone94.json"), 16, new PaylineConfig_40Lines_PlayboyHotZone().GetPaylineShapes(), 1);
+			long expected = TestClient.LinePays(TestClient.SlotDocument("PlayboyHotZoneHD/PlayboyHotZone94.json"), 16, new PaylineConfig_40Lines_PlayboyHotZone().GetPaylineShapes());
 			Assert.True(expected > 0);
 			TestClient.Spin<PlayboyHotZoneHDSlotGame, HDSlotPlayboyHotZoneGameController>(2, 40, null, iface =>
 			{

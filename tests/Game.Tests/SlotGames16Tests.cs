@@ -27,7 +27,7 @@ namespace RENNOTIA.Tests
 				iface => TestClient.LandOn(iface.GetComponent<WildLoungeHDSlotGame>().GetReelSet(0), 29, 29, 29, 29, 29), (game, iface) =>
 			{
 				Assert.True(game.GetReelSet(0).IsActive());
-				long expected = TestClient.LinePays(TestClient.SlotDocument("WildLoungeHD/wildlounge96.json"), 29, (int[][])typeof(WildLoungeHDSlotGame).GetField("paylines", Any).GetValue(game), 1);
+				long expected = TestClient.LinePays(TestClient.SlotDocument("WildLoungeHD/wildlounge96.json"), 29, (int[][])typeof(WildLoungeHDSlotGame).GetField("paylines", Any).GetValue(game));
 				Assert.True(expected > 0);
 				Assert.Equal(expected, iface.AccumulatedPayout);
 			});

@@ -174,15 +174,15 @@ namespace RENNOTIA.Tests
 		/// What the lines of these shapes pay at bet per line 1 when every reel of the math document's
 		/// main strips stops at the stop and shows the entries from the stop down, for a window with no
 		/// wild or scatter: a line pays its first symbol for the run of it from the first reel. The
-		/// shapes give the top row the number top (0 in the payline documents, 1 in the reel sets' form).
+		/// shapes number the window's rows from 1 at the top visible row, as the reel sets take them.
 		/// </summary>
-		public static long LinePays (JObject math, int stop, int[][] shapes, int top)
+		public static long LinePays (JObject math, int stop, int[][] shapes)
 		{
 			int[][] strips = math["ReelProbs"]["Main"].ToObject<int[][]>();
 			long total = 0;
 			foreach (int[] shape in shapes)
 			{
-				Func<int, int> at = reel => strips[reel][(stop + shape[reel] - top) % strips[reel].Length];
+				Func<int, int> at = reel => strips[reel][(stop + shape[reel] - 1) % strips[reel].Length];
 				int count = 1;
 				while (count < 5 && at(count) == at(0)) count++;
 				total += math["Pays"][at(0)][count].Value<long>();

@@ -12,7 +12,7 @@ namespace com.adjust.sdk
 
 		public static void start(AdjustConfig config)
 		{
-			Debug.Log("Adjust: start " + config.AppToken + " (" + config.Environment + ")");
+			Debug.Log("Adjust: start");
 		}
 
 		public static void trackEvent(AdjustEvent adjustEvent)

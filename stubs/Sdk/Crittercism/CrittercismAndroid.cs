@@ -11,7 +11,7 @@ public static class CrittercismAndroid
 
 	public static void Init(string appId)
 	{
-		Debug.Log("Crittercism: Init " + appId);
+		Debug.Log("Crittercism: Init");
 	}
 
 	public static void SetUsername(string username)
