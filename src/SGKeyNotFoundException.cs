@@ -7,9 +7,6 @@ namespace RENNOTIA
 	{
 		public SGKeyNotFoundException(string key) : base("Key \"" + key + "\" was not found.")
 		{
-			Key = key;
 		}
-
-		public string Key { get; private set; }
 	}
 }

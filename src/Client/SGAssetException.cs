@@ -1,15 +1,12 @@
 namespace RENNOTIA.Client
 {
 	/// <summary>
-	/// An asset failed to load; AssetName names it.
+	/// An asset failed to load.
 	/// </summary>
 	public class SGAssetException : SGException
 	{
 		public SGAssetException(string assetName, string message) : base(message)
 		{
-			AssetName = assetName;
 		}
-
-		public string AssetName { get; private set; }
 	}
 }

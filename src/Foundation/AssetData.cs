@@ -1,13 +1,12 @@
 namespace RENNOTIA.Foundation
 {
 	/// <summary>
-	/// One file of an asset config: the key the game asks it by, its name in the bundle and its type.
+	/// One file of an asset config: the key the game asks it by and its name in the bundle.
 	/// </summary>
 	public class AssetData
 	{
 		public string    key;
 		public string    name;
-		public AssetType type;
 
 		public AssetData(string keyIn, AssetType typeIn) : this(keyIn, keyIn, typeIn)
 		{
@@ -17,7 +16,6 @@ namespace RENNOTIA.Foundation
 		{
 			key  = keyIn;
 			name = nameIn;
-			type = typeIn;
 		}
 	}
 }

@@ -14,7 +14,6 @@ namespace RENNOTIA.Foundation
 	/// </summary>
 	public class AssetMap : ILoadable
 	{
-		protected Atlas atlas;
 		protected float viewWidth  = 1f;
 		protected float viewHeight = 1f;
 
@@ -25,7 +24,6 @@ namespace RENNOTIA.Foundation
 
 		public AssetMap(Atlas atlasIn)
 		{
-			atlas = atlasIn;
 		}
 
 		public AssetMap(ILoader loader) : this(loader as Atlas)

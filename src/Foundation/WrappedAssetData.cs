@@ -8,10 +8,6 @@ namespace RENNOTIA.Foundation
 	/// </summary>
 	public class WrappedAssetData : AssetData
 	{
-		public Type  wrappedType;
-		public float viewWidth;
-		public float viewHeight;
-
 		public WrappedAssetData(string keyIn, Type typeIn) : this(keyIn, typeIn, 0f, 0f)
 		{
 		}
@@ -21,20 +17,14 @@ namespace RENNOTIA.Foundation
 		/// </summary>
 		public WrappedAssetData(string keyIn, string nameIn, Type typeIn) : base(keyIn, nameIn, AssetType.Wrapped)
 		{
-			wrappedType = typeIn;
 		}
 
 		public WrappedAssetData(string keyIn, string nameIn, Type typeIn, float width, float height) : this(keyIn, nameIn, typeIn)
 		{
-			viewWidth  = width;
-			viewHeight = height;
 		}
 
 		public WrappedAssetData(string keyIn, Type typeIn, float width, float height) : base(keyIn, AssetType.Wrapped)
 		{
-			wrappedType = typeIn;
-			viewWidth   = width;
-			viewHeight  = height;
 		}
 	}
 }

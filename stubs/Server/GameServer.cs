@@ -18,7 +18,7 @@ namespace RENNOTIA.Server
 	/// Every answer is {"status":"ok","player":{...},"features":{...}} plus the keys of the response class,
 	/// or {"status":"error","reason":int}. Requests are handled one at a time under one lock.
 	/// </summary>
-	public class GameServer : IDisposable
+	public class GameServer
 	{
 		public const int ErrorUnknownPath = 1;
 		public const int ErrorUnknownPlayer = 2;
@@ -27,7 +27,6 @@ namespace RENNOTIA.Server
 		public const int ErrorNotYet = 5;
 		public const int ErrorBadRequest = 6;
 		public const int ErrorGameLocked = 7;
-		public const int ErrorLoginRefused = 8;
 		public const int ErrorUnknownItem = 9;
 		public const int ErrorNothingToCollect = 10;
 		public const int ErrorInternal = 99;
@@ -49,7 +48,6 @@ namespace RENNOTIA.Server
 		private readonly Random m_random = new Random();
 		private readonly JObject m_catalogue;
 		private readonly Dictionary<int, Player> m_players = new Dictionary<int, Player>();
-		private readonly Dictionary<string, string> m_fallbacks = new Dictionary<string, string>();
 		private readonly Dictionary<int, JObject> m_jackpots = new Dictionary<int, JObject>();
 		private readonly Dictionary<int, long> m_scores = new Dictionary<int, long>();
 		private readonly Dictionary<int, long> m_contributions = new Dictionary<int, long>();
@@ -64,7 +62,6 @@ namespace RENNOTIA.Server
 		private JObject m_lastTournament;
 		private int m_promoRound;
 		private DateTime m_promoEnd;
-		private string m_lastReferrer;
 
 		public GameServer()
 		{
@@ -115,7 +112,7 @@ namespace RENNOTIA.Server
 		public string AssetsPath { get; set; }
 
 		/// <summary>
-		/// The download server part, built from AssetsPath at Start.
+		/// The download server part (AssetBundles2/...), built from AssetsPath at Start.
 		/// </summary>
 		public Downloads Downloads { get; private set; }
 
@@ -158,11 +155,6 @@ namespace RENNOTIA.Server
 			m_listener = null;
 		}
 
-		public void Dispose()
-		{
-			Stop();
-		}
-
 		/// <summary>
 		/// The player with this id, or null.
 		/// </summary>
@@ -173,16 +165,6 @@ namespace RENNOTIA.Server
 				Player player;
 				return m_players.TryGetValue(id, out player) ? player : null;
 			}
-		}
-
-		/// <summary>
-		/// The download server (CDN) part: the bundle files under AssetBundles2/Client/ and
-		/// AssetBundles2/Slots/ of this server's address (the settings answer hands their manifest).
-		/// Returns true when it answered the request itself.
-		/// </summary>
-		protected virtual bool ServeDownload(HttpListenerContext context, string[] path)
-		{
-			return Downloads.Serve(context, path);
 		}
 
 		private void Listen(object listener)
@@ -213,7 +195,7 @@ namespace RENNOTIA.Server
 			try
 			{
 				string[] path = context.Request.Url.AbsolutePath.Split('/').Skip(1).Select(Uri.UnescapeDataString).ToArray();
-				if (ServeDownload(context, path))
+				if (Downloads.Serve(context, path))
 				{
 					if (Log != null)
 					{
@@ -279,27 +261,18 @@ namespace RENNOTIA.Server
 			{
 				case "game":
 					if (action == "settings") return Settings(s.Length > 2 ? s[2] : null, q);
-					if (action == "status") return new JObject { { "status", "ok" }, { "players", m_players.Count } };
+					if (action == "status") return new JObject { { "status", "ok" } };
 					if (action == "load") return LoadGame(PlayerAt(s, 2), s);
 					break;
 				case "player":
-					if (action == "login") return Login(s, q, now);
+					// Only the guest login is sent: the Facebook sign-in stand-in refuses, and nothing logs in by email.
+					if (action == "login" && At(s, 2) == "guest") return Login(At(s, 3), q, now);
 					if (action == "info") return Answer(PlayerAt(s, 2));
 					if (action == "adjust") return Adjust(PlayerAt(s, 2), s);
-					if (action == "set_fallback")
-					{
-						m_fallbacks[At(s, 2)] = At(s, 3);
-						return new JObject { { "status", "ok" } };
-					}
-					if (action == "get_fallback")
-					{
-						string guest;
-						if (!m_fallbacks.TryGetValue(At(s, 2), out guest)) throw Fail(ErrorUnknownItem);
-						return new JObject { { "status", "ok" }, { "guest_id", guest } };
-					}
+					if (action == "set_fallback") return new JObject { { "status", "ok" } };
 					break;
 				case "lobby":
-					if (action == "get") return LobbyGet(PlayerAt(s, 2), q);
+					if (action == "get") return Lobby(PlayerAt(s, 2));
 					if (action == "social_zone") return Social(Answer(PlayerAt(s, 2)), PlayerAt(s, 2), now);
 					break;
 				case "spin":
@@ -325,11 +298,6 @@ namespace RENNOTIA.Server
 					break;
 				case "referrer":
 					if (action == "set") return SetReferrer(PlayerAt(s, 2), q);
-					if (action == "extract")
-					{
-						if (m_lastReferrer == null) throw Fail(ErrorUnknownItem);
-						return new JObject { { "status", "ok" }, { "incentive_link", m_lastReferrer } };
-					}
 					break;
 				case "local_notifications":
 					if (action == "get_local_notifications") return Feature(Answer(PlayerAt(s, 2)), "local_notifications", Notifications(PlayerAt(s, 2), now));
@@ -338,7 +306,7 @@ namespace RENNOTIA.Server
 					if (action == "add_ticket") return AddTicket(PlayerAt(s, 2), body);
 					break;
 				case "gifts":
-					if (action == "accept_all" || action == "accept") return AcceptGifts(PlayerAt(s, 2), s, now);
+					if (action == "accept_all") return AcceptGifts(PlayerAt(s, 2), now);
 					break;
 				case "friend":
 					return Friend(PlayerAt(s, 2), action, q, now);
@@ -354,11 +322,8 @@ namespace RENNOTIA.Server
 				case "progressive_rewards":
 					if (action == "get_current_rewards") return Feature(Answer(PlayerAt(s, 2)), "progressive_rewards", Boosts(PlayerAt(s, 2), now));
 					break;
-				case "special_offer":
-					if (action == "get") return SpecialOffer(PlayerAt(s, 2), now);
-					break;
 				case "promotion_cube":
-					if (action == "get") return new JObject { { "status", "ok" }, { "promotion_cube", PromotionCube(PlayerAt(s, 2)) } };
+					if (action == "get" && PlayerAt(s, 2) != null) return new JObject { { "status", "ok" } };
 					break;
 			}
 			return null;
@@ -378,87 +343,22 @@ namespace RENNOTIA.Server
 			return MustUpdate(answer, q);
 		}
 
-		private JObject Login(string[] s, NameValueCollection q, DateTime now)
+		private JObject Login(string uuid, NameValueCollection q, DateTime now)
 		{
-			Player p;
-			bool isNew = false;
-			string method = null;
-			switch (At(s, 2))
+			Player p = m_players.Values.FirstOrDefault(x => x.GuestUuid == uuid);
+			bool isNew = p == null;
+			if (isNew)
 			{
-				case "guest":
-					string uuid = At(s, 3);
-					p = m_players.Values.FirstOrDefault(x => x.GuestUuid == uuid);
-					if (p == null)
-					{
-						p = NewPlayer(now);
-						p.GuestUuid = uuid;
-						isNew = true;
-					}
-					p.Uuid = uuid;
-					break;
-				case "facebook":
-					// The request does not carry the Facebook user id; it is taken as "id" when
-					// present, else as the access token.
-					string facebookId = q["id"] ?? q["access_token"];
-					if (string.IsNullOrEmpty(facebookId)) throw Fail(ErrorBadRequest);
-					CheckKey(q["key"], facebookId + (q["playing_friends"] ?? "0"));
-					p = m_players.Values.FirstOrDefault(x => x.FacebookId == facebookId);
-					if (p == null)
-					{
-						p = NewPlayer(now);
-						p.FacebookId = facebookId;
-						isNew = true;
-						method = "Facebook";
-					}
-					p.Uuid = At(s, 3);
-					break;
-				case "jaldalin":
-					string email = At(s, 3);
-					string password = At(s, 4);
-					p = m_players.Values.FirstOrDefault(x => x.Email == email);
-					if (p == null)
-					{
-						p = NewPlayer(now);
-						p.Email = email;
-						p.Password = password;
-						isNew = true;
-						method = "Email";
-					}
-					else if (p.Password != password)
-					{
-						throw Fail(ErrorLoginRefused);
-					}
-					p.Uuid = q["uuid"];
-					break;
-				case "jaldalinguest":
-					string external = q["external_id"];
-					if (string.IsNullOrEmpty(external)) throw Fail(ErrorBadRequest);
-					p = m_players.Values.FirstOrDefault(x => x.ExternalId == external);
-					if (p == null)
-					{
-						p = NewPlayer(now);
-						p.ExternalId = external;
-						isNew = true;
-					}
-					break;
-				default:
-					return null;
+				p = NewPlayer(now);
+				p.GuestUuid = uuid;
 			}
-			JToken bonus = method != null ? m_catalogue["registration_incentive"][method] : null;
-			if (bonus != null && !p.Claimed.ContainsKey(method))
-			{
-				p.Credits += (long)bonus;
-				p.Claimed[method] = (long)bonus;
-			}
-			p.Platform = q["platform"];
 
 			JObject answer = Lobby(p);
-			answer["uuid"] = p.Uuid;
+			answer["uuid"] = uuid;
 			answer["is_new_player"] = isNew;
-			answer["cdn_server"] = BaseAddress;
 			answer["config"] = m_catalogue["config"].DeepClone();
 			Feature(answer, "bonus_wheel", Wheel(p, now));
-			Feature(answer, "registration_incentive", new JObject { { "bonuses", m_catalogue["registration_incentive"].DeepClone() }, { "already_claimed_bonuses", JObject.FromObject(p.Claimed) } });
+			Feature(answer, "registration_incentive", new JObject { { "bonuses", m_catalogue["registration_incentive"].DeepClone() }, { "already_claimed_bonuses", new JObject() } });
 			Feature(answer, "featured_slots", new JObject { { "slots", new JArray(Slots.Where(x => (bool?)x["featured"] == true).Select(x => new JObject { { "game_id", x["id"] } })) } });
 			JObject promo = PromoSlot(p);
 			if (promo != null)
@@ -478,16 +378,6 @@ namespace RENNOTIA.Server
 			Poll(answer, p, now, 0, null);
 			LuckyChest(answer, p, now);
 			return MustUpdate(answer, q);
-		}
-
-		private JObject LobbyGet(Player p, NameValueCollection q)
-		{
-			if (!string.IsNullOrEmpty(q["key"]))
-			{
-				if (p.FacebookId == null) throw Fail(ErrorBadKey);
-				CheckKey(q["key"], p.FacebookId + (q["playing_friends"] ?? "0"));
-			}
-			return Lobby(p);
 		}
 
 		private JObject LoadGame(Player p, string[] s)
@@ -547,7 +437,6 @@ namespace RENNOTIA.Server
 			answer["bad_spin"] = false;
 			if (levelUp != null)
 			{
-				answer["level_up"] = new JObject { { "credits", levelUp["credits"] }, { "level", levelUp["level"] }, { "unlocked_slots", levelUp["unlocked_slots"] } };
 				Feature(answer, "level_up", levelUp);
 			}
 			JObject promo = PromoSlot(p);
@@ -572,24 +461,7 @@ namespace RENNOTIA.Server
 		private JObject ShopItems(Player p, DateTime now)
 		{
 			JObject answer = Answer(p);
-			JObject shops = Shops(p, now);
-			answer["shops"] = shops;
-			if (shops["special_offer"] != null)
-			{
-				answer["special_offer"] = shops["special_offer"].DeepClone();
-			}
-			return answer;
-		}
-
-		private JObject SpecialOffer(Player p, DateTime now)
-		{
-			JObject answer = Answer(p);
-			JToken offer = Shops(p, now)["special_offer"];
-			if (offer != null)
-			{
-				answer["shops"] = new JObject { { "special_offer", offer } };
-				answer["special_offer"] = offer.DeepClone();
-			}
+			answer["shops"] = Shops(p, now);
 			return answer;
 		}
 
@@ -626,7 +498,6 @@ namespace RENNOTIA.Server
 				p.BoughtStores.Add((int)store["id"]);
 			}
 			JObject answer = Answer(p);
-			answer["product_id"] = item["product_id"];
 			answer["shops"] = Shops(p, now);
 			return answer;
 		}
@@ -700,7 +571,6 @@ namespace RENNOTIA.Server
 			if (string.IsNullOrEmpty(referrer)) throw Fail(ErrorBadRequest);
 			bool first = p.Referrer == null;
 			p.Referrer = referrer;
-			m_lastReferrer = referrer;
 			if (!first)
 			{
 				return Answer(p);
@@ -729,23 +599,15 @@ namespace RENNOTIA.Server
 			string subject = (string)data["subject"];
 			string email = (string)data["email"];
 			if (string.IsNullOrWhiteSpace(subject) || string.IsNullOrWhiteSpace((string)data["body"]) || string.IsNullOrWhiteSpace(email) || !email.Contains("@")) throw Fail(ErrorBadRequest);
-			int id = m_nextTicketId++;
-			JObject ticket = new JObject { { "id", id }, { "url", BaseAddress + "tickets/" + id + "?player=" + p.Id }, { "subject", subject } };
-			return new JObject { { "status", "ok" }, { "returnHttpCode", 201 }, { "ticketId", id }, { "zendesk_response", new JObject { { "ticket", ticket } } } };
+			return new JObject { { "status", "ok" }, { "returnHttpCode", 201 }, { "zendesk_response", new JObject { { "ticket", new JObject { { "id", m_nextTicketId++ } } } } } };
 		}
 
-		private JObject AcceptGifts(Player p, string[] s, DateTime now)
+		private JObject AcceptGifts(Player p, DateTime now)
 		{
-			List<JObject> taken = s[1] == "accept_all" ? p.Gifts.ToList() : p.Gifts.Where(x => (string)x["gift_index"] == At(s, 3)).ToList();
-			if (taken.Count == 0) throw Fail(ErrorNothingToCollect);
-			foreach (JObject gift in taken)
-			{
-				p.Credits += (long)gift["amount"];
-				p.Gifts.Remove(gift);
-			}
-			JObject answer = Social(Answer(p), p, now);
-			answer["gifts"] = answer["features"]["gifts"].DeepClone();
-			return answer;
+			if (p.Gifts.Count == 0) throw Fail(ErrorNothingToCollect);
+			p.Credits += p.Gifts.Sum(x => (long)x["amount"]);
+			p.Gifts.Clear();
+			return Social(Answer(p), p, now);
 		}
 
 		private JObject Friend(Player p, string request, NameValueCollection q, DateTime now)
@@ -755,26 +617,13 @@ namespace RENNOTIA.Server
 			p.RollSocialDay(now);
 			switch (request.ToLowerInvariant())
 			{
-				case "0":
 				case "gift":
-					foreach (string id in ids.Where(x => !p.Gifted.Contains(x)))
-					{
-						if (p.Gifted.Count >= (int)m_catalogue["gifts_per_day"]) break;
-						p.Gifted.Add(id);
-						Player friend = m_players.Values.FirstOrDefault(x => x.FacebookId == id);
-						if (friend != null)
-						{
-							AddGift(friend, p.FirstName, p.FacebookId ?? string.Empty, (long)m_catalogue["gift_amount"]);
-						}
-					}
+					p.Gifted.AddRange(ids.Where(x => !p.Gifted.Contains(x)).Take(Math.Max(0, (int)m_catalogue["gifts_per_day"] - p.Gifted.Count)));
 					break;
-				case "1":
 				case "invite":
 					p.Invited.AddRange(ids.Where(x => !p.Invited.Contains(x)));
 					break;
-				case "2":
 				case "askforhelp":
-				case "ask_for_help":
 					p.Asked.AddRange(ids.Where(x => !p.Asked.Contains(x)));
 					break;
 				default:
@@ -788,7 +637,7 @@ namespace RENNOTIA.Server
 			type = string.IsNullOrEmpty(type) ? "general" : type;
 			JObject post = new JObject
 			{
-				{ "type", type }, { "link", BaseAddress + "share/" + p.Id + "/" + type }, { "link_name", p.FirstName + " plays slots" },
+				{ "link", BaseAddress + "share/" + p.Id + "/" + type }, { "link_name", p.FirstName + " plays slots" },
 				{ "link_caption", "Level " + p.Level }, { "link_description", p.FirstName + " has " + p.Credits / 100 + " coins after " + p.Spins + " spins." },
 				{ "picture", BaseAddress + "share/" + type + ".png" }
 			};
@@ -819,7 +668,7 @@ namespace RENNOTIA.Server
 				StartMission(p, p.MissionLevel + 1, now, (long)m_catalogue["lucky_chest"]["cool_down_seconds"]);
 			}
 			JObject answer = Answer(p);
-			answer["claimed_rewards"] = new JObject { { "rewards", new JArray(claimed.Select(x => RewardJson(x, false, now))) }, { "feature_name", type } };
+			answer["claimed_rewards"] = new JObject { { "rewards", new JArray(claimed.Select(x => RewardJson(x, false, now))) } };
 			return LuckyChest(answer, p, now);
 		}
 
@@ -863,17 +712,16 @@ namespace RENNOTIA.Server
 				int multiplier = 1 + p.Level / 10;
 				int maxDays = (int)c["max_days"];
 				int days = p.DailyLast.HasValue && (now - p.DailyLast.Value).TotalSeconds < 2 * (long)c["seconds"] ? Math.Min(p.DailyStreak + 1, maxDays) : 1;
-				int friends = p.FacebookId == null ? 0 : Math.Min(m_players.Values.Count(x => x != p && x.FacebookId != null), (int)c["max_friends"]);
 				int lottery = (int)range["jackpot"];
 				int comeback = (int)c["return_per_day"] * days;
-				int friendBonus = friends * (int)c["per_friend"];
 				p.DailyShown = false;
+				// No player has Facebook friends: the Facebook sign-in stand-in refuses.
 				p.DailyPending = new JObject
 				{
-					{ "total_win", (long)lottery * multiplier + comeback + friendBonus },
+					{ "total_win", (long)lottery * multiplier + comeback },
 					{ "lottery", new JObject { { "ranges", ranges.DeepClone() }, { "winning_ball", new JObject { { "number", number }, { "amount", lottery }, { "multiplier", multiplier } } } } },
 					{ "return_bonus", new JObject { { "consecutive_days", days }, { "max_consecutive_days", maxDays }, { "amount", comeback }, { "max_amount", (int)c["return_per_day"] * maxDays } } },
-					{ "friends_bonus", new JObject { { "max_friends", c["max_friends"] }, { "num_friends", friends }, { "win_amount", friendBonus } } }
+					{ "friends_bonus", new JObject { { "max_friends", c["max_friends"] }, { "num_friends", 0 }, { "win_amount", 0 } } }
 				};
 			}
 			JObject bonus = (JObject)p.DailyPending.DeepClone();
@@ -902,7 +750,7 @@ namespace RENNOTIA.Server
 		{
 			long[] bets = Bets(p.Level);
 			JArray instances = new JArray();
-			foreach (JObject slot in Slots.Where(x => SlotStatus(x, p) != 3))
+			foreach (JObject slot in Slots)
 			{
 				int id = (int)slot["id"];
 				long lines = (long)slot["lines"];
@@ -951,13 +799,11 @@ namespace RENNOTIA.Server
 				return last;
 			}
 			JObject c = (JObject)m_catalogue["tournament"];
-			long contribution;
-			m_contributions.TryGetValue(p.Id, out contribution);
 			return new JObject
 			{
 				{ "id", m_tournamentId }, { "completed", false }, { "players", Ranking(10) }, { "leaders", Ranking(((JArray)c["payout_table"]).Count) },
-				{ "seconds_remaining", SecondsUntil(m_tournamentEnd, now) }, { "prize_credits", TournamentPool() }, { "contribution", contribution },
-				{ "player_count", m_scores.Count }, { "payout_table", c["payout_table"].DeepClone() }, { "total_time", c["seconds"] }, { "type", 0 }
+				{ "seconds_remaining", SecondsUntil(m_tournamentEnd, now) }, { "prize_credits", TournamentPool() },
+				{ "player_count", m_scores.Count }, { "payout_table", c["payout_table"].DeepClone() }, { "type", 0 }
 			};
 		}
 
@@ -987,16 +833,15 @@ namespace RENNOTIA.Server
 				p.TournamentResult = new JObject
 				{
 					{ "id", m_tournamentId }, { "completed", true }, { "players", players.DeepClone() }, { "leaders", leaders.DeepClone() },
-					{ "seconds_remaining", 0 }, { "prize_credits", pool }, { "payout", p.TournamentPrize }, { "contribution", m_contributions[entry.Key] },
-					{ "player_count", m_scores.Count }, { "payout_table", table.DeepClone() }, { "total_time", c["seconds"] }, { "type", 0 }
+					{ "seconds_remaining", 0 }, { "prize_credits", pool }, { "payout", p.TournamentPrize },
+					{ "player_count", m_scores.Count }, { "payout_table", table.DeepClone() }, { "type", 0 }
 				};
 				position++;
 			}
 			m_lastTournament = new JObject
 			{
 				{ "id", m_tournamentId }, { "completed", true }, { "players", players }, { "leaders", leaders }, { "seconds_remaining", 0 },
-				{ "prize_credits", pool }, { "contribution", 0 }, { "player_count", m_scores.Count }, { "payout_table", table.DeepClone() },
-				{ "total_time", c["seconds"] }, { "type", 0 }
+				{ "prize_credits", pool }, { "player_count", m_scores.Count }, { "payout_table", table.DeepClone() }, { "type", 0 }
 			};
 			m_scores.Clear();
 			m_contributions.Clear();
@@ -1013,8 +858,8 @@ namespace RENNOTIA.Server
 				Player p = m_players[entry.Key];
 				ranking.Add(new JObject
 				{
-					{ "player_id", p.Id }, { "user_id", p.FacebookId ?? string.Empty }, { "first_name", p.FirstName }, { "level", p.Level },
-					{ "platform", p.Platform }, { "score", entry.Value }, { "contribution", m_contributions[entry.Key] }, { "position", ranking.Count + 1 }
+					{ "player_id", p.Id }, { "user_id", string.Empty }, { "first_name", p.FirstName }, { "level", p.Level },
+					{ "score", entry.Value }, { "position", ranking.Count + 1 }
 				});
 			}
 			return ranking;
@@ -1068,21 +913,15 @@ namespace RENNOTIA.Server
 		private JObject LuckyChest(JObject answer, Player p, DateTime now)
 		{
 			ExpireMission(p, now);
-			long seconds = (long)m_catalogue["lucky_chest"]["seconds"];
 			JObject mission = new JObject
 			{
-				{ "title", "Lucky Chest" }, { "message", "Spin " + p.MissionTarget + " times to open the chest." }, { "mission_type", "lucky_chest" },
-				{ "mission_status", p.MissionStatus }, { "reward_level", p.MissionLevel }, { "target_value", p.MissionTarget },
-				{ "current_value", p.MissionProgress }, { "duration", seconds }, { "qualifying_line_bet", Bets(p.Level)[0] },
-				{ "seconds_left", SecondsUntil(p.MissionEnd, now) }, { "end_date", p.MissionEnd.ToString("o") }, { "cool_down", SecondsUntil(p.MissionStart, now) },
+				{ "title", "Lucky Chest" }, { "message", "Spin " + p.MissionTarget + " times to open the chest." },
+				{ "mission_status", p.MissionStatus }, { "target_value", p.MissionTarget }, { "current_value", p.MissionProgress },
+				{ "seconds_left", SecondsUntil(p.MissionEnd, now) }, { "cool_down", SecondsUntil(p.MissionStart, now) },
 				{ "claim_seconds_left", p.MissionStatus == "completed" ? SecondsUntil(p.ClaimEnd, now) : 0 }
 			};
 			Feature(answer, "missions", new JObject { { "lucky_chest", new JObject { { "current_mission", mission }, { "first_mission_ever", p.MissionLevel == 1 } } } });
-			Feature(answer, "rewards", new JObject
-			{
-				{ "lucky_chest", new JArray(p.Rewards.Where(x => x.Kind == "lucky_chest").Select(x => RewardJson(x, true, now))) },
-				{ "message_of_the_day", new JArray(p.Rewards.Where(x => x.Kind == "message_of_the_day").Select(x => RewardJson(x, true, now))) }
-			});
+			Feature(answer, "rewards", new JObject { { "message_of_the_day", new JArray(p.Rewards.Where(x => x.Kind == "message_of_the_day").Select(x => RewardJson(x, true, now))) } });
 			return Feature(answer, "progressive_rewards", Boosts(p, now));
 		}
 
@@ -1113,9 +952,8 @@ namespace RENNOTIA.Server
 			string title = reward.Type == "coins" ? (long)reward.Value / 100 + " coins" : (reward.Type == "xp_multiplier" ? "XP x" : "Bonus wheel x") + reward.Value;
 			return new JObject
 			{
-				{ "title", title }, { "message", reward.Kind == "lucky_chest" ? "Lucky chest level " + reward.Level : "Message of the day" }, { "reward_type", reward.Type }, { "reward_level", reward.Level },
-				{ "win_value", reward.Value }, { "duration", reward.Duration }, { "seconds_left", pending ? 0 : SecondsUntil(reward.Until, now) },
-				{ "span_value", 0 }, { "pending", pending }
+				{ "title", title }, { "message", reward.Kind == "lucky_chest" ? "Lucky chest level " + reward.Level : "Message of the day" }, { "reward_type", reward.Type },
+				{ "win_value", reward.Value }, { "duration", reward.Duration }, { "seconds_left", pending ? 0 : SecondsUntil(reward.Until, now) }, { "pending", pending }
 			};
 		}
 
@@ -1164,12 +1002,6 @@ namespace RENNOTIA.Server
 			}
 		}
 
-		private JObject PromotionCube(Player p)
-		{
-			JObject slot = PromoSlot(p) ?? Slots.Last();
-			return new JObject { { "verison", 1 }, { "id", slot["id"] }, { "asset_name", "PromotionCube_" + slot["name"] }, { "action", 0 } };
-		}
-
 		private JObject MustUpdate(JObject answer, NameValueCollection q)
 		{
 			int version;
@@ -1191,16 +1023,10 @@ namespace RENNOTIA.Server
 			p.Purchases = NewPlayerPurchases;
 			p.WheelStop = m_random.Next(((JArray)m_catalogue["bonus_wheel"]["stop_points"]).Count);
 			p.Messages.AddRange(m_catalogue["messages"].Select(x => (JObject)x.DeepClone()));
-			JToken gift = m_catalogue["welcome_gift"];
-			AddGift(p, (string)gift["giver_first_name"], (string)gift["giver_facebook_id"], (long)gift["amount"]);
+			p.Gifts.Add((JObject)m_catalogue["welcome_gift"].DeepClone());
 			StartMission(p, 1, now, 0);
 			m_players.Add(p.Id, p);
 			return p;
-		}
-
-		private static void AddGift(Player p, string name, string facebookId, long amount)
-		{
-			p.Gifts.Add(new JObject { { "giver_first_name", name }, { "giver_facebook_id", facebookId }, { "amount", amount }, { "gift_index", p.NextGiftIndex++ }, { "gifted_back", false } });
 		}
 
 		/// <summary>
@@ -1265,11 +1091,11 @@ namespace RENNOTIA.Server
 			long[] bets = Bets(p.Level);
 			return new JObject
 			{
-				{ "id", p.Id }, { "uuid", p.Uuid }, { "first_name", p.FirstName }, { "credits", p.Credits }, { "credits_with_bonus", p.Credits },
+				{ "id", p.Id }, { "uuid", p.GuestUuid }, { "first_name", p.FirstName }, { "credits", p.Credits },
 				{ "level", p.Level }, { "max_level", m_catalogue["max_level"] }, { "experience", p.Xp }, { "next_level_xp", ExperienceFor(p.Level) },
 				{ "total_lifetime_spins", p.Spins }, { "last_game_id", p.LastGame }, { "total_purchase_count", p.Purchases },
 				{ "default_bet", bets[0] }, { "bet_amounts", JArray.FromObject(bets) },
-				{ "event_data", new JObject { { "id", p.Id }, { "credits", p.Credits }, { "level", p.Level }, { "total_lifetime_spins", p.Spins }, { "total_purchase_count", p.Purchases } } }
+				{ "event_data", new JObject { { "total_lifetime_spins", p.Spins }, { "total_purchase_count", p.Purchases } } }
 			};
 		}
 
@@ -1284,14 +1110,10 @@ namespace RENNOTIA.Server
 			answer["games"] = new JArray(Slots.Select(x => new JObject
 			{
 				{ "id", x["id"] }, { "name", x["name"] },
-				{ "track_asset", x["track_asset"] ?? "Track_" + x["name"] },
-				{ "loader_asset", x["loader_asset"] ?? "SlotLoader_" + x["id"] },
-				{ "slot_bar_asset", x["slot_bar_asset"] ?? m_catalogue["slot_bar_asset"] },
-				{ "slot_asset", x["slot_asset"] ?? x["name"] },
-				{ "unlock_slot_asset", x["unlock_slot_asset"] ?? "UnlockSlot_" + x["name"] },
-				{ "status", SlotStatus(x, p) }, { "min_rank", x["min_rank"] }, { "seconds_left", 0 }
+				{ "track_asset", "Track_" + x["name"] }, { "loader_asset", "SlotLoader_" + x["id"] }, { "slot_bar_asset", m_catalogue["slot_bar_asset"] },
+				{ "slot_asset", x["name"] }, { "unlock_slot_asset", "UnlockSlot_" + x["name"] },
+				{ "status", SlotStatus(x, p) }, { "min_rank", x["min_rank"] }
 			}));
-			answer["promotion_cube"] = PromotionCube(p);
 			return answer;
 		}
 
@@ -1301,14 +1123,10 @@ namespace RENNOTIA.Server
 		}
 
 		/// <summary>
-		/// SlotStatus of the client: 1 open, 2 locked, 3 coming soon.
+		/// SlotStatus of the client: 1 open, 2 locked.
 		/// </summary>
 		private static int SlotStatus(JObject slot, Player p)
 		{
-			if ((bool?)slot["coming_soon"] == true)
-			{
-				return 3;
-			}
 			return p.Level >= (int)slot["min_rank"] ? 1 : 2;
 		}
 

@@ -34,7 +34,6 @@ namespace RENNOTIA.Server
 			Gifted = new List<string>();
 			Asked = new List<string>();
 			Invited = new List<string>();
-			Claimed = new Dictionary<string, long>();
 			BoughtStores = new HashSet<int>();
 			Rewards = new List<Reward>();
 			Boosts = new List<Reward>();
@@ -43,13 +42,7 @@ namespace RENNOTIA.Server
 
 		public int Id { get; private set; }
 		public string GuestUuid { get; set; }
-		public string Uuid { get; set; }
-		public string FacebookId { get; set; }
-		public string Email { get; set; }
-		public string Password { get; set; }
-		public string ExternalId { get; set; }
 		public string FirstName { get; set; }
-		public string Platform { get; set; }
 		public DateTime Created { get; private set; }
 
 		public long Credits { get; set; }
@@ -70,7 +63,6 @@ namespace RENNOTIA.Server
 		public JObject DailyPending { get; set; }
 
 		public List<JObject> Gifts { get; private set; }
-		public int NextGiftIndex { get; set; }
 		public DateTime SocialDay { get; set; }
 		public List<string> Gifted { get; private set; }
 		public List<string> Asked { get; private set; }
@@ -78,7 +70,6 @@ namespace RENNOTIA.Server
 
 		public List<JObject> Messages { get; private set; }
 		public string Referrer { get; set; }
-		public Dictionary<string, long> Claimed { get; private set; }
 		public HashSet<int> BoughtStores { get; private set; }
 
 		/// <summary>

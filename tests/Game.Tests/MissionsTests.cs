@@ -80,7 +80,7 @@ namespace RENNOTIA.Tests
 
 			Assert.Equal(credits + 50000, player.Credits);
 			Assert.Equal(QHSMissionData.MissionStatus.new_mission, m_mission.Status);
-			Assert.Equal(2, m_mission.RewardLevel);
+			Assert.Equal(2 * spins, m_mission.TargetValue);
 			Assert.True(m_mission.UpdatedCoolDown > 0);
 		}
 	}

@@ -5,22 +5,11 @@ namespace RENNOTIA.Foundation.Slot
 	/// </summary>
 	public class HydraPaylineRenderer
 	{
-		protected PhantomTexture pPaylineDrawable;
-		protected PhantomTexture pPayboxDrawable;
-		protected float fPaylineThickness;
-
 		public HydraPaylineRenderer(PhantomTexture paylineDrawable, PhantomTexture payboxDrawable)
 		{
-			pPaylineDrawable = paylineDrawable;
-			pPayboxDrawable  = payboxDrawable;
 		}
 
 		public void SetPaylineThickness(float thickness)
-		{
-			fPaylineThickness = thickness;
-		}
-
-		public virtual void Draw(WinningLineInfo line)
 		{
 		}
 

@@ -18,16 +18,11 @@ namespace RENNOTIA.Foundation.Slot
 		protected PhantomArrayList<HydraSlotReel> pListReels = new PhantomArrayList<HydraSlotReel>();
 		protected PhantomArrayList<WinningLineInfo> pListWinningLines = new PhantomArrayList<WinningLineInfo>();
 		protected bool bIsActive;
-		protected bool bIsVisible;
 		protected bool bDoBroadcastLineInfo;
 		protected int  iReelSetID;
-		protected long iBetPerLine;
 		protected long iPaylinesBetCount;
 		protected int[][] iPaylineShapes = new int[0][];
-		protected PhantomColor[] paylineColors;
 		protected HydraPaylineRenderer pPaylineRenderer;
-		protected bool bUseConstantPaylineCycleRate;
-		protected RenderTransform pSymbolsRenderTransform;
 		protected int[][] iCheatedReels;
 		protected bool bCheatNextSpin;
 		protected bool bSkillStopping;
@@ -46,10 +41,6 @@ namespace RENNOTIA.Foundation.Slot
 		/// Set while the wins are evaluated only to work out the free spins' win offset.
 		/// </summary>
 		protected bool bCalculatingFreeSpinWinOffset;
-		protected bool bShouldStopAnimationsWhenCyclingPaylines;
-		protected string sEncouragementMessage;
-		protected bool bMessageTextDisabled;
-		protected PhantomTexture pTexture_ReelFrame;
 
 		public HydraReelSet()
 		{
@@ -103,7 +94,6 @@ namespace RENNOTIA.Foundation.Slot
 
 		public void SetIsVisible(bool visible)
 		{
-			bIsVisible = visible;
 		}
 
 		/// <summary>
@@ -131,7 +121,6 @@ namespace RENNOTIA.Foundation.Slot
 
 		public void SetBetPerLine(long betPerLine)
 		{
-			iBetPerLine = betPerLine;
 		}
 
 		public void SetPaylinesBetCount(long count)
@@ -158,7 +147,6 @@ namespace RENNOTIA.Foundation.Slot
 
 		public void SetUseConstantPaylineCycleRate(bool constant)
 		{
-			bUseConstantPaylineCycleRate = constant;
 		}
 
 		/// <summary>
@@ -167,7 +155,6 @@ namespace RENNOTIA.Foundation.Slot
 		/// </summary>
 		public void SetShouldStopAnimationsWhenCyclingPaylines(bool bStop)
 		{
-			bShouldStopAnimationsWhenCyclingPaylines = bStop;
 		}
 
 		/// <summary>
@@ -175,7 +162,6 @@ namespace RENNOTIA.Foundation.Slot
 		/// </summary>
 		public void SetEncouragementMessage(string message)
 		{
-			sEncouragementMessage = message;
 		}
 
 		public void AttachHandleReelLandedEventDelegate(DelegateHandleReelLandedEvent handler)
@@ -208,7 +194,6 @@ namespace RENNOTIA.Foundation.Slot
 
 		public void AttachPaylineColors(PhantomColor[] colors)
 		{
-			paylineColors = colors;
 		}
 
 		/// <summary>
@@ -323,7 +308,6 @@ namespace RENNOTIA.Foundation.Slot
 		/// </summary>
 		public void DisableMessageText()
 		{
-			bMessageTextDisabled = true;
 		}
 
 		/// <summary>
@@ -331,7 +315,6 @@ namespace RENNOTIA.Foundation.Slot
 		/// </summary>
 		public void AttachReelFrameTexture(PhantomTexture texture)
 		{
-			pTexture_ReelFrame = texture;
 		}
 
 		public int GetNumberOfVisibleRowsForReel(int iReel)
@@ -452,9 +435,6 @@ namespace RENNOTIA.Foundation.Slot
 		}
 
 		/// <summary>
-		/// The reel lands after the delay (ms); at once while skill stopping.
-		/// </summary>
-		/// <summary>
 		/// Spins the reels and lands the first after the duration (ms); the others land as the
 		/// landings chain.
 		/// </summary>
@@ -469,9 +449,6 @@ namespace RENNOTIA.Foundation.Slot
 			pListReels[iReel].StopAt(PhantomUtil.PhantomGetTimeMS() + (bSkillStopping ? 0f : fDelay));
 		}
 
-		/// <summary>
-		/// Lands every spinning reel now.
-		/// </summary>
 		/// <summary>
 		/// Lands the spinning reels one after the other, fDelay (ms) apart.
 		/// </summary>
@@ -544,9 +521,6 @@ namespace RENNOTIA.Foundation.Slot
 		}
 
 		/// <summary>
-		/// Stops showing the set's winning lines.
-		/// </summary>
-		/// <summary>
 		/// Stops showing the set's winning lines (bClearLines: they are dropped too).
 		/// </summary>
 		public void EndPaylineCycle(bool bClearLines)
@@ -559,7 +533,6 @@ namespace RENNOTIA.Foundation.Slot
 		/// </summary>
 		public void SetRenderTransformForSymbols(RenderTransform transform)
 		{
-			pSymbolsRenderTransform = transform;
 		}
 
 		public void EndPaylineCycle()

@@ -18,8 +18,6 @@ namespace RENNOTIA.Foundation.Slot
 		protected int   iReelStop;
 		protected bool  bAlwaysAdjustWhenStopping;
 		protected float fStandardReelSpinSpeed;
-		protected bool  bBounceEnabled;
-		protected bool  bUseDirectSymbolSizeOption;
 		protected PhantomSample pSample_ReelStop;
 		protected bool  bSpinning;
 		protected float fStopTime = -1f;
@@ -31,8 +29,6 @@ namespace RENNOTIA.Foundation.Slot
 		protected bool  bReelLocked;
 		public bool bBounceDisabled;
 		public ReelFadeStates iFadeState = ReelFadeStates.VISIBLE;
-		protected bool  bDoesReelWindUpBeforeSpinning = true;
-		protected PhantomFont pFont_ReelStop;
 		/// <summary>
 		/// Shows the reel's stop while cheating.
 		/// </summary>
@@ -122,7 +118,6 @@ namespace RENNOTIA.Foundation.Slot
 
 		public void SetBounceEnabled(bool enabled)
 		{
-			bBounceEnabled = enabled;
 		}
 
 		public void SetReelStopSound(PhantomSample sample)
@@ -132,29 +127,19 @@ namespace RENNOTIA.Foundation.Slot
 
 		public virtual void SetReelStopFont(PhantomFont stopFont)
 		{
-			pFont_ReelStop = stopFont;
 		}
 
 		public void SetDoesReelWindUpBeforeSpinning(bool bWindUp)
 		{
-			bDoesReelWindUpBeforeSpinning = bWindUp;
 		}
 
-		/// <summary>
-		/// The wind-up before a spin lasts the spin's start divided by this, and rises a symbol's
-		/// height divided by fWindupRiseDivisor.
-		/// </summary>
-		protected float fWindupDurationDivisor = 1f;
-		protected float fWindupRiseDivisor = 1f;
 
 		public void SetWindupDurationDivisor(float fDivisor)
 		{
-			fWindupDurationDivisor = fDivisor;
 		}
 
 		public void SetWindupRiseDivisor(float fDivisor)
 		{
-			fWindupRiseDivisor = fDivisor;
 		}
 
 		/// <summary>
@@ -194,7 +179,6 @@ namespace RENNOTIA.Foundation.Slot
 
 		public void SetUseDirectSymbolSizeOption(bool direct)
 		{
-			bUseDirectSymbolSizeOption = direct;
 		}
 
 		/// <summary>
@@ -208,11 +192,6 @@ namespace RENNOTIA.Foundation.Slot
 		public int GetReelStop()
 		{
 			return iReelStop;
-		}
-
-		public int GetStripLength()
-		{
-			return reelProbs.Length;
 		}
 
 		/// <summary>

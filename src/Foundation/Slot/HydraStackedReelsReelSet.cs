@@ -15,7 +15,6 @@ namespace RENNOTIA.Foundation.Slot
 		protected HydraPhantomMathModel pMathModel;
 		protected bool[] bReelIsStacked = new bool[0];
 		protected float fDelayBetweenStackedReels;
-		protected bool  bShouldStopAnimationsWhenCyclingPaylines;
 		protected bool  bInstaSpinsEnabled;
 		protected List<HydraPhantomPay> pListPays = new List<HydraPhantomPay>();
 
@@ -36,7 +35,6 @@ namespace RENNOTIA.Foundation.Slot
 
 		public void SetShouldStopAnimationsWhenCyclingPaylines(bool bStop)
 		{
-			bShouldStopAnimationsWhenCyclingPaylines = bStop;
 		}
 
 		public void SetMathModel(HydraPhantomMathModel mathModel)
@@ -55,11 +53,6 @@ namespace RENNOTIA.Foundation.Slot
 		public HydraPaylineRenderer GetPaylineRenderer()
 		{
 			return pPaylineRenderer;
-		}
-
-		public bool GetIsActive()
-		{
-			return IsActive();
 		}
 
 		public override void SpinAllReels(float firstReelSpinDuration, PhantomMathModel mathModel)

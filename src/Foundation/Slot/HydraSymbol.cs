@@ -18,7 +18,6 @@ namespace RENNOTIA.Foundation.Slot
 		protected int[]            iWildOnlySymbolPays;
 		protected bool bScatterPayMustBeAdjacent;
 		protected bool bCountOneScatterPerReel;
-		protected bool bVisible = true;
 		protected PhantomArrayList<HydraSymbolActionHitAnimation> pListActions = new PhantomArrayList<HydraSymbolActionHitAnimation>();
 		protected bool bIsWild;
 		protected bool bWildPaysOnItsOwn;
@@ -26,11 +25,6 @@ namespace RENNOTIA.Foundation.Slot
 		protected bool bIsBonus;
 		protected bool bRenderAnimated;
 		protected bool bRenderOverPaylines;
-		protected bool bDirty;
-		/// <summary>
-		/// The symbol's rank among the symbols (the order it is shown in; -1 for none).
-		/// </summary>
-		protected int iSymbolRank = -1;
 		/// <summary>
 		/// The multiplier the symbol gives a payline it wins on (and a line of wilds alone); several
 		/// additive multipliers on a line add up.
@@ -38,7 +32,6 @@ namespace RENNOTIA.Foundation.Slot
 		protected int  iPaylineMultiplier = 1;
 		protected int  iWildOnlyMultiplier = 1;
 		protected bool bMultiplierAdditive;
-		protected float fAnimationDuration;
 		protected RenderTransform pRenderTransform = new RenderTransform();
 		protected PhantomArrayList<PhantomSprite> pAECompSymbolAnimations = new PhantomArrayList<PhantomSprite>();
 		/// <summary>
@@ -108,7 +101,6 @@ namespace RENNOTIA.Foundation.Slot
 
 		public void SetSymbolRank(int iRank)
 		{
-			iSymbolRank = iRank;
 		}
 
 		public void SetPaylineMultiplierBehavior(int iMultiplier, bool bMultiplies)
@@ -141,7 +133,6 @@ namespace RENNOTIA.Foundation.Slot
 
 		public void SetVisibility(bool bVisibleIn)
 		{
-			bVisible = bVisibleIn;
 		}
 
 		/// <summary>
@@ -218,7 +209,6 @@ namespace RENNOTIA.Foundation.Slot
 		/// </summary>
 		public void SetAnimationDuration(float fDuration)
 		{
-			fAnimationDuration = fDuration;
 		}
 
 		/// <summary>
@@ -266,7 +256,6 @@ namespace RENNOTIA.Foundation.Slot
 		/// </summary>
 		public void SetSymbolAsDirty()
 		{
-			bDirty = true;
 		}
 
 		public virtual void Draw(RenderTransform trans)

@@ -6,13 +6,11 @@ namespace RENNOTIA.Foundation.Slot
 	public class SlotEventDashInfo : SlotEvent
 	{
 		public int    paylinesBet;
-		public long   betPerLine;
 		public long   totalBet;
 		public long   credits;
 		public long   winAmount;
 		public int    freeSpins;
 		public bool   dashboardEnabled;
-		public bool   showingReels;
 		public bool   useBonusDashboard;
 		public string message;
 		public bool   notDoingSkillStop;
@@ -25,13 +23,11 @@ namespace RENNOTIA.Foundation.Slot
 			: base(SlotEventTypes.DASH_INFO)
 		{
 			paylinesBet       = (int)linesBet;
-			betPerLine        = lineBet;
 			totalBet          = bet;
 			credits           = playerCredits;
 			winAmount         = win;
 			freeSpins         = freeSpinsLeft;
 			dashboardEnabled  = enabled;
-			showingReels      = reelsShown;
 			useBonusDashboard = bonusDashboard;
 			message           = text;
 			notDoingSkillStop       = skillStopOff;

@@ -7,9 +7,6 @@ namespace RENNOTIA.Foundation.Slot
 	{
 		public long                     creditsWon;
 		public long                     totalBet;
-		public SlotMachineDenominations denomination;
-		public bool                     dreamWorld;
-		public bool                     doingFreeSpins;
 		/// <summary>
 		/// False when the spin was not paid for, e.g. a free spin.
 		/// </summary>
@@ -20,9 +17,6 @@ namespace RENNOTIA.Foundation.Slot
 		{
 			creditsWon     = won;
 			totalBet       = bet;
-			denomination   = denom;
-			dreamWorld     = isDreamWorld;
-			doingFreeSpins = freeSpins;
 			paidForSpin    = paid;
 		}
 	}

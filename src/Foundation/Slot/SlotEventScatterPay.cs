@@ -3,14 +3,12 @@ namespace RENNOTIA.Foundation.Slot
 	public class SlotEventScatterPay : SlotEvent
 	{
 		public int  symbolCount;
-		public bool doingFreeSpins;
 		public long creditsWon;
 
 		public SlotEventScatterPay(int count, bool freeSpins, long won)
 			: base(SlotEventTypes.SCATTER_PAY)
 		{
 			symbolCount    = count;
-			doingFreeSpins = freeSpins;
 			creditsWon     = won;
 		}
 	}

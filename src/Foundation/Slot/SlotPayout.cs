@@ -8,12 +8,8 @@ namespace RENNOTIA.Foundation.Slot
 		public SlotPayout(long amount, long totalBet, bool isFreeSpin)
 		{
 			Amount     = amount;
-			TotalBet   = totalBet;
-			IsFreeSpin = isFreeSpin;
 		}
 
 		public long Amount     { get; private set; }
-		public long TotalBet   { get; private set; }
-		public bool IsFreeSpin { get; private set; }
 	}
 }

@@ -7,11 +7,6 @@ namespace RENNOTIA.Foundation.Slot
 	{
 		public SlotScatterPay(int count, long amount)
 		{
-			Count  = count;
-			Amount = amount;
 		}
-
-		public int  Count  { get; private set; }
-		public long Amount { get; private set; }
 	}
 }

@@ -31,11 +31,6 @@ namespace RENNOTIA.Foundation.Slot
 			symbolsOfInterest.Add(new SlotSymbolPosition(reel, row));
 		}
 
-		public List<SlotSymbolPosition> GetSymbolsOfInterest()
-		{
-			return symbolsOfInterest;
-		}
-
 		public void ClearWinningSymbols()
 		{
 			winningSymbolTypes.Clear();

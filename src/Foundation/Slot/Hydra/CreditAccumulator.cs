@@ -14,7 +14,6 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		}
 
 		protected PhantomSprite pSprite;
-		protected bool bUsesAbbreviatedMoneyString;
 		protected PhantomSample pSample_Bangup;
 		protected PhantomSample pSample_Stinger;
 		readonly PhantomArrayList<Adjustment> m_adjustments = new PhantomArrayList<Adjustment>();
@@ -42,7 +41,6 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 
 		public void SetUsesAbbreviatedMoneyString(bool abbreviated)
 		{
-			bUsesAbbreviatedMoneyString = abbreviated;
 		}
 
 		public void Reset()

@@ -6,9 +6,6 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 	public class HydraPaychart
 	{
 		protected PhantomArrayList<PhantomSprite> pListPages = new PhantomArrayList<PhantomSprite>();
-		protected PhantomRect   payglassDrawRect;
-		protected PhantomRect   offScreenDrawRect;
-		protected float         fMoveDuration;
 		protected PhantomSample pSample_Open;
 		protected int iCurrentPage;
 		/// <summary>
@@ -21,13 +18,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		/// </summary>
 		public void SetOffScreenDrawRectAndMoveDuration(PhantomRect rect, float fDuration)
 		{
-			offScreenDrawRect = rect;
-			fMoveDuration     = fDuration;
 		}
 
 		public void SetPayglassDrawRect(PhantomRect rect)
 		{
-			payglassDrawRect = rect;
 		}
 
 		public void SetPaychartOpenSound(PhantomSample sample)
@@ -68,11 +62,6 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 			if (bAnimated) { element.StartAnimation(); }
 			if (!pElements.ContainsKey(iPage)) { pElements[iPage] = new PhantomArrayList<PhantomSprite>(); }
 			pElements[iPage].Add(element);
-		}
-
-		public int GetCurrentPage()
-		{
-			return iCurrentPage;
 		}
 
 		public void Open()

@@ -9,7 +9,6 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 	{
 		public const int CELEBRATION_LEVEL_NONE = 0;
 
-		protected bool  bShowAsCash;
 		/// <summary>
 		/// Per level, the delay (ms) after which its particles play again; -1 when they do not.
 		/// </summary>
@@ -67,13 +66,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		protected PhantomRect[]   pRect_MainAreaTexture   = new PhantomRect[MAX_CELEBRATION_LEVELS];
 		protected PhantomSprite   pSprite_CelebrationCountup;
 		protected PhantomArrayList<PhantomRect> pList_CelebrationRects = new PhantomArrayList<PhantomRect>();
-		protected bool  bUsesCounterloop = true;
 		protected bool  bShowCelebrations = true;
-		protected float fFreeSpinMusicFadeInDuration;
 		protected float fFreeSpinVolumeDuringCountup = 50f;
-		protected float fSinScalePeriod;
-		protected float fSinScaleMin = 1f;
-		protected float fSinScaleMax = 1f;
 		/// <summary>
 		/// The game's bet per line (wins are shown with cents from 100 on).
 		/// </summary>
@@ -83,7 +77,6 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 
 		public HydraSlotCelebrations(bool bShowingCash)
 		{
-			bShowAsCash = bShowingCash;
 			InitThresholdLevels();
 		}
 
@@ -109,19 +102,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		/// </summary>
 		public void SetSinScaleModifier(float fPeriod, float fMinScale, float fMaxScale)
 		{
-			fSinScalePeriod = fPeriod;
-			fSinScaleMin    = fMinScale;
-			fSinScaleMax    = fMaxScale;
 		}
 
 		public void SetUsesCounterloop(bool bUses)
 		{
-			bUsesCounterloop = bUses;
 		}
 
 		public void SetFreeSpinMusicFadeInDuration(float fDuration)
 		{
-			fFreeSpinMusicFadeInDuration = fDuration;
 		}
 
 		/// <summary>

@@ -7,13 +7,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 	{
 		protected PhantomSample pSample_Loop;
 		protected PhantomSample pSample_Stinger;
-		protected float fBeatTime;
 
 		public void Start(PhantomSample loop, PhantomSample stinger, float beatTime)
 		{
 			pSample_Loop    = loop;
 			pSample_Stinger = stinger;
-			fBeatTime       = beatTime;
 			pSample_Loop.Play();
 		}
 

@@ -4,8 +4,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 	using System.Collections.Generic;
 
 	/// <summary>
-	/// The games' clock (ms) and their timers: a timer is made once with its callback and started,
-	/// restarted or stopped by its id; the game's frame update fires the timers whose time has come.
+	/// The games' clock (ms) and their timers: a timer is made once with its callback and started or
+	/// restarted by its id; the game's frame update fires the timers whose time has come.
 	/// </summary>
 	public static class HydraTime
 	{
@@ -55,11 +55,6 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 			timer.bRepeat   = bRepeat;
 			timer.fFireTime = Time + fDuration;
 			return id;
-		}
-
-		public static void StopTimer(int id)
-		{
-			if (id >= 0 && id < m_timers.Count) { m_timers[id].fFireTime = -1f; }
 		}
 
 		/// <summary>

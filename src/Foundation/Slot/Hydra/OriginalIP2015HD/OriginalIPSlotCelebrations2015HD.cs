@@ -12,16 +12,13 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD
 		/// </summary>
 		const int FIRST_EFFECTS_LEVEL = 3;
 
-		protected int iGraphicsMode;
 		protected OIPBaseAssetMap pAssetMap_OIPBase;
 		protected OriginalIPSlotCelebrationsSample[] pCelebrationSamples = new OriginalIPSlotCelebrationsSample[OIPBaseAssetMap.CELEBRATION_LEVELS];
 		protected PhantomSample[] pSamples_CelebrationWins = new PhantomSample[0];
 		protected PhantomSample[] pSamples_CelebrationVoice = new PhantomSample[0];
-		protected bool bWinMeterCelebrationsActive = true;
 
 		public OriginalIPSlotCelebrations2015HD(bool bShowingCash, int graphicsMode) : base(bShowingCash)
 		{
-			iGraphicsMode = graphicsMode;
 		}
 
 		/// <summary>
@@ -42,7 +39,6 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD
 		/// </summary>
 		public void AddEffects(int graphicsMode)
 		{
-			iGraphicsMode = graphicsMode;
 			for (int i = FIRST_EFFECTS_LEVEL; i < fThresholds.Length && i < OIPBaseAssetMap.CELEBRATION_LEVELS; i++)
 			{
 				AddMainParticleSystem(pAssetMap_OIPBase.pPart_CelebrationCoins, i);
@@ -75,7 +71,6 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD
 		/// </summary>
 		public void SetWinMeterCelebrationsActive(bool bActive)
 		{
-			bWinMeterCelebrationsActive = bActive;
 		}
 
 		protected override bool IsCounterLoop(int celebrationLevel)
