@@ -100,6 +100,9 @@ namespace RENNOTIA.Tests
 			Client.Broadcast(new QHSLobbyReadyEvent());
 
 			Assert.True(TestClient.WaitFor(() => TextAt("Canvas/GenericPopup/Message") == "first"));
+			Click("Lobby/Slots/TrackItem_1");
+			TestClient.WaitFor(() => false, 0.5f);
+			Assert.Null(GameObject.Find("Canvas/SlotLoader_1"));
 			Click("Canvas/GenericPopup/Main");
 			Assert.True(TestClient.WaitFor(() => TextAt("Canvas/GenericPopup/Message") == "second"));
 			Click("Canvas/GenericPopup/Main");

@@ -115,6 +115,7 @@ namespace RENNOTIA.Tests
 			Assert.True(WaitFor(() => Logged("Lobby ready event"), 30f));
 			Client.Popups.Reset();
 			Client.Popups.Block = false;
+			Client.Broadcast(new QHSPopupService.FinishedShowingPopupsEvent());
 			IScreen closing = null;
 			Assert.True(WaitFor(() =>
 			{

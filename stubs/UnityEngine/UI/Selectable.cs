@@ -33,6 +33,11 @@ namespace UnityEngine.UI
 
 		public virtual bool IsInteractable ()
 		{
+			for (Transform t = transform; t != null; t = t.parent)
+			{
+				CanvasGroup group = t.GetComponent<CanvasGroup>();
+				if (group != null && !group.interactable) return false;
+			}
 			return m_Interactable && IsActive();
 		}
 
