@@ -1,14 +1,12 @@
-// Stand-in for the renderer: a layer of a layered animation; it keeps whether it is shown and the sprite put in its place.
+// Stand-in for the renderer: a layer of a layered animation; it keeps the sprite put in its place.
 namespace RENNOTIA.Foundation
 {
 	public class AECompLayer
 	{
-		bool m_disabled;
 		PhantomSprite m_replacement;
 
 		public void SetDisabled(bool disabled)
 		{
-			m_disabled = disabled;
 		}
 
 		public void SetReplacementSprite(PhantomSprite sprite)

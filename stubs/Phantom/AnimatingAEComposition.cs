@@ -7,7 +7,6 @@ namespace RENNOTIA.Foundation
 	{
 		Dictionary<int, PhantomSprite> m_layerSprites = new Dictionary<int, PhantomSprite>();
 		Dictionary<int, AECompLayer> m_layers = new Dictionary<int, AECompLayer>();
-		string m_name;
 
 		public AnimatingAEComposition()
 		{
@@ -15,7 +14,6 @@ namespace RENNOTIA.Foundation
 
 		public AnimatingAEComposition(string name)
 		{
-			m_name = name;
 		}
 
 		public override AnimatingTileMap Clone()
@@ -31,7 +29,6 @@ namespace RENNOTIA.Foundation
 		/// </summary>
 		public void SetLoopFlag(bool loops)
 		{
-			bLoops = loops;
 		}
 
 		public void CreateRelativeClipRect(PhantomRect clipRect)

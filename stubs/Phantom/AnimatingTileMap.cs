@@ -3,39 +3,28 @@ namespace RENNOTIA.Foundation
 {
 	public class AnimatingTileMap
 	{
-		protected PhantomTileMap pTileMap;
-		protected bool bLoops;
-
 		public AnimatingTileMap()
 		{
 		}
 
 		public AnimatingTileMap(PhantomTileMap tileMap, PhantomTileMap flippedTileMap, int firstFrame, int lastFrame, int startFrame, float fps)
 		{
-			pTileMap = tileMap;
 		}
 
 		public AnimatingTileMap(PhantomTileMap tileMap, int firstFrame, int lastFrame, float fps)
 		{
-			pTileMap = tileMap;
 		}
 
 		public AnimatingTileMap(PhantomTileMap tileMap, PhantomTileMap flippedTileMap, int firstFrame, int lastFrame, int startFrame, float fps, bool loops)
 		{
-			pTileMap = tileMap;
-			bLoops   = loops;
 		}
 
 		public AnimatingTileMap(PhantomTileMap tileMap, PhantomTileMap flippedTileMap, int firstFrame, int lastFrame, int startFrame, float fps, bool loops, float delay, int loopFrame, int loopCount)
 		{
-			pTileMap = tileMap;
-			bLoops   = loops;
 		}
 
 		public AnimatingTileMap(PhantomTileMap tileMap, int firstFrame, int lastFrame, float fps, bool loops)
 		{
-			pTileMap = tileMap;
-			bLoops   = loops;
 		}
 
 		public void StartAnimating()
@@ -67,12 +56,10 @@ namespace RENNOTIA.Foundation
 		/// </summary>
 		public void SetPlaybackInfo(int firstFrame, int lastFrame, float fps, bool loops, float delay, int startFrame, int loopFrame)
 		{
-			bLoops = loops;
 		}
 
 		public void SetPlaybackInfo(int firstFrame, int lastFrame, float fps, bool loops, int delay, int startFrame)
 		{
-			bLoops = loops;
 		}
 
 		public int GetCurrentFrame()

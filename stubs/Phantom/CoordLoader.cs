@@ -3,11 +3,8 @@ namespace RENNOTIA.Foundation
 {
 	public class CoordLoader
 	{
-		string m_name;
-
 		public CoordLoader(string name)
 		{
-			m_name = name;
 		}
 
 		public PhantomRect GetRect(int index)

@@ -7,12 +7,10 @@ namespace RENNOTIA.Foundation.Slot
 		/// Whether the child takes the symbol's fade level.
 		/// </summary>
 		public bool bTrackFadeLevel = true;
-		readonly PhantomSprite m_sprite;
 
 		public HydraSymbolActionChildSprite(float fStart, float fDuration, PhantomSprite sprite)
 			: base(fStart, fDuration, null)
 		{
-			m_sprite = sprite;
 		}
 	}
 }

@@ -3,15 +3,11 @@ namespace RENNOTIA.Foundation.Slot
 {
 	public class HydraSymbolUnclipped : HydraSymbol
 	{
-		bool m_clipped;
-		PhantomRect m_clipRect;
 		PhantomArrayList<PhantomSprite> m_overlays = new PhantomArrayList<PhantomSprite>();
 
 		public HydraSymbolUnclipped(int index, AnimatingTileMap animation, float width, float height, bool clipped, PhantomRect clipRect)
 			: base(index, animation, width, height)
 		{
-			m_clipped  = clipped;
-			m_clipRect = clipRect;
 		}
 
 		public void AddOverlayAnimationSprite(PhantomSprite sprite)

@@ -3,16 +3,12 @@ namespace RENNOTIA.Foundation
 {
 	public class NewPhantomParticleSystem : ParticleSystem
 	{
-		string m_name;
-		bool m_loops;
-
 		public NewPhantomParticleSystem()
 		{
 		}
 
 		public NewPhantomParticleSystem(string name)
 		{
-			m_name = name;
 		}
 
 		public NewPhantomParticleSystem Clone()
@@ -22,7 +18,6 @@ namespace RENNOTIA.Foundation
 
 		public void SetLoopFlag(bool loops)
 		{
-			m_loops = loops;
 		}
 
 		public void Start()

@@ -3,24 +3,19 @@ namespace RENNOTIA.Foundation
 {
 	public class PhantomSample
 	{
-		string m_name;
-		bool m_playing;
 		float m_volume = 100f;
 		public bool bUseNewSoundFunctionality;
 
 		public PhantomSample(string name)
 		{
-			m_name = name;
 		}
 
 		public void Play()
 		{
-			m_playing = true;
 		}
 
 		public void Stop()
 		{
-			m_playing = false;
 		}
 
 		public bool IsPlaying()
@@ -55,7 +50,6 @@ namespace RENNOTIA.Foundation
 		/// </summary>
 		public void Loop(int iChannel)
 		{
-			m_playing = true;
 		}
 
 		public float GetCurrentPosMS()
@@ -68,7 +62,6 @@ namespace RENNOTIA.Foundation
 		/// </summary>
 		public void SetFadeOut(float fDuration, int iEndVolume, int iChannel)
 		{
-			m_playing = false;
 		}
 
 		public float GetSampleLength()
@@ -82,7 +75,6 @@ namespace RENNOTIA.Foundation
 
 		public void SetFadeOut(float fDuration)
 		{
-			m_playing = false;
 		}
 
 		/// <summary>
@@ -90,7 +82,6 @@ namespace RENNOTIA.Foundation
 		/// </summary>
 		public void Loop()
 		{
-			m_playing = true;
 		}
 	}
 }

@@ -18,16 +18,11 @@ namespace RENNOTIA.Foundation
 		float  m_fadeLevel = 1f;
 		float  m_scale = 1f;
 		bool   m_visible = true;
-		bool   m_animating;
 		bool   m_flipped;
 		string m_text = "";
-		float  m_drawWithinWidth;
-		float  m_rotation;
 		AnimatingTileMap         m_animation;
 		PhantomTileMap           m_tileMap;
 		NewPhantomParticleSystem m_particles;
-		PhantomTexture           m_texture;
-		PhantomFont              m_font;
 
 		public PhantomSprite()
 		{
@@ -35,15 +30,12 @@ namespace RENNOTIA.Foundation
 
 		public PhantomSprite(PhantomTexture texture)
 		{
-			m_texture = texture;
 		}
 
 		public PhantomSprite(AnimatingTileMap animation, NewPhantomParticleSystem particles, PhantomTexture texture, PhantomFont font, PhantomPoint midPosition, float fadeLevel)
 		{
 			m_animation   = animation;
 			m_particles   = particles;
-			m_texture     = texture;
-			m_font        = font;
 			m_midPosition = midPosition;
 			m_fadeLevel   = fadeLevel;
 		}
@@ -65,12 +57,10 @@ namespace RENNOTIA.Foundation
 
 		public void SetRotation(float fDegrees)
 		{
-			m_rotation = fDegrees;
 		}
 
 		public void CreateFromPhantomTexture(PhantomTexture texture)
 		{
-			m_texture = texture;
 		}
 
 		/// <summary>
@@ -113,7 +103,6 @@ namespace RENNOTIA.Foundation
 		public void CreateFromText(string text, PhantomFont font)
 		{
 			m_text = text;
-			m_font = font;
 		}
 
 		/// <summary>
@@ -130,8 +119,6 @@ namespace RENNOTIA.Foundation
 		{
 			m_animation = null;
 			m_particles = null;
-			m_texture   = null;
-			m_font      = null;
 		}
 
 		public AnimatingTileMap GetAnimatingTileMap()
@@ -174,7 +161,6 @@ namespace RENNOTIA.Foundation
 
 		public void SetPhantomTexture(PhantomTexture texture)
 		{
-			m_texture = texture;
 		}
 
 		/// <summary>
@@ -239,7 +225,6 @@ namespace RENNOTIA.Foundation
 
 		public void SetDrawWithinWidth(float width)
 		{
-			m_drawWithinWidth = width;
 		}
 
 		public AnimatingAEComposition GetAEComp()
@@ -254,17 +239,10 @@ namespace RENNOTIA.Foundation
 
 		public void StartAnimation()
 		{
-			m_animating = true;
 		}
 
 		public void StopAnimation()
 		{
-			m_animating = false;
-		}
-
-		public bool IsAnimating()
-		{
-			return m_animating;
 		}
 
 		public bool IsAnimationPlaybackFlipped()

@@ -3,11 +3,8 @@ namespace RENNOTIA.Foundation
 {
 	public class PhantomTexture
 	{
-		UnityEngine.Texture m_texture;
-
 		public PhantomTexture(UnityEngine.Texture texture)
 		{
-			m_texture = texture;
 		}
 	}
 }

@@ -17,11 +17,6 @@ namespace UnityEngine
 			return File.Exists(path) ? CreateFromBytes(File.ReadAllBytes(path)) : null;
 		}
 
-		public static AssetBundle CreateFromMemoryImmediate (byte[] binary)
-		{
-			return CreateFromBytes(binary);
-		}
-
 		internal static AssetBundle CreateFromBytes (byte[] bytes)
 		{
 			try
@@ -32,21 +27,6 @@ namespace UnityEngine
 			{
 				return null;
 			}
-		}
-
-		public Object mainAsset
-		{
-			get { return null; }
-		}
-
-		public bool Contains (string name)
-		{
-			return m_assets[name] != null;
-		}
-
-		public Object Load (string name)
-		{
-			return Load(name, typeof(Object));
 		}
 
 		public Object Load (string name, Type type)
@@ -78,7 +58,7 @@ namespace UnityEngine
 		{
 			if (type == typeof(GameObject) || (type == typeof(Object) && ViewDocument.IsDocument(bytes))) return ViewDocument.Load(name, bytes);
 			if (typeof(Texture).IsAssignableFrom(type)) return new Texture2D(1, 1) { name = name };
-			if (type == typeof(Sprite)) return new Sprite { name = name, texture = new Texture2D(1, 1) };
+			if (type == typeof(Sprite)) return new Sprite { name = name };
 			if (type == typeof(AudioClip)) return new AudioClip { name = name };
 			if (type == typeof(Font)) return new Font { name = name };
 			return new TextAsset(name, bytes);

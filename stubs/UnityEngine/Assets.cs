@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's asset types: text assets hold their text; fonts, sprites, textures, sounds and materials are blank placeholders.
+// Stand-in for the Unity engine's asset types: text assets hold their text; fonts, sprites, textures and sounds are blank placeholders.
 using System.Text;
 
 namespace UnityEngine
@@ -49,23 +49,14 @@ namespace UnityEngine
 	{
 	}
 
-	public class Material : Object
-	{
-		public Color color { get; set; }
-	}
-
 	public class Texture : Object
 	{
-		public virtual int width { get; set; }
-		public virtual int height { get; set; }
 	}
 
 	public class Texture2D : Texture
 	{
 		public Texture2D (int width, int height)
 		{
-			this.width = width;
-			this.height = height;
 		}
 
 		public Texture2D (int width, int height, TextureFormat format, bool mipmap, bool linear = false) : this(width, height)
@@ -73,45 +64,23 @@ namespace UnityEngine
 		}
 
 		public FilterMode filterMode { get; set; }
-
-		public bool LoadImage (byte[] data)
-		{
-			return data != null && data.Length > 0;
-		}
-
-		public void Apply ()
-		{
-		}
 	}
 
 	public enum FilterMode
 	{
-		Point,
-		Bilinear,
-		Trilinear
+		Bilinear
 	}
 
 	public enum TextureFormat
 	{
-		ARGB4444 = 2,
-		ARGB32 = 5,
-		RGBA32 = 4,
-		RGB24 = 3
+		ARGB4444 = 2
 	}
 
 	public class Sprite : Object
 	{
-		public Texture2D texture { get; internal set; }
-		public Rect rect { get; internal set; }
-
-		public static Sprite Create (Texture2D texture, Rect rect, Vector2 pivot)
-		{
-			return new Sprite { texture = texture, rect = rect };
-		}
 	}
 
 	public class AudioClip : Object
 	{
-		public float length { get; internal set; }
 	}
 }

@@ -8,18 +8,12 @@ namespace UnityEngine
 	[AttributeUsage(AttributeTargets.Field | AttributeTargets.Property)] public sealed class HideInInspector : Attribute { }
 	[AttributeUsage(AttributeTargets.Field, AllowMultiple = true)] public sealed class HeaderAttribute : PropertyAttribute { public HeaderAttribute (string header) { } }
 	public sealed class TooltipAttribute : PropertyAttribute { public TooltipAttribute (string tooltip) { } }
-	[AttributeUsage(AttributeTargets.Field, AllowMultiple = true)] public sealed class SpaceAttribute : PropertyAttribute { public SpaceAttribute () { } public SpaceAttribute (float height) { } }
-	public sealed class RangeAttribute : Attribute { public RangeAttribute (float min, float max) { } }
-	public sealed class TextAreaAttribute : Attribute { public TextAreaAttribute () { } public TextAreaAttribute (int minLines, int maxLines) { } }
-	public sealed class MultilineAttribute : Attribute { public MultilineAttribute () { } }
-	public sealed class ContextMenu : Attribute { public ContextMenu (string name) { } }
+	[AttributeUsage(AttributeTargets.Field, AllowMultiple = true)] public sealed class SpaceAttribute : PropertyAttribute { public SpaceAttribute (float height) { } }
 	public sealed class ExecuteInEditMode : Attribute { }
-	public sealed class DisallowMultipleComponent : Attribute { }
 	public sealed class AddComponentMenu : Attribute { public AddComponentMenu (string menuName, int order = 0) { } }
 	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
 	public sealed class RequireComponent : Attribute
 	{
 		public RequireComponent (Type type) { }
-		public RequireComponent (Type type, Type type2) { }
 	}
 }

@@ -16,27 +16,11 @@ namespace UnityEngine
 			get { return Object.FindObjectsOfType<Camera>(); }
 		}
 
-		public float orthographicSize { get; set; }
 		public float aspect { get { return (float)Screen.width / Screen.height; } }
-		public int cullingMask { get; set; }
-		public float depth { get; set; }
-	}
-
-	public enum RenderMode
-	{
-		ScreenSpaceOverlay,
-		ScreenSpaceCamera,
-		WorldSpace
 	}
 
 	public sealed class Canvas : Behaviour
 	{
-		public RenderMode renderMode { get; set; }
-		public Camera worldCamera { get; set; }
-		public int sortingOrder { get; set; }
-		public bool overrideSorting { get; set; }
-		public float planeDistance { get; set; }
-		public float scaleFactor { get; set; }
 	}
 
 	public sealed class CanvasGroup : Behaviour
@@ -56,19 +40,12 @@ namespace UnityEngine
 	public sealed class AudioSource : Behaviour
 	{
 		public AudioClip clip { get; set; }
-		public float volume { get; set; }
-		public bool mute { get; set; }
-		public bool loop { get; set; }
-		public bool isPlaying { get { return false; } }
-		public void Play () { }
-		public void Stop () { }
 		public void PlayOneShot (AudioClip clip) { }
 	}
 
 	public sealed class AudioListener : Behaviour
 	{
 		public static float volume { get; set; }
-		public static bool pause { get; set; }
 	}
 
 	public struct AnimatorStateInfo
@@ -77,8 +54,6 @@ namespace UnityEngine
 
 		internal AnimatorStateInfo (string name) { m_name = name; }
 
-		public float normalizedTime { get { return 1f; } }
-		public float length { get { return 0f; } }
 		public bool IsName (string name) { return m_name != null && m_name == name; }
 	}
 
@@ -107,8 +82,6 @@ namespace UnityEngine
 			}
 		}
 
-		public float speed { get; set; }
-
 		public static int StringToHash (string name)
 		{
 			if (name == null) return 0;
@@ -136,24 +109,11 @@ namespace UnityEngine
 		public bool GetBool (string name) { object v; return m_parameters.TryGetValue(name, out v) && (bool)v; }
 		public bool GetBool (int id) { string name; return s_names.TryGetValue(id, out name) ? GetBool(name) : GetBool(id.ToString()); }
 		public void SetInteger (string name, int value) { m_parameters[name] = value; }
-		public void SetInteger (int id, int value) { m_parameters[id.ToString()] = value; }
-		public int GetInteger (string name) { object v; return m_parameters.TryGetValue(name, out v) ? (int)v : 0; }
-		public void SetFloat (string name, float value) { m_parameters[name] = value; }
 		public void SetTrigger (string name) { m_parameters[name] = true; PlayClips(name); }
-		public void SetTrigger (int id) { m_parameters[id.ToString()] = true; }
 		public void ResetTrigger (string name) { m_parameters.Remove(name); }
 		public void Play (string stateName) { }
-		public void Play (string stateName, int layer, float normalizedTime) { }
 		public bool IsInTransition (int layer) { return m_state != null && m_stateFrame == Time.frameCount; }
 		public AnimatorStateInfo GetCurrentAnimatorStateInfo (int layer) { return new AnimatorStateInfo(m_state); }
-	}
-
-	public sealed class Animation : Behaviour
-	{
-		public bool isPlaying { get { return false; } }
-		public bool Play () { return true; }
-		public bool Play (string animation) { return true; }
-		public void Stop () { }
 	}
 
 	public sealed class AnimationCurve
@@ -186,6 +146,5 @@ namespace UnityEngine
 
 	public class Collision2D
 	{
-		public GameObject gameObject { get; internal set; }
 	}
 }

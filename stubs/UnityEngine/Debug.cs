@@ -14,24 +14,9 @@ namespace UnityEngine
 			Output(Convert.ToString(message));
 		}
 
-		public static void Log (object message, Object context)
-		{
-			Log(message);
-		}
-
-		public static void LogFormat (string format, params object[] args)
-		{
-			Log(string.Format(format, args));
-		}
-
 		public static void LogWarning (object message)
 		{
 			Output("Warning: " + message);
-		}
-
-		public static void LogWarning (object message, Object context)
-		{
-			LogWarning(message);
 		}
 
 		public static void LogError (object message)
@@ -39,28 +24,9 @@ namespace UnityEngine
 			Output("Error: " + message);
 		}
 
-		public static void LogError (object message, Object context)
-		{
-			LogError(message);
-		}
-
-		public static void LogErrorFormat (string format, params object[] args)
-		{
-			LogError(string.Format(format, args));
-		}
-
 		public static void LogException (Exception exception)
 		{
 			Output("Exception: " + exception);
-		}
-
-		public static void LogException (Exception exception, Object context)
-		{
-			LogException(exception);
-		}
-
-		public static void Break ()
-		{
 		}
 	}
 }

@@ -9,17 +9,6 @@ namespace UnityEngine
 		public static int height { get { return 720; } }
 		public static float dpi { get { return 320f; } }
 		public static int sleepTimeout { get; set; }
-		public static ScreenOrientation orientation { get; set; }
-	}
-
-	public enum ScreenOrientation
-	{
-		Unknown,
-		Portrait,
-		PortraitUpsideDown,
-		LandscapeLeft,
-		LandscapeRight,
-		AutoRotation
 	}
 
 	public static class SleepTimeout
@@ -33,9 +22,7 @@ namespace UnityEngine
 		public static string operatingSystem { get { return "Android OS"; } }
 		public static string deviceModel { get { return "Host Device"; } }
 		public static string deviceUniqueIdentifier { get { return "host-device"; } }
-		public static string deviceName { get { return "host"; } }
 		public static int maxTextureSize { get { return 4096; } }
-		public static int systemMemorySize { get { return 2048; } }
 	}
 
 	public static class Input
@@ -48,7 +35,6 @@ namespace UnityEngine
 
 		public static Vector3 mousePosition { get; set; }
 		public static bool multiTouchEnabled { get; set; }
-		public static int touchCount { get { return 0; } }
 
 		/// <summary>The host presses a key (the device's back button is Escape; a tap on the screen is Mouse0): it is down during the next frame and released in the one after.</summary>
 		public static void Press (KeyCode key)
@@ -86,8 +72,6 @@ namespace UnityEngine
 		}
 
 		public static bool GetKeyDown (KeyCode key) { return s_down.Contains(key); }
-		public static bool GetKeyUp (KeyCode key) { return s_up.Contains(key); }
-		public static bool GetKey (KeyCode key) { return s_down.Contains(key); }
 		public static bool GetMouseButtonDown (int button) { return s_down.Contains(KeyCode.Mouse0 + button) || (button == 0 && s_heldDown); }
 		public static bool GetMouseButtonUp (int button) { return s_up.Contains(KeyCode.Mouse0 + button) || (button == 0 && s_heldUp); }
 		public static bool GetMouseButton (int button) { return s_down.Contains(KeyCode.Mouse0 + button) || (button == 0 && s_held); }
@@ -95,22 +79,12 @@ namespace UnityEngine
 
 	public enum KeyCode
 	{
-		None = 0,
 		Escape = 27,
-		Space = 32,
-		Mouse0 = 323,
-		Menu = 319
+		Mouse0 = 323
 	}
 
 	public enum HideFlags
 	{
-		None = 0,
-		HideInHierarchy = 1,
-		HideInInspector = 2,
-		DontSaveInEditor = 4,
-		NotEditable = 8,
-		DontSaveInBuild = 16,
-		DontUnloadUnusedAsset = 32,
 		DontSave = 52,
 		HideAndDontSave = 61
 	}

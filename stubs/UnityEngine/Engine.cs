@@ -305,10 +305,5 @@ namespace UnityEngine
 		{
 			s_timers.RemoveAll(t => t.owner == (object)owner && (name == null || t.name == name));
 		}
-
-		internal static bool IsLater (MonoBehaviour owner, string name)
-		{
-			return s_timers.Any(t => t.owner == (object)owner && t.name == name);
-		}
 	}
 }

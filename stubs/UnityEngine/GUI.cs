@@ -3,11 +3,7 @@ namespace UnityEngine
 {
 	public class GUIStyle
 	{
-		public GUIStyle (GUIStyle other) : this() { }
-		public int fontSize { get; set; }
-		public bool wordWrap { get; set; }
 		public FontStyle fontStyle { get; set; }
-		public TextAnchor alignment { get; set; }
 		public GUIStyleState normal { get; set; }
 
 		public GUIStyle ()
@@ -28,7 +24,6 @@ namespace UnityEngine
 	public static class GUI
 	{
 		public static bool enabled { get; set; }
-		public static Color color { get; set; }
 		public static Matrix4x4 matrix { get; set; }
 	}
 
@@ -41,7 +36,6 @@ namespace UnityEngine
 		public static Vector2 BeginScrollView (Vector2 scrollPosition, params GUILayoutOption[] options) { return scrollPosition; }
 		public static void EndScrollView () { }
 		public static void FlexibleSpace () { }
-		public static void Label (string text, params GUILayoutOption[] options) { }
 		/// <summary>The label of the button the host pressed, until a drawn and enabled button with that label takes it.</summary>
 		public static string Pressed { get; set; }
 
@@ -51,21 +45,14 @@ namespace UnityEngine
 			Pressed = null;
 			return true;
 		}
-		public static string TextField (string text, params GUILayoutOption[] options) { return text; }
-		public static bool Toggle (bool value, string text, params GUILayoutOption[] options) { return value; }
 		public static int SelectionGrid (int selected, string[] texts, int xCount, params GUILayoutOption[] options) { return selected; }
 		public static GUILayoutOption ExpandWidth (bool expand) { return new GUILayoutOption(); }
 		public static GUILayoutOption MinHeight (float minHeight) { return new GUILayoutOption(); }
-		public static GUILayoutOption Width (float width) { return new GUILayoutOption(); }
-		public static GUILayoutOption Height (float height) { return new GUILayoutOption(); }
 	}
 
 	public enum FontStyle
 	{
-		Normal,
-		Bold,
-		Italic,
-		BoldAndItalic
+		Bold
 	}
 
 	public enum TextAnchor

@@ -12,10 +12,6 @@ namespace UnityEngine
 		internal bool m_dontDestroyOnLoad;
 		internal bool m_isAsset;
 
-		public GameObject () : this("New Game Object")
-		{
-		}
-
 		public GameObject (string name, params Type[] components)
 		{
 			this.name = name;
@@ -103,11 +99,6 @@ namespace UnityEngine
 			return (T)(object)GetComponent(typeof(T));
 		}
 
-		public Component GetComponent (string type)
-		{
-			return m_components.FirstOrDefault(c => c.GetType().Name == type && !c.m_destroyed);
-		}
-
 		public Component[] GetComponents (Type type)
 		{
 			return m_components.Where(c => type.IsInstanceOfType(c) && !c.m_destroyed).ToArray();
@@ -116,12 +107,6 @@ namespace UnityEngine
 		public T[] GetComponents<T> ()
 		{
 			return GetComponents(typeof(T)).Cast<T>().ToArray();
-		}
-
-		public void GetComponents<T> (List<T> results)
-		{
-			results.Clear();
-			results.AddRange(GetComponents<T>());
 		}
 
 		internal IEnumerable<GameObject> SelfAndDescendants (bool includeInactive)
@@ -152,33 +137,6 @@ namespace UnityEngine
 		public T[] GetComponentsInChildren<T> (bool includeInactive = false)
 		{
 			return GetComponentsInChildren(typeof(T), includeInactive).Cast<T>().ToArray();
-		}
-
-		public Component GetComponentInParent (Type type)
-		{
-			for (Transform t = transform; t != null; t = t.parent)
-			{
-				Component c = t.gameObject.GetComponent(type);
-				if (c != null) return c;
-			}
-			return null;
-		}
-
-		public T GetComponentInParent<T> ()
-		{
-			return (T)(object)GetComponentInParent(typeof(T));
-		}
-
-		public T[] GetComponentsInParent<T> (bool includeInactive = false)
-		{
-			List<T> found = new List<T>();
-			for (Transform t = transform; t != null; t = t.parent) found.AddRange(t.gameObject.GetComponents<T>());
-			return found.ToArray();
-		}
-
-		public bool CompareTag (string tag)
-		{
-			return this.tag == tag;
 		}
 
 		public void SendMessage (string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's MonoBehaviour: coroutines and delayed calls run by the host's frames.
+// Stand-in for the Unity engine's MonoBehaviour: coroutines run by the host's frames.
 using System.Collections;
 using System.Reflection;
 
@@ -6,8 +6,6 @@ namespace UnityEngine
 {
 	public class MonoBehaviour : Behaviour
 	{
-		public bool useGUILayout { get; set; }
-
 		public Coroutine StartCoroutine (IEnumerator routine)
 		{
 			return Engine.StartCoroutine(this, routine);
@@ -40,36 +38,6 @@ namespace UnityEngine
 		public void StopAllCoroutines ()
 		{
 			Engine.StopCoroutines(this, c => true);
-		}
-
-		public void Invoke (string methodName, float time)
-		{
-			Engine.Later(time, () => Engine.Call(this, methodName, null), this, methodName);
-		}
-
-		public void InvokeRepeating (string methodName, float time, float repeatRate)
-		{
-			Engine.Later(time, () => { Engine.Call(this, methodName, null); InvokeRepeating(methodName, repeatRate, repeatRate); }, this, methodName);
-		}
-
-		public void CancelInvoke ()
-		{
-			Engine.CancelLater(this, null);
-		}
-
-		public void CancelInvoke (string methodName)
-		{
-			Engine.CancelLater(this, methodName);
-		}
-
-		public bool IsInvoking (string methodName)
-		{
-			return Engine.IsLater(this, methodName);
-		}
-
-		public static void print (object message)
-		{
-			Debug.Log(message);
 		}
 	}
 }

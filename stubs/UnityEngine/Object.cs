@@ -20,11 +20,6 @@ namespace UnityEngine
 
 		public HideFlags hideFlags { get; set; }
 
-		public int GetInstanceID ()
-		{
-			return m_id;
-		}
-
 		public override string ToString ()
 		{
 			return name + " (" + GetType().Name + ")";
@@ -69,11 +64,6 @@ namespace UnityEngine
 			else Engine.DestroyAtEndOfFrame(obj);
 		}
 
-		public static void DestroyImmediate (Object obj, bool allowDestroyingAssets = false)
-		{
-			if (!IsNull(obj)) Engine.DestroyNow(obj);
-		}
-
 		public static void DontDestroyOnLoad (Object target)
 		{
 			GameObject go = target is Component ? ((Component)target).gameObject : target as GameObject;
@@ -90,29 +80,9 @@ namespace UnityEngine
 			return Cloner.Clone(original, null);
 		}
 
-		public static Object Instantiate (Object original, Vector3 position, Quaternion rotation)
-		{
-			return Instantiate(original);
-		}
-
-		public static T Instantiate<T> (T original, Transform parent) where T : Object
-		{
-			return (T)Cloner.Clone(original, parent);
-		}
-
-		public static T FindObjectOfType<T> () where T : Object
-		{
-			return FindObjectsOfType<T>().FirstOrDefault();
-		}
-
 		public static T[] FindObjectsOfType<T> () where T : Object
 		{
 			return FindObjectsOfType(typeof(T)).Cast<T>().ToArray();
-		}
-
-		public static Object FindObjectOfType (Type type)
-		{
-			return FindObjectsOfType(type).FirstOrDefault();
 		}
 
 		public static Object[] FindObjectsOfType (Type type)

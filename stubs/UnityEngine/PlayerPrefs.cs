@@ -42,18 +42,7 @@ namespace UnityEngine
 			Save();
 		}
 
-		public static void DeleteAll ()
-		{
-			s_values.Clear();
-			Save();
-		}
-
 		public static void SetInt (string key, int value)
-		{
-			Set(key, value);
-		}
-
-		public static void SetFloat (string key, float value)
 		{
 			Set(key, value);
 		}
@@ -66,11 +55,6 @@ namespace UnityEngine
 		public static int GetInt (string key, int defaultValue = 0)
 		{
 			return HasKey(key) ? System.Convert.ToInt32(s_values[key]) : defaultValue;
-		}
-
-		public static float GetFloat (string key, float defaultValue = 0f)
-		{
-			return HasKey(key) ? System.Convert.ToSingle(s_values[key]) : defaultValue;
 		}
 
 		public static string GetString (string key, string defaultValue = "")

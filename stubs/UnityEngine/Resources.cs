@@ -12,11 +12,6 @@ namespace UnityEngine
 			get { return Path.Combine(Application.dataPath, "Resources"); }
 		}
 
-		public static Object Load (string path)
-		{
-			return Load(path, typeof(Object));
-		}
-
 		public static T Load<T> (string path) where T : Object
 		{
 			return (T)Load(path, typeof(T));
@@ -29,11 +24,6 @@ namespace UnityEngine
 			string file = Directory.GetFiles(dir, Path.GetFileName(path) + ".*").OrderBy(f => f).FirstOrDefault();
 			if (file == null) return null;
 			return AssetBundle.LoadAsset(Path.GetFileName(path), File.ReadAllBytes(file), type);
-		}
-
-		public static Object[] FindObjectsOfTypeAll (Type type)
-		{
-			return Object.FindObjectsOfType(type);
 		}
 
 		public static T[] FindObjectsOfTypeAll<T> () where T : Object

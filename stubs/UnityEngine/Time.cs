@@ -14,27 +14,15 @@ namespace UnityEngine
 		public static float unscaledDeltaTime { get; private set; }
 		public static int frameCount { get; private set; }
 		public static float timeScale { get; set; }
-		public static float fixedDeltaTime { get; set; }
 
 		public static float realtimeSinceStartup
 		{
 			get { return (float)s_clock.Elapsed.TotalSeconds; }
 		}
 
-		public static float timeSinceLevelLoad
-		{
-			get { return time; }
-		}
-
-		public static float smoothDeltaTime
-		{
-			get { return deltaTime; }
-		}
-
 		internal static void Reset ()
 		{
 			timeScale = 1f;
-			fixedDeltaTime = 0.02f;
 			s_lastReal = realtimeSinceStartup;
 		}
 

@@ -30,30 +30,6 @@ namespace UnityEngine
 			foreach (Transform child in m_children) child.m_parent = this;
 		}
 
-		public Vector3 position
-		{
-			get { return parent == null ? localPosition : parent.position + localPosition; }
-			set { localPosition = parent == null ? value : value - parent.position; }
-		}
-
-		public Quaternion rotation
-		{
-			get { return localRotation; }
-			set { localRotation = value; }
-		}
-
-		public Vector3 eulerAngles
-		{
-			get { return localRotation.eulerAngles; }
-			set { localRotation = Quaternion.Euler(value); }
-		}
-
-		public Vector3 localEulerAngles
-		{
-			get { return localRotation.eulerAngles; }
-			set { localRotation = Quaternion.Euler(value); }
-		}
-
 		public Transform parent
 		{
 			get { return m_parent; }
@@ -102,20 +78,10 @@ namespace UnityEngine
 			return t;
 		}
 
-		public Transform FindChild (string name)
-		{
-			return Find(name);
-		}
-
 		public bool IsChildOf (Transform parent)
 		{
 			for (Transform t = this; t != null; t = t.m_parent) if (t == parent) return true;
 			return false;
-		}
-
-		public int GetSiblingIndex ()
-		{
-			return m_parent == null ? 0 : m_parent.m_children.IndexOf(this);
 		}
 
 		public void SetSiblingIndex (int index)
@@ -125,19 +91,9 @@ namespace UnityEngine
 			m_parent.m_children.Insert(Mathf.Clamp(index, 0, m_parent.m_children.Count), this);
 		}
 
-		public void SetAsFirstSibling ()
-		{
-			SetSiblingIndex(0);
-		}
-
 		public void SetAsLastSibling ()
 		{
 			SetSiblingIndex(int.MaxValue);
-		}
-
-		public void DetachChildren ()
-		{
-			foreach (Transform child in m_children.ToArray()) child.SetParent(null);
 		}
 
 		public IEnumerator GetEnumerator ()

@@ -1,7 +1,6 @@
 // Stand-in for the Unity engine's WWW: real HTTP through HttpClient (GET without a body, POST with one); the answer as text, bytes, asset bundle or blank art.
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Text;
@@ -17,14 +16,6 @@ namespace UnityEngine
 		byte[] m_bytes = new byte[0];
 
 		public WWW (string url) : this(url, null, null)
-		{
-		}
-
-		public WWW (string url, byte[] postData) : this(url, postData, null)
-		{
-		}
-
-		public WWW (string url, WWWForm form) : this(url, form.data, form.headers)
 		{
 		}
 
@@ -50,7 +41,6 @@ namespace UnityEngine
 				using (HttpResponseMessage response = await s_client.SendAsync(request, m_cancel.Token))
 				{
 					m_bytes = await response.Content.ReadAsByteArrayAsync();
-					responseHeaders = response.Headers.Concat(response.Content.Headers).ToDictionary(h => h.Key.ToUpperInvariant(), h => string.Join(",", h.Value));
 					if (!response.IsSuccessStatusCode) error = (int)response.StatusCode + " " + response.ReasonPhrase;
 				}
 			}
@@ -63,7 +53,6 @@ namespace UnityEngine
 
 		public string url { get; private set; }
 		public string error { get; private set; }
-		public Dictionary<string, string> responseHeaders { get; private set; }
 
 		public bool isDone
 		{
@@ -73,16 +62,6 @@ namespace UnityEngine
 		public float progress
 		{
 			get { return m_done ? 1f : 0f; }
-		}
-
-		public float uploadProgress
-		{
-			get { return m_done ? 1f : 0f; }
-		}
-
-		public int bytesDownloaded
-		{
-			get { return m_bytes.Length; }
 		}
 
 		public byte[] bytes
@@ -132,26 +111,5 @@ namespace UnityEngine
 
 	public sealed class WWWForm
 	{
-		List<string> m_fields = new List<string>();
-
-		public Dictionary<string, string> headers
-		{
-			get { return new Dictionary<string, string> { { "Content-Type", "application/x-www-form-urlencoded" } }; }
-		}
-
-		public byte[] data
-		{
-			get { return Encoding.UTF8.GetBytes(string.Join("&", m_fields)); }
-		}
-
-		public void AddField (string fieldName, string value)
-		{
-			m_fields.Add(WWW.EscapeURL(fieldName) + "=" + WWW.EscapeURL(value));
-		}
-
-		public void AddField (string fieldName, int i)
-		{
-			AddField(fieldName, i.ToString());
-		}
 	}
 }

@@ -40,7 +40,6 @@ namespace com.adjust.sdk
 
 	public enum AdjustEnvironment
 	{
-		Sandbox,
-		Production
+		Sandbox
 	}
 }

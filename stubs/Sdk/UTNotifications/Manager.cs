@@ -24,7 +24,7 @@ namespace UTNotifications
 		public void ScheduleNotification(int triggerInSeconds, string title, string text, int id, IDictionary<string, string> userData, string profile)
 		{
 			CancelNotification(id);
-			Scheduled.Add(new ReceivedNotification(id, title, text, userData, DateTime.Now.AddSeconds(triggerInSeconds)));
+			Scheduled.Add(new ReceivedNotification(id, title, DateTime.Now.AddSeconds(triggerInSeconds)));
 		}
 
 		public void CancelNotification(int id)
@@ -39,7 +39,7 @@ namespace UTNotifications
 
 		public void Click(int id)
 		{
-			ReceivedNotification notification = Scheduled.Find(n => n.id == id) ?? new ReceivedNotification(id, "", "", null, DateTime.Now);
+			ReceivedNotification notification = Scheduled.Find(n => n.id == id) ?? new ReceivedNotification(id, "", DateTime.Now);
 			if (OnNotificationClicked != null) OnNotificationClicked(notification);
 		}
 	}

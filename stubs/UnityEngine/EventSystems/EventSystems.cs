@@ -7,8 +7,6 @@ namespace UnityEngine.EventSystems
 
 	public class PointerEventData : BaseEventData
 	{
-		public Vector2 position { get; set; }
-		public GameObject pointerPress { get; set; }
 	}
 
 	public interface IEventSystemHandler
@@ -40,7 +38,7 @@ namespace UnityEngine.EventSystems
 		/// <summary>The host's click on an object: pointer down, up and click on each of its handlers.</summary>
 		public static void Click (GameObject target)
 		{
-			PointerEventData data = new PointerEventData { pointerPress = target };
+			PointerEventData data = new PointerEventData();
 			foreach (IPointerDownHandler h in target.GetComponents<IPointerDownHandler>()) h.OnPointerDown(data);
 			foreach (IPointerUpHandler h in target.GetComponents<IPointerUpHandler>()) h.OnPointerUp(data);
 			foreach (IPointerClickHandler h in target.GetComponents<IPointerClickHandler>()) h.OnPointerClick(data);
@@ -49,7 +47,7 @@ namespace UnityEngine.EventSystems
 		/// <summary>The host's finger goes down on an object and stays (a long press): its pointer-down handlers, then the mouse button held over it.</summary>
 		public static void Hold (GameObject target)
 		{
-			PointerEventData data = new PointerEventData { pointerPress = target };
+			PointerEventData data = new PointerEventData();
 			foreach (IPointerDownHandler h in target.GetComponents<IPointerDownHandler>()) h.OnPointerDown(data);
 			Input.Hold(target);
 		}
@@ -58,7 +56,7 @@ namespace UnityEngine.EventSystems
 		public static void Release (GameObject target)
 		{
 			Input.Release();
-			PointerEventData data = new PointerEventData { pointerPress = target };
+			PointerEventData data = new PointerEventData();
 			foreach (IPointerUpHandler h in target.GetComponents<IPointerUpHandler>()) h.OnPointerUp(data);
 			if (!target.activeInHierarchy) return;
 			foreach (IPointerClickHandler h in target.GetComponents<IPointerClickHandler>()) h.OnPointerClick(data);

@@ -10,7 +10,6 @@ namespace UnityEngine.Events
 	public delegate void UnityAction<T0> (T0 arg0);
 	public delegate void UnityAction<T0, T1> (T0 arg0, T1 arg1);
 	public delegate void UnityAction<T0, T1, T2> (T0 arg0, T1 arg1, T2 arg2);
-	public delegate void UnityAction<T0, T1, T2, T3> (T0 arg0, T1 arg1, T2 arg2, T3 arg3);
 
 	[Serializable]
 	public abstract class UnityEventBase
@@ -35,21 +34,6 @@ namespace UnityEngine.Events
 			UnityEventBase copy = (UnityEventBase)Activator.CreateInstance(GetType(), true);
 			copy.m_calls = m_calls.Select(c => new PersistentCall { target = map(c.target), method = c.method, argument = c.argument }).ToList();
 			return copy;
-		}
-
-		public int GetPersistentEventCount ()
-		{
-			return m_calls.Count;
-		}
-
-		public string GetPersistentMethodName (int index)
-		{
-			return m_calls[index].method;
-		}
-
-		public Object GetPersistentTarget (int index)
-		{
-			return m_calls[index].target;
 		}
 
 		public void RemoveAllListeners ()

@@ -35,8 +35,6 @@ namespace UnityEngine.UI
 		{
 			return m_Interactable && IsActive();
 		}
-
-		public virtual void Select () { }
 	}
 
 	public class Button : Selectable, IPointerClickHandler
@@ -94,8 +92,6 @@ namespace UnityEngine.UI
 			set { m_Group = value; }
 		}
 
-		public Graphic graphic { get; set; }
-
 		public bool isOn
 		{
 			get { return m_IsOn; }
@@ -122,20 +118,6 @@ namespace UnityEngine.UI
 		[Serializable]
 		public class OnChangeEvent : UnityEvent<string> { }
 
-		public enum ContentType
-		{
-			Standard,
-			Autocorrected,
-			IntegerNumber,
-			DecimalNumber,
-			Alphanumeric,
-			Name,
-			EmailAddress,
-			Password,
-			Pin,
-			Custom
-		}
-
 		[SerializeField] string m_Text = "";
 		[SerializeField] SubmitEvent m_OnEndEdit = new SubmitEvent();
 		[SerializeField] OnChangeEvent m_OnValueChange = new OnChangeEvent();
@@ -155,10 +137,6 @@ namespace UnityEngine.UI
 			set { m_Placeholder = value; }
 		}
 
-		public int characterLimit { get; set; }
-		public ContentType contentType { get; set; }
-		public bool isFocused { get { return false; } }
-
 		public string text
 		{
 			get { return m_Text; }
@@ -176,12 +154,6 @@ namespace UnityEngine.UI
 			set { m_OnEndEdit = value; }
 		}
 
-		public OnChangeEvent onValueChange
-		{
-			get { return m_OnValueChange; }
-			set { m_OnValueChange = value; }
-		}
-
 		public OnChangeEvent onValueChanged
 		{
 			get { return m_OnValueChange; }
@@ -194,70 +166,18 @@ namespace UnityEngine.UI
 			text = value;
 			m_OnEndEdit.Invoke(m_Text);
 		}
-
-		public void ActivateInputField () { }
-		public void DeactivateInputField () { }
 	}
 
 	public class Scrollbar : Selectable
 	{
-		[Serializable]
-		public class ScrollEvent : UnityEvent<float> { }
-
-		public float value { get; set; }
-		public float size { get; set; }
-		public ScrollEvent onValueChanged { get; set; }
-
-		public Scrollbar ()
-		{
-			onValueChanged = new ScrollEvent();
-		}
 	}
 
 	public class ScrollRect : UIBehaviour
 	{
-		[Serializable]
-		public class ScrollRectEvent : UnityEvent<Vector2> { }
-
-		public RectTransform content { get; set; }
-		public bool horizontal { get; set; }
-		public bool vertical { get; set; }
-		public Vector2 normalizedPosition { get; set; }
-		public float horizontalNormalizedPosition { get; set; }
-		public float verticalNormalizedPosition { get; set; }
-		public Scrollbar horizontalScrollbar { get; set; }
-		public Scrollbar verticalScrollbar { get; set; }
-		public ScrollRectEvent onValueChanged { get; set; }
-
-		public ScrollRect ()
-		{
-			onValueChanged = new ScrollRectEvent();
-		}
-
-		public void StopMovement () { }
 	}
 
 	public class CanvasScaler : UIBehaviour
 	{
-		public enum ScaleMode
-		{
-			ConstantPixelSize,
-			ScaleWithScreenSize,
-			ConstantPhysicalSize
-		}
-
-		public enum ScreenMatchMode
-		{
-			MatchWidthOrHeight,
-			Expand,
-			Shrink
-		}
-
-		public ScaleMode uiScaleMode { get; set; }
-		public ScreenMatchMode screenMatchMode { get; set; }
-		public Vector2 referenceResolution { get; set; }
-		public float matchWidthOrHeight { get; set; }
-		public float scaleFactor { get; set; }
 	}
 
 	public abstract class BaseVertexEffect : UIBehaviour
