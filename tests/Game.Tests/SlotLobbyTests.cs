@@ -29,16 +29,19 @@ namespace RENNOTIA.Tests
 			{
 				// The lobby's popups are closed first: a popup over the loader would be the screen the slot bars close.
 				Client.Popups.Reset();
-				while (Client.Screens.CurrentScreen != null && !(Client.Screens.CurrentScreen is QHSLobbyController))
+				Assert.True(TestClient.WaitFor(() =>
 				{
+					if (Client.Screens.CurrentScreen == null || Client.Screens.CurrentScreen is QHSLobbyController) return true;
 					Client.Screens.StartCoroutine(Client.Screens.CloseScreen(Client.Screens.CurrentScreen));
-					TestClient.Host.Frame();
-				}
+					return false;
+				}, 30f), "the lobby is the top screen");
 				Client.SlotsService.StartCoroutine(Client.SlotsService.StartSlot(1));
 			}
 			Assert.True(TestClient.WaitFor(() => GameObject.Find("SlotBars/BottomBar/Spin") != null && Client.SlotsService.IsPlayingSlot, 30f), "the slot bars show");
 			Assert.True(TestClient.WaitFor(() => Slot.SpinState == ISGSlotGameInterfaceSpinState.Idle, 30f));
 			Client.Popups.Reset();
+			// The reels' random stops are drawn afresh from one seed, whose first spins trigger no free spins: their intro waits for a tap and ends auto-spin.
+			UnityEngine.Random.seed = 1;
 		}
 
 		/// <summary>Closes the out-of-coins store if it shows, and the popups waiting behind it. The pass that shows the store is let finish first: a submitted spin waits for its end.</summary>
@@ -114,7 +117,7 @@ namespace RENNOTIA.Tests
 			TestClient.Host.Hold("SlotBars/BottomBar/Spin", 1.5f);
 
 			Assert.True(Slot.IsAutoSpinning, "holding spin starts auto-spin");
-			Assert.True(TestClient.WaitForFast(() => Player.Spins >= spins + 3, 90f), "the spins follow one another");
+			Assert.True(TestClient.WaitForFast(() => Player.Spins >= spins + 3, 60f), "the spins follow one another");
 			Assert.NotNull(GameObject.Find("SlotBars/BottomBar/AutoSpinStop"));
 			Player.Xp = 0;
 
