@@ -5,6 +5,11 @@ namespace UnityEngine
 	{
 		static System.Random s_random = new System.Random();
 
+		public static int seed
+		{
+			set { s_random = new System.Random(value); }
+		}
+
 		public static float value
 		{
 			get { return (float)s_random.NextDouble(); }

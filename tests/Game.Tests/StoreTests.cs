@@ -47,7 +47,7 @@ namespace RENNOTIA.Tests
 		{
 			OpenStore();
 
-			Assert.Equal("20,000 coins", TextAt(Store + "/Items/Item1/Credits"));
+			Assert.True(TestClient.WaitFor(() => TextAt(Store + "/Items/Item1/Credits") == "20,000 coins"), "the item's credits count up to its amount");
 			Assert.Equal("300,000 coins", TextAt(Store + "/Items/Item4/Credits"));
 			Assert.Equal("$19.99", TextAt(Store + "/Items/Item4/Buy/Cost"));
 			Assert.Null(GameObject.Find(Store + "/Items/Item5"));
