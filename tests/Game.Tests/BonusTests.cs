@@ -1,13 +1,9 @@
 using System;
 using System.Collections.Generic;
-using System.Net.Http;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using RENNOTIA.Client;
 using RENNOTIA.Client.QHS;
-using RENNOTIA.Server;
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 using static RENNOTIA.Tests.TestClient;
 

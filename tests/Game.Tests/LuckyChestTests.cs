@@ -1,11 +1,9 @@
 using System;
-using System.Net.Http;
 using Newtonsoft.Json.Linq;
 using RENNOTIA.Client;
 using RENNOTIA.Client.QHS;
 using RENNOTIA.Client.QHS.Services;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 using static RENNOTIA.Tests.TestClient;

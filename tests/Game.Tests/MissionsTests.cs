@@ -1,9 +1,7 @@
 using System;
-using System.Linq;
 using RENNOTIA.Client;
 using RENNOTIA.Client.QHS;
 using RENNOTIA.Client.QHS.Services;
-using RENNOTIA.Server;
 using Xunit;
 
 namespace RENNOTIA.Tests

@@ -3,7 +3,6 @@ using Newtonsoft.Json.Linq;
 using RENNOTIA.Client.QHS;
 using UnityEngine;
 using UnityEngine.Events;
-using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 using static RENNOTIA.Tests.TestClient;

@@ -1,10 +1,7 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using Newtonsoft.Json;
 using RENNOTIA.Client;
-using RENNOTIA.Client.QHS;
 using Xunit;
 
 namespace RENNOTIA.Tests

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using RENNOTIA.Client;
 using RENNOTIA.Client.QHS;
 using UnityEngine;
 using UnityEngine.EventSystems;

@@ -1,12 +1,9 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using RENNOTIA.Foundation;
-using RENNOTIA.Foundation.Slot;
 using RENNOTIA.Foundation.Slot.Hydra;
 using RENNOTIA.Foundation.Slot.Hydra.Velranex.WildLoungeHD;
-using UnityEngine;
 using Xunit;
 
 namespace RENNOTIA.Tests

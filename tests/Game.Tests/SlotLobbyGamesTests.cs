@@ -1,5 +1,4 @@
 using System;
-using System.Net.Http;
 using Newtonsoft.Json.Linq;
 using RENNOTIA.Client;
 using RENNOTIA.Client.QHS;

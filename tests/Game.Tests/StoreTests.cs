@@ -1,9 +1,6 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Text;
 using Newtonsoft.Json;
-using Newtonsoft.Json.Linq;
 using RENNOTIA.Client.QHS;
 using UnityEngine;
 using UnityEngine.UI;

@@ -8,7 +8,6 @@ using RENNOTIA.Client.QHS;
 using RENNOTIA.Foundation.Slot;
 using RENNOTIA.Server;
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 using static RENNOTIA.Tests.TestClient;
 
