@@ -133,7 +133,6 @@ namespace RENNOTIA.Foundation.Slot
 		{
 		}
 
-
 		public void SetWindupDurationDivisor(float fDivisor)
 		{
 		}
