@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's player loop: the host calls Frame(); it runs the magic methods (OnGUI too), coroutines, delayed calls, destruction, level loads and the quit.
+// Stand-in for the Unity engine's player loop: the host calls Frame(); it runs the magic methods (OnGUI too), coroutines, destruction, level loads and the quit.
 using System;
 using System.Collections;
 using System.Collections.Generic;
