@@ -128,7 +128,7 @@ namespace RENNOTIA.Tests
 			// Another player's spin that wins more than anyone has moves this player down a rank at the next poll, and tops the panel.
 			long won = ((Dictionary<int, long>)ServerField("m_scores")).Values.Max() + 100000;
 			int other = NewGuest();
-			SpinAs(other, 20000, won);
+			SpinAs(other, 25000, won);
 			Func<int, QHSTournamentPlayerData> ranked = x => Array.Find(Client.SlotsService.Tournaments.TournamentInfoFeatureData.Players, y => y.PlayerId == x);
 			Assert.True(TestClient.WaitForFast(() => ranked(other) != null && ranked(other).Position == 1 && ranked(id).Position == me.Position + 1, 30f), "the ranks move");
 			Assert.True(TestClient.WaitForFast(() => TextAt("SlotBars/Tournament/Players/Row1/User/Score") == (won / 100.0).ToString("#,##0"), 10f), "the panel's first row shows the new leader");
@@ -147,7 +147,7 @@ namespace RENNOTIA.Tests
 			string key = GameServer.Md5("SERVER_KEY_SALT_PLACEHOLDER" + id + bet + won + TestClient.Server.GetPlayer(id).Spins);
 			using (HttpClient http = new HttpClient())
 			{
-				string answer = http.GetStringAsync(TestClient.Server.BaseAddress + "spin/" + id + "/1?creditsBet=" + bet + "&creditsWon=" + won + "&lineBet=" + bet / 40 + "&key=" + key + "&platform=android").Result;
+				string answer = http.GetStringAsync(TestClient.Server.BaseAddress + "spin/" + id + "/1?creditsBet=" + bet + "&creditsWon=" + won + "&lineBet=" + bet / 50 + "&key=" + key + "&platform=android").Result;
 				Assert.Equal("ok", (string)JObject.Parse(answer)["status"]);
 			}
 		}
@@ -173,7 +173,7 @@ namespace RENNOTIA.Tests
 				// Turned off: the next poll brings the win and nothing is announced.
 				Client.Settings.JackpotWin.Value = false;
 				string shown = TextAt("SlotBars/JackpotAnnouncmentPopup/Name");
-				SpinAs(other, 20000, 0);
+				SpinAs(other, 25000, 0);
 				jackpot["current_payout"] = jackpot.Value<long>("current_payout") + 12300;
 				Assert.True(TestClient.WaitForFast(polled, 30f), "a poll brings the jackpot");
 				Assert.False(entered);
@@ -181,7 +181,7 @@ namespace RENNOTIA.Tests
 
 				// Turned on: the next win is announced with its winner, slot and payout.
 				Client.Settings.JackpotWin.Value = true;
-				SpinAs(other, 20000, 0);
+				SpinAs(other, 25000, 0);
 				long payout = jackpot.Value<long>("last_winner_payout");
 				jackpot["current_payout"] = jackpot.Value<long>("current_payout") + 45600;
 				Assert.True(TestClient.WaitForFast(polled, 30f), "a poll brings the jackpot");
@@ -260,10 +260,12 @@ namespace RENNOTIA.Tests
 			if (GameObject.Find("SlotBars") != null) Dispose();
 			ShowQualifyPopup();
 			int index = Client.SlotsService.JackpotsFeatureData[1][0].DialogDenominationIndices[1];
+			string shown = TestClient.TextAt("Canvas/JackpotQualifyPopup_1/Bet2/Amount");
 
 			TestClient.Host.Click("Canvas/JackpotQualifyPopup_1/Bet2");
 
 			Assert.True(TestClient.WaitFor(() => GameObject.Find("Canvas/JackpotQualifyPopup_1") == null && Slot.BetPerLine == Slot.BetAmounts[index], 10f), "the bet is set");
+			Assert.Equal(string.Format("Bet {0:#,##0}", Slot.TotalBet / 100), shown);
 			Assert.True(Slot.TotalBet >= Client.SlotsService.JackpotsFeatureData[1][0].MinimumBet);
 		}
 	}
