@@ -203,6 +203,15 @@ namespace RENNOTIA.Server
 					}
 					return;
 				}
+				if (path[path.Length - 1].EndsWith(".png"))
+				{
+					// The pictures (Facebook's profile pictures, the shares'): one blank 1x1 picture.
+					byte[] picture = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAAC0lEQVR4nGNgAAIAAAUAAXpeqz8AAAAASUVORK5CYII=");
+					context.Response.ContentType = "image/png";
+					context.Response.OutputStream.Write(picture, 0, picture.Length);
+					context.Response.Close();
+					return;
+				}
 				string body = null;
 				if (context.Request.HasEntityBody)
 				{
@@ -265,8 +274,8 @@ namespace RENNOTIA.Server
 					if (action == "load") return LoadGame(PlayerAt(s, 2), s);
 					break;
 				case "player":
-					// Only the guest login is sent: the Facebook sign-in stand-in refuses, and nothing logs in by email.
-					if (action == "login" && At(s, 2) == "guest") return Login(At(s, 3), q, now);
+					// Nothing logs in by email.
+					if (action == "login" && (At(s, 2) == "guest" || At(s, 2) == "facebook")) return Login(At(s, 2) == "facebook", At(s, 3), q, now);
 					if (action == "info") return Answer(PlayerAt(s, 2));
 					if (action == "adjust") return Adjust(PlayerAt(s, 2), s);
 					if (action == "set_fallback") return new JObject { { "status", "ok" } };
@@ -343,14 +352,26 @@ namespace RENNOTIA.Server
 			return MustUpdate(answer, q);
 		}
 
-		private JObject Login(string uuid, NameValueCollection q, DateTime now)
+		/// <summary>
+		/// A guest is one player for each device's uuid; a Facebook player one for each Facebook id, which the
+		/// sign-in stand-in's access token names before its "|" (Facebook tells the real server whose token it is).
+		/// </summary>
+		private JObject Login(bool facebook, string uuid, NameValueCollection q, DateTime now)
 		{
-			Player p = m_players.Values.FirstOrDefault(x => x.GuestUuid == uuid);
+			string facebookId = facebook ? (q["access_token"] ?? string.Empty).Split('|')[0] : null;
+			if (facebook)
+			{
+				if (facebookId == string.Empty) throw Fail(ErrorBadRequest);
+				CheckKey(q["key"], facebookId + (q["playing_friends"] ?? "0"));
+			}
+			Player p = m_players.Values.FirstOrDefault(x => facebook ? x.FacebookId == facebookId : x.GuestUuid == uuid);
 			bool isNew = p == null;
 			if (isNew)
 			{
 				p = NewPlayer(now);
-				p.GuestUuid = uuid;
+				p.GuestUuid = facebook ? null : uuid;
+				p.FacebookId = facebookId;
+				p.Credits += facebook ? (long)m_catalogue["registration_incentive"]["Facebook"] : 0;
 			}
 
 			JObject answer = Lobby(p);
@@ -358,7 +379,7 @@ namespace RENNOTIA.Server
 			answer["is_new_player"] = isNew;
 			answer["config"] = m_catalogue["config"].DeepClone();
 			Feature(answer, "bonus_wheel", Wheel(p, now));
-			Feature(answer, "registration_incentive", new JObject { { "bonuses", m_catalogue["registration_incentive"].DeepClone() }, { "already_claimed_bonuses", new JObject() } });
+			Feature(answer, "registration_incentive", new JObject { { "bonuses", m_catalogue["registration_incentive"].DeepClone() }, { "already_claimed_bonuses", facebook ? new JObject { { "Facebook", m_catalogue["registration_incentive"]["Facebook"] } } : new JObject() } });
 			Feature(answer, "featured_slots", new JObject { { "slots", new JArray(Slots.Where(x => (bool?)x["featured"] == true).Select(x => new JObject { { "game_id", x["id"] } })) } });
 			JObject promo = PromoSlot(p);
 			if (promo != null)
@@ -715,7 +736,7 @@ namespace RENNOTIA.Server
 				int lottery = (int)range["jackpot"];
 				int comeback = (int)c["return_per_day"] * days;
 				p.DailyShown = false;
-				// No player has Facebook friends: the Facebook sign-in stand-in refuses.
+				// The stand-in gives no friends bonus.
 				p.DailyPending = new JObject
 				{
 					{ "total_win", (long)lottery * multiplier + comeback },

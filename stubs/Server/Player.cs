@@ -42,6 +42,7 @@ namespace RENNOTIA.Server
 
 		public int Id { get; private set; }
 		public string GuestUuid { get; set; }
+		public string FacebookId { get; set; }
 		public string FirstName { get; set; }
 		public DateTime Created { get; private set; }
 

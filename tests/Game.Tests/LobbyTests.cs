@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using UnityEngine;
 using UnityEngine.UI;
@@ -18,28 +17,6 @@ namespace RENNOTIA.Tests
 		static void InLobby ()
 		{
 			Assert.True(TestClient.WaitFor(() => GameObject.Find("TrackItem_1") != null && !string.IsNullOrEmpty(TextAt("Lobby/TopBar/Credits")), 30f));
-		}
-
-		/// <summary>Runs the host example beside the test client, on the test client's assets, with these commands; gives back what it printed.</summary>
-		static string Player (string data, string commands)
-		{
-			ProcessStartInfo start = new ProcessStartInfo("dotnet", "\"" + Path.Combine(AppContext.BaseDirectory, "Player.dll") + "\" \"" + Application.dataPath + "\" \"" + data + "\"")
-			{
-				RedirectStandardInput = true,
-				RedirectStandardOutput = true,
-				RedirectStandardError = true,
-				UseShellExecute = false
-			};
-			using (Process player = Process.Start(start))
-			{
-				player.ErrorDataReceived += (s, e) => { };
-				player.BeginErrorReadLine();
-				player.StandardInput.Write(commands + "quit\n");
-				player.StandardInput.Flush();
-				string output = player.StandardOutput.ReadToEnd();
-				Assert.True(player.WaitForExit(60000));
-				return output;
-			}
 		}
 
 		[Fact]
@@ -62,7 +39,7 @@ namespace RENNOTIA.Tests
 			InLobby();
 			int served = TestClient.Server.Downloads.Served("lobby");
 
-			string screen = Player(Application.persistentDataPath, "waitfor TrackItem_1\nwait 1\nscreen\n");
+			string screen = TestClient.Player(Application.persistentDataPath, "waitfor TrackItem_1\nwait 1\nscreen\n");
 
 			Assert.Contains("Title \"RebelWild\"", screen);
 			Assert.Contains("Credits \"", screen);
@@ -77,7 +54,7 @@ namespace RENNOTIA.Tests
 			TestClient.Server.MinimumVersion = TestClient.Client.VersionCode + 1;
 			try
 			{
-				string screen = Player(data, "waitfor Canvas/StartClientLoader/MustUpdate\nwait 1\nscreen\n");
+				string screen = TestClient.Player(data, "waitfor Canvas/StartClientLoader/MustUpdate\nwait 1\nscreen\n");
 
 				Assert.Contains("MustUpdate", screen);
 				Assert.Contains("Update [button]", screen);

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net.Http;
@@ -58,8 +59,10 @@ namespace RENNOTIA.Tests
 				Directory.CreateDirectory(Path.GetDirectoryName(target));
 				File.Copy(file, target);
 			}
-			string configuration = Path.Combine(assets, "Configuration.json");
-			File.WriteAllText(configuration, File.ReadAllText(configuration).Replace("127.0.0.1:8090", "127.0.0.1:" + s_server.Port));
+			foreach (string settings in new[] { Path.Combine(assets, "Configuration.json"), Path.Combine(assets, "Resources", "FacebookSettings.json") })
+			{
+				File.WriteAllText(settings, File.ReadAllText(settings).Replace("127.0.0.1:8090", "127.0.0.1:" + s_server.Port));
+			}
 			UnityEngine.Debug.Output = line => { lock (Log) Log.Add(line); };
 			s_host = new Host(assets, Path.Combine(assets, "data"));
 			s_host.WaitFor(() => GameObject.Find("Lobby/TopBar/Credits") != null, 60f);
@@ -104,6 +107,28 @@ namespace RENNOTIA.Tests
 			}
 		}
 
+		/// <summary>Runs the host example beside the test client, on the test client's assets, with these commands; gives back what it printed.</summary>
+		public static string Player (string data, string commands)
+		{
+			ProcessStartInfo start = new ProcessStartInfo("dotnet", "\"" + Path.Combine(AppContext.BaseDirectory, "Player.dll") + "\" \"" + Application.dataPath + "\" \"" + data + "\"")
+			{
+				RedirectStandardInput = true,
+				RedirectStandardOutput = true,
+				RedirectStandardError = true,
+				UseShellExecute = false
+			};
+			using (Process player = Process.Start(start))
+			{
+				player.ErrorDataReceived += (s, e) => { };
+				player.BeginErrorReadLine();
+				player.StandardInput.Write(commands + "quit\n");
+				player.StandardInput.Flush();
+				string output = player.StandardOutput.ReadToEnd();
+				Assert.True(player.WaitForExit(60000));
+				return output;
+			}
+		}
+
 		public static bool Logged (string text)
 		{
 			lock (Log) return Log.Exists(line => line.Contains(text));
@@ -133,7 +158,7 @@ namespace RENNOTIA.Tests
 		/// <summary>The test classes share one client, so they run in a fixed order: one where each leaves the client as the next expects it.</summary>
 		public class InOrder : ITestCollectionOrderer
 		{
-			static readonly string[] Order = { "SlotGames16Tests", "PopupTests", "SlotTests", "SlotGames15Tests", "MissionsTests", "SdkTests", "SlotGames17Tests", "StartTests", "SocialTests", "SettingsTests", "LobbyTests", "SlotLobbyTests", "BonusTests", "SlotGames15bTests", "ServerTests", "SlotLobbyGamesTests", "LuckyChestTests", "RewardsTests", "SlotGames16RichesTests", "SlotGames16MajesticStagTests", "TournamentTests", "StoreTests", "QuitTests", "SlotProxyTests" };
+			static readonly string[] Order = { "SlotGames16Tests", "PopupTests", "SlotTests", "SlotGames15Tests", "MissionsTests", "SdkTests", "SlotGames17Tests", "StartTests", "SettingsTests", "LobbyTests", "SocialTests", "SlotLobbyTests", "BonusTests", "SlotGames15bTests", "ServerTests", "SlotLobbyGamesTests", "LuckyChestTests", "RewardsTests", "SlotGames16RichesTests", "SlotGames16MajesticStagTests", "TournamentTests", "StoreTests", "QuitTests", "SlotProxyTests" };
 
 			public IEnumerable<ITestCollection> OrderTestCollections (IEnumerable<ITestCollection> collections)
 			{
