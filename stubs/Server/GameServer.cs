@@ -791,7 +791,7 @@ namespace RENNOTIA.Server
 				p.JackpotWinsSeen[id] = wins;
 				JObject instance = new JObject
 				{
-					{ "game_id", id }, { "id", id }, { "name", slot["name"] + " Jackpot" }, { "minimum_bet", minimum },
+					{ "game_id", id }, { "id", id }, { "name", slot["name"] + " Jackpot" }, { "minimum_bet", minimum / lines },
 					{ "last_winner_name", announce ? jackpot["last_winner_name"] : string.Empty }, { "last_winner_payout", announce ? jackpot["last_winner_payout"] : 0 },
 					{ "current_payout", jackpot["current_payout"] }, { "rollup", 0 }, { "dialog_denomination_indices", indices }, { "expire", false }
 				};

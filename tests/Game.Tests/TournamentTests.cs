@@ -104,6 +104,7 @@ namespace RENNOTIA.Tests
 		{
 			OpenSlot();
 			Spin();
+			Assert.True(TestClient.WaitFor(() => GameObject.Find("SlotBars/JackpotBar/One").GetComponent<Animator>().GetBool("SwitchBarsEnable"), 10f), "the jackpot bar tells the qualifying bet it qualifies");
 			JObject jackpot = ((Dictionary<int, JObject>)ServerField("m_jackpots"))[1];
 			jackpot["current_payout"] = (long)jackpot["current_payout"] + 1234500;
 			int id = Client.Account.PlayerInfo.ID;
@@ -266,7 +267,7 @@ namespace RENNOTIA.Tests
 
 			Assert.True(TestClient.WaitFor(() => GameObject.Find("Canvas/JackpotQualifyPopup_1") == null && Slot.BetPerLine == Slot.BetAmounts[index], 10f), "the bet is set");
 			Assert.Equal(string.Format("Bet {0:#,##0}", Slot.TotalBet / 100), shown);
-			Assert.True(Slot.TotalBet >= Client.SlotsService.JackpotsFeatureData[1][0].MinimumBet);
+			Assert.True(Slot.TotalBet >= Client.SlotsService.JackpotsFeatureData[1][0].MinimumBet * Client.SlotsService.GetServerLineAmounts());
 		}
 	}
 }
