@@ -95,6 +95,7 @@ namespace RENNOTIA.Tests
 			// The claimed rewards show one by one; the last collect closes the popup.
 			Assert.True(TestClient.WaitFor(() => TextAt("Canvas/LuckyChestReward/Coins/Title") == "500 coins"), "the reward popup");
 			Assert.Equal("Lucky chest level 1", TextAt("Canvas/LuckyChestReward/Coins/Message"));
+			Assert.Null(GameObject.Find("Canvas/LuckyChestReward/Share"));
 			Click("Canvas/LuckyChestReward/Collect");
 			Assert.True(TestClient.WaitFor(() => GameObject.Find("Canvas/LuckyChestReward") == null), "the reward popup closes");
 			Assert.Equal(QHSMissionData.MissionStatus.new_mission, m_mission.Status);

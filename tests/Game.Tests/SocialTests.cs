@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using Newtonsoft.Json.Linq;
 using RENNOTIA.Client.QHS;
+using RENNOTIA.Client.QHS.Services;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -21,8 +22,9 @@ namespace RENNOTIA.Tests
 	public class SocialTests : IClassFixture<SocialTests.GuestAfterwards>
 	{
 		const string Popups = "Lobby/SocialPopups/";
-		/// <summary>Two friends that play and two that do not, as the host's user writes them.</summary>
-		const string Friends = "[{\"id\": \"1001\", \"name\": \"Ann\", \"installed\": true}, {\"id\": \"1002\", \"name\": \"Bob\", \"installed\": true}, {\"id\": \"1003\", \"name\": \"Cid\"}, {\"id\": \"1004\", \"name\": \"Dan\"}]";
+		/// <summary>Two friends that play and 52 that do not (F01 ... F51, Zoe), as the host's user writes them.</summary>
+		static readonly string Friends = "[{\"id\": \"1001\", \"name\": \"Ann\", \"installed\": true}, {\"id\": \"1002\", \"name\": \"Bob\", \"installed\": true}"
+			+ string.Concat(Enumerable.Range(1, 52).Select(i => ", {\"id\": \"" + (3000 + i) + "\", \"name\": \"" + (i < 52 ? "F" + i.ToString("00") : "Zoe") + "\"}")) + "]";
 
 		public class GuestAfterwards : IDisposable
 		{
@@ -141,23 +143,55 @@ namespace RENNOTIA.Tests
 			Assert.True(TestClient.WaitFor(() => GameObject.Find(Popups + "SocialZoneFB") == null, 5f));
 		}
 
+		/// <summary>The list shows the first 50 of the friends that do not play, all ticked; Zoe, found by a search, is past the cap: the toast, and she stays unticked.</summary>
 		[Fact]
-		public void TheInviteListSendsItsSelectionToTheFriendsThatDoNotPlay ()
+		public void TheInviteListSendsItsFiftyTickedFriendsAndAFiftyFirstShowsTheToast ()
 		{
 			FacebookPlayer();
+			const string List = Popups + "InviteFriendsFB/";
 			Click("Lobby/BottomBar/Friends");
-			Assert.Equal("Cid", TextAt(Popups + "InviteFriendsFB/Friends/Friend1/Name"));
-			Assert.Equal("Dan", TextAt(Popups + "InviteFriendsFB/Friends/Friend2/Name"));
+			Func<int, Toggle> toggle = n => GameObject.Find(List + "Friends/Friend" + n + "/Toggle").GetComponent<Toggle>();
+			Assert.Equal("F50", TextAt(List + "Friends/Friend50/Name"));
+			Assert.All(Enumerable.Range(1, 50), n => Assert.True(toggle(n).isOn));
 
-			// Dan taken off the selection, the request goes to Cid alone.
-			Click(Popups + "InviteFriendsFB/Friends/Friend2/Toggle");
-			Click(Popups + "InviteFriendsFB/Invite");
+			Host.Type(List + "Search", "zoe");
+			Assert.Equal("Zoe", TextAt(List + "Friends/Friend1/Name"));
+			Assert.Null(GameObject.Find(List + "Friends/Friend2"));
+			Assert.False(toggle(1).isOn);
+			Click(List + "Friends/Friend1/Toggle");
+			Assert.NotNull(GameObject.Find(List + "Toast/Panel"));
+			Assert.False(toggle(1).isOn);
 
+			Host.Type(List + "Search", "");
+			Click(List + "Invite");
+
+			string[] fifty = Enumerable.Range(3001, 50).Select(id => id.ToString()).ToArray();
 			Assert.True(TestClient.WaitFor(() => Player().Invited.Count > 0, 10f), "the server's exclusion request");
-			Assert.Equal(new[] { "1003" }, Player().Invited);
-			Assert.True(TestClient.WaitFor(() => TestClient.Client.SocialService.SocialZoneFeatureData.InvitesData.AlreadyInvitedFriends.Contains("1003"), 5f));
-			if (GameObject.Find(Popups + "InviteFriendsFB") != null) Click(Popups + "InviteFriendsFB/Close");
+			Assert.Equal(fifty, Player().Invited.OrderBy(id => id));
+			Assert.True(TestClient.WaitFor(() => TestClient.Client.SocialService.SocialZoneFeatureData.InvitesData.AlreadyInvitedFriends.Length == 50, 5f));
 			Assert.True(TestClient.WaitFor(() => GameObject.Find(Popups + "InviteFriendsFB") == null, 5f));
+		}
+
+		/// <summary>A Facebook player's lucky-chest reward offers Share, ticked; its Collect shares the server's lucky_chest post.</summary>
+		[Fact]
+		public void TheLuckyChestRewardOfAFacebookPlayerSharesTheServersShareDataToTheFeed ()
+		{
+			FacebookPlayer();
+			var player = (QHSPlayerInfoData)TestClient.Client.Account.PlayerInfo;
+			while (Player().MissionStatus != "completed")
+			{
+				QHSSpinResponse spin = null;
+				TestClient.Client.ServerService.Send<QHSSpinResponse>(new QHSSpinRequest(player.ID, 1, player.DefaultBet, 0, player.DefaultBet, player.TotalLifetimeSpins), null, r => spin = r);
+				Assert.True(TestClient.WaitFor(() => spin != null), "spun");
+			}
+			long credits = Player().Credits;
+			TestClient.Client.Get<QHSMissionsAndRewardsService>().ClaimLuckyChestRewards();
+
+			Assert.True(TestClient.WaitFor(() => GameObject.Find("Canvas/LuckyChestReward/Share/CheckMark") != null), "Share, ticked");
+			Assert.True(Player().Credits > credits, "the reward is credited");
+			Click("Canvas/LuckyChestReward/Collect");
+			Assert.True(TestClient.WaitFor(() => Logged("FB: feed " + FB.UserId + "_") && Logged(TestClient.Server.BaseAddress + "share/" + player.ID + "/lucky_chest \""), 10f), "the feed dialog");
+			Assert.True(TestClient.WaitFor(() => GameObject.Find("Canvas/LuckyChestReward") == null, 10f));
 		}
 
 		[Fact]

@@ -186,6 +186,9 @@ namespace RENNOTIA.Client.QHS
         {			
             if (inviteFriendEvent.Friend.playerToggle.isOn)
             {					
+                // A refill ticks the friends already selected: nothing to add.
+                if (SelectedFriends.Contains(inviteFriendEvent.Friend.SocialUserInfoData as QHSBasePlayerInfoData))
+                    return;
                 // Past the cap, the toggle is reverted, a toast is shown, and the failed item is
                 // told so it can flash its warning.
                 if (SelectedFriends.Count < Client.SocialService.ItemsToPrefatch)
