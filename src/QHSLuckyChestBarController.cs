@@ -172,8 +172,7 @@ public class QHSLuckyChestBarController : QHSViewController
         {
             SetMissionText(currentMissionData.Title, currentMissionData.Message, currentMissionData.Buttons[0].Text);
 
-            // Listeners are added on every call and only tooltip listeners are cleared elsewhere,
-            // so each redraw adds one more click handler that runs the actions again.
+            missionButton.onClick.RemoveAllListeners();
             missionButton.onClick.AddListener(() =>
             {
                 foreach (var action in currentMissionData.Buttons[0].Actions)

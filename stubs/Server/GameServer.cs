@@ -934,12 +934,16 @@ namespace RENNOTIA.Server
 		private JObject LuckyChest(JObject answer, Player p, DateTime now)
 		{
 			ExpireMission(p, now);
+			// One button, shaped as the message of the day's: odd levels play the featured slot, even ones send coins.
+			bool play = p.MissionLevel % 2 == 1;
+			JObject action = play ? new JObject { { "name", "playSlot" }, { "params", new JObject { { "slot_id", "1" } } } } : new JObject { { "name", "sendCoins" } };
 			JObject mission = new JObject
 			{
 				{ "title", "Lucky Chest" }, { "message", "Spin " + p.MissionTarget + " times to open the chest." },
 				{ "mission_status", p.MissionStatus }, { "target_value", p.MissionTarget }, { "current_value", p.MissionProgress },
 				{ "seconds_left", SecondsUntil(p.MissionEnd, now) }, { "cool_down", SecondsUntil(p.MissionStart, now) },
-				{ "claim_seconds_left", p.MissionStatus == "completed" ? SecondsUntil(p.ClaimEnd, now) : 0 }
+				{ "claim_seconds_left", p.MissionStatus == "completed" ? SecondsUntil(p.ClaimEnd, now) : 0 },
+				{ "buttons", new JArray(new JObject { { "text", play ? "Play" : "Send coins" }, { "actions", new JArray(action) } }) }
 			};
 			Feature(answer, "missions", new JObject { { "lucky_chest", new JObject { { "current_mission", mission }, { "first_mission_ever", p.MissionLevel == 1 } } } });
 			Feature(answer, "rewards", new JObject { { "message_of_the_day", new JArray(p.Rewards.Where(x => x.Kind == "message_of_the_day").Select(x => RewardJson(x, true, now))) } });

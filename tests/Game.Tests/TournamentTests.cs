@@ -60,6 +60,8 @@ namespace RENNOTIA.Tests
 				Assert.True(TestClient.WaitFor(() => GameObject.Find("Canvas/JackpotQualifyPopup_1") == null && !((QHSPopupService)Client.Popups).IsDisplayingPopup(), 10f));
 			}
 			Assert.True(TestClient.WaitFor(() => Slot.SpinState == ISGSlotGameInterfaceSpinState.Idle, 30f));
+			// The reels' random stops are drawn afresh from one seed, whose first spins trigger no free spins (as in SlotLobbyTests).
+			UnityEngine.Random.seed = 1;
 		}
 
 		static void ShowQualifyPopup ()
