@@ -56,7 +56,7 @@ namespace RENNOTIA.Tests
 			return (QHSPlayerInfoData)TestClient.Client.Account.PlayerInfo;
 		}
 
-		static void Spin (QHSPlayerInfoData player)
+		internal static void Spin (QHSPlayerInfoData player)
 		{
 			QHSSpinResponse spin = null;
 			TestClient.Client.ServerService.Send<QHSSpinResponse>(new QHSSpinRequest(player.ID, 1, player.DefaultBet, 0, player.DefaultBet, player.TotalLifetimeSpins), null, r => spin = r);

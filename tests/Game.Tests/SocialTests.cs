@@ -178,12 +178,7 @@ namespace RENNOTIA.Tests
 		{
 			FacebookPlayer();
 			var player = (QHSPlayerInfoData)TestClient.Client.Account.PlayerInfo;
-			while (Player().MissionStatus != "completed")
-			{
-				QHSSpinResponse spin = null;
-				TestClient.Client.ServerService.Send<QHSSpinResponse>(new QHSSpinRequest(player.ID, 1, player.DefaultBet, 0, player.DefaultBet, player.TotalLifetimeSpins), null, r => spin = r);
-				Assert.True(TestClient.WaitFor(() => spin != null), "spun");
-			}
+			while (Player().MissionStatus != "completed") LuckyChestTests.Spin(player);
 			long credits = Player().Credits;
 			TestClient.Client.Get<QHSMissionsAndRewardsService>().ClaimLuckyChestRewards();
 
