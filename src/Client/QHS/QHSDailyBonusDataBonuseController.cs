@@ -73,6 +73,7 @@ namespace RENNOTIA.Client.QHS
         public void StopAnimation(QHSDailyBonusController.DailyBonusEnum type, int cureent, int outOf, int currentAmount, int outOfAmount, long winAmount)
         {
             StopAllCoroutines();
+            BonusType = type;
             if (type == QHSDailyBonusController.DailyBonusEnum.ReturnBonus)
             {
                 ReturnBonusCurrentStateText.text = string.Format("Day {0}/{1}", cureent, outOf);
