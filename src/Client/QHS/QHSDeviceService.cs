@@ -58,7 +58,14 @@ namespace RENNOTIA.Client.QHS
             }
             catch (Exception)
             {
-                DeviceId = GetAndroidId();
+                try
+                {
+                    DeviceId = GetAndroidId();
+                }
+                catch (Exception)
+                {
+                    // Java bridge unavailable; DeviceId keeps its default.
+                }
             }
         }
     }
