@@ -68,6 +68,7 @@ namespace RENNOTIA.Client.QHS
                 else if (value != CurrentItem)
                 {
                     m_CurrentItem = value;
+                    gameObject.SetActive(true);
                     m_Credits.text = value.Credits.ToString();
                     m_Cost.text = value.Cost.ToString();
 
