@@ -90,6 +90,7 @@ namespace RENNOTIA.Client.QHS
 		public void OnChangeSearchText(string name)
 		{
 			DeactivateAllFriends ();
+			AllFriends.Clear();
 			int num = 0;
 			List<QHSBasePlayerInfoData> resultList = new List<QHSBasePlayerInfoData>();
 
