@@ -94,7 +94,12 @@ namespace RENNOTIA.Client.QHS
 		/// </summary>
 		public virtual void ClosePopup(bool isCanceled)
 		{
+			if (tx.IsDismissed) {
+				return;
+			}
 			tx.IsDismissed = true;
+			MainButton.enabled = false;
+			OptionalButton.enabled = false;
 			if (tx.OnCloseAction != null)
 			{
 				tx.OnCloseAction.Invoke(tx, isCanceled);

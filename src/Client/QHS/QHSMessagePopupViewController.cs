@@ -165,6 +165,12 @@ namespace RENNOTIA.Client.QHS {
         /// <param name="isCanceled">true if the player hit the close button.  False if they clicked one of the provided buttons.</param>
         public virtual void ClosePopup(bool isCanceled)
         {
+            if (tx.IsDismissed) {
+                return;
+            }
+            if (MainButton) {
+                MainButton.enabled = false;
+            }
             // The click is reported before the close callback runs, so the reported seconds
             // remaining come from before any change that callback makes.
             updateClickUpSight();

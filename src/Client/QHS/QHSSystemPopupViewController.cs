@@ -131,7 +131,13 @@ namespace RENNOTIA.Client.QHS
         /// </summary>
         public virtual void ClosePopup(bool isCanceled)
         {
+            if (tx.IsDismissed)
+            {
+                return;
+            }
             tx.IsDismissed = true;
+            MainButton.enabled = false;
+            OptionalButton.enabled = false;
 
             if (tx.OnCloseAction!=null)
             {
