@@ -97,9 +97,9 @@ namespace RENNOTIA.Client.QHS
                     m_JackpotCountable.StartCounting(m_CurrentJackpotSlotData[0].CurrentPayout, m_CurrentJackpotSlotData[0].GetRealtimeRollupOffset(), m_CurrentJackpotSlotData[0].Rollup);
                     break;
                 case QHSJackpotItemController.JP_STYLE.JP_STYLE_MULTI:
-                    // Loops over the countables, not over the data, so the data list must hold at
-                    // least as many entries as there are countables.
-                    for (int i = 0; i < m_JackpotCountablesList.Count; i++)
+                    // Loops over the countables, stopping early when the data list holds fewer
+                    // entries than there are countables.
+                    for (int i = 0; i < m_JackpotCountablesList.Count && i < m_CurrentJackpotSlotData.Count; i++)
                     {
                         m_JackpotCountablesList[i].StartCounting(m_CurrentJackpotSlotData[i].CurrentPayout, m_CurrentJackpotSlotData[i].GetRealtimeRollupOffset(), m_CurrentJackpotSlotData[i].Rollup);
                     }
@@ -116,9 +116,14 @@ namespace RENNOTIA.Client.QHS
 
         private void HandleJackpotUpdate(QHSJackpotInfoUpdateEvent jackpotInfoUpdateEvent)
         {
-            // The indexer throws when this slot is missing from the event's data. The null check
-            // only catches a null list stored under the key.
-            m_CurrentJackpotSlotData = jackpotInfoUpdateEvent.Data[slotId];
+            // Events without an entry for this slot are ignored. The null check catches a null
+            // list stored under the key.
+            List<QHSJackpotSlotFeatureData> slotData;
+            if (!jackpotInfoUpdateEvent.Data.TryGetValue(slotId, out slotData))
+            {
+                return;
+            }
+            m_CurrentJackpotSlotData = slotData;
             if (m_CurrentJackpotSlotData != null)
             {
                 setupGUI();
