@@ -35,6 +35,7 @@ namespace RENNOTIA.Client.QHS
         private System.Timers.Timer WheelBonusTimer;
         private double waitingTime;
         private DateTime timeOfPause;
+        private Coroutine countdownRoutine;
 
         [SerializeField] private GameObject WheelBonus;
         private bool[] stopReward = new bool[2];
@@ -76,7 +77,8 @@ namespace RENNOTIA.Client.QHS
             {
                 // The span is cut to whole seconds, so the count moves in the same one-second
                 // steps as the countdown coroutine.
-                waitingTime -= (int)(DateTime.Now - timeOfPause).TotalSeconds;
+                if (timeOfPause != default(DateTime))
+                    waitingTime -= (int)(DateTime.Now - timeOfPause).TotalSeconds;
             }
 
             Lobby.ToggleBackgroundMusic(!pauseStatus);
@@ -89,7 +91,7 @@ namespace RENNOTIA.Client.QHS
 
         /// <summary>
         /// Listeners come off on disable and go back on in OnEnable, so a hidden lobby does not
-        /// react to bonus-claim responses.
+        /// react to bonus-claim responses; OnEnable also restarts the countdown that hiding stopped.
         /// </summary>
         private void OnDisable()
         {
@@ -99,6 +101,7 @@ namespace RENNOTIA.Client.QHS
         private void OnEnable()
         {
             AddViewEventListeners();
+            OnWheelFeatureUpdated((Client.AppData.WheelFeature.EndTime - DateTime.Now).TotalSeconds);
         }
 
         /// <summary>
@@ -149,7 +152,9 @@ namespace RENNOTIA.Client.QHS
                 // The fractional seconds are cut off for display.
                 TimerView.SetTime((int)time);
 
-                StartCoroutine(CountdownCollectTimer(time, secondsFromNow));
+                if (countdownRoutine != null)
+                    StopCoroutine(countdownRoutine);
+                countdownRoutine = StartCoroutine(CountdownCollectTimer(time, secondsFromNow));
             }
             else
             {
