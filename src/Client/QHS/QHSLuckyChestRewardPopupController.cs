@@ -185,6 +185,11 @@ namespace RENNOTIA.Client.QHS
 
         public void Collect()
         {                                               
+            if (activeItem == null)
+            {
+                CloseLuckyChestReward();
+                return;
+            }
             Client.Analytics.ReportEvent(new QHSLuckyChestMissionCollectPopUpCollectEvent(MissionType.luckyChest, QHSLuckyChestMissionCollectPopUpCollectEvent.ClickLocation.Collect, activeItem.GetRewardName()));
             // The next reward is shown only after the current item's hide animation ends.
             activeItem.Hide(() =>
