@@ -30,8 +30,8 @@ namespace RENNOTIA.Client.QHS
         #endregion
 
         /// <summary>
-        /// Each headline or description field that is hidden for an empty value stays hidden for
-        /// every later reward in the same popup.
+        /// Each headline or description field that is hidden for an empty value is shown again
+        /// for a later reward in the same popup that has text for it.
         /// </summary>
         private QHSRewardData[] rewardsDataForTesting;
         private QHSRewardData popupData;
@@ -51,6 +51,7 @@ namespace RENNOTIA.Client.QHS
                     }
                     else
                     {
+                        m_HeadlineText.gameObject.SetActive(true);
                         m_HeadlineText.text = value.Title;
                     }
 
@@ -60,6 +61,7 @@ namespace RENNOTIA.Client.QHS
                     }
                     else
                     {
+                        m_DescriptionText.gameObject.SetActive(true);
                         m_DescriptionText.text = value.Message;
                     }
                 }
