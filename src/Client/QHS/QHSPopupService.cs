@@ -623,11 +623,13 @@ namespace RENNOTIA.Client.QHS
                 return;
             }
 
-            // Goes over the full input array, so an unsupported slot id still gets a NewSlotPopup
+            // Goes over the full input array, but only supported slot ids get a NewSlotPopup
             // queued.
             for (int i = 0; i < unlockedSlotIds.Length; i++)
             {
                 int value = unlockedSlotIds[i];
+                if (!Client.SlotsService.IsSlotSupported(value))
+                    continue;
                 var screenParams = new StartScreenParams(string.Format("{0}_{1}", "NewSlotPopup", value), true, true, false, false);
                 screenParams.Bundle = new Dictionary<string, object>
 		        {
