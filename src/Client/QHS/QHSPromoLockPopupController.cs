@@ -34,7 +34,7 @@ namespace RENNOTIA.Client.QHS {
             PromoLockPopupAnimator.SetBool("Hidden", false);
 
             //setup the time left sub title
-            float hoursLeft = (Client.SlotsService.PromoSlotFeatureData.EndTime - DateTime.Now).Hours;
+            float hoursLeft = (int)(Client.SlotsService.PromoSlotFeatureData.EndTime - DateTime.Now).TotalHours;
             // Exactly 1 hour or less is shown as "<1 hour".
             if (hoursLeft > 1f) {               
                 subText.text = subText.text.Replace(TimeToOpen, string.Format("{0} hours", hoursLeft));
