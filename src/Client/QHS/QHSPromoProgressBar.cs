@@ -145,10 +145,9 @@ namespace RENNOTIA.Client.QHS {
 		/// </summary>
         private void OnPromoFeatureTimerUpdate() {
             
-            // The inner else branch can never run, because this branch requires
-            // shouldCloseProgressBar. An invalid promo with that flag off falls through to the
-            // else branch and reads PromoSlotFeatureData.
-            if (!Client.SlotsService.IsPromoSlotValid() && shouldCloseProgressBar) {
+            // An invalid promo either hides the bar or returns early, depending on
+            // shouldCloseProgressBar, so the else branch only reads valid PromoSlotFeatureData.
+            if (!Client.SlotsService.IsPromoSlotValid()) {
                 if (shouldCloseProgressBar) {
                     gameObject.SetActive(false);
                 } else {
