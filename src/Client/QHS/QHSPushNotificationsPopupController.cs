@@ -64,9 +64,9 @@ namespace RENNOTIA.Client.QHS
         /// </summary>
         protected virtual void NotificationsPermissionNativePopupActionReceived(string action)
         {
-            // This flag is set here and never cleared, so once it is set the loop in OnCloseScreen
-            // below keeps spinning and base.OnCloseScreen is never reached.
-            _waitForPushActionEvent = true;
+            // The action has arrived, so the wait loop in OnCloseScreen below can end and
+            // base.OnCloseScreen is reached.
+            _waitForPushActionEvent = false;
             if (action == NotificationsPermissionActionTrue)
             {
                 Client.Analytics.RegisterNotifications();
