@@ -62,7 +62,7 @@ namespace RENNOTIA.Client.QHS
         #region ScreenStates
         private void Update()
         {
-            if (UnityEngine.Input.GetKeyDown(KeyCode.Escape))
+            if (UnityEngine.Input.GetKeyDown(KeyCode.Escape) && closeButton.gameObject.activeSelf)
             {
                 OnCloseButtonPressed();
             }
@@ -160,6 +160,10 @@ namespace RENNOTIA.Client.QHS
 
         public void OnCloseButtonPressed()
         {
+            if (isUserInput)
+            {
+                return;
+            }
             selectedIndex = NO_SELECTION;
             this.Client.Analytics.ReportEvent(new QHSBetDialogPopupEvent(this.Client.SlotsService.Slots[slotId].Name, UpSightCancelJackpotBet));
             qualifyingBetJackpotPopupAnimator.SetBool("Exit", true);
