@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using Newtonsoft.Json;
 using UnityEngine;
 
@@ -27,7 +28,12 @@ namespace RENNOTIA.Client.QHS
         public override void Initialize(ISGClient provider)
         {
             base.Initialize(provider);
-            LastTimeUserRated = DateTime.Parse(PlayerPrefs.GetString(LastRatedTimeKey, "01/01/2015"));
+            string savedRatedTime = PlayerPrefs.GetString(LastRatedTimeKey, "01/01/2015");
+            DateTime parsedRatedTime;
+            if (!DateTime.TryParse(savedRatedTime, out parsedRatedTime) &&
+                !DateTime.TryParse(savedRatedTime, CultureInfo.InvariantCulture, DateTimeStyles.None, out parsedRatedTime))
+                parsedRatedTime = new DateTime(2015, 1, 1);
+            LastTimeUserRated = parsedRatedTime;
             LastBuildUserRated = PlayerPrefs.GetInt(LastRatedVersionKey, -2);
         }
 
