@@ -868,7 +868,8 @@ namespace RENNOTIA.Client.QHS
 															response => {
                                                                 respond = true;
 				},
-				(float progress) =>
+				null,
+				(Exception e) =>
 				{
 					Client.Logger.LogWarning(string.Format("{0} faild to fecth tournamet info update for player {1} ({2})", LOG_TAG, Client.Account.PlayerId, Time.time));
 					respond = true;
