@@ -24,10 +24,11 @@ namespace RENNOTIA.Client.QHS.Services
 		{
 			get
 			{
-				// AppId falls back to the Android id for every platform other than Kindle, so iOS
-				// also gets AndroidAppID here.
+				// AppId falls back to the Android id for every platform other than Kindle and iOS.
 				if (this.Client.Device.LegacyPlatform == SGLegacyPlatform.kindle)
 					return KindleAppID;
+				else if (this.Client.Device.LegacyPlatform == SGLegacyPlatform.iOS || this.Client.Device.LegacyPlatform == SGLegacyPlatform.iOSHD)
+					return IosAppID;
 				else
 					return AndroidAppID;
 			}
