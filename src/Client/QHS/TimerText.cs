@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -222,7 +223,7 @@ namespace RENNOTIA.Client.QHS
 					last = i;
 					float scale = 1f;
 					// A value that does not parse leaves scale as 0, giving size 0.
-					float.TryParse(formatted.Substring(i, closeAngleBracket - i), out scale);
+					float.TryParse(formatted.Substring(i, closeAngleBracket - i), NumberStyles.Float, CultureInfo.InvariantCulture, out scale);
 					int size = Mathf.RoundToInt((float)this.mText.cachedTextGenerator.fontSizeUsedForBestFit * scale);
 					formatted = formatted.Remove(i - 7, 7 + closeAngleBracket - i);
 					formatted = formatted.Insert(i - 7, "<size=" + size);
