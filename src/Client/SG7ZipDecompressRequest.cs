@@ -91,9 +91,9 @@ namespace RENNOTIA.Client
 		}
 		
 		public override void SetProgress(long inSize, long outSize) {
-			// Progress divides by outSize, which the coder supplies. A zero outSize gives infinity
-			// or NaN.
-			Progress = (float)(inSize / (double)outSize);
+			// Progress divides outSize by DecompressedSize, read from the header. A zero size gives
+			// infinity or NaN.
+			Progress = (float)(outSize / (double)DecompressedSize);
 		}
 		#endregion
 
