@@ -39,9 +39,9 @@ namespace RENNOTIA.Client
             {
                 if( mSrcStream != null )
                 {
-                    // File.OpenWrite does not truncate an existing file, so any old longer content
+                    // File.Create truncates an existing file, so no old longer content
                     // past the new length stays on disk.
-                    using( var outputFile = File.OpenWrite( mOutputPath ) )
+                    using( var outputFile = File.Create( mOutputPath ) )
                     {
                         mCompression.Decompress(
                             mSrcStream,
@@ -74,7 +74,7 @@ namespace RENNOTIA.Client
                 else
                 {
                     using( var inputStream = new MemoryStream( mBytes ) )
-                    using( var outputFile = File.OpenWrite( mOutputPath ) )
+                    using( var outputFile = File.Create( mOutputPath ) )
                     {
                         mCompression.Decompress(
                             inputStream,
@@ -107,7 +107,7 @@ namespace RENNOTIA.Client
             /// </summary>
             public void DecompressSync()
             {
-                using( var outputFile = File.OpenWrite( mOutputPath ) )
+                using( var outputFile = File.Create( mOutputPath ) )
                 {
                     ((SGLZ4CompressionService)mCompression).DecompressSync(
                                 mSrcStream,
