@@ -501,9 +501,9 @@ namespace RENNOTIA.Client
 			var bin = Resources.Load<TextAsset>(path);
 			if (bin != null)
 			{
-				// File.OpenWrite does not truncate, so a longer existing file would keep trailing
+				// File.Create truncates, so a longer existing file keeps no trailing
 				// bytes past the written content.
-				using (var writer = new BinaryWriter(File.OpenWrite(cachePath)))
+				using (var writer = new BinaryWriter(File.Create(cachePath)))
 				{
 					var bytes = bin.bytes;
 					writer.Write(bytes);
