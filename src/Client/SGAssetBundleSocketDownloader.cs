@@ -40,7 +40,8 @@ namespace RENNOTIA.Client {
         mBundle.OnDownloadStarted.Invoke();
 
         mTimeRemaining = Timeout;
-        WWW.SendSocket(mStream, mURL, null, null, HandleDownloadComplete, HandleDownloadProgress, HandleDownloadException);
+        if(attempt > 0) mStream.SetLength(0);
+        IDisposable transfer = WWW.SendSocket(mStream, mURL, null, null, HandleDownloadComplete, HandleDownloadProgress, HandleDownloadException);
 
         // Each frame checks cancellation and the inactivity timeout; progress callbacks refill the
         // timeout, so it measures silence rather than total time.
@@ -58,7 +59,7 @@ namespace RENNOTIA.Client {
           }
 
           mTimeRemaining -= Time.deltaTime;
-          if(mTimeRemaining < 0) break;
+          if(mTimeRemaining < 0) { transfer.Dispose(); break; }
         }
       }
 
