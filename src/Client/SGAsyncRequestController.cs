@@ -136,11 +136,12 @@ namespace RENNOTIA.Client
             this.Processing = true;
             this.IsDone = false;
 
-            // The total uses raw weights before the minimum of 1 is applied and before
-            // WeightScale, so with zero or scaled weights the overall progress can pass 1.
+            // The total applies the minimum of 1 but not WeightScale, so with scaled weights the
+            // overall progress can pass 1.
             double totalWeight = (double)this.CalcualteTotalWeight();
             double currentWeight = 0d;
             double localProgress = 0d;
+            bool itemCompleted = false;
 
             /***********************Handle Progress of current IEnumerator***********************/
 
@@ -171,8 +172,13 @@ namespace RENNOTIA.Client
             /*****Handle Completions*******/
             UnityAction requestComplete = delegate()
             {
-                // Accumulates the finished weight; runs once from the request's own event and once
-                // more below, so a request that fires OnComplete counts its weight twice.
+                // Accumulates the finished weight once per request, whether reached from the
+                // request's own event or from the call below.
+                if (itemCompleted)
+                {
+                    return;
+                }
+                itemCompleted = true;
                 currentWeight += localProgress;
 
                 this.OnItemProgress.Invoke(1f);
@@ -187,6 +193,7 @@ namespace RENNOTIA.Client
                 if (request is ISGAsyncRequest)
                 {
                     currentRequest = request as ISGAsyncRequest;
+                    itemCompleted = false;
                     // Writes the minimum back into the request, which changes its Weight for later
                     // runs.
                     currentRequest.Weight = currentRequest.Weight <= 0 ? 1 : currentRequest.Weight;
@@ -225,7 +232,7 @@ namespace RENNOTIA.Client
                         }
 
                         //If the current request finished, record its progress.
-                        if (currentRequest.IsDone == true)
+                        if (currentRequest.IsDone == true && !itemCompleted)
                         {
                             // Recomputed because a listener may have changed Weight or WeightScale
                             // during the run.
@@ -278,7 +285,7 @@ namespace RENNOTIA.Client
             long weight = 0;
             foreach (ISGAsyncRequest request in AsyncRequests)
             {
-                weight += request.Weight;
+                weight += request.Weight <= 0 ? 1 : request.Weight;
             }
             return weight;
         }
