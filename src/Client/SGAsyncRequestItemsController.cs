@@ -61,6 +61,7 @@ namespace RENNOTIA.Client
 		float m_progress;
 		Exception m_exception;
 		[SerializeField]protected bool KeepDeviceAwake = true;
+		Coroutine m_processRoutine;
 		
 		#endregion
 		#region Lifecycle
@@ -78,13 +79,13 @@ namespace RENNOTIA.Client
 			// Start.
 			if(TrigerOnStart && !Processing)
 			{
-				StartCoroutine(ProcessRequests());
+				m_processRoutine = StartCoroutine(ProcessRequests());
 			}
 		}
 
 		public void ReTrigger()
 		{
-			StopCoroutine(ProcessRequests());
+			if(m_processRoutine != null) StopCoroutine(m_processRoutine);
 			Processing=false;
 			Progress=0f;
 			Exception=null;
@@ -95,7 +96,7 @@ namespace RENNOTIA.Client
 		{
 			if(!Processing)
 			{
-				StartCoroutine(ProcessRequests());
+				m_processRoutine = StartCoroutine(ProcessRequests());
 			}
 		}
 		
