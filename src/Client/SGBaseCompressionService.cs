@@ -165,13 +165,13 @@ namespace RENNOTIA.Client
 		#region Helpers
 
 		/// <summary>
-		/// Both steps use Math.Max, so the result is the highest of the requested priority, the
-		/// minimum and the maximum. Example: Lowest(0) with minimum BelowNormal(1) and maximum
-		/// Normal(2) gives Normal.
+		/// The requested priority is raised to the minimum with Math.Max, then capped at the
+		/// maximum with Math.Min. Example: Lowest(0) with minimum BelowNormal(1) and maximum
+		/// Normal(2) gives BelowNormal.
 		/// </summary>
 		protected ThreadPriority BoundPriority(ThreadPriority priority) {
 			ThreadPriority minMaxPriority = (ThreadPriority) Math.Max((int)priority, (int)MinimumThreadPriority);
-			return (ThreadPriority) Math.Max((int) minMaxPriority, (int) MaximumThreadPriority );
+			return (ThreadPriority) Math.Min((int) minMaxPriority, (int) MaximumThreadPriority );
 		}
 
 		#endregion
