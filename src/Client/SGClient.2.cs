@@ -305,7 +305,7 @@ namespace RENNOTIA.Client
 		
 		public void RemoveAll<T>()
 		{
-			Broadcaster.RemoveAll();
+			Broadcaster.RemoveAll<T>();
 		}
 		
 		public void RemoveAll()
@@ -563,6 +563,7 @@ namespace RENNOTIA.Client
 			int idx = tabNames.IndexOf(ServiceDebugWindowTabSelection);
 			idx = idx < 0 || idx > tabNames.Count? 0 : idx;
 			idx = GUILayout.SelectionGrid(idx, tabNames.ToArray(), tabNames.Count);
+			ServiceDebugWindowTabSelection = tabNames[idx];
 			
 			ISGServiceDebugWindow tab = tabs[idx];
 			
