@@ -13,11 +13,11 @@ namespace RENNOTIA.Client {
 		protected T Client {
 			get {
 				if(m_client == null) {
-					// GetClient returns null if the global client is not a T. The Client access on
-					// the next line then re-enters this getter.
+					// GetClient returns null if the global client is not a T. Logging then falls
+					// back to Unity logging.
 					m_client = SGSingleton<SGGlobals>.Instance.GetClient<T>();
-					if (Client.Logger != null) {
-						Logger = Client.Logger;
+					if (m_client != null && m_client.Logger != null) {
+						Logger = m_client.Logger;
 					} else {
 						Logger = new SGUnityLoggingService();
 					}
@@ -35,8 +35,8 @@ namespace RENNOTIA.Client {
 					// Resolving the logger also caches the client, so the first call to either
 					// property sets both fields.
 					m_client = SGSingleton<SGGlobals>.Instance.GetClient<T>();
-					if (Client.Logger != null) {
-						Logger = Client.Logger;
+					if (m_client != null && m_client.Logger != null) {
+						Logger = m_client.Logger;
 					} else {
 						// Falls back to Unity logging when the client exposes no logger.
 						Logger = new SGUnityLoggingService();
