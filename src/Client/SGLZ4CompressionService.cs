@@ -93,7 +93,7 @@ namespace RENNOTIA.Client
 						// blockOffset climbs by bytesRead and wraps at BLOCK_SIZE, which caps the
 						// read size. Example: after reading 300000 bytes, the next read is capped
 						// at 748576.
-						int bytesRead = request.Src.Read(block, 0, (int)Math.Min(length-position, BLOCK_SIZE-blockOffset));
+						int bytesRead = request.Src.Read(block, blockOffset, (int)Math.Min(length-position, BLOCK_SIZE-blockOffset));
 				
 						coder.Write(block, blockOffset, bytesRead);
 						blockOffset = (blockOffset + bytesRead) % BLOCK_SIZE;
