@@ -93,7 +93,7 @@ namespace RENNOTIA.Client
 
                     info.SetValue(this, child, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.SetProperty, null, null, null);
                 }
-                else if (info.Name != "SubModels" && typeof(System.Collections.IEnumerable).IsAssignableFrom(info.PropertyType) && typeof(ISGModel).IsAssignableFrom(info.PropertyType.GetGenericArguments()[0]))
+                else if (info.Name != "SubModels" && typeof(System.Collections.IEnumerable).IsAssignableFrom(info.PropertyType) && info.PropertyType.IsGenericType && typeof(ISGModel).IsAssignableFrom(info.PropertyType.GetGenericArguments()[0]))
                 {
                     // Collections of models get an empty instance, but their items are not added
                     // as children.
