@@ -142,8 +142,7 @@ namespace RENNOTIA.Client
 		}
 
 		/// <summary>
-		/// Unlike Add, this tolerates a released Client. Derived OnDestroy overrides unsubscribe
-		/// after the base call has already cleared it.
+		/// Unlike Add, this tolerates a released Client, e.g. after the base OnDestroy cleared it.
 		/// </summary>
 		public void Remove<U> (UnityAction<U> receiver) {
 			if (this.Client != null) {

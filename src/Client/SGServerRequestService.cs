@@ -74,8 +74,8 @@ namespace RENNOTIA.Client
 		private SGRecordConverter Records { get; set; }
 
 		protected override void OnDestroy() {
-			base.OnDestroy();
 			this.Remove<ISGServerRequest>(HandleServerRequest);
+			base.OnDestroy();
 		}
 
 		public override void StartService() {
@@ -126,8 +126,8 @@ namespace RENNOTIA.Client
 		protected void HandleServerRequest(ISGServerRequest request) {
 			if (QueueMode == Mode.Syncronous) {
 				Queue.Enqueue(request);
-				if(Queue.Count > 0) {
-					StartCoroutine(DoHandleServerRequest(Queue.Dequeue()));
+				if(Queue.Count == 1) {
+					StartCoroutine(DoHandleServerRequest(Queue.Peek()));
 				}
 			}else {
 				StartCoroutine(DoHandleServerRequest(request));
@@ -203,10 +203,10 @@ namespace RENNOTIA.Client
 				bool timedOut = false;
 				do {
 					yield return null;
-					// Cancelling ends the coroutine without OnComplete, OnException or
-					// HandleRequestComplete. In Syncronous mode this request therefore starts no
-					// queued request.
+					// Cancelling ends the coroutine without OnComplete or OnException; the next
+					// queued request still starts.
 					if(request.HasBeenCancelled) {
+						HandleRequestComplete(request);
 						yield break;
 					}
 					timedOut = Time.time - lastResponseTime >= request.Timeout;
@@ -241,8 +241,9 @@ namespace RENNOTIA.Client
 
 		protected virtual void HandleRequestComplete(ISGServerRequest request) {
 			if(QueueMode == Mode.Syncronous) {
+				Queue.Dequeue();
 				if(Queue.Count > 0) {
-					StartCoroutine(DoHandleServerRequest(Queue.Dequeue()));
+					StartCoroutine(DoHandleServerRequest(Queue.Peek()));
 				}
 			}
 		}
