@@ -18,6 +18,9 @@ namespace RENNOTIA.Client
         private UnityEvent m_onClick = new UnityEvent();
         private UnityEvent m_onHold = new UnityEvent();
 
+        private Coroutine m_holdRoutine;
+        private UnityAction m_pendingClick;
+
         protected Button Button { get; private set; }
 
         public UnityEvent OnClick { get { return m_onClick; } }
@@ -60,6 +63,7 @@ namespace RENNOTIA.Client
             UnityAction onClick = null;
             // The listener removes itself, so each press fires OnClick at most once.
             onClick = delegate { clicked = true; Button.onClick.RemoveListener(onClick); OnClick.Invoke(); };
+            m_pendingClick = onClick;
 
             Button.onClick.AddListener( onClick );
 
@@ -83,17 +87,19 @@ namespace RENNOTIA.Client
         {
             if (Button.interactable)
             {
+                if (m_pendingClick != null) Button.onClick.RemoveListener(m_pendingClick);
                 // A hold time of zero or less disables hold detection and treats every press as a
                 // click.
                 if (HoldTime > 0)
                 {
-                    StopCoroutine(ProcessPointerDown());
-                    StartCoroutine(ProcessPointerDown());
+                    if (m_holdRoutine != null) StopCoroutine(m_holdRoutine);
+                    m_holdRoutine = StartCoroutine(ProcessPointerDown());
                 }
                 else
                 {
                     UnityAction onClick = null;
                     onClick = delegate { Button.onClick.RemoveListener(onClick); OnClick.Invoke(); };
+                    m_pendingClick = onClick;
 
                     Button.onClick.AddListener(onClick);
                 }
