@@ -69,13 +69,14 @@ namespace RENNOTIA.Client
             {
                 // The base setter notifies and pauses children before the held value is captured
                 // or applied.
+                bool wasPaused = base.Paused;
                 base.Paused = value;
-                if (value)
+                if (value && !wasPaused)
                 {
                     // Captures the current value so reads stay the same when the pause begins.
                     PausedValue = m_value;
                 }
-                else
+                else if (!value && wasPaused)
                 {
                     // Applies the value written during the pause, which flags an update only if it
                     // differs.
