@@ -225,7 +225,9 @@ public abstract class SGUIViewBase : SGMonoBehaviour {
 			gathered.Add(QueueStateChange(state));
 		}
 		foreach(SGUIViewBase subview in SubViews) {
-			subview.QueueTransitions(gathered, state);
+			if(subview.Animator != null) {
+				gathered.Add(subview.QueueStateChange(state));
+			}
 		}
 	}
 
