@@ -1475,6 +1475,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.DiamondWinnersHD
         {
             if(bInstaSpinsEnabled)
             {
+                pSprite_SoundSprite.QueueStopSound(fTime, assetMap_DW.pSample_ReSpin_Loop);
                 return 0;
             }
             // Counts up the pay times the bet per line over 3200 ms, starting 300 ms in.
