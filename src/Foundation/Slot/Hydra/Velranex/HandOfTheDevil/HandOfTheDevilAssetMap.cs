@@ -414,7 +414,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.HandOfTheDevil
             pAnim_TallyScreenLoop = new AnimatingTileMap(tempTallyScreenStr, 0, 0, _STANDARD_FPS, true);
 
             // Starts at 8, the first TallyScreenOut_ frame in the combined map.
-            pAnim_TallyScreenOutro = new AnimatingTileMap(pTileMap_TallyScreen, 8, FRAME_COUNT_WINNING_HIGHLIGHT, _STANDARD_FPS, false);
+            pAnim_TallyScreenOutro = new AnimatingTileMap(pTileMap_TallyScreen, 8, tempTallyScreenCompleteArray.Length - 1, _STANDARD_FPS, false);
 
             pAnim_WinHighlight = GetAnimatingTileMap("WinHighLight", FRAME_COUNT_WINNING_HIGHLIGHT, _STANDARD_FPS);
 
