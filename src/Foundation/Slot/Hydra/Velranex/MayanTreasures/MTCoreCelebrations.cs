@@ -249,13 +249,13 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.MayanTreasures
 		
 		protected override PhantomSample GetCelebrationSample(int iCelebrationLevel)
 		{
-			if (this.pSamples_BaseCounters != null && this.iBangupSampleIndex > -1)
+			if (this.pSamples_BaseCounters != null && this.pSamples_BaseCounters.Length > 0 && this.iBangupSampleIndex > -1)
 			{
 				int index = this.iBangupSampleIndex;
 				// When there are fewer samples than thresholds, indices are grouped. With 10
 				// thresholds and 3 samples, the divisor is 10/3+1 = 4, so indices 0–3 map to 0,
 				// 4–7 to 1, and 8–9 to 2.
-				if (this.pSamples_BaseCounters.Length != iWinAmounts.Length -1)
+				if (this.pSamples_BaseCounters.Length < iWinAmounts.Length -1)
 				{
 					index = index / (iWinAmounts.Length / this.pSamples_BaseCounters.Length + 1);
 				}
@@ -276,10 +276,10 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.MayanTreasures
 		// Stinger helper (because the value under iCelebrationLevel = -1)
 		protected override PhantomSample GetCelebrationStinger(int iCelebrationLevel)
 		{
-			if (this.pSamples_BaseStingers != null && this.iBangupSampleIndex > -1)
+			if (this.pSamples_BaseStingers != null && this.pSamples_BaseStingers.Length > 0 && this.iBangupSampleIndex > -1)
 			{
 				int index = this.iBangupSampleIndex;
-				if (this.pSamples_BaseStingers.Length != iWinAmounts.Length -1)
+				if (this.pSamples_BaseStingers.Length < iWinAmounts.Length -1)
 				{
 					// Uses the same grouping as GetCelebrationSample, so the stinger matches the
 					// count-up sound.
