@@ -108,7 +108,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.MoonGoddess
                 for (int i = 0; i < payline.winningSymbolCount; i++)
                 {
                     HydraSymbol symbol = symbols.At(i);
-                    if (dualLineMarker)
+                    if (dualLineMarker && i < markerCoords.Length)
                     {
                         SlotSymbolPosition pos = payline.symbolsOfInterest.At(i);
                         int linePositionMarkerRow;
@@ -127,9 +127,12 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.MoonGoddess
                             linePositionMarkerRow = 2;
                         }
                         pSpriteList_Markers.Add(CreateMarker(markerTexture, markerCoords[i][paylineMarkers[linePositionMarkerRow][i]]));
-                        // Uses column i + 1, so with four marker columns this needs i below 3 for
-                        // every winning symbol.
-                        pSpriteList_Markers.Add(CreateMarker(markerTexture, markerCoords[i+1][paylineMarkers[linePositionMarkerRow][i+1]]));
+                        // Uses column i + 1, which with four marker columns exists only while i is
+                        // below 3.
+                        if (i + 1 < markerCoords.Length)
+                        {
+                            pSpriteList_Markers.Add(CreateMarker(markerTexture, markerCoords[i+1][paylineMarkers[linePositionMarkerRow][i+1]]));
+                        }
                     }
 
                     if (symbol.SymbolIsWild())
