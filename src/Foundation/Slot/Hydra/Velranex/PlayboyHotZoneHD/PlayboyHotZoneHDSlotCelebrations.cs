@@ -19,6 +19,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.PlayboyHotZoneHD
 		protected override void HandleMainAreaParticles()
         {
 			float fStartTime = PhantomUtil.PhantomGetTimeMS();
+			float fCelebrationStartTime = fStartTime;
             if(pMainAreaAward_Sprite[iCurrentCelebrationLevel] != null)
             {
                 {
@@ -37,9 +38,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.PlayboyHotZoneHD
 				
                 if(pSprite_ParticleLoopController[iCurrentCelebrationLevel] != null)
                 {
-                    // Particle loop delay starts after the last queued award start, because
-                    // fStartTime has advanced through all 600 starts.
-                    pSprite_ParticleLoopController[iCurrentCelebrationLevel].QueueDummyAction( fStartTime, fParticleSystemDelayDuration[iCurrentCelebrationLevel] );
+                    // Particle loop delay starts with the celebration, at the first queued award
+                    // start.
+                    pSprite_ParticleLoopController[iCurrentCelebrationLevel].QueueDummyAction( fCelebrationStartTime, fParticleSystemDelayDuration[iCurrentCelebrationLevel] );
                     if(pSample_ParticleLoopSamples[iCurrentCelebrationLevel] != null)
                     {
                          pSample_ParticleLoopSamples[iCurrentCelebrationLevel].Play();
@@ -50,9 +51,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.PlayboyHotZoneHD
             }
             if(pWinTypeExclamation_Sprite[iCurrentCelebrationLevel] != null)
             {
-                // Exclamation starts at the same late time as the particle delay, after all queued
-                // award starts.
-                pWinTypeExclamation_Sprite[iCurrentCelebrationLevel].QueueStartAnimation( fStartTime );
+                // Exclamation starts at the same time as the particle delay, with the first queued
+                // award start.
+                pWinTypeExclamation_Sprite[iCurrentCelebrationLevel].QueueStartAnimation( fCelebrationStartTime );
             }
         }
 		
