@@ -439,6 +439,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.RebelWild
             pSample_RW_BG_Ant1 = GetPhantomSample("SND_RW_BG_Ant1");
             pSample_RW_BG_Ant2 = GetPhantomSample("SND_RW_BG_Ant2");
             pSample_RW_BG_Ant3 = GetPhantomSample("SND_RW_BG_Ant3");
+            pSample_RW_BG_BlockOut = GetPhantomSample("SND_RW_BG_BlockOut");
             pSample_RW_BG_HugeWin = GetPhantomSample("SND_RW_BG_HugeWin");
             pSample_RW_BG_PreCog = GetPhantomSample("SND_RW_BG_PreCog");
             pSample_RW_BG_SnapRack = GetPhantomSample("SND_RW_BG_SnapRack");
