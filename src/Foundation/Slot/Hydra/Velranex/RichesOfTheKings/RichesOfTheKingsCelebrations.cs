@@ -96,6 +96,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.RichesOfTheKings
 		{
 			pSprite_BigWinLoopAnim.ClearActionsQueue();
 			pSprite_BigWinOutroAnim.ClearActionsQueue();
+			pSprite_BigWinFont.ClearActionsQueue();
 			
 			pSprite_BigWinLoopAnim.SetFadeLevel(			0.0f );
 			pSprite_BigWinOutroAnim.SetFadeLevel(			0.0f );
