@@ -63,6 +63,8 @@ public class QHSProgress : MonoBehaviour
             SetFill();
             yield return null;
         }
+        this.value = value;
+        SetFill();
     }
 
     /// <summary>
@@ -79,6 +81,8 @@ public class QHSProgress : MonoBehaviour
             SetFill();
             yield return null;
         }
+        this.value = value;
+        SetFill();
     }
 
     /// <summary>
