@@ -25,6 +25,11 @@ public class QHSTextFormatter : MonoBehaviour
     private int m_counter = 1;
 
     /// <summary>
+    /// The text last written by the formatting.
+    /// </summary>
+    private string m_lastFormattedText;
+
+    /// <summary>
     /// Update this instance.
     /// </summary>
     private void Update()
@@ -49,7 +54,7 @@ public class QHSTextFormatter : MonoBehaviour
         {
             if (m_isUseDecimalShift)
             {
-                if (m_textField != null && m_textField.text != String.Empty)
+                if (m_textField != null && m_textField.text != String.Empty && m_textField.text != m_lastFormattedText)
                 {
                     double parsedValue = -1D;
                     // On a parse failure TryParse sets parsedValue to 0. For example, "1.5" with
@@ -57,11 +62,13 @@ public class QHSTextFormatter : MonoBehaviour
                     Double.TryParse(m_textField.text, out parsedValue);
 
                     m_textField.text = String.Format(m_stringFormat, parsedValue * Math.Pow(10, m_decimalShift));
+                    m_lastFormattedText = m_textField.text;
                 }
             }
-            else if (m_textField != null && m_textField.text != String.Empty)
+            else if (m_textField != null && m_textField.text != String.Empty && m_textField.text != m_lastFormattedText)
             {
                 m_textField.text = String.Format(m_stringFormat, m_textField.text);
+                m_lastFormattedText = m_textField.text;
             }
         }
         catch (Exception e)
