@@ -96,10 +96,10 @@ namespace RENNOTIA
             }
             PropertyInfo prop = objectType.GetProperty("Value");
 
-            // Only a single primitive token is read here. For example, a JSON 5 read into an int
-            // Value becomes 5 through Convert.ChangeType, while an object or array token has no
-            // reader.Value to convert.
-            prop.SetValue(existingValue, Convert.ChangeType(reader.Value, prop.PropertyType), null);
+            // The current token is deserialized by the calling serializer into the Value type. For
+            // example, a JSON 5 read into an int Value becomes 5, and object or array tokens are
+            // read as whole values.
+            prop.SetValue(existingValue, serializer.Deserialize(reader, prop.PropertyType), null);
             return existingValue;
         }
     }
