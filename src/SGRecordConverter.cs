@@ -155,7 +155,7 @@ namespace RENNOTIA
             // The value is re-serialized with this converter's Settings and written raw, using the
             // writer's current formatting.
             string json = JsonConvert.SerializeObject(value, writer.Formatting, this.Settings);
-            writer.WriteRaw(json);
+            writer.WriteRawValue(json);
         }
 
         /// <summary>Reads the JSON representation of the object.</summary>
