@@ -79,6 +79,26 @@ namespace RENNOTIA.Tests
 		}
 
 		[Fact]
+		public void TheWheelsCountdownGoesOnWhileASlotIsOpenAndTheCollectShowsBackInTheLobby ()
+		{
+			var player = InLobby();
+			TestClient.Lobby();
+			player.WheelNext = DateTime.UtcNow.AddSeconds(3);
+			TestClient.Client.AppData.WheelFeature.SecondsRemaining = 3;
+			TestClient.Client.Broadcast(new QHSHourlyBonusClaimResponse());
+			Assert.NotNull(GameObject.Find(Wheel + "/Waiting"));
+
+			TestClient.Client.SlotsService.StartCoroutine(TestClient.Client.SlotsService.StartSlot(1));
+			Assert.True(TestClient.WaitFor(() => GameObject.Find("SlotBars/TopBar/Back") != null && TestClient.Client.SlotsService.IsPlayingSlot, 30f), "the slot bars show");
+			TestClient.Client.Popups.Reset();
+			TestClient.WaitFor(() => false, 4f);
+			Click("SlotBars/TopBar/Back");
+			Assert.True(TestClient.WaitFor(() => GameObject.Find("Lobby/TopBar/Credits") != null && GameObject.Find("SlotBars") == null, 20f), "back in the lobby");
+
+			Assert.True(TestClient.WaitFor(() => GameObject.Find(Wheel + "/Collect") != null, 5f), "the wheel is collectable");
+		}
+
+		[Fact]
 		public void AWheelPressBeforeItsTimeGetsTheErrorPopup ()
 		{
 			var player = InLobby();

@@ -221,5 +221,24 @@ namespace RENNOTIA.Tests
 			Assert.NotEqual("", PlayerPrefs.GetString("rateUsLastDate", ""));
 			Assert.False(Client.RateUs.IsEligibleForRateUs());
 		}
+
+		[Fact]
+		public void ARateUsDateSavedUnderAnotherLocaleDoesNotStopTheService ()
+		{
+			Lobby();
+			System.Globalization.CultureInfo culture = System.Globalization.CultureInfo.CurrentCulture;
+			try
+			{
+				System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+				PlayerPrefs.SetString("rateUsLastDate", new DateTime(2025, 12, 31, 22, 0, 0).ToString());
+				System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+				((QHSRateUs)Client.RateUs).Initialize(Client);
+			}
+			finally
+			{
+				System.Globalization.CultureInfo.CurrentCulture = culture;
+				PlayerPrefs.DeleteKey("rateUsLastDate");
+			}
+		}
 	}
 }

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using RENNOTIA.Client;
 using RENNOTIA.Client.QHS;
 using Xunit;
@@ -25,6 +26,25 @@ namespace RENNOTIA.Tests
 
 			Assert.Null(response);
 			Assert.Equal(2, Assert.IsType<SGServerErrorException>(error).Error.Error);
+		}
+
+		[Fact]
+		public void ALongerFileLeftAtABundlesCachePathDoesNotSpoilTheDownloadedBundle ()
+		{
+			string data = Path.Combine(Path.GetTempPath(), "rennotia-tests-" + Guid.NewGuid().ToString("N"));
+			string stale = Path.Combine(data, "AssetBundles", "Client", TestClient.Client.BuildTarget.ToString(), "lobby.unity3d");
+			Directory.CreateDirectory(Path.GetDirectoryName(stale));
+			File.WriteAllText(stale, new string(' ', 1 << 20) + "stale");
+			try
+			{
+				string screen = TestClient.Player(data, "waitfor TrackItem_1\nwait 1\nscreen\n");
+
+				Assert.Contains("Title \"RebelWild\"", screen);
+			}
+			finally
+			{
+				Directory.Delete(data, true);
+			}
 		}
 	}
 }

@@ -38,6 +38,7 @@ namespace RENNOTIA.Tests
 				UIBehaviour.Click(GameObject.Find("Lobby/Settings/JackpotWin/Toggle"));
 
 				Assert.Equal(!sound, settings.Sound.Value);
+				Assert.Equal(settings.Sound.Value ? 1f : 0f, AudioListener.volume);
 				Assert.Equal(!jackpot, settings.JackpotWin.Value);
 				string saved = PlayerPrefs.GetString("QHSSettingService");
 				Assert.Contains("\"sound\":" + (!sound).ToString().ToLower(), saved);

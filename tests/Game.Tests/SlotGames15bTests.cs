@@ -82,6 +82,20 @@ namespace RENNOTIA.Tests
 		}
 
 		[Fact]
+		public void MayanTreasuresSpinDuringTheRollUpPaysTheRestAtOnce ()
+		{
+			using (var slot = new TestClient.Slot<MayanTreasuresSlotGame, HDSlotMayanTreasuresGameController>(3, 40, false))
+			{
+				LandOn(slot.Game.GetReelSet(0), 26, 19, 10, 28, 39);
+				slot.Interface.Spin();
+				Assert.True(TestClient.WaitForFast(() => slot.Interface.SpinState == ISGSlotGameInterfaceSpinState.RollingUp, 60f));
+				slot.Interface.Spin();
+				Assert.True(TestClient.WaitForFast(() => slot.Interface.SpinState == ISGSlotGameInterfaceSpinState.Idle, 30f));
+				Assert.Equal(430, slot.Interface.AccumulatedPayout);
+			}
+		}
+
+		[Fact]
 		public void MayanTreasuresFiveOfAKindShowsItsBannerBeforeThePay ()
 		{
 			var bonuses = new List<int>();

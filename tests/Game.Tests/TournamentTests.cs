@@ -271,5 +271,21 @@ namespace RENNOTIA.Tests
 			Assert.Equal(string.Format("Bet {0:#,##0}", Slot.TotalBet / 100), shown);
 			Assert.True(Slot.TotalBet >= Client.SlotsService.JackpotsFeatureData[1][0].MinimumBet * Client.SlotsService.GetServerLineAmounts());
 		}
+
+		[Fact]
+		public void BackLeavesTheQualifyingBetPopupWhoseCloseIsHidden ()
+		{
+			if (GameObject.Find("SlotBars") != null) Dispose();
+			ShowQualifyPopup();
+			Assert.Null(GameObject.Find("Canvas/JackpotQualifyPopup_1/Close"));
+
+			TestClient.Host.Back();
+			TestClient.Host.Wait(1f);
+
+			Assert.NotNull(GameObject.Find("Canvas/JackpotQualifyPopup_1/Bet2"));
+			int index = Client.SlotsService.JackpotsFeatureData[1][0].DialogDenominationIndices[1];
+			TestClient.Host.Click("Canvas/JackpotQualifyPopup_1/Bet2");
+			Assert.True(TestClient.WaitFor(() => GameObject.Find("Canvas/JackpotQualifyPopup_1") == null && Slot.BetPerLine == Slot.BetAmounts[index], 10f), "the bet is set");
+		}
 	}
 }
