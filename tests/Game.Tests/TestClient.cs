@@ -158,7 +158,7 @@ namespace RENNOTIA.Tests
 		/// <summary>The test classes share one client, so they run in a fixed order: one where each leaves the client as the next expects it.</summary>
 		public class InOrder : ITestCollectionOrderer
 		{
-			static readonly string[] Order = { "SlotGames16Tests", "PopupTests", "SlotTests", "SlotGames15Tests", "MissionsTests", "SdkTests", "SlotGames17Tests", "StartTests", "SettingsTests", "LobbyTests", "SocialTests", "SlotLobbyTests", "BonusTests", "SlotGames15bTests", "ServerTests", "SlotLobbyGamesTests", "LuckyChestTests", "RewardsTests", "SlotGames16RichesTests", "SlotGames16MajesticStagTests", "TournamentTests", "StoreTests", "QuitTests", "SlotProxyTests" };
+			static readonly string[] Order = { "WildLoungeTests", "PopupTests", "SlotTests", "PlayboyHotZoneTests", "MissionsTests", "SdkTests", "DiamondWinnersAndCarnivoreCashTests", "StartTests", "SettingsTests", "LobbyTests", "SocialTests", "SlotLobbyTests", "BonusTests", "MayanTreasuresAndHandOfTheDevilTests", "ServerTests", "SlotLobbyGamesTests", "LuckyChestTests", "RewardsTests", "RichesOfTheKingsTests", "MajesticStagTests", "TournamentTests", "StoreTests", "QuitTests", "SlotProxyTests" };
 
 			public IEnumerable<ITestCollection> OrderTestCollections (IEnumerable<ITestCollection> collections)
 			{

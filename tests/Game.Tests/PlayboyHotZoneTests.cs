@@ -10,10 +10,10 @@ using Xunit;
 namespace RENNOTIA.Tests
 {
 	/// <summary>
-	/// The games of issue 15 through their game controllers (the slot interface), on their shipped
-	/// math documents, with bet per line 1.
+	/// PlayboyHotZoneHD through its game controller (the slot interface), on its shipped math
+	/// document, with bet per line 1.
 	/// </summary>
-	public class SlotGames15Tests
+	public class PlayboyHotZoneTests
 	{
 		[Fact]
 		public void PlayboyHotZoneSpinsWithItsHotZoneReelsAndPaysTheLinesOfFixedStopsFromItsPays ()

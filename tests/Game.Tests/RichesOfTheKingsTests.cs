@@ -16,7 +16,7 @@ namespace RENNOTIA.Tests
 	/// RichesOfTheKings through its game controller (the slot interface), on its shipped math and
 	/// payline documents, with bet per line 1 on its 50 lines.
 	/// </summary>
-	public class SlotGames16RichesTests
+	public class RichesOfTheKingsTests
 	{
 		const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 		const int SymbolA = 1;

@@ -19,7 +19,7 @@ namespace RENNOTIA.Tests
 	/// CarnivoreCash likewise (total bet 50: 40 lines and a feature bet of 10), its stops fixed on its
 	/// base reel set.
 	/// </summary>
-	public class SlotGames17Tests
+	public class DiamondWinnersAndCarnivoreCashTests
 	{
 		const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 

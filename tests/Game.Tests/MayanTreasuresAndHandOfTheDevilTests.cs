@@ -17,7 +17,7 @@ namespace RENNOTIA.Tests
 	/// their shipped math documents, with bet per line 1: with insta-spins, or playing the game's
 	/// presentation where a feature waits for the player's taps.
 	/// </summary>
-	public class SlotGames15bTests
+	public class MayanTreasuresAndHandOfTheDevilTests
 	{
 		const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 

@@ -15,7 +15,7 @@ namespace RENNOTIA.Tests
 	/// MajesticStagHD through its game controller on its shipped documents, bet per line 1 (total bet
 	/// 50 on its 50 lines).
 	/// </summary>
-	public class SlotGames16MajesticStagTests
+	public class MajesticStagTests
 	{
 		const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 

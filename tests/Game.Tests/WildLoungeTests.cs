@@ -9,10 +9,10 @@ using Xunit;
 namespace RENNOTIA.Tests
 {
 	/// <summary>
-	/// The games of issue 16 through their game controllers (the slot interface), on their shipped
-	/// math documents, with bet per line 1.
+	/// WildLoungeHD through its game controller (the slot interface), on its shipped math document,
+	/// with bet per line 1.
 	/// </summary>
-	public class SlotGames16Tests
+	public class WildLoungeTests
 	{
 		const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 
