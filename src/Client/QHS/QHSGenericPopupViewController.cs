@@ -33,30 +33,30 @@ namespace RENNOTIA.Client.QHS
 			// The base coroutine runs on its own without being awaited, and the dismissed flag is
 			// reset right away.
 			StartCoroutine(base.OnCreateScreen(bundle));
-			tx.IsDismissed = false;
+			PopupData.IsDismissed = false;
 			yield return null;
 		}
 
 		protected override void initClassParams() {
-			if (string.IsNullOrEmpty(tx.Title)){
+			if (string.IsNullOrEmpty(PopupData.Title)){
 				Title.gameObject.SetActive(false);
 			}else{
-				Title.text = tx.Title;
+				Title.text = PopupData.Title;
 			}
-			if (string.IsNullOrEmpty(tx.Message)){
+			if (string.IsNullOrEmpty(PopupData.Message)){
 				Message.gameObject.SetActive(false);
 			}else
 			{
-				Message.text = tx.Message;
+				Message.text = PopupData.Message;
 			}
-			if (tx.MainButtonData == null) {
+			if (PopupData.MainButtonData == null) {
 				MainButton.gameObject.SetActive (false);
 			} else {
 				MainButton.enabled = true;
-				if (tx.MainButtonData.OnAction != null) {
+				if (PopupData.MainButtonData.OnAction != null) {
 					// Each button runs its own action, if any, before closing as not canceled.
 					MainButton.onClick.AddListener (() => {
-						tx.MainButtonData.OnAction.Invoke(tx);
+						PopupData.MainButtonData.OnAction.Invoke(PopupData);
 						ClosePopup (false);
 					});
 				} else {
@@ -64,17 +64,17 @@ namespace RENNOTIA.Client.QHS
 						ClosePopup(false);
 					});
 				}
-                if (!string.IsNullOrEmpty(tx.MainButtonData.Text)) {
-                    MainButtonText.text = tx.MainButtonData.Text;
+                if (!string.IsNullOrEmpty(PopupData.MainButtonData.Text)) {
+                    MainButtonText.text = PopupData.MainButtonData.Text;
                 }
 			}
-			if (tx.OptionalButtonData == null) {
+			if (PopupData.OptionalButtonData == null) {
 				OptionalButton.gameObject.SetActive (false);
 			} else {
 				OptionalButton.enabled = true;
-				if (tx.OptionalButtonData.OnAction != null) {
+				if (PopupData.OptionalButtonData.OnAction != null) {
 					OptionalButton.onClick.AddListener (() => {
-						tx.OptionalButtonData.OnAction.Invoke(tx);
+						PopupData.OptionalButtonData.OnAction.Invoke(PopupData);
 						ClosePopup (false);
 					});
 				} else {
@@ -82,8 +82,8 @@ namespace RENNOTIA.Client.QHS
 						ClosePopup(false);
 					});
 				}
-				if (!string.IsNullOrEmpty(tx.OptionalButtonData.Text)) {
-					OptionalButtonText.text = tx.OptionalButtonData.Text;
+				if (!string.IsNullOrEmpty(PopupData.OptionalButtonData.Text)) {
+					OptionalButtonText.text = PopupData.OptionalButtonData.Text;
 				}
 			}
 		}
@@ -94,15 +94,15 @@ namespace RENNOTIA.Client.QHS
 		/// </summary>
 		public virtual void ClosePopup(bool isCanceled)
 		{
-			if (tx.IsDismissed) {
+			if (PopupData.IsDismissed) {
 				return;
 			}
-			tx.IsDismissed = true;
+			PopupData.IsDismissed = true;
 			MainButton.enabled = false;
 			OptionalButton.enabled = false;
-			if (tx.OnCloseAction != null)
+			if (PopupData.OnCloseAction != null)
 			{
-				tx.OnCloseAction.Invoke(tx, isCanceled);
+				PopupData.OnCloseAction.Invoke(PopupData, isCanceled);
 			}
 
 			SystemPopupAnimator.SetBool("Exit", true);
@@ -112,7 +112,7 @@ namespace RENNOTIA.Client.QHS
 		{
 			// The back button closes the popup only when it is cancelable, and the close is then
 			// reported as canceled.
-			if (tx.IsCancelable)
+			if (PopupData.IsCancelable)
 			{
 				ClosePopup(true);
 			}

@@ -57,10 +57,10 @@ namespace RENNOTIA.Client.QHS {
             
             // Cleared here and set again in ClosePopup, so a reused data object reads as not
             // dismissed while this popup is open.
-            tx.IsDismissed = false;
+            PopupData.IsDismissed = false;
  
             //notify UpSight about the popup impression
-            Client.Analytics.ReportEvent(new Assets.Sources.SG.Client.QHS.Services.Analytics.UpSight.Events.QHSMessageOfTheDayImpressionUpSightEvent(tx.Title, Timer == null ? 0 : Timer.TotalSecondsRemaining, tx.PopupId));
+            Client.Analytics.ReportEvent(new Assets.Sources.SG.Client.QHS.Services.Analytics.UpSight.Events.QHSMessageOfTheDayImpressionUpSightEvent(PopupData.Title, Timer == null ? 0 : Timer.TotalSecondsRemaining, PopupData.PopupId));
 
             yield return null;
         }
@@ -72,39 +72,39 @@ namespace RENNOTIA.Client.QHS {
         protected override void initClassParams() {
 
             if (TitleText) {
-                if (string.IsNullOrEmpty(tx.Title)) {
+                if (string.IsNullOrEmpty(PopupData.Title)) {
                     TitleText.gameObject.SetActive(false);
                 } else {
-                    TitleText.text = tx.Title;
+                    TitleText.text = PopupData.Title;
                 }
             }
 
             if (MainMessageText) {
-                if (string.IsNullOrEmpty(tx.Message)) {
+                if (string.IsNullOrEmpty(PopupData.Message)) {
                     MainMessageText.gameObject.SetActive(false);
                 } else {
-                    MainMessageText.text = tx.Message;
+                    MainMessageText.text = PopupData.Message;
                 }
             }
 
             if (TimeIntervalMessageText) {
-                if (string.IsNullOrEmpty(tx.Footer)) {
+                if (string.IsNullOrEmpty(PopupData.Footer)) {
                     TimeIntervalMessageText.gameObject.SetActive(false);
                 } else {
-                    TimeIntervalMessageText.text = tx.Footer;
+                    TimeIntervalMessageText.text = PopupData.Footer;
                 }
             }
 
             if (MainButton) {
-                if (tx.MainButtonData == null) {
+                if (PopupData.MainButtonData == null) {
                     MainButton.gameObject.SetActive(false);
                 } else {
                     MainButton.enabled = true;
 
                     //setup button click on action (if exist)
-                    if (tx.MainButtonData.OnAction != null) {
+                    if (PopupData.MainButtonData.OnAction != null) {
                         MainButton.onClick.AddListener(() => {
-                            tx.MainButtonData.OnAction.Invoke(tx);
+                            PopupData.MainButtonData.OnAction.Invoke(PopupData);
                             OnMainButtonClicked();
                         });
                     } else {  //or add custom main button click handler
@@ -114,8 +114,8 @@ namespace RENNOTIA.Client.QHS {
                     }
 
                     //setup button text if needed
-                    if (MainButtonText && !string.IsNullOrEmpty(tx.MainButtonData.Text)) {
-                        MainButtonText.text = tx.MainButtonData.Text;
+                    if (MainButtonText && !string.IsNullOrEmpty(PopupData.MainButtonData.Text)) {
+                        MainButtonText.text = PopupData.MainButtonData.Text;
                     }
 
                 }
@@ -125,8 +125,8 @@ namespace RENNOTIA.Client.QHS {
             if (Timer) {
                 // A null or non-positive value never starts the timer; the timer image is then
                 // hidden, but only if it is assigned.
-                if (tx.SecondsLeft != null && tx.SecondsLeft.Value > 0)  {
-                    Timer.SetTime((long)tx.SecondsLeft, OnTimerFinished);
+                if (PopupData.SecondsLeft != null && PopupData.SecondsLeft.Value > 0)  {
+                    Timer.SetTime((long)PopupData.SecondsLeft, OnTimerFinished);
 
                 } else if(TimerImageObject) {
 
@@ -165,7 +165,7 @@ namespace RENNOTIA.Client.QHS {
         /// <param name="isCanceled">true if the player hit the close button.  False if they clicked one of the provided buttons.</param>
         public virtual void ClosePopup(bool isCanceled)
         {
-            if (tx.IsDismissed) {
+            if (PopupData.IsDismissed) {
                 return;
             }
             if (MainButton) {
@@ -175,10 +175,10 @@ namespace RENNOTIA.Client.QHS {
             // remaining come from before any change that callback makes.
             updateClickUpSight();
 
-            tx.IsDismissed = true;
+            PopupData.IsDismissed = true;
 
-            if (tx.OnCloseAction != null) {
-                tx.OnCloseAction.Invoke(tx, isCanceled);
+            if (PopupData.OnCloseAction != null) {
+                PopupData.OnCloseAction.Invoke(PopupData, isCanceled);
             }
 
             // The screen is only closed once the exit animation reports back through
@@ -191,7 +191,7 @@ namespace RENNOTIA.Client.QHS {
         /// </summary>
         protected override void OnDeviceBackPressed(OnDeviceBackPressedEvent evt) {
             // When the data is not cancelable the back button does nothing at all.
-            if (tx.IsCancelable) {
+            if (PopupData.IsCancelable) {
                 ClosePopup(true);
             }
         }
@@ -208,7 +208,7 @@ namespace RENNOTIA.Client.QHS {
 
         private void updateClickUpSight() {
             // The reported timer value is 0 whenever no timer is assigned.
-            Client.Analytics.ReportEvent(new Assets.Sources.SG.Client.QHS.Services.Analytics.UpSight.Events.QHSMessageOfTheDayClickUpSightEvent(tx.Title, Timer == null ? 0 : Timer.TotalSecondsRemaining, tx.PopupId, m_eButtonClicked));
+            Client.Analytics.ReportEvent(new Assets.Sources.SG.Client.QHS.Services.Analytics.UpSight.Events.QHSMessageOfTheDayClickUpSightEvent(PopupData.Title, Timer == null ? 0 : Timer.TotalSecondsRemaining, PopupData.PopupId, m_eButtonClicked));
         }
     }
 }

@@ -18,7 +18,7 @@ namespace RENNOTIA.Client.QHS
         public const string ButtonActionParamURL = "url";
         public const string KeyBundlePopupData = "PopupData";
 
-        protected QHSPopupData tx;
+        protected QHSPopupData PopupData;
 
 
         public override List<QHSPopupService.PopupPriority> SupportedPopups()
@@ -28,7 +28,7 @@ namespace RENNOTIA.Client.QHS
         }
 
         /// <summary>
-        /// The data must be read first, because initButtonActions relies on tx.
+        /// The data must be read first, because initButtonActions relies on PopupData.
         /// </summary>
         protected override IEnumerator OnCreateScreen(Dictionary<string, object> bundle)
         {
@@ -43,14 +43,14 @@ namespace RENNOTIA.Client.QHS
         {
             Log("QHSPopupViewController ExtractData");
             object value;
-            // With no bundle or no PopupData key, tx keeps its earlier value and may still be
+            // With no bundle or no PopupData key, PopupData keeps its earlier value and may still be
             // null, which makes initButtonActions throw.
             if (bundle != null && bundle.TryGetValue(KeyBundlePopupData, out value))
             {
                 QHSPopupData temp = (QHSPopupData)value;
-                if (temp != tx)
+                if (temp != PopupData)
                 {
-                    tx = (QHSPopupData)value;
+                    PopupData = (QHSPopupData)value;
                 }
             }
         }
@@ -60,7 +60,7 @@ namespace RENNOTIA.Client.QHS
             Log("QHSPopupViewController initButtonActions");
             // Listeners are added to any existing OnAction without clearing it, so running this
             // again for the same data adds duplicate handlers.
-            foreach (QHSButtonData<QHSPopupData> button in tx.Buttons)
+            foreach (QHSButtonData<QHSPopupData> button in PopupData.Buttons)
             {
                 if (button.OnAction == null)
                 {
@@ -119,7 +119,7 @@ namespace RENNOTIA.Client.QHS
         private void sendApprovalToServer()
         {
             Client.ServerService.Send<QHSServerResponse>(
-                new QHSDismissPopupRequest(Client.Account.PlayerId, tx.PopupId, tx.TypeId),
+                new QHSDismissPopupRequest(Client.Account.PlayerId, PopupData.PopupId, PopupData.TypeId),
                 null,
                 (QHSServerResponse a) =>
                 {

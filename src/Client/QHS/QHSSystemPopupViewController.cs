@@ -37,7 +37,7 @@ namespace RENNOTIA.Client.QHS
 			// The base coroutine runs on its own and isn't awaited. IsDismissed is reset right
 			// away, before the popup is closed again.
 			StartCoroutine (base.OnCreateScreen (bundle));
-			tx.IsDismissed = false;
+			PopupData.IsDismissed = false;
 
             yield return null;
         }
@@ -48,16 +48,16 @@ namespace RENNOTIA.Client.QHS
         /// </summary>
         protected override void initClassParams()
         {
-            if (string.IsNullOrEmpty(tx.Message))
+            if (string.IsNullOrEmpty(PopupData.Message))
             {
                 Message.gameObject.SetActive(false);
             }
             else
             {
-                Message.text = tx.Message;
+                Message.text = PopupData.Message;
             }
 
-            if (tx.MainButtonData == null)
+            if (PopupData.MainButtonData == null)
             {
                 MainButton.gameObject.SetActive(false);
             }
@@ -67,13 +67,13 @@ namespace RENNOTIA.Client.QHS
                 
 
                     //Add listeners
-                if (tx.MainButtonData.OnAction != null)
+                if (PopupData.MainButtonData.OnAction != null)
                 {
                     MainButton.onClick.AddListener(() =>
                     {
                         // The action runs before ClosePopup, so it happens before OnCloseAction is
                         // called with isCanceled false.
-                        tx.MainButtonData.OnAction.Invoke(null);
+                        PopupData.MainButtonData.OnAction.Invoke(null);
 
                             ClosePopup(false);
                     });
@@ -87,13 +87,13 @@ namespace RENNOTIA.Client.QHS
 
 
                     //Set text
-                if (!string.IsNullOrEmpty(tx.MainButtonData.Text))
+                if (!string.IsNullOrEmpty(PopupData.MainButtonData.Text))
                 {
-                    MainButtonText.text = tx.MainButtonData.Text;
+                    MainButtonText.text = PopupData.MainButtonData.Text;
                 }
             }
 
-            if (tx.OptionalButtonData == null)
+            if (PopupData.OptionalButtonData == null)
             {
                 OptionalButton.gameObject.SetActive(false);
             }
@@ -101,11 +101,11 @@ namespace RENNOTIA.Client.QHS
             {
                 OptionalButton.enabled = true;
 
-                if (tx.OptionalButtonData.OnAction != null)
+                if (PopupData.OptionalButtonData.OnAction != null)
                 {
                     OptionalButton.onClick.AddListener(() =>
                     {
-                        tx.OptionalButtonData.OnAction.Invoke(null);
+                        PopupData.OptionalButtonData.OnAction.Invoke(null);
 
                             ClosePopup(false);
                     });
@@ -119,9 +119,9 @@ namespace RENNOTIA.Client.QHS
 
 
                 //Set text
-                if (!string.IsNullOrEmpty(tx.OptionalButtonData.Text))
+                if (!string.IsNullOrEmpty(PopupData.OptionalButtonData.Text))
                 {
-                    OptionalButtonText.text = tx.OptionalButtonData.Text;
+                    OptionalButtonText.text = PopupData.OptionalButtonData.Text;
                 }
             }
         }
@@ -131,17 +131,17 @@ namespace RENNOTIA.Client.QHS
         /// </summary>
         public virtual void ClosePopup(bool isCanceled)
         {
-            if (tx.IsDismissed)
+            if (PopupData.IsDismissed)
             {
                 return;
             }
-            tx.IsDismissed = true;
+            PopupData.IsDismissed = true;
             MainButton.enabled = false;
             OptionalButton.enabled = false;
 
-            if (tx.OnCloseAction!=null)
+            if (PopupData.OnCloseAction!=null)
             {
-            tx.OnCloseAction.Invoke(tx, isCanceled);
+            PopupData.OnCloseAction.Invoke(PopupData, isCanceled);
             }
 
             SystemPopupAnimator.SetBool("Exit", true);
@@ -151,7 +151,7 @@ namespace RENNOTIA.Client.QHS
         {
             // A popup that isn't cancelable ignores the back key, so the player has to press a
             // button.
-            if(tx.IsCancelable)
+            if(PopupData.IsCancelable)
             {
             ClosePopup(true);
         }
