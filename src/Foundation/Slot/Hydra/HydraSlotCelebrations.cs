@@ -47,7 +47,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		/// <summary>
 		/// The sprite whose queue plays the one-off sounds of the celebrations.
 		/// </summary>
-		protected PhantomSprite ot = new PhantomSprite();
+		protected PhantomSprite pSprite_CelebrationSounds = new PhantomSprite();
 		/// <summary>
 		/// Per celebration level: the award animation over the reels, its exclamation, the particle
 		/// loop (its controller, delay and sound) and whether it runs.
@@ -433,7 +433,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra
 		public virtual void Update()
 		{
 			m_Accumulator_winAmount.Update();
-			ot.Update();
+			pSprite_CelebrationSounds.Update();
 			pSprite_BaseCountersController.Update();
 			pSprite_BaseStingersController.Update();
 			pSprite_FreeSpinMusicController.Update();

@@ -109,8 +109,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.OriginalIP2015HD
 				base.PlayPayingOutSound(bDoingFreeSpins);
 			}
 			float now = PhantomUtil.PhantomGetTimeMS();
-			if (level < pSamples_CelebrationWins.Length && pSamples_CelebrationWins[level] != null) { ot.QueuePlaySound(now, pSamples_CelebrationWins[level]); }
-			if (level < pSamples_CelebrationVoice.Length && pSamples_CelebrationVoice[level] != null) { ot.QueuePlaySound(now, pSamples_CelebrationVoice[level]); }
+			if (level < pSamples_CelebrationWins.Length && pSamples_CelebrationWins[level] != null) { pSprite_CelebrationSounds.QueuePlaySound(now, pSamples_CelebrationWins[level]); }
+			if (level < pSamples_CelebrationVoice.Length && pSamples_CelebrationVoice[level] != null) { pSprite_CelebrationSounds.QueuePlaySound(now, pSamples_CelebrationVoice[level]); }
 		}
 
 		void StartCounterLoop(PhantomSample loop, PhantomSample stinger)

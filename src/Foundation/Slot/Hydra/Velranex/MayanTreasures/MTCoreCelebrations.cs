@@ -334,7 +334,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.MayanTreasures
 					// is still counting. Once counting is done it is left to finish.
 					if (!(this.playFullDurationBangups == true && this.m_Accumulator_winAmount.IsAdjusting() == false))
 					{
-				    	this.ot.QueueFadeOutSound(fTime, 150.0f, currentCelebrationSample, false);
+				    	this.pSprite_CelebrationSounds.QueueFadeOutSound(fTime, 150.0f, currentCelebrationSample, false);
 					}
 				}
 				// The stinger plays only while the counter controller still has queued actions.
@@ -345,7 +345,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.MayanTreasures
 					{
 						if (currentCelebrationStinger != null)
 						{				
-							this.ot.QueuePlaySound(fTime, currentCelebrationStinger);
+							this.pSprite_CelebrationSounds.QueuePlaySound(fTime, currentCelebrationStinger);
 							this.pSprite_BaseStingersController.QueueDummyAction(fTime, currentCelebrationStinger.GetSampleLength());
 						}
 					}					

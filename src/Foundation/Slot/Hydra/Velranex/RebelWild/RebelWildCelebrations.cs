@@ -204,7 +204,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.RebelWild
 							// is below this many milliseconds.
 							if(pSampleCelebration.GetCurrentPosMS() < 76234)
 							{
-								ot.QueueFadeOutSound(fCurrentTime, fBangupFadeOutDuration, pSampleCelebration, false);
+								pSprite_CelebrationSounds.QueueFadeOutSound(fCurrentTime, fBangupFadeOutDuration, pSampleCelebration, false);
 							}
 						}
 					}
@@ -214,7 +214,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.RebelWild
 					// the stinger's length.
 					if(pSprite_BaseStingersController != null && pSprite_BaseCountersController.ActionsComplete() == false && pSprite_BaseStingersController.ActionsComplete() == true && pSampleStinger != null)
 					{
-						ot.QueuePlaySound(fCurrentTime, pSampleStinger);
+						pSprite_CelebrationSounds.QueuePlaySound(fCurrentTime, pSampleStinger);
 						pSprite_BaseStingersController.QueueDummyAction(fCurrentTime, pSampleStinger.GetSampleLength());
 					}
 				}

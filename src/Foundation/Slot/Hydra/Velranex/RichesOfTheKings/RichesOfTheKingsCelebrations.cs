@@ -173,14 +173,14 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.RichesOfTheKings
 
 				if( sample_CurrentBangup != null )
 				{
-					ot.QueueFadeOutSound( fCurrentTime, fBangupFadeOutDuration, sample_CurrentBangup, false );
+					pSprite_CelebrationSounds.QueueFadeOutSound( fCurrentTime, fBangupFadeOutDuration, sample_CurrentBangup, false );
 				}
 				if( pSprite_BaseStingersController != null && !pSprite_BaseCountersController.ActionsComplete() )
 				{
 					if( pSprite_BaseStingersController.ActionsComplete() 
                         && sample_CurrentStinger != null )
 					{
-						ot.QueuePlaySound( fCurrentTime, sample_CurrentStinger );
+						pSprite_CelebrationSounds.QueuePlaySound( fCurrentTime, sample_CurrentStinger );
 						// The dummy action keeps the stingers controller busy for the stinger's
 						// length, which blocks a second stinger until it ends.
 						pSprite_BaseStingersController.QueueDummyAction( fCurrentTime, sample_CurrentStinger.GetSampleLength() );
