@@ -520,8 +520,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.HandOfTheDevil
 					timer.StartTimer(_SELECTING_BOUNCING_CARDS_DURATION);
 				}
 				
-				// This check also runs right after the timer starts. Once the timer is done, the
-				// next state finds it started and does not queue again.
+				// This check also runs right after the timer starts. IsDone stops the timer, so
+				// the next state finds it stopped and queues its own steps.
 				if (timer.IsDone())
 					MoveToNextState();
 			}

@@ -318,8 +318,8 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.MayanTreasures {
 			
 			if (BonusState == (int)BonusState_Retrigger.BS_Retrigger_End) { 
 				
-				// The meter adds spins one at a time during the animation. This call hands the
-				// full retrigger count to gameSupport at the end.
+				// Sent only with insta-spins (MTCoreSlotGame.UpdateBonus), where no animation added
+				// the spins one at a time, so the full retrigger count is added here.
 				gameSupport.AdjustNumberOfFreeSpins(this.bonusCounter_Free.GetBonusSymbolCount(), true);
 			} else if (BonusState == (int)BonusState_Retrigger.BS_Retrigger_Start) {
 				this.pSprite_DummyTimer.SetFadeLevel(0);

@@ -725,10 +725,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.RichesOfTheKings
                     ppp_PickemPrizes = (mathModel as RichesOfTheKingsMathModel).GetFreeSpinWildPickemPrizeList();
                     ppp_WinningPrize = ppp_PickemPrizes.GetNext();
 
-                    // Prize types 1 and 2 map to free-spin types 0 and 1. The type later becomes
-                    // the free-spin bonus ID, and SwitchActivateSets compares that ID with the
-                    // reel set index. As written, type 1 gives ID 0 and so activates the base set,
-                    // not set 1 or 2.
+                    // Prize types 2 (wild A) and 3 (wild B) map to free-spin types 1 and 2. The
+                    // type becomes the free-spin bonus ID, which SwitchActivateSets compares with
+                    // the reel set index, as GetAppropriateReelSetID reads it.
                     iFreeSpinsType = ppp_WinningPrize.iPrizeType - 1;
                     AddScatterPickemToQueue(theQueue);
                 }
