@@ -116,14 +116,9 @@ namespace RENNOTIA.Client.QHS
 
         private void HandleJackpotUpdate(QHSJackpotInfoUpdateEvent jackpotInfoUpdateEvent)
         {
-            // Events without an entry for this slot are ignored. The null check catches a null
-            // list stored under the key.
-            List<QHSJackpotSlotFeatureData> slotData;
-            if (!jackpotInfoUpdateEvent.Data.TryGetValue(slotId, out slotData))
-            {
-                return;
-            }
-            m_CurrentJackpotSlotData = slotData;
+            // The indexer throws when this slot is missing from the event's data. The null check
+            // only catches a null list stored under the key.
+            m_CurrentJackpotSlotData = jackpotInfoUpdateEvent.Data[slotId];
             if (m_CurrentJackpotSlotData != null)
             {
                 setupGUI();
