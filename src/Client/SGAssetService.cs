@@ -356,6 +356,7 @@ namespace RENNOTIA.Client {
     protected virtual void HandleManifestUpdated(ISGAssetServiceManifestUpdateEvent evt) {
 	  if(evt.Manifest != null)
       	Manifest = Module.HandleManifestUpdated(Manifest, evt.Manifest);
+      if(Manifest == null) { return; }
 
       Manifest.Reset();
       ForceUnloadFonts();
@@ -365,7 +366,7 @@ namespace RENNOTIA.Client {
 
       Module.CacheManifest(Manifest, CachedManifestPath);
 
-      if(Manifest == null || Manifest.Revision != evt.Manifest.Revision) {
+      if(evt.Manifest != null && (Manifest == null || Manifest.Revision != evt.Manifest.Revision)) {
         Manifest = evt.Manifest;
         Broadcast(Manifest);
 

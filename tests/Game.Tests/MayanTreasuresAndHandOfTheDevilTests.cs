@@ -82,6 +82,15 @@ namespace RENNOTIA.Tests
 		}
 
 		[Fact]
+		public void MayanTreasuresAnticipatesTheReelsAfterABonusOnTheFirstReelAndTheThird ()
+		{
+			// Bonus symbols on reels 1 and 3, none on reel 2: reel 3 waits and reel 4 spins on slowly.
+			TestClient.Spin<MayanTreasuresSlotGame, HDSlotMayanTreasuresGameController>(3, 40, null,
+				iface => LandOn(iface.GetComponent<MayanTreasuresSlotGame>().GetReelSet(0), 21, 0, 3, 0, 0),
+				(game, iface) => Assert.Equal(.005325f, game.GetReelSet(0).GetReel(3).fSpinPixelsPerSecond));
+		}
+
+		[Fact]
 		public void MayanTreasuresSpinDuringTheRollUpPaysTheRestAtOnce ()
 		{
 			using (var slot = new TestClient.Slot<MayanTreasuresSlotGame, HDSlotMayanTreasuresGameController>(3, 40, false))

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using RENNOTIA.Client;
 using RENNOTIA.Client.QHS;
+using UnityEngine;
 using Xunit;
 
 namespace RENNOTIA.Tests
@@ -26,6 +27,14 @@ namespace RENNOTIA.Tests
 
 			Assert.Null(response);
 			Assert.Equal(2, Assert.IsType<SGServerErrorException>(error).Error.Error);
+
+			// Shown as the client's callers show it: the general error, with its one button.
+			TestClient.Lobby();
+			TestClient.Client.Popups.AddPopup(QHSPopupService.PopupPriority.Error, QHSPopupService.Templates.GenerateExceptionPopup(error));
+			Assert.True(TestClient.WaitFor(() => GameObject.Find("Canvas/SystemPopup/Main") != null));
+			Assert.Null(GameObject.Find("Canvas/SystemPopup/Optional"));
+			TestClient.Click("Canvas/SystemPopup/Main");
+			Assert.True(TestClient.WaitFor(() => GameObject.Find("Canvas/SystemPopup") == null));
 		}
 
 		[Fact]

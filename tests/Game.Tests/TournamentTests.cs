@@ -224,11 +224,20 @@ namespace RENNOTIA.Tests
 			Assert.True(TestClient.WaitFor(() => GameObject.Find("Canvas/TournamentsPopup") == null && Player.Credits == credits + prize, 10f), "collect credits the prize");
 			// The next tournament starts after a pause.
 			Assert.True(TestClient.WaitForFast(() => Client.SlotsService.Tournaments.CurrentState == QHSTournamentsLogic.TournmamentStatus.Pending && TextAt("SlotBars/Tournament/TimerText") == "Until Next Tournament", 30f), "the panel waits for the next tournament");
+			Assert.True(TestClient.WaitForFast(() => TextAt("SlotBars/Tournament/Results") == "You placed 1st", 20f), "the pause shows the player's place");
 			SetServerField("m_tournamentStart", DateTime.UtcNow);
 			Assert.True(TestClient.WaitForFast(() => Client.SlotsService.Tournaments.CurrentState == QHSTournamentsLogic.TournmamentStatus.InProgress, 30f), "the next tournament runs");
 			Assert.Equal(credits + prize, Player.Credits);
 			Assert.Equal(0, Player.TournamentPrize);
 			Assert.Null(GameObject.Find("Canvas/TournamentsPopup"));
+
+			// Another player leads the next one: its pause shows the player's new place.
+			((Dictionary<int, long>)ServerField("m_scores"))[NewGuest()] = 2000000000L;
+			((Dictionary<int, long>)ServerField("m_scores"))[id] = 1000000000L;
+			SetServerField("m_tournamentEnd", DateTime.UtcNow.AddSeconds(-11));
+			Assert.True(TestClient.WaitForFast(() => GameObject.Find("Canvas/TournamentsPopup/Collect") != null, 40f), "the popup shows the second place's prize");
+			TestClient.Host.Click("Canvas/TournamentsPopup/Collect");
+			Assert.True(TestClient.WaitForFast(() => TextAt("SlotBars/Tournament/Results") == "You placed 2nd", 40f), "the next pause shows the new place");
 		}
 
 		[Fact]

@@ -228,8 +228,8 @@ namespace RENNOTIA.Client.QHS
                 }
                 else if ( ex is SGServerErrorException )
                 {
-                    // Fills in the general texts on data itself. The flow then continues, adding
-                    // the debug detail and the Ok button.
+                    // Fills in the general texts and its OK button on data itself. The flow then
+                    // continues, adding the debug detail.
                     GenerateGeneralErrorPopupData(data);
                 }
                 else
@@ -243,7 +243,10 @@ namespace RENNOTIA.Client.QHS
                     data.Message += "\n\n" + ex.Message;
                 }
 
-                data.MainButtonData = new QHSButtonData<QHSPopupData>() { Text = "Ok" };
+                if (data.MainButtonData == null)
+                {
+                    data.MainButtonData = new QHSButtonData<QHSPopupData>() { Text = "Ok" };
+                }
                 return data;
             }
 

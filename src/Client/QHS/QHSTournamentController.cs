@@ -49,6 +49,7 @@ namespace RENNOTIA.Client.QHS {
 
 		private DateTime timeOfPause;
 		private const string PlaceHolder = "<Place>";
+		private string m_resultsTemplate;
 
 		/// <summary>
 		/// The object is turned on here only when tournaments are enabled in config and feature
@@ -58,6 +59,7 @@ namespace RENNOTIA.Client.QHS {
 		{
 			// Call base
 			base.Awake();
+			m_resultsTemplate = ResultsText.text;
 			TournamentData = Client.SlotsService.Tournaments.TournamentInfoFeatureData;
 			if(Client.AppData.ConfigData.Tournament.enabled && Client.SlotsService.Tournaments.TournamentInfoFeatureData != null)
 			{
@@ -290,8 +292,8 @@ namespace RENNOTIA.Client.QHS {
 
 
 		/// <summary>
-		/// The result is built by replacing PlaceHolder in the current ResultsText.text. Once
-		/// replaced, later calls find no placeholder to fill.
+		/// The result is built by replacing PlaceHolder in ResultsText's text as the view gave it,
+		/// kept at Awake.
 		/// </summary>
 		private string SetResultText(int placePosition)
 		{
@@ -307,7 +309,7 @@ namespace RENNOTIA.Client.QHS {
 			else
 				subText = "th";
 
-			return ResultsText.text.Replace(PlaceHolder, placePosition + subText);
+			return m_resultsTemplate.Replace(PlaceHolder, placePosition + subText);
 		}
 
 		private void TournamentCalculatingResultsState() {

@@ -702,17 +702,17 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MonopolyBigMoneyReel
 		}
 
 		/// <summary>
-		/// Later draws cover earlier ones. Wheel art comes first, then the half-opaque dimmer that
+		/// Later draws cover earlier ones. The wheel's background and art come first, then the half-opaque dimmer that
 		/// sits over the wheel until the spin, and the prompts come last so they stay on top.
 		/// </summary>
 		public void Draw()
 		{
 			pSprite_BlackBkgTwo.Draw();
+			pAssetMap_Parent.pSprite_BG_Wheel_Bkg.Draw();
 			pSprite_WheelSpin.Draw();
 			pAssetMap_Parent.pSprite_BG_Wheel_Overlay.Draw();
 			pAssetMap_Parent.pSprite_BG_WheelCurve_Right.Draw();
 			pAssetMap_Parent.pSprite_BG_WheelCurve_Left.Draw();
-			pAssetMap_Parent.pSprite_BG_Wheel_Bkg.Draw();
 			pAssetMap_Parent.pSprite_BG_Wheel_Indicator.Draw();
 			for(int i=0; i < pAssetMap_Parent.pSprites_BG_Wheel_MoneyMulti.Length; i++)
 			{

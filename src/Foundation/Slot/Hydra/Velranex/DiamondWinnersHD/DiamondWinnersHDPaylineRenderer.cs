@@ -146,15 +146,15 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.DiamondWinnersHD
 		public override void Draw()
 		{
 			base.Draw();
+			// The clip is set only for the line sprite and removed right after, so the winning
+			// symbols drawn over the line are not clipped.
+			DrawUtils.SetClipRect(pClipRect);
+			pSprite_WinLine.Draw();
+			DrawUtils.UnSetClipRect();
 			for(int i = 0; i < symbols_Winning.Count; i++)
 			{
 				symbols_Winning[i].Draw(null);
 			}
-			// Winning symbols are drawn first, without clipping. The clip is set only for the line
-			// sprite and removed right after, so later draws are not clipped.
-			DrawUtils.SetClipRect(pClipRect);
-			pSprite_WinLine.Draw();
-			DrawUtils.UnSetClipRect();
 		}
 	}
 }

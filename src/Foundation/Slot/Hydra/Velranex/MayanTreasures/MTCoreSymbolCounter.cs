@@ -176,7 +176,7 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.MayanTreasures
 
 		/// <summary>
 		/// Fires once per reel that added bonus symbols, handing over the first new one; a reel
-		/// with several still counts once.
+		/// with several still counts once. The anticipator hears every landing.
 		/// </summary>
 		protected virtual void DispatchBonusLandedEvent (HydraReelSet pSet, int iReelID)
 		{
@@ -185,11 +185,11 @@ namespace RENNOTIA.Foundation.Slot.Hydra.Velranex.MayanTreasures
 				reelsWithBonusSymbolsCount++;
 				bonusSymbolLandedFunction(currentBonusSymbols[previousSymbolCount], iReelID);
 				
-				if (anticipator != null)
-					anticipator.HandleEvent_ReelLanded(pSet, iReelID);
-				
 				previousSymbolCount = bonusSymbolCount;
 			}
+			
+			if (anticipator != null)
+				anticipator.HandleEvent_ReelLanded(pSet, iReelID);
 		}
 	}
 }
