@@ -238,6 +238,8 @@ namespace RENNOTIA.Tests
 			Assert.True(TestClient.WaitForFast(() => GameObject.Find("Canvas/TournamentsPopup/Collect") != null, 40f), "the popup shows the second place's prize");
 			TestClient.Host.Click("Canvas/TournamentsPopup/Collect");
 			Assert.True(TestClient.WaitForFast(() => TextAt("SlotBars/Tournament/Results") == "You placed 2nd", 40f), "the next pause shows the new place");
+			SetServerField("m_tournamentStart", DateTime.UtcNow);
+			Assert.True(TestClient.WaitForFast(() => Client.SlotsService.Tournaments.CurrentState == QHSTournamentsLogic.TournmamentStatus.InProgress, 30f), "the next tournament runs");
 		}
 
 		[Fact]
