@@ -702,8 +702,9 @@ namespace RENNOTIA.Foundation.Slot.Hydra.MonopolyBigMoneyReel
 		}
 
 		/// <summary>
-		/// Later draws cover earlier ones. The wheel's background and art come first, then the half-opaque dimmer that
-		/// sits over the wheel until the spin, and the prompts come last so they stay on top.
+		/// Later draws cover earlier ones. The wheel's background and art come first, then the
+		/// half-opaque dimmer that sits over the wheel until the spin, and the prompts come last so
+		/// they stay on top.
 		/// </summary>
 		public void Draw()
 		{
