@@ -49,7 +49,7 @@ namespace RENNOTIA.Client.QHS {
 
 		private DateTime timeOfPause;
 		private const string PlaceHolder = "<Place>";
-		private string m_resultsTemplate;
+		private string resultsTemplate;
 
 		/// <summary>
 		/// The object is turned on here only when tournaments are enabled in config and feature
@@ -59,7 +59,7 @@ namespace RENNOTIA.Client.QHS {
 		{
 			// Call base
 			base.Awake();
-			m_resultsTemplate = ResultsText.text;
+			resultsTemplate = ResultsText.text;
 			TournamentData = Client.SlotsService.Tournaments.TournamentInfoFeatureData;
 			if(Client.AppData.ConfigData.Tournament.enabled && Client.SlotsService.Tournaments.TournamentInfoFeatureData != null)
 			{
@@ -309,7 +309,7 @@ namespace RENNOTIA.Client.QHS {
 			else
 				subText = "th";
 
-			return m_resultsTemplate.Replace(PlaceHolder, placePosition + subText);
+			return resultsTemplate.Replace(PlaceHolder, placePosition + subText);
 		}
 
 		private void TournamentCalculatingResultsState() {
